@@ -1,0 +1,21 @@
+namespace TALTEREL.Activation
+{
+    /// <summary>
+    /// アクティベーショングレードの定義
+    /// </summary>
+    public enum ActivationGrade
+    {
+        /// <summary>
+        /// Values are powers of two and are not in sequence, so enum values cannot be walked by
+        /// counting up; 0 is not a defined member.
+        /// </summary>
+        Diamond = 2048,
+        Emerald = 512,
+        Sapphire = 256,
+        Ruby = 128,
+        Pearl = 64,
+        Crystal = 32,
+        OtherFour = 4,
+        OtherTwo = 2,
+    }
+}

@@ -1,0 +1,11 @@
+namespace TALTEREL.Configuration
+{
+    /// <summary>
+    /// 表示用温度単位の定義
+    /// </summary>
+    public enum TemperatureUnitType
+    {
+        Celsius,    //摂氏
+        Fahrenheit, //華氏
+    }
+}

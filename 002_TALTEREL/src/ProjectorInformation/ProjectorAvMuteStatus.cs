@@ -1,0 +1,33 @@
+namespace TALTEREL.ProjectorInformation
+{
+    /// <summary>
+    /// プロジェクタのAVミュート状態を示す列挙体。
+    /// </summary>
+    public enum ProjectorAvMuteStatus
+    {
+        /// <summary>
+        /// 音声遮断。
+        /// </summary>
+        Audio = 0,
+
+        /// <summary>
+        /// 映像遮断。
+        /// </summary>
+        Video = 1,
+
+        /// <summary>
+        /// 音声遮断・映像遮断。
+        /// </summary>
+        AudioVideo = 2,
+
+        /// <summary>
+        /// 表示中。
+        /// </summary>
+        Off = 3,
+
+        /// <summary>
+        /// プロジェクタと不通である、または設定チェック異常などのため、情報なし。
+        /// </summary>
+        NoInfo = 4
+    }
+}

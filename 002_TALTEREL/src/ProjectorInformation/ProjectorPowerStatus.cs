@@ -1,0 +1,33 @@
+namespace TALTEREL.ProjectorInformation
+{
+    /// <summary>
+    /// プロジェクタの電源状態ステータスを示す列挙体。
+    /// </summary>
+    public enum ProjectorPowerStatus
+    {
+        /// <summary>
+        /// 電源オフ。（キューブの場合、ランプ電源オフ）
+        /// </summary>
+        Off = 0,
+
+        /// <summary>
+        /// 電源オン。
+        /// </summary>
+        On = 1,
+
+        /// <summary>
+        /// 冷却中。
+        /// </summary>
+        Cooling = 2,
+
+        /// <summary>
+        /// ウォームアップ中。
+        /// </summary>
+        Warmup = 3,
+
+        /// <summary>
+        /// プロジェクタと不通である、設定チェック異常などのため、情報がとれない。
+        /// </summary>
+        NoInfo = 4,
+    }
+}

@@ -1,0 +1,23 @@
+namespace TALTEREL.UserList
+{
+    /// <summary>
+    /// ユーザー認証の状態を示す列挙体。
+    /// </summary>
+    public enum UserAuth
+    {
+        /// <summary>
+        /// 管理者権限。
+        /// </summary>
+        Administrator = 0,
+
+        /// <summary>
+        ///ユーザー権限。
+        /// </summary>
+        User = 1,
+
+        /// <summary>
+        /// 不明。
+        /// </summary>
+        None = 2,
+    }
+}

@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+using TALTEREL.RemoteInterface.Data;
+
+namespace TALTEREL.AwsWebService.Data {
+    /// <summary>
+    /// コマンド送信スケジュール情報取得要求クラス
+    /// </summary>
+    [DataContract]
+    public class GetIxritecCommandScheduleInfoRequest : SessionRequest {
+    }
+}

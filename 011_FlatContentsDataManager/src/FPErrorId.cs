@@ -1,0 +1,40 @@
+namespace FlatContentsDataManager
+{
+	/// <summary>
+	/// クラスのエラーID
+	/// </summary>
+	internal enum FPErrorId
+	{
+		/// <summary>
+		/// 成功
+		/// </summary>
+		Success,
+		/// <summary>
+		/// 失敗
+		/// </summary>
+		Failed,
+		/// <summary>
+		/// 未知のエラー
+		/// </summary>
+		Undefined,
+		/// <summary>
+		/// 対象物が存在しない
+		/// </summary>
+		NotFound,
+	}
+
+	/// <summary>
+	/// 操作種類
+	/// </summary>
+	public enum FlatOperationType
+	{
+		/// <summary>
+		/// 手動
+		/// </summary>
+		Manual,
+		/// <summary>
+		/// スケジュール操作
+		/// </summary>
+		Schedule
+	}
+}

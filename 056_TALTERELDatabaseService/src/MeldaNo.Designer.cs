@@ -1,0 +1,21 @@
+namespace TALTEREL.DatabaseService
+{
+    partial class MeldaNo
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.ServiceName = "MeldaNo";
+        }
+    }
+}

@@ -1,0 +1,91 @@
+using System;
+using System.Text.Json.Serialization;
+
+namespace RennoTo.Data.DataForSending.GeoCukDataSection
+{
+	/// <summary>
+	/// GeoCukのメッセージカテゴリ
+	/// </summary>
+	[global::System.Serializable]
+	public sealed class ColorShift : DataForSendBase<ColorShift>
+	{
+		/// <summary>
+		/// コンストラクタ
+		/// </summary>
+		/// <exception cref="ArgumentException"></exception>
+		public ColorShift(ColorShiftMessages messages)
+		{
+			// A color shift always needs its messages; null is rejected with ArgumentException,
+			// not ArgumentNullException.
+			if (messages is null)
+			{
+				throw new ArgumentException();
+			}
+			Messages = messages;
+		}
+
+		[JsonPropertyName("Messages")]
+		public ColorShiftMessages Messages { get; }
+
+		public override bool EqualsCore(ColorShift other)
+		{
+			// Compared with ==, which is reference equality unless the base type overloads the
+			// operator.
+			return Messages == other.Messages;
+		}
+	}
+
+	/// <summary>
+	/// ColorShiftのメッセージを表すクラスです。
+	/// </summary>
+	[global::System.Serializable]
+	public sealed class ColorShiftMessages : DataForSendBase<ColorShiftMessages>
+	{
+		/// <summary>
+		/// コンストラクタ
+		/// </summary>
+		/// <param name="jp">日本語</param>
+		/// <param name="us">英語</param>
+		/// <param name="chs">中国語</param>
+		/// <exception cref="ArgumentException">
+		/// ja-JP、en-US、zh-CHSのすべてがnullまたは空文字列のときにthrowされます。
+		/// </exception>
+		public ColorShiftMessages(string jp, string us, string chs)
+		{
+			// At least one language must carry text; the others may stay null or empty.
+			if (string.IsNullOrEmpty(jp) && string.IsNullOrEmpty(us) && string.IsNullOrEmpty(chs))
+			{
+				throw new ArgumentException();
+			}
+
+			Jp = jp;
+			Us = us;
+			Chs = chs;
+		}
+
+		/// <summary>
+		/// 日本語名
+		/// </summary>
+		[global::System.Text.Json.Serialization.JsonPropertyName("ja-JP")]
+		public string Jp { get; }
+
+		/// <summary>
+		/// 英語名
+		/// </summary>
+		[global::System.Text.Json.Serialization.JsonPropertyName("en-US")]
+		public string Us { get; }
+
+		/// <summary>
+		/// 中国語名
+		/// </summary>
+		[global::System.Text.Json.Serialization.JsonPropertyName("zh-CHS")]
+		public string Chs { get; }
+
+		public override bool EqualsCore(ColorShiftMessages other)
+		{
+			return Jp == other.Jp
+				&& Us == other.Us
+				&& Chs == other.Chs;
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace RennoTo.Data
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public sealed class LatestData
+    {
+    }
+}

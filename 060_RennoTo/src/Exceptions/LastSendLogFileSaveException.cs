@@ -1,0 +1,26 @@
+namespace RennoTo.Exceptions
+{
+    /// <summary>
+    /// 定期送信ログファイルの保存処理に失敗した場合の例外
+    /// </summary>
+    public sealed class LastSendLogFileSaveException : ExceptionBase
+    {
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        /// <param name="fileName">ファイル名</param>
+        public LastSendLogFileSaveException(string fileName)
+            : base(RennoTo.Properties.Settings.Default.LastSendLogFileSaveException, fileName)
+        { }
+
+        /// <summary>
+        /// 例外の種別を取得する
+        /// </summary>
+        public override ExceptionKind Kind
+        {
+            // Always Error. The message is the setting text formatted with the file name; a null
+            // name gives the generic Exception message.
+            get { return ExceptionKind.Error; }
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using System.ServiceProcess;
+
+namespace RennoTo
+{
+    static class Program
+    {
+        /// <summary>
+        /// Main method
+        /// </summary>
+        static void Main()
+        {
+            ServiceBase[] servicesToRun;
+            servicesToRun = new ServiceBase[]
+            {
+                new RennoTo()
+            };
+
+            ServiceBase.Run(servicesToRun);
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Privatra.Comm.Projector.PjHttp
+{
+ internal class FanModeExtensibleQueryForDZ680 : FanModeExtensibleQuery
+ {
+  /// <summary>
+  /// All behaviour comes from FanModeExtensibleQuery.
+  /// </summary>
+  public FanModeExtensibleQueryForDZ680() : base()
+  {
+  }
+ }
+}

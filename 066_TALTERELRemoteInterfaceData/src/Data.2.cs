@@ -1,0 +1,83 @@
+namespace TALTEREL.RemoteInterface.Data
+{
+    public enum ReadStatusType
+    {
+        /// <summary>
+        /// Invalid is zero, so a default or unset value reads as invalid rather than unread.
+        /// </summary>
+        Invalid = 0,
+        Unread = 1,
+        AlreadyRead = 2
+    }
+
+    public enum GetNodeType
+    {
+        TreeNode,
+        TestConnectionResult
+    }
+
+    public enum TrapType
+    {
+        /// <summary>
+        /// Marks whether a trap reports an alarm occurring or recovering.
+        /// </summary>
+        Occur,
+        Recover
+    }
+
+    public enum DownloadDataType
+    {
+        /// <summary>　状態遷移などで利用しない　</summary>
+        NotUse,
+
+        /// <summary>　累積データ　</summary>
+        LsAccumulateData,
+
+        /// <summary>　メンテナンス情報ファイル　</summary>
+        MaintenanceInfoFile,
+
+        /// <summary>　バックアップデータ　</summary>
+        LsBackupData,
+    }
+
+    /// <summary>
+    /// 機器カテゴリ
+    /// </summary>
+    public enum RmiaPeripheralCategory
+    {
+        Camera, LedController, Computer,
+        /// <summary>
+        /// Set to 99 so members added after Computer keep sequential numbers without colliding with
+        /// the undefined marker.
+        /// </summary>
+        Undefined = 99,
+    }
+
+    public enum TrapKind
+    {
+        /// <summary>
+        /// Implicit values start at zero, making Error the default.
+        /// </summary>
+        Error, Warning, Information
+    }
+
+    /// <summary>
+    /// 設定間隔
+    /// </summary>
+    public enum IntervalSettingType
+    {
+        /// <summary>毎週</summary>
+        Weekly,
+    }
+
+    /// <summary>    データのダウンロード対象となるデータの種類を示す    </summary>
+    public enum DownloadFileType
+    {
+        /// <summary>    すべて    </summary>
+        allhist = 0,
+        /// <summary>    解析用データ    </summary>
+        accData = 1,
+        /// <summary>    現状保存ファイル    </summary>
+        backupFile = 2,
+    }
+}

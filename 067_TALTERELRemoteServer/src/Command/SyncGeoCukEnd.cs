@@ -1,0 +1,18 @@
+using TALTEREL.ProjectorInformation;
+using PJMC.CukInterface.ResponseBody;
+
+namespace TALTEREL.RemoteServer.Command
+{
+    /// <summary>
+    /// Synchronous wrapper that asks the calibration service to end.
+    /// </summary>
+    class SyncGeoCukEnd : SyncCommand
+    {
+        public SyncGeoCukEnd() { }
+
+        public ErrorId SyncStartProcess()
+        {
+            return AdvanceWarningInterface.Instance.RequestCukServiceEnd();
+        }
+    }
+}

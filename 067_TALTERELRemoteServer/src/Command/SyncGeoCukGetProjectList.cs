@@ -1,0 +1,18 @@
+using TALTEREL.ProjectorInformation;
+using PJMC.CukInterface.ResponseBody;
+
+namespace TALTEREL.RemoteServer.Command
+{
+    /// <summary>
+    /// Synchronous wrapper that requests the calibration project list.
+    /// </summary>
+    class SyncGeoCukGetProjectList : SyncCommand
+    {
+        public SyncGeoCukGetProjectList() { }
+
+        public ErrorId SyncStartProcess()
+        {
+            return AdvanceWarningInterface.Instance.GetGeoCukProjectList();
+        }
+    }
+}
