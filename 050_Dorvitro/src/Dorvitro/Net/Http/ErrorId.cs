@@ -19,5 +19,21 @@ namespace Dorvitro.Net.Http
         IOError,
         /// <summary>エラー元不明</summary>
         Undefined,
+
+        // The names the communicators (012, 019, 070) use for the same outcomes.
+        None = Success,
+        Ok = Success,
+        Cancel = Canceled,
+        ConnectFailed = ConnectError,
+        ConnectionFailure = ConnectError,
+        Connect = ConnectError,
+        StatusCode = HttpError,
+        StatusFailure = HttpError,
+        Go = HttpError,
+        Error = ResultTruncated,
+        GetProgress = ResultTruncated,
+        FileAccess = IOError,
+        IO = IOError,
+        Unknown = Undefined,
     }
 }
