@@ -151,10 +151,10 @@ namespace TALTEREL.Smtp
                     success = connect(_server_host_name, _server_port_no);
                     if (!success)
                     {
-                        result = ErrorId.SmtpFail2Connect;
+                        result = ErrorId.FailedToConnectSmtpServer;
                         // continue skips to the next attempt, because success is false and the
                         // loop condition allows another try.
-                        Logger.Instance.WriteWarningTrace("Failed To Connect SmtpServer", ErrorId.SmtpFail2Connect);
+                        Logger.Instance.WriteWarningTrace("Failed To Connect SmtpServer", ErrorId.FailedToConnectSmtpServer);
                         continue;
                     }
 
@@ -164,8 +164,8 @@ namespace TALTEREL.Smtp
                         // The result of close is ignored here because the send error is the one
                         // reported.
                         close();
-                        result = ErrorId.SmtpFail2Send;
-                        Logger.Instance.WriteWarningTrace("Failed To send SmtpServer", ErrorId.SmtpFail2Send);
+                        result = ErrorId.FailedToSendMail;
+                        Logger.Instance.WriteWarningTrace("Failed To send SmtpServer", ErrorId.FailedToSendMail);
                         continue;
                     }
 
@@ -174,8 +174,8 @@ namespace TALTEREL.Smtp
                     success = close();
                     if (!success)
                     {
-                        result = ErrorId.SmtpFail2Send;
-                        Logger.Instance.WriteWarningTrace("Failed To close SmtpServer", ErrorId.SmtpFail2Send);
+                        result = ErrorId.FailedToSendMail;
+                        Logger.Instance.WriteWarningTrace("Failed To close SmtpServer", ErrorId.FailedToSendMail);
                         continue;
                     }
 
