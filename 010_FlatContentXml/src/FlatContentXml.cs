@@ -154,6 +154,38 @@ namespace FlatContentXml {
         /// </summary>
         [XmlEnum("other")]
         Other,
+
+        /// <summary>パワーポイント</summary>
+        [XmlEnum("powerpoint")]
+        POWERPOINT,
+
+        /// <summary>ミュート</summary>
+        [XmlEnum("mute")]
+        mute,
+
+        /// <summary>出力トリガー</summary>
+        [XmlEnum("outputTrigger")]
+        outputTrigger,
+
+        /// <summary>操作</summary>
+        [XmlEnum("operation")]
+        Operation,
+
+        // The names the flat-panel (011) and signage (069) data managers use for the kinds above.
+        // The lower-case names stand last, so that a kind's name (used in content URLs) is its
+        // XML text. Each carries the XML text of the kind it names.
+        [XmlEnum("")] NOSET = Empty,
+        [XmlEnum("video")] MOVIE = Video,
+        [XmlEnum("still")] STILL = Still,
+        [XmlEnum("")] None = Empty,
+        [XmlEnum("")] null_value = Empty,
+        [XmlEnum("")] unknown = Empty,
+        [XmlEnum("still")] still = Still,
+        [XmlEnum("video")] video = Video,
+        [XmlEnum("audio")] audio = Audio,
+        [XmlEnum("live")] live = Live,
+        [XmlEnum("brightness")] brightness = Brightness,
+        [XmlEnum("power")] power = Power,
     }
 
     /// <summary>ライブ入力の属性</summary>

@@ -1,5 +1,6 @@
 using System.Xml.Serialization;
 using SignageXml;
+using FlatContentXml;
 
 namespace SignageXml.Info
 {

@@ -1,5 +1,6 @@
 using System.Xml;
 using System.Xml.Serialization;
+using FlatContentXml;
 
 namespace SignageXml.Response
 {
