@@ -16,6 +16,28 @@ namespace NamedPipe.Client
             ToIxritecScheduler2,
             ToRennoTo1,
             ToPJAWDatabaseMonitor1,
+            ToPJAWServiceAppComm2,
+
+            // The names the callers use, each on the pipe of the server that answers it.
+            Controller = SetDatabase,
+            PJ_AW = GetDatabase,
+            PJAWService = GetDatabase,
+            RennoTo2 = GetDatabase,
+            DatabaseAccessor = GetDatabase,
+            Communicator_DBCheck_Client = GetDatabase,
+            Communicator_DBSet_Client = NotificateDB,
+            GATEWAY = ToRennoTo1,
+            GateWayDatabaseNotice = ToRennoTo1,
+            UpAndDown = ToRennoTo2,
+            Projector = ToRennoTo2,
+            AppComm = ToIxritecBriroren1,
+            IXRITEC = ToIxritec1,
+            MMCSSCHEDULER = ToIxritecScheduler2,
+            PJAW = ToPJAWService2,
+            IxritecAPI = ToPJAWServiceAppComm2,
+            Ews = ToPJAWServiceAppComm2,
+            EWS = ToPJAWServiceAppComm2,
+            RemotingServer = ToPJAWServiceAppComm2,
         };
 
 

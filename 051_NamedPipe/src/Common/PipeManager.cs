@@ -18,6 +18,7 @@ namespace NamedPipe.Common
             ToIxritecScheduler2,
             ToRennoTo1,
             ToPJAWDatabaseMonitor1,
+            ToPJAWServiceAppComm2,
 
         };
 
@@ -49,6 +50,8 @@ namespace NamedPipe.Common
                     return PipeDirection.In;
                 case Name.ToPJAWDatabaseMonitor1:
                     return PipeDirection.In;
+                case Name.ToPJAWServiceAppComm2:
+                    return PipeDirection.InOut;
 
                 default: throw new Exception("Not Exist " + name.ToString());
             }
@@ -78,9 +81,20 @@ namespace NamedPipe.Common
                     return PipeDirection.Out;
                 case Name.ToPJAWDatabaseMonitor1:
                     return PipeDirection.Out;
+                case Name.ToPJAWServiceAppComm2:
+                    return PipeDirection.InOut;
 
                 default: throw new Exception("Not Exist " + name.ToString());
             }
+        }
+
+        /// <summary>
+        /// The access rules of a server pipe; Mono on Unix refuses them (its pipes are Unix
+        /// sockets), so there the pipe is created without.
+        /// </summary>
+        public static PipeSecurity? GetPipeSecurity(PipeSecurity permission)
+        {
+            return Environment.OSVersion.Platform == PlatformID.Win32NT ? permission : null;
         }
 
         public static bool IsExistPipe(string name)

@@ -16,6 +16,20 @@ namespace NamedPipe.Server
             ToIxritecScheduler2,
             ToRennoTo1,
             ToPJAWDatabaseMonitor1,
+            ToPJAWServiceAppComm2,
+
+            // The names the servers use, on the pipes their clients call.
+            DatabaseSet = SetDatabase,
+            Database = GetDatabase,
+            DatabaseCmuComm = NotificateDB,
+            HeartBeat = ToPJAWDatabaseMonitor1,
+            PushNotificationReceiver = ToIxritec1,
+            IXRITECScheduler = ToIxritecScheduler2,
+            Communicator_NotiCheck_Server = ToRennoTo1,
+            Communicator_ConnectStatus_Server = ToIxritecBriroren1,
+            Communicator_ConnectStatus_Reciever = ToRennoTo2,
+            AWS_REQUEST_PIPENAME = ToPJAWService2,
+            AwsAppCommReciever = ToPJAWServiceAppComm2,
         };
 
         public delegate object[] ReceiveEventHandler(string methodName, object[] reqData);

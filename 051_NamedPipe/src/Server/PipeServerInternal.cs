@@ -147,7 +147,7 @@ namespace NamedPipe.Server
                                                             _dir,
                                                             _maxConnections,
                                                             PipeTransmissionMode.Byte,
-                                                            PipeOptions.Asynchronous, 0, 0, permission))
+                                                            PipeOptions.Asynchronous, 0, 0, PipeManager.GetPipeSecurity(permission)))
                         {
 
                             await pipeServer.WaitForConnectionAsync(ct);
@@ -214,7 +214,7 @@ namespace NamedPipe.Server
                                                             _dir,
                                                             1,
                                                             PipeTransmissionMode.Byte,
-                                                            PipeOptions.Asynchronous, 0, 0, permission))
+                                                            PipeOptions.Asynchronous, 0, 0, PipeManager.GetPipeSecurity(permission)))
                         {
                             await pipeServer.WaitForConnectionAsync(ct);
 
