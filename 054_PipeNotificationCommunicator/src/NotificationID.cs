@@ -8,5 +8,9 @@ namespace PipeNotificationCommunicator
 		NOTIFY_SCHEDULE_UPDATED,
 		NOTIFY_SCHEDULE_SET,
 		NOTIFY_IXRITEC_LOG_ADD,
+
+		AssignedUsersUpdated,
+		PeriodMailStatusLogRequest,
+		GetPolicyGroupRequest,
 	}
 }

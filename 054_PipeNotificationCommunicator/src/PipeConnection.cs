@@ -11,5 +11,7 @@ namespace PipeNotificationCommunicator
 
 		IXRITECScheduler_IXRITEC,
 		IXRITEC_IXRITECScheduler,
+
+		DataSendTaskReset,
 	}
 }

@@ -176,7 +176,7 @@ namespace PipeNotificationCommunicator
 				await PipeNotificationUtility.WriteWithLengthAsync(stream, bytes, token);
 
 				// Wait sending to server.
-				stream.WaitForPipeDrain();
+				PipeNotificationUtility.WaitForPipeDrain(stream);
 			}
 			catch (Exception)
 			{

@@ -100,7 +100,7 @@ namespace PipeNotificationCommunicator
 				var buffer = PipeNotificationUtility.Serialize(notifyMessage);
 				await PipeNotificationUtility.WriteWithLengthAsync(stream, buffer, token);
 
-				stream.WaitForPipeDrain();
+				PipeNotificationUtility.WaitForPipeDrain(stream);
 
 				// クライアントから受信
 				var responseBuffer = await PipeNotificationUtility.ReadWithLengthAsync(stream, token);
@@ -216,7 +216,7 @@ namespace PipeNotificationCommunicator
 				PipeOptions.Asynchronous,
 				(int)PipeCommon.MAX_BUFFER_SIZE,
 				(int)PipeCommon.MAX_BUFFER_SIZE,
-				pipeSecurity
+				PipeNotificationUtility.GetPipeSecurity(pipeSecurity)
 				);
 		}
 

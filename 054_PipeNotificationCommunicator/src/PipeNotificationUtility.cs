@@ -76,6 +76,23 @@ namespace PipeNotificationCommunicator
 			return result;
 		}
 
+		// Mono on Unix runs pipes on Unix sockets: it refuses access rules and has no drain
+		// (written data is already with the socket), so both apply on Windows only.
+		private static bool IsWindows => Environment.OSVersion.Platform == PlatformID.Win32NT;
+
+		public static PipeSecurity? GetPipeSecurity(PipeSecurity pipeSecurity)
+		{
+			return IsWindows ? pipeSecurity : null;
+		}
+
+		public static void WaitForPipeDrain(PipeStream stream)
+		{
+			if (IsWindows)
+			{
+				stream.WaitForPipeDrain();
+			}
+		}
+
 		// ストリームに送信
 		public static async Task WriteWithLengthAsync(Stream stream, byte[] data, CancellationToken token)
 		{
