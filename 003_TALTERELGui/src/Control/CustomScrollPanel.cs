@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using TALTEREL.Gui.Common;
 
 namespace TALTEREL.Gui.Control {
     public partial class CustomScrollPanel : Panel{

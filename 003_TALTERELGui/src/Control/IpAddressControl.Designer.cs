@@ -1,3 +1,5 @@
+using BRIROREN.Controls;
+
 namespace TALTEREL.Gui.Control
 {
     partial class IpAddressControl

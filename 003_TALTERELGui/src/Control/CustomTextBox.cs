@@ -7,7 +7,7 @@ namespace BRIROREN.Controls
     /// <summary>
     /// カスタムテキストボックスクラス
     /// </summary>
-    class CustomTextBox:TextBox
+    public class CustomTextBox:TextBox
     {
 
         /// <summary>

@@ -6,7 +6,7 @@ namespace BRIROREN.Controls
     /// <summary>
     /// 数値テキストボックス
     /// </summary>
-	class NumericalTextBox : CustomTextBox
+	public class NumericalTextBox : CustomTextBox
 	{
         /// <summary>
         /// コンストラクタ
@@ -26,12 +26,12 @@ namespace BRIROREN.Controls
         /// <summary>
         /// 最小値
         /// </summary>
-        public int MinValue { get; private set; }
+        public int MinValue { get; set; }
 
         /// <summary>
         /// 最大値
         /// </summary>
-        public int MaxValue { get; private set; } = int.MaxValue;
+        public int MaxValue { get; set; } = int.MaxValue;
         #endregion
 
         #region callback method
