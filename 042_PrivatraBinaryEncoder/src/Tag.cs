@@ -129,5 +129,14 @@ namespace Privatra.Binary.Encoder
         /// TimeTicks
         /// </summary>
         TimeTicks = 0x43,
+        // names the SNMP encoder uses for the tags above
+        /// <summary>
+        /// Null
+        /// </summary>
+        NULL = Null,
+        /// <summary>
+        /// SEQUENCE and SEQUENCE OF (constructed)
+        /// </summary>
+        SEQUENCE_SEQUENCE_OF = Combination,
     }
 }
