@@ -1,97 +1,79 @@
-// Stand-in for Microsoft.Web.Administration (IIS is a host and is not rebuilt): ServerManager reads
-// the sites, applications and virtual directories of an applicationHost.config file, by default
-// the one beside this assembly, or the file named by the environment variable IIS_APPHOST_CONFIG.
-// No file means no site. Only the members that the parts call are here.
+// Stand-in for Microsoft.Web.Administration.ServerManager: IIS is a host that can't be had here.
+// Keeps the sites and their bindings in a plain XML file (IIS_STANDIN_CONFIG, else
+// <CommonApplicationData>/inetsrv/config/applicationHost.xml). With no file yet, it starts as a
+// fresh IIS does: "Default Web Site" bound to http *:80:. Only the members that callers use.
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 
 namespace Microsoft.Web.Administration
 {
-    public class ServerManager : IDisposable
+    public sealed class ServerManager : IDisposable
     {
-        public const string CONFIG_ENVIRONMENT_VARIABLE = "IIS_APPHOST_CONFIG";
-
-        public SiteCollection Sites { get; private set; }
+        private readonly string _configPath;
 
         public ServerManager()
         {
+            _configPath = Environment.GetEnvironmentVariable("IIS_STANDIN_CONFIG");
+            if (string.IsNullOrEmpty(_configPath))
+            {
+                _configPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
+                                           "inetsrv", "config", "applicationHost.xml");
+            }
             Sites = new SiteCollection();
-            string file = Environment.GetEnvironmentVariable(CONFIG_ENVIRONMENT_VARIABLE);
-            if (string.IsNullOrEmpty(file))
-            {
-                file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "applicationHost.config");
-            }
-            if (!File.Exists(file))
-            {
-                return;
-            }
-            XDocument doc = XDocument.Load(file);
-            foreach (XElement siteElement in doc.Descendants("sites").Elements("site"))
-            {
-                var site = new Site((string)siteElement.Attribute("name"));
-                foreach (XElement appElement in siteElement.Elements("application"))
-                {
-                    var app = new Application((string)appElement.Attribute("path"));
-                    foreach (XElement dirElement in appElement.Elements("virtualDirectory"))
-                    {
-                        app.VirtualDirectories.Add(new VirtualDirectory((string)dirElement.Attribute("path"), (string)dirElement.Attribute("physicalPath")));
-                    }
-                    site.Applications.Add(app);
-                }
-                Sites.Add(site);
-            }
+            Load();
+        }
+
+        public SiteCollection Sites { get; }
+
+        /// <summary>Writes every site and binding back to the configuration file.</summary>
+        public void CommitChanges()
+        {
+            var root = new XElement("sites",
+                Sites.Select(site => new XElement("site",
+                    new XAttribute("name", site.Name),
+                    site.Bindings.Select(b => new XElement("binding",
+                        new XAttribute("protocol", b.Protocol ?? string.Empty),
+                        new XAttribute("bindingInformation", b.BindingInformation),
+                        new XAttribute("certificateHash", b.CertificateHash == null ? string.Empty : BitConverter.ToString(b.CertificateHash).Replace("-", "")),
+                        new XAttribute("certificateStoreName", b.CertificateStoreName ?? string.Empty),
+                        new XAttribute("sslFlags", (int)b.SslFlags))))));
+            Directory.CreateDirectory(Path.GetDirectoryName(_configPath));
+            root.Save(_configPath);
         }
 
         public void Dispose()
         {
         }
-    }
 
-    public class SiteCollection : List<Site>
-    {
-        /// <summary>The site of that name, or null.</summary>
-        public Site this[string name]
+        private void Load()
         {
-            get { return this.FirstOrDefault(s => s.Name == name); }
-        }
-    }
+            if (!File.Exists(_configPath))
+            {
+                var site = new Site("Default Web Site");
+                site.Bindings.Add("*:80:", "http");
+                Sites.Add(site);
+                return;
+            }
 
-    public class Site
-    {
-        public string Name { get; private set; }
-        public List<Application> Applications { get; private set; }
-
-        public Site(string name)
-        {
-            Name = name;
-            Applications = new List<Application>();
-        }
-    }
-
-    public class Application
-    {
-        public string Path { get; private set; }
-        public List<VirtualDirectory> VirtualDirectories { get; private set; }
-
-        public Application(string path)
-        {
-            Path = path;
-            VirtualDirectories = new List<VirtualDirectory>();
-        }
-    }
-
-    public class VirtualDirectory
-    {
-        public string Path { get; private set; }
-        public string PhysicalPath { get; private set; }
-
-        public VirtualDirectory(string path, string physicalPath)
-        {
-            Path = path;
-            PhysicalPath = physicalPath;
+            foreach (XElement siteElement in XElement.Load(_configPath).Elements("site"))
+            {
+                var site = new Site((string)siteElement.Attribute("name"));
+                foreach (XElement b in siteElement.Elements("binding"))
+                {
+                    Binding binding = site.Bindings.Add((string)b.Attribute("bindingInformation"), (string)b.Attribute("protocol"));
+                    string hash = (string)b.Attribute("certificateHash");
+                    if (!string.IsNullOrEmpty(hash))
+                    {
+                        binding.CertificateHash = Enumerable.Range(0, hash.Length / 2)
+                            .Select(i => Convert.ToByte(hash.Substring(i * 2, 2), 16)).ToArray();
+                    }
+                    binding.CertificateStoreName = (string)b.Attribute("certificateStoreName");
+                    binding.SslFlags = (SslFlags)(int)b.Attribute("sslFlags");
+                }
+                Sites.Add(site);
+            }
         }
     }
 }

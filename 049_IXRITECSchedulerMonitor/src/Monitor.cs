@@ -1,0 +1,37 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+
+namespace IXRITECSchedulerMonitor
+{
+    /// <summary>
+    /// プロセスの監視クラス: raises ProcessStopped on each check that finds IXRITECScheduler not running.
+    /// </summary>
+    public class Monitor : TimerWorkerBase
+    {
+        /// <summary> 監視間隔（ミリ秒） </summary>
+        private const int PROCESS_MONITOR_INTERVAL = 1000 * 10;
+        /// <summary> 監視対象アプリケーションのファイル名 </summary>
+        private const string PROCESS_EXE_NAME = "IXRITECScheduler.exe";
+
+        public delegate void ProcessStoppedEventHandler(object sender, EventArgs e);
+
+        /// <summary> 監視対象のプロセスが見つからなかったときに発生します。 </summary>
+        public event ProcessStoppedEventHandler ProcessStopped;
+
+        public Monitor() : base(PROCESS_MONITOR_INTERVAL)
+        {
+        }
+
+        protected override void Execute()
+        {
+            if (Process.GetProcessesByName(Path.GetFileNameWithoutExtension(PROCESS_EXE_NAME)).Length != 0)
+            {
+                return;
+            }
+
+            EventLogger.Instance.WriteWarningTrace(Path.GetFileNameWithoutExtension(PROCESS_EXE_NAME) + " is not running.");
+            ProcessStopped?.Invoke(this, EventArgs.Empty);
+        }
+    }
+}
