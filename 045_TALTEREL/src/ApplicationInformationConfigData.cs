@@ -10,7 +10,33 @@ namespace TALTEREL
         /// <summary>デモデータ作成</summary>
         MakingDemoData,
         /// <summary>テスト用モード</summary>
-        D_Special
+        D_Special,
+
+        // The modes that the other parts check; each is set only where the code sets it.
+        Server,
+        DotNet,
+        Gateway,
+        Service,
+        NormalTest,
+        NetworkCamera,
+        GeoProPlus,
+        Monitor,
+        Monitoring,
+        StandAlone,
+        Simulation,
+        PjMonitor,
+        CsMonitor,
+        MonitorService,
+        TestOperation,
+        Remotedesktop,
+        NoService,
+        Slave,
+        Logger,
+        Lamplife,
+        Mode1,
+        DEMO = Demo,
+        DemoMode = Demo,
+        STANDALONE = StandAlone
     }
 
 

@@ -22,7 +22,7 @@ using Description = System.ComponentModel.DescriptionAttribute;
 
 namespace TALTEREL
 {
-    public class Utility
+    public partial class Utility
     {
         #region -- DLL --
 
