@@ -329,13 +329,13 @@ namespace TALTEREL.Controller.Notification.Mail
 					switch(smtpAuthentication.Mechanism)
 					{
 						case SmtpAuthenticationMechanism.CramMD5:
-							authType = TALTEREL.Smtp.AuthenticationType.CramMD5;
+							authType = TALTEREL.Smtp.AuthenticationType.SmtpCramMd5;
 							break;
 						case SmtpAuthenticationMechanism.Login:
-							authType = TALTEREL.Smtp.AuthenticationType.Login;
+							authType = TALTEREL.Smtp.AuthenticationType.SmtpLogin;
 							break;
 						case SmtpAuthenticationMechanism.Plain:
-							authType = TALTEREL.Smtp.AuthenticationType.Plain;
+							authType = TALTEREL.Smtp.AuthenticationType.SmtpPlain;
 							break;
 					}
 					client = new SmtpClient(
