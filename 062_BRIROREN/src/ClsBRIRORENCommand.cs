@@ -5,7 +5,6 @@ using System.Text;
 using SyvaLin;
 using SydaLin;
 using ValroLor;
-using BRIRORENAppCommunicator;
 using BRIRORENProjectorProfile;
 using BRIROREN.Data;
 using EWS.Data;

@@ -6,17 +6,14 @@ using System.Text;
 using System.Xml;
 using System.Windows.Forms;
 using BRIROREN.Resource;
-using BRIROREN.Util;
 using BRIROREN.Controls;
 using BRIROREN.Window;
-using BRIROREN.Update;
 using BRIROREN.Data;
 using PCTCTRL = BRIROREN.Controls;
 using PCTPROJ = BRIROREN.Projection;
 using System.Net.NetworkInformation;
 using TALTEREL.AppCommunicator;
 using TALTEREL.RemoteInterface.Data;
-using BRIROREN.UserManager.Entity;
 using System.Linq;
 
 namespace BRIROREN

@@ -6,10 +6,7 @@ using System.Runtime.InteropServices;
 using System.Net;
 using System.Net.NetworkInformation;
 
-using AwsData;
-using AwsCommon;
 using BRIROREN.Data;
-using BRIROREN.Log;
 using BRIROREN.Common;
 using System.Windows.Forms;
 

@@ -2,15 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Windows.Forms;
-using Crypt;
-using EWSStatusInfo;
 using BRIROREN.AppCommunicator;
 using BRIROREN.Common;
 using BRIROREN.Data;
 using TALTEREL.AppCommunicator;
 using TALTEREL.RemoteInterface.Data;
-using PJMC;
-using PJMC.Properties;
 using Resources = BRIROREN.Resource.Resources;
 
 namespace BRIROREN

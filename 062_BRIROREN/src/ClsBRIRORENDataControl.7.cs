@@ -8,7 +8,6 @@ using BRIROREN.Data;
 using System.IO;
 
 //デュアルCPU対応用
-using BRIROREN.MultiCpu;
 
 namespace BRIROREN
 {

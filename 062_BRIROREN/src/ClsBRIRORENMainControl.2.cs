@@ -7,14 +7,9 @@ using System.Windows.Forms;
 
 using Privatra.Windows.Forms;
 
-using PJAW.AWS.Misc;
-using PJAW.Common;
 using TALTEREL.AppCommunicator;
 using TALTEREL.RemoteInterface.Data;
-using PJAW.SearchDevice.Data;
 using BRIROREN.Resource;
-using PJAW.MaintenanceData;
-using Privatra.Windows.Forms.Controls.ImageGrid;
 
 namespace BRIROREN
 {

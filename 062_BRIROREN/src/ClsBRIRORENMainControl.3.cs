@@ -7,29 +7,17 @@ using System.Text;
 using System.Windows.Forms;
 
 using Privatra.Windows.Forms;
-using Pjmkc;
 using SignageDataManager;
 using TelopDataManager;
 using SyvaLin;
 using ValroLor;
-using AwsData;
-using are.project.pjmc.log;
-using EWSStatusInfo;
-using PJMC;
 using SydaLin;
-using Privatra.Data;
 using System.Security.Cryptography;
 using BRIRORENProjectorProfile;
 using NamedPipe;
 using System.ComponentModel;
-using PJAW.Core;
 using Ionic.Zip;
-using Crypt;
 using TALTEREL.Resource;
-using UserManager.ViewModel.RoleManagement;
-using UserManager.UserManagement_DAL;
-using ExceptionAgent;
-using RemoteInterface.Common;
 
 namespace BRIROREN
 {

@@ -1,7 +1,4 @@
-using AwsCommon;
-using AwsData;
 using Microsoft.Win32;
-using Privatra.Logger;
 using Privatra.Windows.Forms;
 using TALTEREL.AppCommunicator;
 using TALTEREL.RemoteInterface.Data;
@@ -94,16 +91,11 @@ namespace BRIROREN
         /***********************/
         #region デリゲート定義
         /***********************/
-        public delegate void AddBRIRORENLogInvoke(ClsBRIRORENLog log);
         /// <summary>
         /// The projector is passed together with the log entry so the receiver can tell which
         /// device a PJLink log belongs to.
         /// </summary>
         public delegate void AddPJLinkLogInvoke(ClsProjectorInfo projInfo, ClsBRIRORENLog log);
-        /// <summary>
-        /// 投写機グループ情報格納画面のエラー表示を更新する処理に対するデリゲート情報
-        /// </summary>
-        public delegate void AddProjErrInfoInvoke(IPAddress ipAddress, string projectorName, string info);
         /// <summary>
         /// 投写機グループ情報格納画面中の投映時間表示を更新する処理に対するデリゲート情報
         /// </summary>
@@ -117,10 +109,6 @@ namespace BRIROREN
         /// </summary>
         public delegate void UpdateProjectorModelInvoke(IPAddress ipAddress, string projModel);
         /// <summary>
-        /// 投写機グループ情報格納画面のラベル表示を変更する処理に対するデリゲート情報
-        /// </summary>
-        public delegate void SetStatusLabelInvoke(string s);
-        /// <summary>
         /// ファームウェアアップデート画面で実行結果ログを表示する処理に対するデリゲート情報
         /// </summary>
         public delegate void AddBRIRORENLogInvokeForFirmwareUpgradeWindow(ClsBRIRORENLog log);
@@ -128,47 +116,6 @@ namespace BRIROREN
         /// ファームウェアアップデート画面で実行結果ログを表示する処理に対するデリゲート情報
         /// </summary>
         public delegate void AddBRIRORENLogInvokeForSelectiveFirmUpgrade(ClsBRIRORENLog log);
-        /// <summary>
-        /// UpdateBRIRORENProjName
-        /// </summary>
-        /// <param name="projIndex"></param>
-        /// <param name="projName"></param>
-        public delegate void UpdateBRIRORENProjNameInvoke(string projIndex, string projName);
-        /// <summary>
-        /// 投写機グループ情報格納画面のプログレスバーの表示を更新する処理に対するデリゲート情報
-        /// </summary>
-        public delegate void UpdateProgressInvoke(int count);
-        /// <summary>
-        /// UpdateTreeImageInvoke
-        /// </summary>
-        /// <param name="ipAddress"></param>
-        /// <param name="powerStatus"></param>
-        /// <param name="errorStatus"></param>
-        /// <param name="lampReplace"></param>
-        /// <param name="filterReplace"></param>
-        public delegate void UpdateTreeImageInvoke(string ipAddress, EnuPowerStatus powerStatus, EnuErrorStatus errorStatus, bool lampReplace, bool filterReplace);
-        /// <summary>
-        /// UpdateTreeInfoInvoke
-        /// </summary>
-        /// <param name="ipAddress"></param>
-        /// <param name="powerStatus"></param>
-        /// <param name="errorStatus"></param>
-        /// <param name="lampHour"></param>
-        public delegate void UpdateTreeInfoInvoke(string ipAddress, EnuPowerStatus powerStatus, EnuErrorStatus errorStatus, string lampHour);
-        /// <summary>
-        /// ChangeBrightnessControlIconInvoke
-        /// </summary>
-        /// <param name="ipAddress"></param>
-        /// <param name="visible"></param>
-        public delegate void ChangeBrightnessControlIconInvoke(string ipAddress, bool visible);
-        /// <summary>
-        /// ApplicationFinalizeInvoke
-        /// </summary>
-        public delegate void ApplicationFinalizeInvoke();
-        /// <summary>
-        /// 投写機グループ情報格納画面中の上映時間表示を更新する処理に対するデリゲート情報
-        /// </summary>
-        public delegate void SetStatusProgressEnableInvoke();
 
         /*******************/
         #endregion

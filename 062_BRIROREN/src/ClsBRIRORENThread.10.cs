@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using Privatra.Windows.Forms;
 
-using AwsGui.Misc;
 
 using SyvaLin;
 using ValroLor;

@@ -7,24 +7,8 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using BRIROREN.Common;
-using BRIROREN.Control;
-using BRIROREN.Loader;
 using BRIROREN.Proc;
 using BRIROREN.Resource;
-using BRIRORENAppCommunicator.ApplicationCommunication;
-using BRIRORENAppCommunicator.FlatContent.ApplicationCommunication;
-using BRIRORENAppCommunicator.Log.Base;
-using BRIRORENAppCommunicator.Log.Communicator;
-using BRIRORENAppCommunicator.Log.DataInterface;
-using BRIRORENAppCommunicator.Log.Delegate;
-using BRIRORENAppCommunicator.Log.Definition;
-using BRIRORENAppCommunicator.Log.Model;
-using BRIRORENAppCommunicator.PJAWAppCommunicator;
-using BRIRORENAppCommunicator.SignageSchedule.ApplicationCommunication;
-using BRIRORENAppCommunicator.TelopContent.ApplicationCommunication;
-using BRIRORENAppCommunicator.Utility;
-using BRIRORENAppCommunicator.Log.ThreadResult;
-using AwsController;
 
 namespace BRIROREN
 {

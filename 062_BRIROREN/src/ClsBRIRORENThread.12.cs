@@ -13,20 +13,13 @@ using SyvaLin;
 // =========================================================================
 using TALTEREL.AppCommunicator;
 using TALTEREL.Resource;
-using TALTEREL.Resource.StatusInfo;
-using TALTEREL.Resource.Aw;
-using TALTEREL.Resource.Awc;
 
-using PJAW.GUI;
 using TALTEREL.Manager;
 // =========================================================================
-using PJAWMMS.Proc;
 
 using SignageDataManager;
 using FlatContentsDataManager;
 using TelopDataManager;
-using MaintenanceControl;
-using PJAWWebServiceXml;
 
 namespace BRIROREN
 {

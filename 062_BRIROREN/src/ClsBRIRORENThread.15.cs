@@ -3,14 +3,10 @@ using System.Threading;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
-using PJAW.Common;
-using PJAW.Common.Resource;
-using TALTEREL.UserManager.UserInfo;
 using TALTEREL.AppCommunicator;
 using SyvaLin;
 using BRIROREN.Resource;
 using BRIROREN.Proc;
-using BRIROREN.Proc.TreeViewControl;
 
 namespace BRIROREN
 {

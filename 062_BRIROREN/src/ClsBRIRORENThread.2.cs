@@ -13,8 +13,6 @@ using BRIROREN.Proc.OrderCommand;
 using BRIROREN.Proc.CommandList;
 using BRIROREN.Proc.SignageProcess;
 using BRIROREN.Proc.FlatContentProcess;
-using MaintenanceData;
-using EWSStatusInfo;
 using Window = BRIROREN.Window;
 
 namespace BRIROREN

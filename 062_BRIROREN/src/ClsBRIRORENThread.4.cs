@@ -6,7 +6,6 @@ using TALTEREL.AppCommunicator;
 using System.Runtime.Serialization.Json;
 using System.Threading;
 using System.Security.Cryptography;
-using BRIROREN.LocalData;
 using System.Globalization;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;

@@ -1,15 +1,10 @@
-using AwsCommon;
-using LorvolinEX;
 using BRIROREN.Common;
 using BRIROREN.Command;
 using BRIROREN.Data;
-using BRIROREN.Dispatch;
-using BRIROREN.Gui;
 using TALTEREL.ProjectorInformation;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Common.Schedule;
 using System.Net.NetworkInformation;
 using System.Net;
 

@@ -8,14 +8,8 @@ using System.Text;
 using System.Threading;
 
 using BRIROREN.Proc;
-using BRIRORENAppCommunicator;
 using ValroLor;
 using SyvaLin;
-using Common;
-using DioLibraryWrapper;
-using AwsWebService;
-using AwsController;
-using AwsData;
 
 namespace BRIROREN
 {

@@ -1,15 +1,9 @@
-using AwsCommon;
-using AwsController;
-using Common;
 using FlatContentsDataManager;
 using BradeFen;
 using BRIROREN.Data;
 using BRIROREN.Proc;
-using BRIRORENAppCommunicator;
-using BRIRORENAppCommunicator.Command;
 using BRIROREN.Resource;
 using BRIRORENProjectorProfile;
-using PJAWAppCommunicator;
 using SignageDataManager;
 using System;
 using System.Collections.Generic;

@@ -7,7 +7,6 @@ using System.Net.NetworkInformation;
 using System.Threading;
 using System.Windows.Forms;
 
-using MaintenanceData;
 
 using BRIROREN.Common;
 using BRIROREN.Data;
@@ -17,14 +16,10 @@ using TALTEREL.AppCommunicator;
 using TALTEREL.RemoteInterface.Data;
 using TALTEREL.Resource;
 
-using PJAW.Common;
 
 using System.Text;
-using PJAW.Logger;
 
 using Privatra.Windows.Forms;
-using PJAW.Common.Utils;
-using BRIROREN.Communication;
 
 namespace BRIROREN
 {

@@ -2,39 +2,25 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
-using Tulip;
 
 using TALTEREL.RemoteInterface;
 using TALTEREL.RemoteInterface.Data;
 using TALTEREL.AppCommunicator;
 
-using PJAW.NamedPipe;
-using PJAW.Network;
 
-using PJAW.MaintenanceManager;
 using SignageDataManager;
 using SignageXml;
-using SignageCommunicator;
 using FlatContentsDataManager;
 using FlatContentXml;
 using FlatContentCommunicator;
 using TelopDataManager;
 using TelopXml;
 using TelopCommunicator;
-using PJAW.FlatPanelManager;
-using NtControl;
 using SyvaLin;
-using Light;
 using Ionic.Zip;
 using static BRIROREN.ClsBRIRORENDefine;
-using Microsoft.Office.Interop.PowerPoint;
-using PJAW.CommandList;
 using Microsoft.Win32;
-using Tulip.Controller;
-using System.Management;
-using PJAW.Common;
 using System.Xml.Serialization;
-using Aws.Network;
 
 namespace BRIROREN
 {
@@ -119,19 +105,8 @@ namespace BRIROREN
 		private bool _cancelLoadSignageSchedule = false;
 		private ScheduleInfoList _downloadedDayScheduleList = null;
 		private ScheduleInfoList _downloadedWeekScheduleList = null;
-		/// <summary>
-		/// ダウンロードスケジュールロード開始イベントです。
-		/// </summary>
-		public event EventHandler LoadSignageScheduleStarted = null;
-		/// <summary>
-		/// ダウンロードスケジュールロード進捗イベントです。
-		/// </summary>
-		public event SignageDataManager.SignageDataManager.ProgressChangedEventHandler
-			ProgressChangedGetDownloadedSchedule = null;
-		/// <summary>
-		/// ダウンロードスケジュールロード終了イベントです。
-		/// </summary>
-		public event EventHandler LoadSignageScheduleEnded = null;
+		// LoadSignageScheduleStarted, ProgressChangedGetDownloadedSchedule and
+		// LoadSignageScheduleEnded are declared in ClsBRIRORENThread.2.cs.
 		private Form _mainForm = null;
 
 
@@ -268,15 +243,8 @@ namespace BRIROREN
 
 		// 排他用共通オブジェクト
 		//----------------------------------------------------
-		#region 排他用共通オブジェクト
-		private object _AccessLock = new object();
-		#endregion
-
-		// 登録情報
-		private EWSRegistInfo _ewsRegistInfo;
-		private List<ClsProjectorInfo> _lstTargetProjInfo;         //EWS処理プロジェクタ一覧
-		private List<ClsProjectorInfo> _lstMainteTargetProjInfo;   //メンテ情報プロジェクタ一覧
-		private List<ClsProjectorInfo> _lstCloningTargetProjInfo;  //クローニングプロジェクタ一覧
+		// _AccessLock and the registration fields (_ewsRegistInfo, _lstTargetProjInfo,
+		// _lstMainteTargetProjInfo, _lstCloningTargetProjInfo) are declared in ClsBRIRORENThread.2.cs.
 
 		//----------------------------------------------------
 		// 共通子メソッド

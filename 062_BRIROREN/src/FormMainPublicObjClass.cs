@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
-using AwsGui;
-using EWSStatusInfo;
 using SyvaLin;
 using BRIRORENProjectorProfile;
 
-using DioLibraryWrapper;
 
 namespace BRIROREN
 {

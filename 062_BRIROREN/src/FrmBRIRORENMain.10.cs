@@ -10,7 +10,6 @@ using BRIROREN.Common;
 using BRIROREN.Data;
 using BRIROREN.Window;
 using Privatra.Windows.Forms;
-using PJAW.ProjectorStateInterface;
 
 namespace BRIROREN
 {

@@ -2,30 +2,14 @@ using System;
 using System.Drawing;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using AwsController;
 using BRIROREN.AppCommunicator;
 using BRIROREN.Common;
 using BRIROREN.Data;
-using BRIROREN.Data.Structure;
-using BRIROREN.Data.XML;
-using BRIROREN.Data.XML.DataClass;
-using BRIROREN.Input;
-using BRIROREN.Jambo;
-using BRIROREN.Preview;
 using BRIROREN.Resource;
 using BRIROREN.Window;
-using BRIROREN.Window.Common;
-using BRIROREN.Window.Control;
 using TALTEREL.AppCommunicator;
 using TALTEREL.Gui.Control;
-using TALTEREL.Gui.Util;
 using TALTEREL.Gui.Window;
-using PJAW.wcsCtrl.Control;
-using PJAW.wcsCtrl.Util;
-using PJLink;
-using PJMService.Util;
-using TelopXml.Common;
-using TPErrBtnCheck;
 
 namespace BRIROREN
 {

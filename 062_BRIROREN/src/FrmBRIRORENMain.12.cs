@@ -4,12 +4,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using Common.BRIRORENMsgBoxMgr;
-using EWSStatusInfo;
 using TALTEREL.Gui;
 using TALTEREL.Gui.Window;
 using BRIROREN.Resource;
-using BRIROREN.ProjectorInterface;
 
 namespace BRIROREN {
 	public partial class FrmBRIRORENMain : TALTEREL.Gui.Window.AdvanceWarningBaseForm

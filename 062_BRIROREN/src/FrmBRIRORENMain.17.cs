@@ -6,16 +6,12 @@ using System.Text;
 using System.Windows.Forms;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
-using System.Runtime.Remoting.Channels.Ipc;
 using System.Xml;
 using System.IO;
 using System.Reflection;
 using Microsoft.Win32;
 
-using BRIROREN.Operation;
 using BRIROREN.Data;
-using AwsCommon;
-using PJMC5.Common.Communication;
 
 namespace BRIROREN
 {

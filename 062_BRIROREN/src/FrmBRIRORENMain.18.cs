@@ -3,16 +3,11 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using BradeFen;
-using BRIROREN.Model;
-using BRIROREN.Model.Util;
 using BRIROREN.Properties;
 using BRIROREN.Resource;
 using BRIROREN.View;
 using BRIROREN.Window;
 using TALTEREL;
-using PJAW.AwsData.Common;
-using PJAW.AwsData.Maintenance.EdidData;
-using PJAW.AwsData.Maintenance.NTControl;
 
 namespace BRIROREN
 {

@@ -4,14 +4,10 @@ using System.Drawing;
 using System.IO;
 using System.Resources;
 using System.Windows.Forms;
-using AwsData;
 using BRIROREN.AppCommunicator;
-using BRIROREN.ProjectorProfileTable;
-using BRIROREN.ResourceControl;
 using BRIROREN.View;
 using Privatra.Windows.Forms;
 using TALTEREL.Gui.Window;
-using UserManager;
 
 namespace BRIROREN
 {

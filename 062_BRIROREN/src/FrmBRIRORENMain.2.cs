@@ -1,24 +1,8 @@
 using System.Text;
 using System.Windows.Forms;
-using AwsData;
-using AwsData.EarlyWarningSoftware;
-using AwsGui;
-using MaintenanceData;
-using BRIROREN.DConnection;
-using BRIROREN.Dialog;
-using BRIROREN.Monitoring.CameraMonitoring;
-using BRIROREN.Monitoring.LANPreview;
-using BRIROREN.Monitoring.Projector;
-using BRIROREN.Utility;
-using Com.Pelvotix_Denki.Display.EarlyWarningSoftware.FileIO;
 using Common = Common;
-using PJAW.Common.Container;
-using PJAW.System.Management;
 using BRIROREN.Properties;
-using AwsData.Common;
-using PJAW.Common;
 using TALTEREL.Gui.Window;
-using AwsWebService;
 
 namespace BRIROREN
 {

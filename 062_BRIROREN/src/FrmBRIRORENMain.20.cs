@@ -5,15 +5,11 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Jaldetix.Utility;
 using BRIROREN.Properties;
 using TALTEREL.Gui.Window;
 using TALTEREL.Gui.Control;
 using BRIROREN.View;
-using TelopXml.PJPanel_v1;
-using SignageXml.PJPanel_v1;
 using System.Linq;
-using FlatContentXml.PJPanel_v1;
 
 #endregion
 

@@ -9,20 +9,14 @@ using System.Collections.Generic;
 using Privatra.Windows.Forms;
 
 using TALTEREL.Gui.Window;
-using TALTEREL.Gui.DataGridViewNoScr;
 using TALTEREL.Gui.Control;
 
-using BRIROREN.Control;
 using BRIROREN.View;
 using BRIROREN.Window;
-using BRIROREN.Window.Form;
-using BRIROREN.Window.Form.ScheduleSetting;
 using BRIROREN.Resource;
 
-using AWCommon;
 
 using TALTEREL;
-using PJAW.Data;
 
 namespace BRIROREN
 {

@@ -1,4 +1,3 @@
-using BRIROREN.Controller;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -7,10 +6,7 @@ using System.Drawing;
 using System.Threading;
 using System.Net;
 using System.Text;
-using AwsCommon.Log;
-using PJAW.Lib.Log;
 using TALTEREL.Controller;
-using PJAW.Common;
 using TALTEREL.Gui.Window;
 using TALTEREL.AppCommunicator;
 using BRIROREN.View;

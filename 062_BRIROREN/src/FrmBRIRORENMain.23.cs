@@ -7,24 +7,13 @@ using System.Drawing;
 using TALTEREL;
 using TALTEREL.Activation;
 using TALTEREL.RemoteInterface;
-using TALTEREL.RemoteInterface.Config.Registry;
 using TALTEREL.RemoteInterface.Data;
 using TALTEREL.AwsWebService;
-using TALTEREL.AwsWebService.Base;
 using TALTEREL.AwsWebService.Data;
-using TALTEREL.AwsWebService.Enum;
-using TALTEREL.Gui.Table.DataGridView;
 using TALTEREL.Gui.Window;
-using TALTEREL.Manager.License;
-using TALTEREL.Manager.License.Base;
-using PJAW.Network;
-using PJAW.BradeFen;
 using TALTEREL.AppCommunicator;
-using TALTEREL.AppCommunicator.Tools;
-using TALTEREL.AppCommunicator.NamedPipe;
 using TALTEREL.Manager.Activation;
 using BRIROREN.Resource;
-using PJAW.IoControl;
 using AwsResource = TALTEREL.Resource;
 
 namespace BRIROREN

@@ -9,17 +9,12 @@ using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using TALTEREL.AppCommunicator;
-using Common.Log;
 using BRIROREN.AppCommunicator;
 using BRIROREN.Data;
-using BRIROREN.UserControl;
 using BRIROREN.Window;
 using SyvaLin;
-using TALTEREL.AppCommunicator.Web;
 using TALTEREL.Gui.Window;
 using TALTEREL.RemoteInterface.Data;
-using TALTEREL.RemoteInterface.Web;
-using Signage.XML;
 using Ionic.Zip;
 using CommandListScheduleInfo = BRIROREN.Data.CommandListScheduleInfo;
 

@@ -1,12 +1,7 @@
 using System;
 using System.Windows.Forms;
-using BRIROREN.Data.ScheduleDataManager;
-using MaintenanceInfo = BRIROREN.Data.ScheduleDataManager.MaintenanceInfo;
-using AwsCommon;
-using BradeFen.ExCommandClass;
 using BRIROREN.Data;
 using TALTEREL.Gui.Window;
-using BradeFen.Dialog;
 using System.Security.Cryptography;
 namespace BRIROREN
 {

@@ -16,14 +16,10 @@ using System.Windows.Forms;
 using System.Xml;
 
 using BRIROREN.AppCommunicator;
-using BRIROREN.AppCommunicator.AppCommEvent;
-using BRIROREN.AppCommunicator.AppCommEventArgs;
 using BRIROREN.Window;
 using BRIROREN.Resource;
-using BRIROREN.CrossmodMessage;
 using BRIRORENProjectorProfile;
 using SydaLin;
-using BRIROREN.RmiaPeripheral;
 
 namespace BRIROREN
 {

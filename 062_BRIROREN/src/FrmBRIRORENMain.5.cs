@@ -9,7 +9,6 @@ using Privatra.Windows.Forms;
 using TALTEREL.RemoteInterface;
 using TALTEREL.RemoteInterface.Data;
 using TALTEREL.AppCommunicator;
-using TALTEREL.RemoteInterface.PerInstallInfo.SyncInfo;
 using TALTEREL.Activation;
 using BRIROREN.Resource;
 using BRIROREN.Window;

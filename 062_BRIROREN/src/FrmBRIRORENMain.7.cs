@@ -8,14 +8,12 @@ using System.Resources;
 
 using Privatra.Windows.Forms;
 
-using AwsData;
 using BRIROREN.Controls;
 using BRIROREN.Data;
 using BRIROREN.Proc;
 using BRIROREN.Resource;
 using BRIROREN.Window;
 using TALTEREL.Gui.Window;
-using PJAW.Xml.StatusReport;
 using TALTEREL.Gui.Control;
 
 #if (MIVOLIX_VFC) || (MIVOLIX_EBX)

@@ -3,34 +3,20 @@ using System.Text;
 using System.Net;
 using System.Windows.Forms;
 
-using AwsData;
-using AwsManager;
-using AwsResource;
-using BRIROREN.Controller;
 using BRIROREN.Controls;
 using BRIROREN.Resource;
-using BRIROREN.Manager;
-using BRIROREN.Setting;
 using BRIROREN.Window;
 using TALTEREL;
-using PJAW.Display;
-using TALTEREL.Gui.Arrangement;
 using TALTEREL.Gui.Window;
 using EnmPowerOnTimes = UserManager.EnmPowerOnTimes;
-using AwsWebService;
-using AwsController;
 using System.Collections.Generic;
 //BRIROREN UPDATE 20120323 CUK AWM Add Start
 using System.Linq;
 //BRIROREN UPDATE 20120323 CUK AWM Add End
-using TALTEREL.Definition.AppInfo;
-using EWSStatusInfo;
 using Privatra.Windows.Forms;
 using SignageDataManager;
 using TelopDataManager;
 using FlatContentsDataManager;
-using AwsCommon;
-using AwsGui;
 using BRIROREN.Common;
 using BRIROREN.View;
 

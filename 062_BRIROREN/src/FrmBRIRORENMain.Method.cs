@@ -7,18 +7,8 @@ namespace BRIROREN
     using System.Windows.Forms;
     using Privatra.Windows.Forms;
     using TALTEREL.Gui.Control;
-    using TALTEREL.Gui.Define.BRIROREN;
     using TALTEREL.Gui.Window;
-    using TALTEREL.Gui.Window.Settings;
-    using TALTEREL.Gui.Window.Settings.Map;
-    using TALTEREL.Gui.Window.Settings.Network;
     using BRIROREN.View;
-    using PJAW.Common.Define;
-    using PJAW.Common.Define.BRIROREN;
-    using PJAW.Common.Object.BRIROREN;
-    using TALTEREL.Gui.Field;
-    using PJAW.View.Common;
-    using PJAW.Data.Ceiling;
 
     /// <summary>Form BRIROREN Main.</summary>
     public partial class FrmBRIRORENMain : AdvanceWarningBaseForm

@@ -1,11 +1,9 @@
 using System;
 using System.Windows.Forms;
-using BRIROREN.Thread;
 using BRIRORENProjectorProfile;
 using ZendaRa = BRIROREN.Resource.ClsZendaRa;
 using TALTEREL.Gui;
 using System.Drawing.Imaging;
-using AwsData.Database;
 using System.Xml.Serialization;
 
 namespace BRIROREN

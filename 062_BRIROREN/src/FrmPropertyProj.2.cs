@@ -1,18 +1,4 @@
-using BRIROREN.Common.Const;
-using BRIROREN.ExternalCommand;
-using BRIROREN.Flat.Const;
-using BRIROREN.Gui.Dialog.Setting;
-using BRIROREN.Menu.Const;
-using BRIROREN.IXRITECError.Const;
-using BRIROREN.Proj.View;
-using BRIROREN.PropertyProj;
-using BRIROREN.Report.Const;
 using BRIROREN.Resource;
-using BRIROREN.SubModule.ColorCorrection;
-using BRIROREN.SubModule.KeyFileViewer;
-using BRIROREN.SubModule.KeywordConditionSetting;
-using BRIROREN.Telop.Const;
-using BRIROREN.Utility.IxritecEmailSender;
 using BRIROREN.Window;
 using System;
 using System.Collections.Generic;
@@ -22,8 +8,6 @@ using System.Net;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using BRIROREN.Maintenance.EWS;
-using BRIROREN.Signage.Const;
 using TALTEREL.Gui.Window;
 
 namespace BRIROREN

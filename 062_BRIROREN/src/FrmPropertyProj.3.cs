@@ -3,12 +3,7 @@ using System.Drawing;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
 using Library = TALTEREL.RemoteInterface;
-using BRIROREN.Gui.Window;
-using BRIROREN.Resource.Gui.Parts;
-using BRIROREN.Resource.Data;
-using PJAW.Data.SignageManager;
 using BradeFen;
-using PJAW.Data.FlatContentsManager;
 
 
 namespace BRIROREN

@@ -5,11 +5,9 @@ using System.Net;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
-using Flatpanel;
 using BRIROREN.Properties;
 using SyvaLin;
 using TALTEREL.Gui.Window;
-using SignageDataManager.DataList;
 
 
 

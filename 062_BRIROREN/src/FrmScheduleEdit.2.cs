@@ -4,15 +4,9 @@ using BRIROREN.Command;
 using System.Windows.Forms;
 using System.Drawing;
 
-using BRIROREN.Utility;
-using PJAW.Utility;
 using TALTEREL.Resource;
 using TALTEREL.Gui.Window;
-using BRIROREN.Control;
-using PJAW.Util;
-using BRIROREN.Data.Schedule;
 using BRIROREN.View;
-using PJAW.AWGUICommon.Resource;
 using Privatra.Windows.Forms;
 
 namespace BRIROREN

@@ -13,13 +13,9 @@ using BRIROREN.Data;
 using BRIROREN.Resource;
 using BRIROREN.Window;
 using SyvaLin;
-using TALTEREL.Gui.Controls;
 using TALTEREL.Gui.Window;
-using TALTEREL.Gui.Controls.CommandControl;
-using MaintenanceData;
 using BRIRORENProjectorProfile;
 using Privatra.Windows.Forms;
-using AW_Common.Helper;
 using FlatContentsDataManager;
 namespace BRIROREN {
     public partial class FrmScheduleEdit : AdvanceWarningBaseForm {

@@ -3,14 +3,11 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using SyvaLin;
-using PJAWGui.Tools;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using FlatContentsDataManager;
 
 using PJInputType = BRIROREN.PJLinkCommandDef.PJInputType;
-using MenuFloatingButton;
-using AwsGui.controls;
 using Privatra.Windows.Forms;
 
 namespace BRIROREN
@@ -104,7 +101,6 @@ namespace BRIROREN
         #endregion
 
         #region "列挙子宣言"
-        public enum EnuEditMode {CREATE,EDIT};
         #endregion
         #region "変数"
         public ScheduleInfo ScheduleInfo

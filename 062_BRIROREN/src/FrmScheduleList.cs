@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using BRIROREN.Common;
-using BRIROREN.DataController;
-using BRIROREN.DataManager;
 using BRIROREN.Resource;
 using TALTEREL.Gui.Window;
 

@@ -1,4 +1,3 @@
-using PJAW.Core;
 using System;
 using System.Drawing;
 using System.Runtime.InteropServices;

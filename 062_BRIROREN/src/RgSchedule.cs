@@ -1,8 +1,6 @@
 using System.Data.SqlClient;
 using System.Windows.Forms ;
 
-using PJLinkClass;
-using MaintenanceData;
 
 namespace BRIROREN {
 	/// <summary>

@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using BradeFen;
-using PJAW.Common;
-using PJAW.Data;
 using TALTEREL.Gui.Window;
-using PJAWAppResource;
 using System.Runtime.InteropServices;
 
 namespace BRIROREN.Command

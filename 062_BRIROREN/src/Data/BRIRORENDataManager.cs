@@ -1,7 +1,6 @@
 using System.Xml;
 using System.IO;
 using BRIROREN.Data;
-using BRIROREN.Util.Exception;
 using System.Windows.Forms;
 
 namespace BRIROREN.Data {

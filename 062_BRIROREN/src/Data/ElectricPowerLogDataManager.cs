@@ -1,6 +1,4 @@
-using BRIROREN.Common.MMS;
 using BRIROREN.Resource;
-using RemoteInterface;
 using System;
 using System.Collections.Generic;
 using System.Data;

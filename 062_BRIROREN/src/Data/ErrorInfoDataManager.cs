@@ -2,7 +2,6 @@
 using System;
 using System.Xml;
 // BRADEFEN
-using AwsCommon;
 
 namespace BRIROREN.Data
 {

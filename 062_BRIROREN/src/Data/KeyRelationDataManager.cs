@@ -3,7 +3,6 @@ using System;
 using System.Xml;
 using System.Collections.Generic;
 // BRADEFEN
-using AwsCommon;
 
 namespace BRIROREN.Data
 {

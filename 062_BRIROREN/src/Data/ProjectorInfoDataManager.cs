@@ -4,11 +4,8 @@ using System.Linq;
 using System.Xml;
 using System.Windows.Forms;
 using System.Net;
-using AwsData;
 using System.Drawing;
-using RemoteInterface;
 using System.Security.Cryptography;
-using AwsComm;
 
 namespace BRIROREN.Data
 {

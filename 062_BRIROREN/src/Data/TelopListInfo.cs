@@ -2,10 +2,6 @@ using System;
 using System.Drawing;
 using System.Xml;
 
-using BRIROREN.IF;
-using BRIROREN.Catalog;
-using BRIROREN.Model;
-using DataOperation;
 using System.Collections.Generic;
 
 namespace BRIROREN.Data

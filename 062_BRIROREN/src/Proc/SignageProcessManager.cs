@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using BRIRORENProjectorProfile;
-using BRIROREN.Proc.Common;
 using BRIROREN.Proc.SignageProcess;
-using SignageCommunicator;
 using SignageDataManager;
 
 namespace BRIROREN.Proc

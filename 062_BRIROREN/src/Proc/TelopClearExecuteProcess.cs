@@ -3,7 +3,6 @@ using System.Threading;
 
 using ValroLor;
 using BRIRORENProjectorProfile;
-using BRIROREN.Proc.Common;
 
 namespace BRIROREN.Proc
 {

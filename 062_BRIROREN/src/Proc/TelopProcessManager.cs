@@ -1,7 +1,6 @@
 using System;
 
 using BRIRORENProjectorProfile;
-using BRIROREN.Proc.Common;
 using BRIROREN.Proc.TelopProcess;
 using TelopCommunicator;
 using TelopDataManager;

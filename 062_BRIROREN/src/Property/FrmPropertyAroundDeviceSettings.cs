@@ -11,9 +11,6 @@ using TALTEREL;
 using TALTEREL.ProjectorInformation;
 using BRIROREN.Resource;
 
-using BRIROREN.MultiWindow;
-using BRIROREN.Communication;
-using BRIROREN.ProjectorInformation;
 using BRIROREN.Window;
 using TALTEREL.AppCommunicator;
 

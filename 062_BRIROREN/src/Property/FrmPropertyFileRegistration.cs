@@ -9,7 +9,6 @@ using System.Threading;
 using System.Windows.Forms;
 
 using TALTEREL.RemoteInterface.Data;
-using PJAW.Property;
 using TALTEREL.Activation;
 using BRIROREN;
 using BRIROREN.Window;
@@ -17,7 +16,6 @@ using BRIROREN.Resource;
 using TALTEREL;
 using TALTEREL.Gui.Window;
 using TALTEREL.AppCommunicator;
-using PJAW.Data;
 
 namespace BRIROREN.Property
 {

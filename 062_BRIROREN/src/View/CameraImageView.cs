@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using BRIROREN;
 using BRIROREN.Common;
-using BRIROREN.Manager;
 using BRIROREN.Data;
 using BRIROREN.Resource;
 

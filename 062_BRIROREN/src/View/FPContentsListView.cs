@@ -9,21 +9,13 @@ using Microsoft.Win32;
 using BRIROREN.Data;
 using BRIROREN.Proc;
 using BRIROREN.Resource;
-using BRIROREN.UserControls;
-using BRIROREN.Utility;
-using BRIROREN.Utility.IXRITECLib;
-using BRIROREN.Views;
 using ValroLor;
-using Shell32;
 using System.Windows.Forms;
 using FlatContentsDataManager;
 using FlatContentsDataManager.Data;
 using BRIROREN.Properties;
 using BRIROREN.Window;
 using TALTEREL;
-using PJAW.Data;
-using PJAW.Proc;
-using PJAW.Utility;
 using Privatra.Crypt;
 namespace BRIROREN.View
 {

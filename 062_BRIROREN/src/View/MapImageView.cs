@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
-using BRIROREN.Delegate;
 
 namespace BRIROREN.View
 {

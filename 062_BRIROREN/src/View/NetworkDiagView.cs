@@ -4,7 +4,6 @@ namespace BRIROREN.View
     using BRIROREN.Proc;
     using BRIROREN.Resource;
     using BRIROREN.Window;
-    using PJAWData;
     using System;
     using System.Collections.Generic;
     using System.Data;

@@ -1,7 +1,6 @@
 using BRIROREN.Controls;
 using BRIROREN.Properties;
 using BRIROREN.Resource;
-using BRIROREN.UTY;
 using BRIROREN.Window;
 using System;
 using System.Collections.Generic;

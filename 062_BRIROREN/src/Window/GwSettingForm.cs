@@ -8,22 +8,18 @@ using System.Threading;
 using System.Windows.Forms;
 using Ionic.Zip;
 using NamedPipe.Client;
-using Privatra.Control;
 using Privatra.Crypt;
 using BRIROREN.AppCommunicator;
-using BRIROREN.ClassBRIROREN;
 using BRIROREN.Controls;
 using BRIROREN.Resource;
 using TALTEREL;
 using TALTEREL.Activation;
-using PJAW.ApiManager;
 using TALTEREL.AppCommunicator;
 using TALTEREL.RemoteInterface.Data;
 
 namespace BRIROREN.Window
 {
     using System.Runtime.Serialization.Json;
-    using Privatra.DataControl;
 
     /// <summary>
     /// ゲートウェイ設定画面。

@@ -10,7 +10,6 @@ using TALTEREL.RemoteInterface;
 using TALTEREL.RemoteInterface.Data;
 using BRIROREN.Controls;
 using BRIROREN.License;
-using BRIROREN.License.SetupLicenseInput;
 using BRIROREN.Window.License;
 
 using Action = System.Action;

@@ -5,7 +5,6 @@ namespace BRIROREN.Window
     using BRIROREN.Resource;
     using BRIROREN.View;
     using TALTEREL.Gui.Window;
-    using SignageCommunicator;
     using SignageDataManager;
 	using System.Windows.Forms;
 

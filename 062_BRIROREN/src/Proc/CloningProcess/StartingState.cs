@@ -1,5 +1,4 @@
 using System;
-using BRIROREN.Common.Command;
 using System.Net;
 using System.IO;
 using System.Text;

@@ -1,6 +1,3 @@
-using BRIROREN.Common.Command;
-using BRIROREN.Common.Command.Gsl;
-using BRIROREN.Common.UserInteraction;
 using BRIROREN.Resource;
 using System.Diagnostics;
 using System.IO.Pipes;

@@ -1,5 +1,3 @@
-using BRIROREN.Common.Command;
-using BRIROREN.Common.UserInteraction;
 using BRIROREN.Resource;
 using System;
 using System.IO.Pipes;

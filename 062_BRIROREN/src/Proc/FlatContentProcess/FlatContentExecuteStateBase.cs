@@ -1,7 +1,5 @@
 using System.Text;
 using BRIROREN;
-using BRIROREN.BackgroundWorker.Data;
-using BRIROREN.AWS_API;
 using BRIROREN.Data;
 using BRIROREN.Proc.FlatContentProcess.Data;
 using BRIROREN.Proc.FlatContentProcess.Actor;

@@ -1,5 +1,4 @@
 using BRIROREN;
-using BRIROREN.AWS_API;
 using BRIROREN.Command;
 using BRIROREN.Data;
 

@@ -5,14 +5,12 @@ using BRIROREN.Proc.TelopProcess.Data;
 using System.Threading;
 using TelopCommunicator;
 using BRIROREN.Proc.TelopProcess.Actor;
-using BRIROREN.Proc.TelopProcess.Func;
 using BRIROREN.Resource;
 using Privatra.Crypt;
 using System.IO;
 using System.Xml;
 using TelopXml.Info;
 using TelopXml;
-using Privatra.Common;
 
 namespace BRIROREN.Proc.TelopProcess
 {

@@ -1,4 +1,3 @@
-using BRIROREN.Window.ContentTransferForm.dialog;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,4 +1,3 @@
-using Common.FileOperate;
 using BRIROREN.Proc.FlatContentProcess.Data;
 using System;
 using System.IO;

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using BRIROREN.Proc.TelopProcess.Data;
 using TelopDataManager;
-using BRIROREN.Proc.TelopProcess.Func;
 using TelopXml;
 
 namespace BRIROREN.Proc.TelopProcess.Actor

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using BRIROREN.Proc.TelopProcess.Actor;
 using TelopDataManager;
 using BRIROREN.Proc.TelopProcess;
-using Privatra.Common;
 
 using BRIROREN.Resource;
 
