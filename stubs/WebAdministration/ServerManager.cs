@@ -1,5 +1,5 @@
 // Stand-in for Microsoft.Web.Administration.ServerManager: IIS is a host that can't be had here.
-// Keeps the sites and their bindings in a plain XML file (IIS_STANDIN_CONFIG, else
+// Keeps the sites, their bindings and applications in a plain XML file (IIS_STANDIN_CONFIG, else
 // <CommonApplicationData>/inetsrv/config/applicationHost.xml). With no file yet, it starts as a
 // fresh IIS does: "Default Web Site" bound to http *:80:. Only the members that callers use.
 using System;
@@ -38,7 +38,12 @@ namespace Microsoft.Web.Administration
                         new XAttribute("bindingInformation", b.BindingInformation),
                         new XAttribute("certificateHash", b.CertificateHash == null ? string.Empty : BitConverter.ToString(b.CertificateHash).Replace("-", "")),
                         new XAttribute("certificateStoreName", b.CertificateStoreName ?? string.Empty),
-                        new XAttribute("sslFlags", (int)b.SslFlags))))));
+                        new XAttribute("sslFlags", (int)b.SslFlags))),
+                    site.Applications.Select(a => new XElement("application",
+                        new XAttribute("path", a.Path),
+                        a.VirtualDirectories.Select(v => new XElement("virtualDirectory",
+                            new XAttribute("path", v.Path),
+                            new XAttribute("physicalPath", v.PhysicalPath ?? string.Empty))))))));
             Directory.CreateDirectory(Path.GetDirectoryName(_configPath));
             root.Save(_configPath);
         }
@@ -71,6 +76,15 @@ namespace Microsoft.Web.Administration
                     }
                     binding.CertificateStoreName = (string)b.Attribute("certificateStoreName");
                     binding.SslFlags = (SslFlags)(int)b.Attribute("sslFlags");
+                }
+                foreach (XElement a in siteElement.Elements("application"))
+                {
+                    var application = new Application((string)a.Attribute("path"));
+                    foreach (XElement v in a.Elements("virtualDirectory"))
+                    {
+                        application.VirtualDirectories.Add(new VirtualDirectory((string)v.Attribute("path"), (string)v.Attribute("physicalPath")));
+                    }
+                    site.Applications.Add(application);
                 }
                 Sites.Add(site);
             }

@@ -15,6 +15,8 @@ namespace Microsoft.Web.Administration
         public string Name { get; }
 
         public BindingCollection Bindings { get; } = new BindingCollection();
+
+        public List<Application> Applications { get; } = new List<Application>();
     }
 
     public sealed class SiteCollection : List<Site>
