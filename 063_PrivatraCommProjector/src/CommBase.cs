@@ -241,14 +241,17 @@ namespace Privatra.Comm.Projector
 
     /// <summary>
     /// NTCONTROL connection. The device greets with "NTCONTROL 0" (no login) or
-    /// "NTCONTROL 1 random"; then every command is sent as MD5("user:password:random") + "00" +
-    /// body + CR, and answered "00" + reply + CR. "ERRA" refuses the login, "ERR1" to "ERR5"
-    /// refuse the command. One command is sent per connection.
+    /// "NTCONTROL 1 random"; then every command is sent as MD5("user:password:random") + header +
+    /// body + CR, and answered header + reply + CR. The header is "00" for a text command and
+    /// "01" for a binary one, whose frame travels as hex text. "ERRA" refuses the login,
+    /// "ERR1" to "ERR5" and "ER4xx" refuse the command. One command is sent per connection.
     /// </summary>
     public class NtControlCommunication : TcpLineCommBase
     {
         private const string GREETING = "NTCONTROL ";
         private const string HEADER = "00";
+        private const string BIN_HEADER = "01";
+        private const string DEVICE_ERROR = "ER4";
         private const string AUTH_ERROR = "ERRA";
         private const string COMMAND_ERROR = "ERR";
 
@@ -283,7 +286,8 @@ namespace Privatra.Comm.Projector
                 }
                 string[] items = greeting.Split(' ');
                 string hash = (items.Length >= 3 && items[1] == "1") ? Md5Hex(_userName + ":" + _password + ":" + items[2]) : string.Empty;
-                write(hash + HEADER + ntControl.GetNtControlBody() + "\r");
+                string header = ntControl.IsBinary ? BIN_HEADER : HEADER;
+                write(hash + header + ntControl.GetNtControlBody() + "\r");
                 string reply = readLine();
                 if (reply.StartsWith(AUTH_ERROR))
                 {
@@ -296,11 +300,16 @@ namespace Privatra.Comm.Projector
                     ntControl.SetDeviceError();
                     return CommResult.SUCCESS;
                 }
-                if (!reply.StartsWith(HEADER))
+                if (reply.StartsWith(HEADER + DEVICE_ERROR) || reply.StartsWith(BIN_HEADER + DEVICE_ERROR))
+                {
+                    ntControl.SetDeviceError();
+                    return CommResult.SUCCESS;
+                }
+                if (!reply.StartsWith(header))
                 {
                     return CommResult.ERR_INVALID_PROTOCOL;
                 }
-                return ntControl.SetNtControlResponse(reply.Substring(HEADER.Length)) ? CommResult.SUCCESS : CommResult.ERR_INVALID_PROTOCOL;
+                return ntControl.SetNtControlResponse(reply.Substring(header.Length)) ? CommResult.SUCCESS : CommResult.ERR_INVALID_PROTOCOL;
             }
             catch (Exception ex)
             {

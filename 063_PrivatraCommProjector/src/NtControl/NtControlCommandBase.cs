@@ -4,7 +4,7 @@ namespace Privatra.Comm.Projector.NtControl
     /// Base of the commands sent over the NTCONTROL TCP port. Each wrapper holds the web-server
     /// query of the same name in _query: the same command body is sent, framed as "00" + body +
     /// CR, and the reply ("00" + reply + CR) is read by that query. A binary query's frame travels
-    /// as hex text.
+    /// as hex text, under the header "01".
     /// </summary>
     public abstract class NtControlCommandBase : CommandBase
     {
@@ -22,7 +22,7 @@ namespace Privatra.Comm.Projector.NtControl
         }
 
         /// <summary>
-        /// The command text sent after the "00" header.
+        /// The command text sent after the header.
         /// </summary>
         internal string GetNtControlBody()
         {
@@ -30,7 +30,7 @@ namespace Privatra.Comm.Projector.NtControl
         }
 
         /// <summary>
-        /// Takes in the reply text that followed the "00" header.
+        /// Takes in the reply text that followed the header.
         /// </summary>
         internal bool SetNtControlResponse(string response)
         {
