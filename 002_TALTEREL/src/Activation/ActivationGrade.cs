@@ -17,5 +17,14 @@ namespace TALTEREL.Activation
         Crystal = 32,
         OtherFour = 4,
         OtherTwo = 2,
+        // The same grades under the names 027's key code grades use.
+        Grade2048 = Diamond,
+        Grade512 = Emerald,
+        Grade256 = Sapphire,
+        Grade128 = Ruby,
+        Grade64 = Pearl,
+        Grade32 = Crystal,
+        Grade4 = OtherFour,
+        Grade2 = OtherTwo,
     }
 }

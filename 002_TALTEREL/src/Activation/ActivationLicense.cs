@@ -7,5 +7,7 @@ namespace TALTEREL.Activation
     {
         Normal = 0,     //通常
         Extend = 1,     //延長
+        Permanent = Normal,     // 通常 (027's key code licences)
+        Licensed = Extend,      // 延長: extends a running activation (027)
     }
 }
