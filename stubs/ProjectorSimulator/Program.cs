@@ -1,0 +1,61 @@
+// Stand-in for a projector: command line start. Listens until Enter is pressed (or, without a
+// console, until the process is stopped).
+using System;
+using System.Threading;
+
+namespace ProjectorSimulator
+{
+    public static class Program
+    {
+        private const string USAGE =
+            "ProjectorSimulator [--address 127.0.0.1] [--pjlink-port 4352] [--ntcontrol-port 1024] [--http-port 8080]\n" +
+            "                   [--pjlink-password PW] [--user admin1] [--password panasonic] [--model SIM-PJ100]\n" +
+            "                   [--name PROJECTOR1] [--lamp-hours 120] [--errors 000000]";
+
+        public static int Main(string[] args)
+        {
+            var options = new SimulatorOptions();
+            try
+            {
+                for (int i = 0; i < args.Length; i++)
+                {
+                    string value = i + 1 < args.Length ? args[i + 1] : null;
+                    switch (args[i])
+                    {
+                        case "--address": options.Address = value; break;
+                        case "--pjlink-port": options.PjLinkPort = int.Parse(value); break;
+                        case "--ntcontrol-port": options.NtControlPort = int.Parse(value); break;
+                        case "--http-port": options.HttpPort = int.Parse(value); break;
+                        case "--pjlink-password": options.PjLinkPassword = value; break;
+                        case "--user": options.User = value; break;
+                        case "--password": options.Password = value; break;
+                        case "--model": options.Model = value; break;
+                        case "--name": options.Name = value; break;
+                        case "--lamp-hours": options.LampHours = int.Parse(value); break;
+                        case "--errors": options.Errors = value; break;
+                        default: Console.Error.WriteLine(USAGE); return 1;
+                    }
+                    i++;
+                }
+            }
+            catch (Exception)
+            {
+                Console.Error.WriteLine(USAGE);
+                return 1;
+            }
+
+            var simulator = new Simulator(options);
+            simulator.Start();
+            Console.WriteLine("Projector simulator on {0}: PJLink {1}{2}, NTCONTROL {3}, HTTP {4}",
+                options.Address, simulator.PjLinkPort, options.PjLinkPassword.Length > 0 ? " (password)" : string.Empty,
+                simulator.NtControlPort, simulator.HttpPort);
+            Console.WriteLine("Press Enter to stop.");
+            if (Console.In.ReadLine() == null)
+            {
+                Thread.Sleep(Timeout.Infinite);
+            }
+            simulator.Stop();
+            return 0;
+        }
+    }
+}

@@ -1,0 +1,61 @@
+// Stand-in for a projector: starts its PJLink, NTCONTROL and web server ports on one address
+// over one shared state.
+using System.Net;
+
+namespace ProjectorSimulator
+{
+    public class SimulatorOptions
+    {
+        public string Address { get; set; } = "127.0.0.1";
+        public int PjLinkPort { get; set; } = 4352;
+        public int NtControlPort { get; set; } = 1024;
+        public int HttpPort { get; set; } = 8080;
+        /// <summary>PJLink password; empty for none.</summary>
+        public string PjLinkPassword { get; set; } = string.Empty;
+        /// <summary>NTCONTROL and web server login; both empty for none.</summary>
+        public string User { get; set; } = "admin1";
+        public string Password { get; set; } = "panasonic";
+        public string Model { get; set; } = "SIM-PJ100";
+        public string Name { get; set; } = "PROJECTOR1";
+        public string Serial { get; set; } = "SN0000001";
+        public int LampHours { get; set; } = 120;
+        /// <summary>PJLink error state (fan, lamp, temperature, cover, filter, other).</summary>
+        public string Errors { get; set; } = "000000";
+    }
+
+    public class Simulator
+    {
+        private readonly PjLinkServer _pjLink;
+        private readonly NtControlServer _ntControl;
+        private readonly HttpServer _http;
+
+        public ProjectorState State { get; private set; }
+
+        public Simulator(SimulatorOptions options)
+        {
+            IPAddress address = IPAddress.Parse(options.Address);
+            State = new ProjectorState(options.Model, options.Name, options.Serial, options.LampHours, options.Errors);
+            _pjLink = new PjLinkServer(address, options.PjLinkPort, State, options.PjLinkPassword);
+            _ntControl = new NtControlServer(address, options.NtControlPort, State, options.User, options.Password);
+            _http = new HttpServer(address, options.HttpPort, State, options.User, options.Password);
+        }
+
+        public int PjLinkPort { get { return _pjLink.Port; } }
+        public int NtControlPort { get { return _ntControl.Port; } }
+        public int HttpPort { get { return _http.Port; } }
+
+        public void Start()
+        {
+            _pjLink.Start();
+            _ntControl.Start();
+            _http.Start();
+        }
+
+        public void Stop()
+        {
+            _pjLink.Stop();
+            _ntControl.Stop();
+            _http.Stop();
+        }
+    }
+}
