@@ -66,7 +66,7 @@ namespace TALTEREL.NotificationCommunicator.PipeServer
                     catch (OperationCanceledException) { return; }
                     catch (Exception ex)
                     {
-                        Logger.Instance.WriteErrorTrace(ex.Message, ErrorId.ErrorIdNotificationBase + 1);
+                        Logger.Instance.WriteErrorTrace(ex.Message, ErrorId.__PipeNotificationError + 1);
                     }
                 }
             }
