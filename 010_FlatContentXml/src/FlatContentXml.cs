@@ -111,11 +111,11 @@ namespace FlatContentXml {
 
         /// <summary>静止画像</summary>
         [XmlEnum("still")]
-        Still,
+        still,
 
         /// <summary>ムービー</summary>
         [XmlEnum("video")]
-        Video,
+        video,
 
         /// <summary>オーディオ</summary>
         [XmlEnum("audio")]
@@ -171,17 +171,13 @@ namespace FlatContentXml {
         [XmlEnum("operation")]
         Operation,
 
-        // The names the flat-panel (011) and signage (069) data managers use for the kinds above.
-        // The lower-case names stand last, so that a kind's name (used in content URLs) is its
-        // XML text. Each carries the XML text of the kind it names.
+        // Other names of the kinds above, as the data managers (011, 069) use them; each carries
+        // the XML text of the kind it names. Still and video have one name only, because the data
+        // managers write that name into content URLs ("./contents/video/...").
         [XmlEnum("")] NOSET = Empty,
-        [XmlEnum("video")] MOVIE = Video,
-        [XmlEnum("still")] STILL = Still,
         [XmlEnum("")] None = Empty,
         [XmlEnum("")] null_value = Empty,
         [XmlEnum("")] unknown = Empty,
-        [XmlEnum("still")] still = Still,
-        [XmlEnum("video")] video = Video,
         [XmlEnum("audio")] audio = Audio,
         [XmlEnum("live")] live = Live,
         [XmlEnum("brightness")] brightness = Brightness,
