@@ -29,12 +29,14 @@ namespace ProjectorSimulator
 
         protected override void Serve(NetworkStream stream)
         {
-            var reader = new StreamReader(stream, Encoding.ASCII);
-            string requestLine = reader.ReadLine();
-            if (string.IsNullOrEmpty(requestLine))
+            // Only plain HTTP is served; anything else (such as a TLS handshake) is closed at once.
+            int first = stream.ReadByte();
+            if (first < 'A' || first > 'Z')
             {
                 return;
             }
+            var reader = new StreamReader(stream, Encoding.ASCII);
+            string requestLine = (char)first + reader.ReadLine();
             string authorization = null;
             string header;
             while (!string.IsNullOrEmpty(header = reader.ReadLine()))

@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace Privatra.Comm.Projector.PjHttp
 {
@@ -52,31 +53,22 @@ namespace Privatra.Comm.Projector.PjHttp
         }
 
         /// <summary>
-        /// Reads the first "02 xx ... 03" run of hex bytes out of a text.
+        /// Reads the run of hex bytes that starts with "02" out of a text.
         /// </summary>
         internal static byte[] ParseHexFrame(string text)
         {
-            string[] tokens = text.Split(new char[] { ' ', '\r', '\n', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-            int start = Array.FindIndex(tokens, t => t == "02");
-            if (start < 0)
+            Match m = Regex.Match(text, "02(?: [0-9a-fA-F]{2})+");
+            if (!m.Success)
             {
                 return null;
             }
-            var bytes = new System.Collections.Generic.List<byte>();
-            for (int i = start; i < tokens.Length; i++)
+            string[] tokens = m.Value.Split(' ');
+            byte[] bytes = new byte[tokens.Length];
+            for (int i = 0; i < tokens.Length; i++)
             {
-                byte b;
-                if (tokens[i].Length != 2 || !byte.TryParse(tokens[i], System.Globalization.NumberStyles.HexNumber, null, out b))
-                {
-                    break;
-                }
-                bytes.Add(b);
-                if (b == ETX && bytes.Count > 1)
-                {
-                    return bytes.ToArray();
-                }
+                bytes[i] = Convert.ToByte(tokens[i], 16);
             }
-            return null;
+            return bytes;
         }
 
         /// <summary>
