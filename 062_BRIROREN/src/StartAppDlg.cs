@@ -2,7 +2,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using TALTEREL.Gui.Window;
 
-namespace BRIROREN.Window
+namespace BRIROREN
 {
     /// <summary>
     /// 起動中画面
