@@ -35,7 +35,11 @@ namespace TALTEREL.DataAccesser
         private bool _useBackup = true;
 
         private const bool DEFAULT_USE_BACKUP = true;
-        private const bool DEFAULT_USE_CRYPT = true;
+        protected const bool DEFAULT_USE_CRYPT = true;
+
+        public FileAccessBase(string file, bool useBackup) : this(file, useBackup, DEFAULT_USE_CRYPT)
+        {
+        }
 
         public FileAccessBase(string file, bool useBackup, bool useCrypt)
         {

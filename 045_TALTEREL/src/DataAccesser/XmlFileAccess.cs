@@ -16,6 +16,23 @@ namespace TALTEREL.DataAccesser
             // Do noting           
         }
 
+        /// <summary>
+        /// An encrypted file (the default of FileAccessBase).
+        /// </summary>
+        public XmlFileAccess(string file, bool useBackup) : base(file, useBackup)
+        {
+        }
+
+        /// <summary>
+        /// With autoCreate, reading a file that isn't there (nor its .zip/.xzip) saves and returns a new T.
+        /// </summary>
+        public XmlFileAccess(string file, bool autoCreate, bool useBackup, bool useCrypt = DEFAULT_USE_CRYPT) : base(file, useBackup, useCrypt)
+        {
+            _autoCreate = autoCreate;
+        }
+
+        private bool _autoCreate = false;
+
         public override bool GetData(out T data)
         {
             data = default(T);
@@ -35,6 +52,11 @@ namespace TALTEREL.DataAccesser
 
             string zipPath = _file + ZIP_FILE_EXTENSION;
             string xzipPath = _file + XZIP_FILE_EXTENSION;
+            if (_autoCreate && !File.Exists(_file) && !File.Exists(zipPath) && !File.Exists(xzipPath))
+            {
+                data = Activator.CreateInstance<T>();
+                return this.setData(data);
+            }
             try
             {  
                 // hkhk.datが存在しない場合にhkhk.zipまたはhkhk.xzipが存在していれば、hkhk.zipまたはhkhk.xzipから展開して読み込む。
