@@ -1327,6 +1327,9 @@ namespace TALTEREL {
         WARNING_FANINFO_HISTORY = 30420,
         WARNING_FANINFO_HISTORY_NOT_CONNECT_DEVICE = 30421,
         ZIP_ARCHIVE_ERROR = 30422,
+        ActivationUndecidable = 30423,
+        AuthenticationFailed = 30424,
+        ConnectionFailed = 30425,
         #endregion
     }
 }
