@@ -22,19 +22,4 @@ namespace FlatContentsDataManager
 		/// </summary>
 		NotFound,
 	}
-
-	/// <summary>
-	/// 操作種類
-	/// </summary>
-	public enum FlatOperationType
-	{
-		/// <summary>
-		/// 手動
-		/// </summary>
-		Manual,
-		/// <summary>
-		/// スケジュール操作
-		/// </summary>
-		Schedule
-	}
 }

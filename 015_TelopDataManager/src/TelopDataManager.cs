@@ -1,6 +1,5 @@
 using System.IO;
 using TelopDataManager.FileManager;
-using BRIROREN.Common.Logger;
 using TelopXml;
 
 namespace TelopDataManager

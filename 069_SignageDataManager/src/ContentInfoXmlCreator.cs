@@ -3,6 +3,7 @@ using System.IO;
 
 using SignageXml;
 using SignageXml.Info;
+using ItemTypeAttribute = FlatContentXml.ItemTypeAttribute;
 
 namespace SignageDataManager
 {

@@ -1,5 +1,6 @@
 using System;
 using SignageXml;
+using ItemTypeAttribute = FlatContentXml.ItemTypeAttribute;
 
 namespace SignageDataManager
 {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using BRIROREN.Common;
 using SignageXml;
 using SignageXml.Info;
+using ItemTypeAttribute = FlatContentXml.ItemTypeAttribute;
 
 namespace SignageDataManager
 {

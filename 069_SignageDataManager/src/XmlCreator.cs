@@ -5,6 +5,7 @@ using System.Linq;
 
 using SignageXml;
 using SignageXml.Info;
+using ItemTypeAttribute = FlatContentXml.ItemTypeAttribute;
 
 namespace SignageDataManager
 {

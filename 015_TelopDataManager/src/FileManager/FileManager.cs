@@ -3,7 +3,6 @@
 using System.IO;
 
 using BRIROREN.Common.DataAccesser;
-using BRIROREN.Common.Logger;
 
 using TelopDataManager;
 using TelopXml;

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using SignageXml.Info;
-using Common;
 
 namespace SignageDataManager.FileListCreator
 {

@@ -4,6 +4,7 @@ using System.Linq;
 using System.IO;
 using SignageXml;
 using SignageXml.Info;
+using ItemTypeAttribute = FlatContentXml.ItemTypeAttribute;
 
 namespace SignageDataManager.FileListCreator
 {

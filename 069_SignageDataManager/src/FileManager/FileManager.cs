@@ -8,6 +8,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using ItemTypeAttribute = FlatContentXml.ItemTypeAttribute;
 
 namespace SignageDataManager.FileManager
 {

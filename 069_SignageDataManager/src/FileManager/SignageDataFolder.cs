@@ -6,6 +6,7 @@ using System.Linq;
 using BRIROREN.Common;
 using SignageXml;
 using SignageXml.Info;
+using ItemTypeAttribute = FlatContentXml.ItemTypeAttribute;
 
 namespace SignageDataManager.FileManager
 {

@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.IO;
 using BRIROREN.Common;
-using SignageDataManager.Classes.Data;
 
 namespace SignageDataManager.Data.SupportContents
 {
