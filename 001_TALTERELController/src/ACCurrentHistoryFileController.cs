@@ -4,30 +4,15 @@ using System.Globalization;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
-using DioLibraryWrapper;
-using PJAW.Conversion;
 using TALTEREL.DataAccesser;
 using TALTEREL.Smtp;
-using AwsData.Function.ContractInfomation;
 using TALTEREL.ProjectorInformation;
 using System.Diagnostics;
 using TALTEREL.ACCurrentLog;
 using System.Xml.Serialization;
 using Ionic.Zip;
 
-using AwsData;
-using AwsData.Native;
 
-using AwsData.Function.LogManager;
-using AwsData.Function.NetworkControl;
-using AwsData.Function.Projector;
-using AwsData.Function.ProjectorControl;
-using AwsData.Function.ProjectorMonitor;
-using AwsData.Function.ProjectorMonitor.ProjectorInformation;
-using AwsData.Function.SystemManager;
-using AwsData.Function.Xml;
-using AwsData.Native.Projector.NativeDefinitions;
-using AwsData.Native.Projector;
 
 namespace TALTEREL.Controller
 {

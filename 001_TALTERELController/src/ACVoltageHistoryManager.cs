@@ -1,6 +1,5 @@
 using Privatra;
 using TALTEREL.ACVoltageLog;
-using PJAW.Log;
 using TALTEREL.ProjectorInformation;
 using System;
 using System.Collections.Generic;

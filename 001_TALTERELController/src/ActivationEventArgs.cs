@@ -1,5 +1,4 @@
 using System;
-using PJAW.Log;
 using TALTEREL.Activation;
 using System.Net.NetworkInformation;
 

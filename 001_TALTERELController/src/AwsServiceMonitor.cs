@@ -5,8 +5,6 @@ using System.Runtime.InteropServices;
 using System.ServiceProcess;
 using System.Text;
 using Microsoft.Win32;
-using PJAW.Common;
-using PJAW.Config;
 
 namespace TALTEREL.Controller
 {

@@ -2,10 +2,8 @@ using Ionic.Zip;
 
 using Privatra;
 
-using PJAW.Log;
 using TALTEREL.ProjectorInformation;
 
-using PJAWServiceManager.Controller;
 
 using System;
 using System.Collections.Generic;

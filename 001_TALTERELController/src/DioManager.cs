@@ -3,10 +3,6 @@ using System.Linq;
 using System.Collections.Generic;
 using TALTEREL.DataAccesser;
 using TALTEREL.ProjectorInformation;
-using PJAW.BasicExtention;
-using PJAW.CrossDomainBridge.NetworkCamera;
-using PJAW.Common;
-using PJAW.MediaCommunicator;
 using System.Drawing;
 
 namespace TALTEREL.Controller

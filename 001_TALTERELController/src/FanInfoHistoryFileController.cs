@@ -7,7 +7,6 @@ using System.Diagnostics;
 
 using Privatra.Crypt;
 using TALTEREL.FanInfoLog;
-using PJAW.Common;
 using TALTEREL.DataAccesser;
 using TALTEREL.ProjectorInformation;
 

@@ -4,12 +4,10 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using PJAW.Command.Operation;
 using TALTEREL.Controller.Process;
 using TALTEREL.Controller.Process.FirmwareUpdate;
 using TALTEREL.FirmwareUpdate;
 using TALTEREL.ProjectorInformation;
-using PJAW.Snmp.ProcessFunction;
 using PJAWDataList;
 
 namespace TALTEREL.Controller

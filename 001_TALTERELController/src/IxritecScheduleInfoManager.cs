@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using PJAW.SerializeClass;
 using TALTEREL.DataAccesser;
 using TALTEREL.ProjectorInformation;
-using PJAW.CommonDefine.Error;
-using PJAW.CommonDefine.Utility;
 
 namespace TALTEREL.Controller
 {

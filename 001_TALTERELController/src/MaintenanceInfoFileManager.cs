@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using PJAW.Common;
 using TALTEREL.ProjectorInformation;
 using System.Threading.Tasks;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using PJAW.EquipmentConfiguration;
 using TALTEREL.ModelInformation;
 using TALTEREL.ProjectorInformation;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using PJAW.CommonDefine.Error;
-using PJAW.CommonDefine.Utility;
 using TALTEREL.ProjectorInformation;
 using TALTEREL.MenuSettingsLog;
 

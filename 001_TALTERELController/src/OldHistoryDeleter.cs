@@ -2,9 +2,6 @@ using System;
 using System.IO;
 using System.Diagnostics;
 using System.Timers;
-using PJAW.Common;
-using PJAWData.History;
-using TALTEREL.Controller.Data;
 
 namespace TALTEREL.Controller
 {

@@ -8,7 +8,7 @@ namespace TALTEREL.Controller
     /// Runs the history and download data deletion at most once per calendar day, then tunes the
     /// timer so it wakes hourly during the day and every minute from 23:50 on.
     /// </summary>
-    internal class OldLogDeleter : SingleThreadTimerWorkerBase
+    internal partial class OldLogDeleter : SingleThreadTimerWorkerBase
     {
         /// <summary>通常時のインターバル.</summary>
         private static readonly TimeSpan DefaultInterval = TimeSpan.FromMinutes(1);

@@ -1,6 +1,3 @@
-using AwsCommon;
-using AwsData.AWconst;
-using AwsData.Comm;
 using PipeNotificationCommunicator;
 
 namespace TALTEREL.Controller

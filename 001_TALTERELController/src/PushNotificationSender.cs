@@ -1,5 +1,4 @@
 using NamedPipe.Client;
-using PJAW.CommonDefine.Utility;
 
 namespace TALTEREL.Controller
 {

@@ -1,5 +1,4 @@
 using System;
-using PJAW.CommonDefine.Error;
 
 namespace TALTEREL.Controller
 {

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using TALTEREL.ProjectorInformation;
 using TALTEREL.DataAccesser;
-using PJAW.CommonDefine.Utility;
 using System.Xml.Serialization;
 
 namespace TALTEREL.Controller

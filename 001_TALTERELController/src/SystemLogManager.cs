@@ -3,18 +3,11 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using TALTEREL.Activation;
-using PJAW.AdvancedDefinition;
-using PJAW.Audit;
 using TALTEREL.Configuration;
 using TALTEREL.Configuration.ConnectionConfig;
-using TALTEREL.Controller.Scheduler;
-using TALTEREL.Controller.Task;
 using TALTEREL.DataAccesser;
 using TALTEREL.DeviceIdList;
-using PJAW.LogManager;
 using TALTEREL.ProjectorInformation;
-using PJAW.RemoteCommandOperation;
-using PJAW.SystemLogManager;
 using TALTEREL.UserList;
 
 namespace TALTEREL.Controller

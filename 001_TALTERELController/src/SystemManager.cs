@@ -22,8 +22,6 @@ using System.Diagnostics;
 using TALTEREL.BrightnessLog;
 using TALTEREL.MenuSettingsLog;
 using TALTEREL.PushNotification;
-using PJAW.Nsd;
-using Config = Crypt.Config;
 using Path = System.IO.Path;
 using System.ServiceProcess;
 using Privatra.Comm.Projector.PushNotityComm;

@@ -1,12 +1,8 @@
 using System;
 using System.Text;
-using PJAW.BuildSetting;
 using System.IO;
 
 using TALTEREL.GatewayConfig;
-using PJAW.GaBase;
-using TALTEREL.Controller.DataureManager.Interface;
-using TALTEREL.Controller.DataureManager;
 using TALTEREL.Controller;
 using System.Runtime.Serialization.Json;
 using TALTEREL.RemoteInterface.Data;

@@ -1,7 +1,6 @@
 using System;
 using TALTEREL.Configuration;
 using TALTEREL.ProjectorInformation;
-using PJAW.Communication.Communicator;
 
 namespace TALTEREL.Controller.Notification.Alarm
 {
