@@ -1285,13 +1285,13 @@ namespace BRIROREN.Data
                     updateNode = projNode.SelectSingleNode(ELEMENT_VALIDNETWORKCAM);
                     if (updateNode != null)
                     {
-                        updateNode.InnerText = Convert.ToString(projInfo.ValidNetworkCamera);
+                        updateNode.InnerText = System.Convert.ToString(projInfo.ValidNetworkCamera);
                     }
                     else
                     {
                         XmlNode targetnode = checkNode.ParentNode;
                         XmlNode testnode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_VALIDNETWORKCAM, "");
-                        testnode.InnerText = Convert.ToString(projInfo.ValidNetworkCamera);
+                        testnode.InnerText = System.Convert.ToString(projInfo.ValidNetworkCamera);
                         targetnode.AppendChild(testnode);
                         projNodeList = _xmlDocument.SelectNodes(XPATH_PROJ);
                     }
@@ -1341,13 +1341,13 @@ namespace BRIROREN.Data
                     updateNode = projNode.SelectSingleNode(ELEMENT_NETWORKCAM_JUDGE_VALID);
                     if (updateNode != null)
                     {
-                        updateNode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.ValidJudgment);
+                        updateNode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.ValidJudgment);
                     }
                     else
                     {
                         XmlNode targetnode = checkNode.ParentNode;
                         XmlNode testnode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_NETWORKCAM_JUDGE_VALID, "");
-                        testnode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.ValidJudgment);
+                        testnode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.ValidJudgment);
                         targetnode.AppendChild(testnode);
                         projNodeList = _xmlDocument.SelectNodes(XPATH_PROJ);
                     }
@@ -1410,13 +1410,13 @@ namespace BRIROREN.Data
                     updateNode = projNode.SelectSingleNode(ELEMENT_NETWORKCAM_LEVEL);
                     if (updateNode != null)
                     {
-                        updateNode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.JudgmentLevel);
+                        updateNode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.JudgmentLevel);
                     }
                     else
                     {
                         XmlNode targetnode = checkNode.ParentNode;
                         XmlNode testnode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_NETWORKCAM_LEVEL, "");
-                        testnode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.JudgmentLevel);
+                        testnode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.JudgmentLevel);
                         targetnode.AppendChild(testnode);
                         projNodeList = _xmlDocument.SelectNodes(XPATH_PROJ);
                     }
@@ -1424,13 +1424,13 @@ namespace BRIROREN.Data
                     updateNode = projNode.SelectSingleNode(ELEMENT_NETWORKCAM_JUDGE_POWER);
                     if (updateNode != null)
                     {
-                        updateNode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.PowerOnCheck);
+                        updateNode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.PowerOnCheck);
                     }
                     else
                     {
                         XmlNode targetnode = checkNode.ParentNode;
                         XmlNode testnode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_NETWORKCAM_JUDGE_POWER, "");
-                        testnode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.PowerOnCheck);
+                        testnode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.PowerOnCheck);
                         targetnode.AppendChild(testnode);
                         projNodeList = _xmlDocument.SelectNodes(XPATH_PROJ);
                     }
@@ -1438,13 +1438,13 @@ namespace BRIROREN.Data
                     updateNode = projNode.SelectSingleNode(ELEMENT_NETWORKCAM_JUDGE_NOSIGNAL);
                     if (updateNode != null)
                     {
-                        updateNode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.NoSignalCheck);
+                        updateNode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.NoSignalCheck);
                     }
                     else
                     {
                         XmlNode targetnode = checkNode.ParentNode;
                         XmlNode testnode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_NETWORKCAM_JUDGE_NOSIGNAL, "");
-                        testnode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.NoSignalCheck);
+                        testnode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.NoSignalCheck);
                         targetnode.AppendChild(testnode);
                         projNodeList = _xmlDocument.SelectNodes(XPATH_PROJ);
                     }
@@ -1452,13 +1452,13 @@ namespace BRIROREN.Data
                     updateNode = projNode.SelectSingleNode(ELEMENT_NETWORKCAM_JUDGE_INTERVAL);
                     if (updateNode != null)
                     {
-                        updateNode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.Interval);
+                        updateNode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.Interval);
                     }
                     else
                     {
                         XmlNode targetnode = checkNode.ParentNode;
                         XmlNode testnode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_NETWORKCAM_JUDGE_INTERVAL, "");
-                        testnode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.Interval);
+                        testnode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.Interval);
                         targetnode.AppendChild(testnode);
                         projNodeList = _xmlDocument.SelectNodes(XPATH_PROJ);
                     }
@@ -1466,13 +1466,13 @@ namespace BRIROREN.Data
                     updateNode = projNode.SelectSingleNode(ELEMENT_NETWORKCAM_JUDGE_PERSON_DETECT);
                     if (updateNode != null)
                     {
-                        updateNode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.PersonDetMask);
+                        updateNode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.PersonDetMask);
                     }
                     else
                     {
                         XmlNode targetnode = checkNode.ParentNode;
                         XmlNode testnode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_NETWORKCAM_JUDGE_PERSON_DETECT, "");
-                        testnode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.PersonDetMask);
+                        testnode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.PersonDetMask);
                         targetnode.AppendChild(testnode);
                         projNodeList = _xmlDocument.SelectNodes(XPATH_PROJ);
                     }
@@ -1480,13 +1480,13 @@ namespace BRIROREN.Data
                     updateNode = projNode.SelectSingleNode(ELEMENT_NETWORKCAM_JUDGE_POPUP_DETECT);
                     if (updateNode != null)
                     {
-                        updateNode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.PopupDet);
+                        updateNode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.PopupDet);
                     }
                     else
                     {
                         XmlNode targetnode = checkNode.ParentNode;
                         XmlNode testnode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_NETWORKCAM_JUDGE_POPUP_DETECT, "");
-                        testnode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.PopupDet);
+                        testnode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.PopupDet);
                         targetnode.AppendChild(testnode);
                         projNodeList = _xmlDocument.SelectNodes(XPATH_PROJ);
                     }
@@ -1494,13 +1494,13 @@ namespace BRIROREN.Data
                     updateNode = projNode.SelectSingleNode(ELEMENT_NETWORKCAM_JUDGE_IMAGEDATA);
                     if (updateNode != null)
                     {
-                        updateNode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.ImageData);
+                        updateNode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.ImageData);
                     }
                     else
                     {
                         XmlNode targetnode = checkNode.ParentNode;
                         XmlNode testnode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_NETWORKCAM_JUDGE_IMAGEDATA, "");
-                        testnode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.ImageData);
+                        testnode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.ImageData);
                         targetnode.AppendChild(testnode);
                         projNodeList = _xmlDocument.SelectNodes(XPATH_PROJ);
                     }
@@ -1523,13 +1523,13 @@ namespace BRIROREN.Data
                     updateNode = projNode.SelectSingleNode(ELEMENT_VALIDDIGITALLINKBOX);
                     if (updateNode != null)
                     {
-                        updateNode.InnerText = Convert.ToString(projInfo.ValidDigitalLinkBox);
+                        updateNode.InnerText = System.Convert.ToString(projInfo.ValidDigitalLinkBox);
                     }
                     else
                     {
                         XmlNode targetnode = checkNode.ParentNode;
                         XmlNode testnode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_VALIDDIGITALLINKBOX, "");
-                        testnode.InnerText = Convert.ToString(projInfo.ValidDigitalLinkBox);
+                        testnode.InnerText = System.Convert.ToString(projInfo.ValidDigitalLinkBox);
                         targetnode.AppendChild(testnode);
                         projNodeList = _xmlDocument.SelectNodes(XPATH_PROJ);
                     }
@@ -1649,13 +1649,13 @@ namespace BRIROREN.Data
                     updateNode = projNode.SelectSingleNode(ELEMENT_MAP_DEVICE_SELECT);
                     if (updateNode != null)
                     {
-                        updateNode.InnerText = Convert.ToString(projInfo.MapDeviceSelect);
+                        updateNode.InnerText = System.Convert.ToString(projInfo.MapDeviceSelect);
                     }
                     else
                     {
                         XmlNode targetnode = checkNode.ParentNode;
                         XmlNode testnode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_MAP_DEVICE_SELECT, "");
-                        testnode.InnerText = Convert.ToString(projInfo.MapDeviceSelect);
+                        testnode.InnerText = System.Convert.ToString(projInfo.MapDeviceSelect);
                         targetnode.AppendChild(testnode);
                         projNodeList = _xmlDocument.SelectNodes(XPATH_PROJ);
                     }
@@ -1663,13 +1663,13 @@ namespace BRIROREN.Data
                     updateNode = projNode.SelectSingleNode(ELEMENT_EWS_REGIST);
                     if (updateNode != null)
                     {
-                        updateNode.InnerText = Convert.ToString(projInfo.EWSRigistSupport);
+                        updateNode.InnerText = System.Convert.ToString(projInfo.EWSRigistSupport);
                     }
                     else
                     {
                         XmlNode targetnode = checkNode.ParentNode;
                         XmlNode testnode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_EWS_REGIST, "");
-                        testnode.InnerText = Convert.ToString(projInfo.EWSRigistSupport);
+                        testnode.InnerText = System.Convert.ToString(projInfo.EWSRigistSupport);
                         targetnode.AppendChild(testnode);
                         projNodeList = _xmlDocument.SelectNodes(XPATH_PROJ);
                     }
@@ -1775,13 +1775,13 @@ namespace BRIROREN.Data
                     updateNode = projNode.SelectSingleNode(ELEMENT_VALID_PUSH_NOTIFICATION);
                     if (updateNode != null)
                     {
-                        updateNode.InnerText = Convert.ToString(projInfo.PushNotification);
+                        updateNode.InnerText = System.Convert.ToString(projInfo.PushNotification);
                     }
                     else
                     {
                         XmlNode targetnode = checkNode.ParentNode;
                         XmlNode testnode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_VALID_PUSH_NOTIFICATION, "");
-                        testnode.InnerText = Convert.ToString(projInfo.PushNotification);
+                        testnode.InnerText = System.Convert.ToString(projInfo.PushNotification);
                         targetnode.AppendChild(testnode);
                         projNodeList = _xmlDocument.SelectNodes(XPATH_PROJ);
                     }
@@ -1789,13 +1789,13 @@ namespace BRIROREN.Data
                     updateNode = projNode.SelectSingleNode(ELEMENT_ROUTE_MAX_HOPID);
                     if (updateNode != null)
                     {
-                        updateNode.InnerText = Convert.ToString(projInfo.RouteMaxHopID);
+                        updateNode.InnerText = System.Convert.ToString(projInfo.RouteMaxHopID);
                     }
                     else
                     {
                         XmlNode targetnode = checkNode.ParentNode;
                         XmlNode testnode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_ROUTE_MAX_HOPID, "");
-                        testnode.InnerText = Convert.ToString(projInfo.RouteMaxHopID);
+                        testnode.InnerText = System.Convert.ToString(projInfo.RouteMaxHopID);
                         targetnode.AppendChild(testnode);
                         projNodeList = _xmlDocument.SelectNodes(XPATH_PROJ);
                     }
@@ -1910,13 +1910,13 @@ namespace BRIROREN.Data
                     updateNode = projNode.SelectSingleNode(ELEMENT_VALIDNETWORKCAM);
                     if (updateNode != null)
                     {
-                        updateNode.InnerText = Convert.ToString(projInfo.ValidNetworkCamera);
+                        updateNode.InnerText = System.Convert.ToString(projInfo.ValidNetworkCamera);
                     }
                     else
                     {
                         XmlNode targetnode = checkNode.ParentNode;
                         XmlNode testnode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_VALIDNETWORKCAM, "");
-                        testnode.InnerText = Convert.ToString(projInfo.ValidNetworkCamera);
+                        testnode.InnerText = System.Convert.ToString(projInfo.ValidNetworkCamera);
                         targetnode.AppendChild(testnode);
                         projNodeList = _xmlDocument.SelectNodes(XPATH_PROJ);
                     }
@@ -1966,13 +1966,13 @@ namespace BRIROREN.Data
                     updateNode = projNode.SelectSingleNode(ELEMENT_NETWORKCAM_JUDGE_VALID);
                     if (updateNode != null)
                     {
-                        updateNode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.ValidJudgment);
+                        updateNode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.ValidJudgment);
                     }
                     else
                     {
                         XmlNode targetnode = checkNode.ParentNode;
                         XmlNode testnode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_NETWORKCAM_JUDGE_VALID, "");
-                        testnode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.ValidJudgment);
+                        testnode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.ValidJudgment);
                         targetnode.AppendChild(testnode);
                         projNodeList = _xmlDocument.SelectNodes(XPATH_PROJ);
                     }
@@ -2033,13 +2033,13 @@ namespace BRIROREN.Data
                     updateNode = projNode.SelectSingleNode(ELEMENT_NETWORKCAM_LEVEL);
                     if (updateNode != null)
                     {
-                        updateNode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.JudgmentLevel);
+                        updateNode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.JudgmentLevel);
                     }
                     else
                     {
                         XmlNode targetnode = checkNode.ParentNode;
                         XmlNode testnode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_NETWORKCAM_LEVEL, "");
-                        testnode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.JudgmentLevel);
+                        testnode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.JudgmentLevel);
                         targetnode.AppendChild(testnode);
                         projNodeList = _xmlDocument.SelectNodes(XPATH_PROJ);
                     }
@@ -2047,13 +2047,13 @@ namespace BRIROREN.Data
                     updateNode = projNode.SelectSingleNode(ELEMENT_NETWORKCAM_JUDGE_POWER);
                     if (updateNode != null)
                     {
-                        updateNode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.PowerOnCheck);
+                        updateNode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.PowerOnCheck);
                     }
                     else
                     {
                         XmlNode targetnode = checkNode.ParentNode;
                         XmlNode testnode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_NETWORKCAM_JUDGE_POWER, "");
-                        testnode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.PowerOnCheck);
+                        testnode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.PowerOnCheck);
                         targetnode.AppendChild(testnode);
                         projNodeList = _xmlDocument.SelectNodes(XPATH_PROJ);
                     }
@@ -2061,13 +2061,13 @@ namespace BRIROREN.Data
                     updateNode = projNode.SelectSingleNode(ELEMENT_NETWORKCAM_JUDGE_NOSIGNAL);
                     if (updateNode != null)
                     {
-                        updateNode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.NoSignalCheck);
+                        updateNode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.NoSignalCheck);
                     }
                     else
                     {
                         XmlNode targetnode = checkNode.ParentNode;
                         XmlNode testnode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_NETWORKCAM_JUDGE_NOSIGNAL, "");
-                        testnode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.NoSignalCheck);
+                        testnode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.NoSignalCheck);
                         targetnode.AppendChild(testnode);
                         projNodeList = _xmlDocument.SelectNodes(XPATH_PROJ);
                     }
@@ -2075,13 +2075,13 @@ namespace BRIROREN.Data
                     updateNode = projNode.SelectSingleNode(ELEMENT_NETWORKCAM_JUDGE_INTERVAL);
                     if (updateNode != null)
                     {
-                        updateNode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.Interval);
+                        updateNode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.Interval);
                     }
                     else
                     {
                         XmlNode targetnode = checkNode.ParentNode;
                         XmlNode testnode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_NETWORKCAM_JUDGE_INTERVAL, "");
-                        testnode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.Interval);
+                        testnode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.Interval);
                         targetnode.AppendChild(testnode);
                         projNodeList = _xmlDocument.SelectNodes(XPATH_PROJ);
                     }
@@ -2089,13 +2089,13 @@ namespace BRIROREN.Data
                     updateNode = projNode.SelectSingleNode(ELEMENT_NETWORKCAM_JUDGE_PERSON_DETECT);
                     if (updateNode != null)
                     {
-                        updateNode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.PersonDetMask);
+                        updateNode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.PersonDetMask);
                     }
                     else
                     {
                         XmlNode targetnode = checkNode.ParentNode;
                         XmlNode testnode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_NETWORKCAM_JUDGE_PERSON_DETECT, "");
-                        testnode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.PersonDetMask);
+                        testnode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.PersonDetMask);
                         targetnode.AppendChild(testnode);
                         projNodeList = _xmlDocument.SelectNodes(XPATH_PROJ);
                     }
@@ -2103,13 +2103,13 @@ namespace BRIROREN.Data
                     updateNode = projNode.SelectSingleNode(ELEMENT_NETWORKCAM_JUDGE_POPUP_DETECT);
                     if (updateNode != null)
                     {
-                        updateNode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.PopupDet);
+                        updateNode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.PopupDet);
                     }
                     else
                     {
                         XmlNode targetnode = checkNode.ParentNode;
                         XmlNode testnode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_NETWORKCAM_JUDGE_POPUP_DETECT, "");
-                        testnode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.PopupDet);
+                        testnode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.PopupDet);
                         targetnode.AppendChild(testnode);
                         projNodeList = _xmlDocument.SelectNodes(XPATH_PROJ);
                     }
@@ -2117,13 +2117,13 @@ namespace BRIROREN.Data
                     updateNode = projNode.SelectSingleNode(ELEMENT_NETWORKCAM_JUDGE_IMAGEDATA);
                     if (updateNode != null)
                     {
-                        updateNode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.ImageData);
+                        updateNode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.ImageData);
                     }
                     else
                     {
                         XmlNode targetnode = checkNode.ParentNode;
                         XmlNode testnode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_NETWORKCAM_JUDGE_IMAGEDATA, "");
-                        testnode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.ImageData);
+                        testnode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.ImageData);
                         targetnode.AppendChild(testnode);
                         projNodeList = _xmlDocument.SelectNodes(XPATH_PROJ);
                     }
@@ -2145,13 +2145,13 @@ namespace BRIROREN.Data
                     updateNode = projNode.SelectSingleNode(ELEMENT_VALIDDIGITALLINKBOX);
                     if (updateNode != null)
                     {
-                        updateNode.InnerText = Convert.ToString(projInfo.ValidDigitalLinkBox);
+                        updateNode.InnerText = System.Convert.ToString(projInfo.ValidDigitalLinkBox);
                     }
                     else
                     {
                         XmlNode targetnode = checkNode.ParentNode;
                         XmlNode testnode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_VALIDDIGITALLINKBOX, "");
-                        testnode.InnerText = Convert.ToString(projInfo.ValidDigitalLinkBox);
+                        testnode.InnerText = System.Convert.ToString(projInfo.ValidDigitalLinkBox);
                         targetnode.AppendChild(testnode);
                         projNodeList = _xmlDocument.SelectNodes(XPATH_PROJ);
                     }
@@ -2271,13 +2271,13 @@ namespace BRIROREN.Data
                     updateNode = projNode.SelectSingleNode(ELEMENT_MAP_DEVICE_SELECT);
                     if (updateNode != null)
                     {
-                        updateNode.InnerText = Convert.ToString(projInfo.MapDeviceSelect);
+                        updateNode.InnerText = System.Convert.ToString(projInfo.MapDeviceSelect);
                     }
                     else
                     {
                         XmlNode targetnode = checkNode.ParentNode;
                         XmlNode testnode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_MAP_DEVICE_SELECT, "");
-                        testnode.InnerText = Convert.ToString(projInfo.MapDeviceSelect);
+                        testnode.InnerText = System.Convert.ToString(projInfo.MapDeviceSelect);
                         targetnode.AppendChild(testnode);
                         projNodeList = _xmlDocument.SelectNodes(XPATH_PROJ);
                     }
@@ -2285,13 +2285,13 @@ namespace BRIROREN.Data
                     updateNode = projNode.SelectSingleNode(ELEMENT_EWS_REGIST);
                     if (updateNode != null)
                     {
-                        updateNode.InnerText = Convert.ToString(projInfo.EWSRigistSupport);
+                        updateNode.InnerText = System.Convert.ToString(projInfo.EWSRigistSupport);
                     }
                     else
                     {
                         XmlNode targetnode = checkNode.ParentNode;
                         XmlNode testnode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_EWS_REGIST, "");
-                        testnode.InnerText = Convert.ToString(projInfo.EWSRigistSupport);
+                        testnode.InnerText = System.Convert.ToString(projInfo.EWSRigistSupport);
                         targetnode.AppendChild(testnode);
                         projNodeList = _xmlDocument.SelectNodes(XPATH_PROJ);
                     }
@@ -2406,13 +2406,13 @@ namespace BRIROREN.Data
                     updateNode = projNode.SelectSingleNode(ELEMENT_VALID_PUSH_NOTIFICATION);
                     if (updateNode != null)
                     {
-                        updateNode.InnerText = Convert.ToString(projInfo.PushNotification);
+                        updateNode.InnerText = System.Convert.ToString(projInfo.PushNotification);
                     }
                     else
                     {
                         XmlNode targetnode = checkNode.ParentNode;
                         XmlNode testnode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_VALID_PUSH_NOTIFICATION, "");
-                        testnode.InnerText = Convert.ToString(projInfo.PushNotification);
+                        testnode.InnerText = System.Convert.ToString(projInfo.PushNotification);
                         targetnode.AppendChild(testnode);
                         projNodeList = _xmlDocument.SelectNodes(XPATH_PROJ);
                     }
@@ -2420,13 +2420,13 @@ namespace BRIROREN.Data
                     updateNode = projNode.SelectSingleNode(ELEMENT_ROUTE_MAX_HOPID);
                     if (updateNode != null)
                     {
-                        updateNode.InnerText = Convert.ToString(projInfo.RouteMaxHopID);
+                        updateNode.InnerText = System.Convert.ToString(projInfo.RouteMaxHopID);
                     }
                     else
                     {
                         XmlNode targetnode = checkNode.ParentNode;
                         XmlNode testnode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_ROUTE_MAX_HOPID, "");
-                        testnode.InnerText = Convert.ToString(projInfo.RouteMaxHopID);
+                        testnode.InnerText = System.Convert.ToString(projInfo.RouteMaxHopID);
                         targetnode.AppendChild(testnode);
                         projNodeList = _xmlDocument.SelectNodes(XPATH_PROJ);
                     }
@@ -2651,13 +2651,13 @@ namespace BRIROREN.Data
                     updateNode = projNode.SelectSingleNode(ELEMENT_MAP_DEVICE_SELECT);
                     if (updateNode != null)
                     {
-                        updateNode.InnerText = Convert.ToString(groupInfo.MapDeviceSelect);
+                        updateNode.InnerText = System.Convert.ToString(groupInfo.MapDeviceSelect);
                     }
                     else
                     {
                         XmlNode targetnode = checkNode.ParentNode;
                         XmlNode testnode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_MAP_DEVICE_SELECT, "");
-                        testnode.InnerText = Convert.ToString(groupInfo.MapDeviceSelect);
+                        testnode.InnerText = System.Convert.ToString(groupInfo.MapDeviceSelect);
                         targetnode.AppendChild(testnode);
                         projNodeList = _xmlDocument.SelectNodes(XPATH_GROUP);
                     }
@@ -2915,13 +2915,13 @@ namespace BRIROREN.Data
                     XmlNode updateNode = projNode.SelectSingleNode(ELEMENT_ROUTE_MAX_HOPID);
                     if (updateNode != null)
                     {
-                        updateNode.InnerText = Convert.ToString(projInfo.RouteMaxHopID);
+                        updateNode.InnerText = System.Convert.ToString(projInfo.RouteMaxHopID);
                     }
                     else
                     {
                         XmlNode targetnode = checkNode.ParentNode;
                         XmlNode testnode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_ROUTE_MAX_HOPID, "");
-                        testnode.InnerText = Convert.ToString(projInfo.RouteMaxHopID);
+                        testnode.InnerText = System.Convert.ToString(projInfo.RouteMaxHopID);
                         targetnode.AppendChild(testnode);
                         projNodeList = _xmlDocument.SelectNodes(XPATH_GROUP);
                     }
@@ -3042,7 +3042,7 @@ namespace BRIROREN.Data
             rootNode.AppendChild(memo2Node);
 
             XmlNode validCamNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_VALIDNETWORKCAM, "");
-            validCamNode.InnerText = Convert.ToString(projInfo.ValidNetworkCamera);
+            validCamNode.InnerText = System.Convert.ToString(projInfo.ValidNetworkCamera);
             rootNode.AppendChild(validCamNode);
             XmlNode camIPNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_NETWORKCAM_IP, "");
             camIPNode.InnerText = projInfo.NetworkCameraIP;
@@ -3054,7 +3054,7 @@ namespace BRIROREN.Data
             camPassNode.InnerText = projInfo.NetworkCameraPassword;
             rootNode.AppendChild(camPassNode);
             XmlNode camJudgeValidNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_NETWORKCAM_JUDGE_VALID, "");
-            camJudgeValidNode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.ValidJudgment);
+            camJudgeValidNode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.ValidJudgment);
             rootNode.AppendChild(camJudgeValidNode);
             XmlNode camPosTLNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_NETWORKCAM_POS_TL, "");
             camPosTLNode.InnerText = string.Format("{0},{1}", projInfo.NetworkCameraJudgment.TopLeft.X, projInfo.NetworkCameraJudgment.TopLeft.Y);
@@ -3069,26 +3069,26 @@ namespace BRIROREN.Data
             camPosBRNode.InnerText = string.Format("{0},{1}", projInfo.NetworkCameraJudgment.BottomRight.X, projInfo.NetworkCameraJudgment.BottomRight.Y);
             rootNode.AppendChild(camPosBRNode);
             XmlNode camJudgeLevelNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_NETWORKCAM_LEVEL, "");
-            camJudgeLevelNode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.JudgmentLevel);
+            camJudgeLevelNode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.JudgmentLevel);
             rootNode.AppendChild(camJudgeLevelNode);
             XmlNode camJudgePowerNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_NETWORKCAM_JUDGE_POWER, "");
-            camJudgePowerNode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.PowerOnCheck);
+            camJudgePowerNode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.PowerOnCheck);
             rootNode.AppendChild(camJudgePowerNode);
             XmlNode camJudgeNoSignalNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_NETWORKCAM_JUDGE_NOSIGNAL, "");
-            camJudgeNoSignalNode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.NoSignalCheck);
+            camJudgeNoSignalNode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.NoSignalCheck);
             rootNode.AppendChild(camJudgeNoSignalNode);
             XmlNode camJudgeIntervalNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_NETWORKCAM_JUDGE_INTERVAL, "");
-            camJudgeIntervalNode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.Interval);
+            camJudgeIntervalNode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.Interval);
             rootNode.AppendChild(camJudgeIntervalNode);
             XmlNode camJudgePersonDetNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_NETWORKCAM_JUDGE_PERSON_DETECT, "");
-            camJudgePersonDetNode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.PersonDetMask);
+            camJudgePersonDetNode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.PersonDetMask);
             rootNode.AppendChild(camJudgePersonDetNode);
             XmlNode camJudgePopupDetNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_NETWORKCAM_JUDGE_POPUP_DETECT, "");
-            camJudgePopupDetNode.InnerText = Convert.ToString(projInfo.NetworkCameraJudgment.PopupDet);
+            camJudgePopupDetNode.InnerText = System.Convert.ToString(projInfo.NetworkCameraJudgment.PopupDet);
             rootNode.AppendChild(camJudgePopupDetNode);
             XmlNode camJudgeImageDataNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_NETWORKCAM_JUDGE_IMAGEDATA, "");
             // The image data string is stored as given. The update methods write it through
-            // Convert.ToString instead.
+            // System.Convert.ToString instead.
             camJudgeImageDataNode.InnerText = projInfo.NetworkCameraJudgment.ImageData;
             rootNode.AppendChild(camJudgeImageDataNode);
             XmlNode camJudgeImageSizeNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_NETWORKCAM_JUDGE_IMAGESIZE, "");
@@ -3096,7 +3096,7 @@ namespace BRIROREN.Data
             rootNode.AppendChild(camJudgeImageSizeNode);
 
             XmlNode validDigitalLinkBoxNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_VALIDDIGITALLINKBOX, "");
-            validDigitalLinkBoxNode.InnerText = Convert.ToString(projInfo.ValidDigitalLinkBox);
+            validDigitalLinkBoxNode.InnerText = System.Convert.ToString(projInfo.ValidDigitalLinkBox);
             rootNode.AppendChild(validDigitalLinkBoxNode);
             XmlNode digitalLinkIPNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_DIGITALLINK_IP, "");
             digitalLinkIPNode.InnerText = projInfo.DigitalLinkBoxIP;
@@ -3124,11 +3124,11 @@ namespace BRIROREN.Data
             mapPositionYNode.InnerText = projInfo.MapPositionY;
             rootNode.AppendChild(mapPositionYNode);
             XmlNode mapDeviceSelectNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_MAP_DEVICE_SELECT, "");
-            mapDeviceSelectNode.InnerText = Convert.ToString(projInfo.MapDeviceSelect);
+            mapDeviceSelectNode.InnerText = System.Convert.ToString(projInfo.MapDeviceSelect);
             rootNode.AppendChild(mapDeviceSelectNode);
 
             XmlNode ewsRegistSupportNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_EWS_REGIST, "");
-            ewsRegistSupportNode.InnerText = Convert.ToString(projInfo.EWSRigistSupport);
+            ewsRegistSupportNode.InnerText = System.Convert.ToString(projInfo.EWSRigistSupport);
             rootNode.AppendChild(ewsRegistSupportNode);
             XmlNode ewsDeviceIDNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_EWS_PROJID, "");
             ewsDeviceIDNode.InnerText = projInfo.EWSDeviceID;
@@ -3155,11 +3155,11 @@ namespace BRIROREN.Data
             categoryNode.InnerText = projInfo.CategoryStatus.ToString();
             rootNode.AppendChild(categoryNode);
             XmlNode pushNotificationNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_VALID_PUSH_NOTIFICATION, "");
-            pushNotificationNode.InnerText = Convert.ToString(projInfo.PushNotification);
+            pushNotificationNode.InnerText = System.Convert.ToString(projInfo.PushNotification);
             rootNode.AppendChild(pushNotificationNode);
 
             XmlNode routeMaxHopIDNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_ROUTE_MAX_HOPID, "");
-            routeMaxHopIDNode.InnerText = Convert.ToString(projInfo.RouteMaxHopID);
+            routeMaxHopIDNode.InnerText = System.Convert.ToString(projInfo.RouteMaxHopID);
             rootNode.AppendChild(routeMaxHopIDNode);
             XmlNode routeEntryTableNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_ROUTE_ENTRY_TABLE, "");
             string setData = string.Empty;
@@ -4317,7 +4317,7 @@ namespace BRIROREN.Data
                 // value that does not convert still throws from Convert.
                 if (checkVal != "")
                 {
-                    projInfo.ValidNetworkCamera = Convert.ToBoolean(getNodeInnerText(projNode, ELEMENT_VALIDNETWORKCAM));
+                    projInfo.ValidNetworkCamera = System.Convert.ToBoolean(getNodeInnerText(projNode, ELEMENT_VALIDNETWORKCAM));
                 }
                 else
                 {
@@ -4330,7 +4330,7 @@ namespace BRIROREN.Data
                 checkVal = getNodeInnerText(projNode, ELEMENT_NETWORKCAM_JUDGE_VALID);
                 if (checkVal != "")
                 {
-                    projInfo.NetworkCameraJudgment.ValidJudgment = Convert.ToBoolean(getNodeInnerText(projNode, ELEMENT_NETWORKCAM_JUDGE_VALID));
+                    projInfo.NetworkCameraJudgment.ValidJudgment = System.Convert.ToBoolean(getNodeInnerText(projNode, ELEMENT_NETWORKCAM_JUDGE_VALID));
                 }
                 else
                 {
@@ -4344,8 +4344,8 @@ namespace BRIROREN.Data
                     // throw.
                     string[] tempString = getNodeInnerText(projNode, ELEMENT_NETWORKCAM_POS_TL).Split(',');
                     Point tempPoint = new Point();
-                    tempPoint.X = Convert.ToInt32(tempString[0]);
-                    tempPoint.Y = Convert.ToInt32(tempString[1]);
+                    tempPoint.X = System.Convert.ToInt32(tempString[0]);
+                    tempPoint.Y = System.Convert.ToInt32(tempString[1]);
                     projInfo.NetworkCameraJudgment.TopLeft = tempPoint;
                 }
                 else
@@ -4361,8 +4361,8 @@ namespace BRIROREN.Data
                 {
                     string[] tempString = getNodeInnerText(projNode, ELEMENT_NETWORKCAM_POS_TR).Split(',');
                     Point tempPoint = new Point();
-                    tempPoint.X = Convert.ToInt32(tempString[0]);
-                    tempPoint.Y = Convert.ToInt32(tempString[1]);
+                    tempPoint.X = System.Convert.ToInt32(tempString[0]);
+                    tempPoint.Y = System.Convert.ToInt32(tempString[1]);
                     projInfo.NetworkCameraJudgment.TopRight = tempPoint;
                 }
                 else
@@ -4380,8 +4380,8 @@ namespace BRIROREN.Data
                 {
                     string[] tempString = getNodeInnerText(projNode, ELEMENT_NETWORKCAM_POS_BL).Split(',');
                     Point tempPoint = new Point();
-                    tempPoint.X = Convert.ToInt32(tempString[0]);
-                    tempPoint.Y = Convert.ToInt32(tempString[1]);
+                    tempPoint.X = System.Convert.ToInt32(tempString[0]);
+                    tempPoint.Y = System.Convert.ToInt32(tempString[1]);
                     projInfo.NetworkCameraJudgment.BottomLeft = tempPoint;
                 }
                 else
@@ -4397,8 +4397,8 @@ namespace BRIROREN.Data
                 {
                     string[] tempString = getNodeInnerText(projNode, ELEMENT_NETWORKCAM_POS_BR).Split(',');
                     Point tempPoint = new Point();
-                    tempPoint.X = Convert.ToInt32(tempString[0]);
-                    tempPoint.Y = Convert.ToInt32(tempString[1]);
+                    tempPoint.X = System.Convert.ToInt32(tempString[0]);
+                    tempPoint.Y = System.Convert.ToInt32(tempString[1]);
                     projInfo.NetworkCameraJudgment.BottomRight = tempPoint;
                 }
                 else
@@ -4412,7 +4412,7 @@ namespace BRIROREN.Data
                 checkVal = getNodeInnerText(projNode, ELEMENT_NETWORKCAM_LEVEL);
                 if (checkVal != "")
                 {
-                    projInfo.NetworkCameraJudgment.JudgmentLevel = Convert.ToInt32(getNodeInnerText(projNode, ELEMENT_NETWORKCAM_LEVEL));
+                    projInfo.NetworkCameraJudgment.JudgmentLevel = System.Convert.ToInt32(getNodeInnerText(projNode, ELEMENT_NETWORKCAM_LEVEL));
                 }
                 else
                 {
@@ -4422,7 +4422,7 @@ namespace BRIROREN.Data
                 checkVal = getNodeInnerText(projNode, ELEMENT_NETWORKCAM_JUDGE_POWER);
                 if (checkVal != "")
                 {
-                    projInfo.NetworkCameraJudgment.PowerOnCheck = Convert.ToBoolean(getNodeInnerText(projNode, ELEMENT_NETWORKCAM_JUDGE_POWER));
+                    projInfo.NetworkCameraJudgment.PowerOnCheck = System.Convert.ToBoolean(getNodeInnerText(projNode, ELEMENT_NETWORKCAM_JUDGE_POWER));
                 }
                 else
                 {
@@ -4432,7 +4432,7 @@ namespace BRIROREN.Data
                 checkVal = getNodeInnerText(projNode, ELEMENT_NETWORKCAM_JUDGE_NOSIGNAL);
                 if (checkVal != "")
                 {
-                    projInfo.NetworkCameraJudgment.NoSignalCheck = Convert.ToBoolean(getNodeInnerText(projNode, ELEMENT_NETWORKCAM_JUDGE_NOSIGNAL));
+                    projInfo.NetworkCameraJudgment.NoSignalCheck = System.Convert.ToBoolean(getNodeInnerText(projNode, ELEMENT_NETWORKCAM_JUDGE_NOSIGNAL));
                 }
                 else
                 {
@@ -4442,7 +4442,7 @@ namespace BRIROREN.Data
                 checkVal = getNodeInnerText(projNode, ELEMENT_NETWORKCAM_JUDGE_INTERVAL);
                 if (checkVal != "")
                 {
-                    projInfo.NetworkCameraJudgment.Interval = Convert.ToInt32(getNodeInnerText(projNode, ELEMENT_NETWORKCAM_JUDGE_INTERVAL));
+                    projInfo.NetworkCameraJudgment.Interval = System.Convert.ToInt32(getNodeInnerText(projNode, ELEMENT_NETWORKCAM_JUDGE_INTERVAL));
                 }
                 else
                 {
@@ -4453,7 +4453,7 @@ namespace BRIROREN.Data
                 checkVal = getNodeInnerText(projNode, ELEMENT_NETWORKCAM_JUDGE_PERSON_DETECT);
                 if (checkVal != "")
                 {
-                    projInfo.NetworkCameraJudgment.PersonDetMask = Convert.ToBoolean(getNodeInnerText(projNode, ELEMENT_NETWORKCAM_JUDGE_PERSON_DETECT));
+                    projInfo.NetworkCameraJudgment.PersonDetMask = System.Convert.ToBoolean(getNodeInnerText(projNode, ELEMENT_NETWORKCAM_JUDGE_PERSON_DETECT));
                 }
                 else
                 {
@@ -4464,7 +4464,7 @@ namespace BRIROREN.Data
                 checkVal = getNodeInnerText(projNode, ELEMENT_NETWORKCAM_JUDGE_POPUP_DETECT);
                 if (checkVal != "")
                 {
-                    projInfo.NetworkCameraJudgment.PopupDet = Convert.ToBoolean(getNodeInnerText(projNode, ELEMENT_NETWORKCAM_JUDGE_POPUP_DETECT));
+                    projInfo.NetworkCameraJudgment.PopupDet = System.Convert.ToBoolean(getNodeInnerText(projNode, ELEMENT_NETWORKCAM_JUDGE_POPUP_DETECT));
                 }
                 else
                 {
@@ -4486,8 +4486,8 @@ namespace BRIROREN.Data
                 {
                     string[] tempString = getNodeInnerText(projNode, ELEMENT_NETWORKCAM_JUDGE_IMAGESIZE).Split(',');
                     Size tempPoint = new Size();
-                    tempPoint.Width = Convert.ToInt32(tempString[0]);
-                    tempPoint.Height = Convert.ToInt32(tempString[1]);
+                    tempPoint.Width = System.Convert.ToInt32(tempString[0]);
+                    tempPoint.Height = System.Convert.ToInt32(tempString[1]);
                     projInfo.NetworkCameraJudgment.ImageSize = tempPoint;
                 }
                 else
@@ -4500,7 +4500,7 @@ namespace BRIROREN.Data
                 checkVal = getNodeInnerText(projNode, ELEMENT_VALIDDIGITALLINKBOX);
                 if (checkVal != "")
                 {
-                    projInfo.ValidDigitalLinkBox = Convert.ToBoolean(getNodeInnerText(projNode, ELEMENT_VALIDDIGITALLINKBOX));
+                    projInfo.ValidDigitalLinkBox = System.Convert.ToBoolean(getNodeInnerText(projNode, ELEMENT_VALIDDIGITALLINKBOX));
                 }
                 else
                 {
@@ -4518,7 +4518,7 @@ namespace BRIROREN.Data
                 checkVal = getNodeInnerText(projNode, ELEMENT_MAP_DEVICE_SELECT);
                 if (checkVal != "")
                 {
-                    projInfo.MapDeviceSelect = Convert.ToBoolean(getNodeInnerText(projNode, ELEMENT_MAP_DEVICE_SELECT));
+                    projInfo.MapDeviceSelect = System.Convert.ToBoolean(getNodeInnerText(projNode, ELEMENT_MAP_DEVICE_SELECT));
                 }
                 else
                 {
@@ -4530,7 +4530,7 @@ namespace BRIROREN.Data
                 checkVal = getNodeInnerText(projNode, ELEMENT_EWS_REGIST);
                 if (checkVal != "")
                 {
-                    projInfo.EWSRigistSupport = Convert.ToBoolean(getNodeInnerText(projNode, ELEMENT_EWS_REGIST));
+                    projInfo.EWSRigistSupport = System.Convert.ToBoolean(getNodeInnerText(projNode, ELEMENT_EWS_REGIST));
                 }
                 else
                 {
@@ -4546,7 +4546,7 @@ namespace BRIROREN.Data
                 if (checkVal != "")
                 {
                     string tempString = getNodeInnerText(projNode, ELEMENT_PREVIEW_EXPANSION);
-                    projInfo.LANPreviewExpansion = Convert.ToInt32(tempString);
+                    projInfo.LANPreviewExpansion = System.Convert.ToInt32(tempString);
                 }
                 else
                 {
@@ -4557,7 +4557,7 @@ namespace BRIROREN.Data
                 checkVal = getNodeInnerText(projNode, ELEMENT_CATEGORY);
                 if (checkVal != "")
                 {
-                    projInfo.CategoryStatus = Convert.ToInt32(getNodeInnerText(projNode, ELEMENT_CATEGORY));
+                    projInfo.CategoryStatus = System.Convert.ToInt32(getNodeInnerText(projNode, ELEMENT_CATEGORY));
                 }
                 else
                 {
@@ -4591,7 +4591,7 @@ namespace BRIROREN.Data
                 checkVal = getNodeInnerText(projNode, ELEMENT_VALID_PUSH_NOTIFICATION);
                 if (checkVal != "")
                 {
-                    projInfo.PushNotification = Convert.ToBoolean(getNodeInnerText(projNode, ELEMENT_VALID_PUSH_NOTIFICATION));
+                    projInfo.PushNotification = System.Convert.ToBoolean(getNodeInnerText(projNode, ELEMENT_VALID_PUSH_NOTIFICATION));
                 }
                 else
                 {
@@ -4605,7 +4605,7 @@ namespace BRIROREN.Data
                     checkVal = getNodeInnerText(projNode, ELEMENT_ROUTE_MAX_HOPID);
                     if (checkVal != "")
                     {
-                        projInfo.RouteMaxHopID = Convert.ToInt32(getNodeInnerText(projNode, ELEMENT_ROUTE_MAX_HOPID));
+                        projInfo.RouteMaxHopID = System.Convert.ToInt32(getNodeInnerText(projNode, ELEMENT_ROUTE_MAX_HOPID));
                     }
                     else
                     {
@@ -4683,7 +4683,7 @@ namespace BRIROREN.Data
                 groupInfo.MapPositionY = getNodeInnerText(projNode, ELEMENT_MAP_POSITION_Y);
                 if (getNodeInnerText(projNode, ELEMENT_MAP_DEVICE_SELECT)!="")
                 {
-                    groupInfo.MapDeviceSelect = Convert.ToBoolean(getNodeInnerText(projNode, ELEMENT_MAP_DEVICE_SELECT));
+                    groupInfo.MapDeviceSelect = System.Convert.ToBoolean(getNodeInnerText(projNode, ELEMENT_MAP_DEVICE_SELECT));
                 }
                 else
                 {
@@ -4708,7 +4708,7 @@ namespace BRIROREN.Data
                 string tempString =  getNodeInnerText(projNode, ELEMENT_CATEGORY);
                 if (tempString != string.Empty)
                 {
-                    groupInfo.CategoryStatus = Convert.ToInt32(tempString);
+                    groupInfo.CategoryStatus = System.Convert.ToInt32(tempString);
                 }
                 else
                 {
