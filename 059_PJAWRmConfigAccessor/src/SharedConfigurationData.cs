@@ -14,9 +14,9 @@ namespace PJAWRmConfigAccessor
         /// <returns></returns>
         public static string GetActualServerAddress(ServerInfoEntity data)
         {
-            // Any destination type other than the exact text of DestinationType.Cloud, including
+            // Any destination type other than the exact text of DestinationType.CloudStorage, including
             // null or a different letter case, sends data to the local address.
-            if (data.DestinationType != DestinationType.Cloud.ToString())
+            if (data.DestinationType != DestinationType.CloudStorage.ToString())
             {
                 return _localStorageAddress;
             }
