@@ -106,6 +106,26 @@ namespace ValroLor
         AVMUTE_ON,
         /// <summary>AVMUTE_OFF</summary>
         AVMUTE_OFF,
+
+        // Names the GUI (062) uses for the same commands.
+        /// <summary>UNKNOWN</summary>
+        NONE = UNKNOWN,
+        /// <summary>AVMUTE_ON</summary>
+        MUTE_ON = AVMUTE_ON,
+        /// <summary>TELOP_START</summary>
+        NT_TELOP_START = TELOP_START,
+        /// <summary>TELOP_STOP</summary>
+        NT_TELOP_STOP = TELOP_STOP,
+        /// <summary>TELOP_PAUSE</summary>
+        NT_TELOP_PAUSE = TELOP_PAUSE,
+        /// <summary>TELOP_RESUME</summary>
+        NT_TELOP_RESUME = TELOP_RESUME,
+        /// <summary>Telop display off (= TELOP_STOP)</summary>
+        DISPLAY_OFF = TELOP_STOP,
+        /// <summary>Function key (no NTCONTROL command known: refused as an argument error)</summary>
+        FUCETION_KEY = 100,
+        /// <summary>Telop status set after a transfer (no NTCONTROL command known)</summary>
+        TELOPSTATUSSET,
     }
 
     /// <summary>
