@@ -11,7 +11,9 @@ namespace Privatra.Snmp
         LinkUp = 3,
         AuthenticationFailure = 4,
         EgpNeighborLoss = 5,
-        EnterpriseSpecific = 6
+        EnterpriseSpecific = 6,
+        // name the controller (001) uses
+        Enterprise = EnterpriseSpecific
     }
 
 	/// <summary>
