@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
-using BradeFen;
 using Privatra.Windows.Forms;
 
 namespace BRIROREN

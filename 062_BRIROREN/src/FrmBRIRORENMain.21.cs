@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using Privatra.Windows.Forms;
 
 using TALTEREL.Gui.Window;
-using TALTEREL.Gui.Control;
 
 using BRIROREN.View;
 using BRIROREN.Window;
