@@ -11,6 +11,10 @@ namespace TALTEREL
 	    WarningRecover,     // 警告回復
         InformationOccur,   // 情報発生
         InformationRecover, // 情報回復
+
+        // Names that other versions of the callers use for the same values.
+        v1 = ErrorOccur, v2 = ErrorRecover, WarningV1 = WarningOccur, WarningV2 = WarningRecover,
+        AdvanceWarningV1 = InformationOccur, AdvanceWarningV2 = InformationRecover,
     }
 
 }

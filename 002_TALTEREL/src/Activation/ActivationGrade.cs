@@ -26,5 +26,9 @@ namespace TALTEREL.Activation
         Grade32 = Crystal,
         Grade4 = OtherFour,
         Grade2 = OtherTwo,
+
+        // Names that other versions of the callers use for the same values.
+        Unknown = 0,
+        Medium = Crystal,
     }
 }

@@ -80,7 +80,7 @@ namespace TALTEREL.Configuration
             // Empty OR group that later date conditions are added to.
             MultiConditionalSettings<System.DateTime> subList = new MultiConditionalSettings<System.DateTime>
             {
-                Operator = LogicalOperator.OR,
+                Operator = LogicalOperator.Or,
                 Conditions = new List<ConditionalSettingBase<System.DateTime>>()
             };
 
@@ -88,7 +88,7 @@ namespace TALTEREL.Configuration
             {
                 NoSend = true,
                 Enabled = false,
-                Operator = LogicalOperator.OR,
+                Operator = LogicalOperator.Or,
                 Conditions = new List<ConditionalSettingBase<System.DateTime>>
                 {
                     subList,

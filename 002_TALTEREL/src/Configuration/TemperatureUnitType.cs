@@ -7,5 +7,8 @@ namespace TALTEREL.Configuration
     {
         Celsius,    //摂氏
         Fahrenheit, //華氏
+
+        // Names that other versions of the callers use for the same values.
+        CELSIUS = Celsius, DegreeC = Celsius,
     }
 }

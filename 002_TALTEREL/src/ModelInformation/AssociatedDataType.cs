@@ -54,6 +54,15 @@ namespace TALTEREL.ModelInformation
         ColorBrightnessSensor_Wheel,             // カラーホイール情報
         ColorBrightnessSensor_SegmentName,       // カラーホイール名称情報
         ColorBrightnessSensor_SegmentValue,      // カラーホイール値情報
+
+        // Names that other versions of the callers use for the same values.
+        FanRpm = Rpm, CurTmp_degF = TemperatureF, WrnTmp_degC = WarningTemperatureC, WrnTmp_degF = WarningTemperatureF,
+        OffTmp_degC = ShutTemperatureC, OffTmp_degF = ShutTemperatureF,
+        TargetRpmSlow,                           // 目標回転数（低速）
+        RatedRpmSlow,                            // 定格回転数（低速）
+        BackupFanRpmAssociate1,                  // 予備ファン1の回転数
+        BackupFanRpmAssociate2,                  // 予備ファン2の回転数
+        EnvFanRpm,                               // 環境ファンの回転数
     }
 
 }

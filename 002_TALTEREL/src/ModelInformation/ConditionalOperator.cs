@@ -13,6 +13,9 @@ namespace TALTEREL.ModelInformation
         GreaterThan = 2,
         LessThan = 3,
         StartsWith = 4,
-        EndsWith = 5
+        EndsWith = 5,
+
+        // Names that other versions of the callers use for the same values.
+        All = Any, Equal = Equals,
     }
 }

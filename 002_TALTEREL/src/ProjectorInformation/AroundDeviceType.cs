@@ -13,6 +13,9 @@ namespace TALTEREL.ProjectorInformation
         /// <summary>
         /// DigtalLinkスイッチャー。
         /// </summary>
-        DigitalLinkSwitcher = 1
+        DigitalLinkSwitcher = 1,
+
+        // Names that other versions of the callers use for the same values.
+        Camera = NetworkCamera, NETWORK_CAMERA = NetworkCamera, Switcher = DigitalLinkSwitcher,
     }
 }

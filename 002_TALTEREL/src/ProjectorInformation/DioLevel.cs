@@ -54,5 +54,11 @@ namespace TALTEREL.ProjectorInformation
         /// 弱（7）。
         /// </summary>
         Weak = LEVEL_7,
+
+        // Names that other versions of the callers use for the same values.
+        NORMAL = LEVEL_1, ANOMALY = LEVEL_2, CRITICAL = LEVEL_3, USER_1 = LEVEL_4, USER_2 = LEVEL_5, USER_3 = LEVEL_6, USER_4 = LEVEL_7,
+        DIO_LEVEL1 = LEVEL_1, DIO_LEVEL2 = LEVEL_2, DIO_LEVEL3 = LEVEL_3, DIO_LEVEL4 = LEVEL_4, DIO_LEVEL5 = LEVEL_5, DIO_LEVEL6 = LEVEL_6, DIO_LEVEL7 = LEVEL_7,
+        Level1 = LEVEL_1, Level2 = LEVEL_2, Level3 = LEVEL_3, Level4 = LEVEL_4, Level5 = LEVEL_5, Level6 = LEVEL_6, Level7 = LEVEL_7,
+        Lv1 = LEVEL_1, Lv4 = LEVEL_4, Lv7 = LEVEL_7, HIGH = Strong, MIDDLE = Medium, LOW = Weak,
     }
 }

@@ -82,5 +82,12 @@ namespace TALTEREL.ProjectorInformation
         QuadPixelDriveWarning = Warning | __QuadPixelDrive,     // 0x00200002
 
         QuadPixelDriveError = Error | __QuadPixelDrive,         // 0x00200004
+
+        // Names that other versions of the callers use for the same values.
+        None = Undefined, Information = Info, Notice = Info, Connect = Disconnected, Projector = Disconnected,
+        Fan = __Fan, NoSignal = __NoSignal, InputVoltage = __InputVoltage, QpdlAlert1 = __QuadPixelDrive,
+        DioError = Dio, DioStop = Dio, DioPopupError = DioPopup, AdvanceWarning = ImageAdjust,
+        SOSError = __SelfNotification, Internal = SelfNotificationError, DetailCode_FPError = SelfNotificationError,
+        Type06 = Error, Type07 = Warning, Type08 = Info,
     }
 }

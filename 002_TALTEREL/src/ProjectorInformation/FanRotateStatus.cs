@@ -24,5 +24,13 @@ namespace TALTEREL.ProjectorInformation
         /// プロジェクタより不正な値を受信した場合。
         /// </summary>
         Invalid = 3,
+
+        // Names that other versions of the callers use for the same values.
+        None = CommandNotSupport, OK = Normal,
+
+        /// <summary>
+        /// 回転数制御信頼性が無効になる前。
+        /// </summary>
+        BeforeInvalid = 4,
     }
 }

@@ -28,6 +28,16 @@ namespace TALTEREL.ProjectorInformation
         /// <summary>
         /// プロジェクタと不通である、または設定チェック異常などのため、情報なし。
         /// </summary>
-        NoInfo = 4
+        NoInfo = 4,
+
+        // Names that other versions of the callers use for the same values.
+        SoundOff = Audio, AudioMute = Audio, ImageOff = Video, VideoMute = Video, AudioCutOffVideoMuteON = Video,
+        ImageAndSoundOff = AudioVideo, AvMute = AudioVideo, AudioCutONVideoMuteON = AudioVideo, AudioCutOffONVideoMuteON = AudioVideo,
+        AvMuteOff = Off, AudioCutOffVideoMuteOFF = Off, Unknown = NoInfo,
+
+        /// <summary>
+        /// AVミュート状態の取得に失敗した。
+        /// </summary>
+        Error = 5,
     }
 }

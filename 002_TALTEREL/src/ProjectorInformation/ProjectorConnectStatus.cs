@@ -39,5 +39,23 @@ namespace TALTEREL.ProjectorInformation
         /// IDが重複している異常を検知。
         /// </summary>
         DuplicateDeviceIdDetectionError = 6,
+
+        // Names that other versions of the callers use for the same values.
+        Connect = Normal, CONNECT = Normal, CONNECTED = Normal, Conncted = Normal, Connected = Normal,
+        Connection = Normal, NormalState = Normal, OK = Normal, None = Normal, SettingCompleted = Normal,
+        DisConnected = Disconnected, Disconnect = Disconnected, Disconnection = Disconnected, NotConnect = Disconnected,
+        Offline = Disconnected, CANT_CONNECT = Disconnected, ERROR = Disconnected, UncorrespondedModel = Disconnected,
+        Invalid = Disconnected, ConnectNotStart = Disconnected, NetWpork_Error = Disconnected, NetworkError = Disconnected,
+        DIFFERENT_PROJECTOR = DifferentProjector, DifferentDevice = DifferentProjector, DisconnectionFromNetwork = DifferentProjector,
+        WARNING = DifferentProjector, Different_Model = DifferentProjector, ModelDifferent = DifferentProjector,
+        WRONG_AUTHENTICATION = NTCtrlAuthError, AUTHENTICATION_Error = NTCtrlAuthError, AuthenticationError = NTCtrlAuthError,
+        WRONG_PJLINK_AUTHENTICATION = PJLinkAuthError,
+        OTHER_ERROR = DuplicateDeviceIdDetectionError, Duplicate_DeviceID_Error = DuplicateDeviceIdDetectionError,
+
+        /// <summary>
+        /// 同時接続数の制限により情報を取得できない（待ち時間あり）。
+        /// </summary>
+        USE_MODE_RESTRICTED_BY_MAX_COUNT = 7,
+        Can_Not_Get_Info = USE_MODE_RESTRICTED_BY_MAX_COUNT, InformationError = USE_MODE_RESTRICTED_BY_MAX_COUNT,
     }
 }

@@ -29,5 +29,14 @@ namespace TALTEREL.ProjectorInformation
         /// プロジェクタと不通である、設定チェック異常などのため、情報がとれない。
         /// </summary>
         NoInfo = 4,
+
+        // Names that other versions of the callers use for the same values.
+        PowerOff = Off, STANDBY = Off, PowerOn = On, ON = On, COOLING = Cooling, CoolDown = Cooling, Cooling_Down = Cooling,
+        WARMUP = Warmup, Warming_Up = Warmup, Unknown = NoInfo, CHECKING = NoInfo, NoConnection = NoInfo,
+
+        /// <summary>
+        /// 電源状態の取得に失敗した。
+        /// </summary>
+        Error = 5,
     }
 }

@@ -28,5 +28,13 @@ namespace TALTEREL.ProjectorInformation
         /// ホットプラグリセット+電源OFF/ON。
         /// </summary>
         HotPlugAndPowerReset = __HotPlug | __PowerOff | __PowerOn,
+
+        // Names that other versions of the callers use for the same values.
+        NONE = None, NotControl = None,
+        HotPlug = __HotPlug, ConnectionStandby = __HotPlug, HOTPLUG_ONLY = HotPlugReset, ST_MODE_NO_SIGNAL_HOT_PLUG = HotPlugReset,
+        PowerOff = __PowerOff, PowerOFF = __PowerOff, LAMP_OFF = __PowerOff, PowerON = __PowerOn,
+        PowerOnOff = __PowerOff | __PowerOn,
+        HOTPLUG_WITH_POWER_ON = HotPlugAndPowerReset, ST_MODE_NO_SIGNAL_HOT_PLUG_POWER_ON = HotPlugAndPowerReset,
+        LAMP_ON_HOTPLUG_COMP_POWER_OFF = __HotPlug | __PowerOff, LAMP_ON_HOTPLUG_COMP_POWER_ON = __HotPlug | __PowerOn,
     }
 }

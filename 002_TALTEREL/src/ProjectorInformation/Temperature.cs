@@ -3,6 +3,7 @@ namespace TALTEREL.ProjectorInformation
     using System.IO.Ports;
     using System.Xml.Serialization;
     using System;
+    using TALTEREL.ModelInformation;
 
     /// <summary>
     /// 温度クラスです。

@@ -19,5 +19,9 @@ namespace TALTEREL.UserList
         /// 不明。
         /// </summary>
         None = 2,
+
+        // Names that other versions of the callers use for the same values.
+        ADMINISTRATOR = Administrator, AUTH_ADMIN = Administrator, OPERATOR = User,
+        NoAuth = None, NoUser = None, Install = None, Guest = None, ReadOnly = None, VIEWER = None, View = None,
     }
 }
