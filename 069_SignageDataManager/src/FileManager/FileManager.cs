@@ -294,7 +294,7 @@ namespace SignageDataManager.FileManager
         }
 
         /// <summary>
-        /// A zero-length file, or one that cannot be read, gives fresh defaults, so a corrupt store
+        /// A missing or zero-length file, or one that cannot be read, gives fresh defaults, so a corrupt store
         /// resets instead of failing.
         /// </summary>
         private LastInfo loadLastInfo()
@@ -305,7 +305,7 @@ namespace SignageDataManager.FileManager
                 using (XmlFileAccess<LastInfo> file = new XmlFileAccess<LastInfo>(Path.Combine(_root_path, SIGNAGE_LAST_INFO_FILE_NAME), false, _is_crypt))
                 {
                     FileInfo file_info = new FileInfo(Path.Combine(_root_path, SIGNAGE_LAST_INFO_FILE_NAME));
-                    if (file_info.Length < 1)
+                    if (!file_info.Exists || file_info.Length < 1)
                     {
                         info = new LastInfo();
                     }
