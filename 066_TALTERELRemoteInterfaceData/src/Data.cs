@@ -1,4 +1,3 @@
-using PjmcLink_Data;
 
 namespace TALTEREL.RemoteInterface.Data {
 	/// <summary>

@@ -854,16 +854,16 @@ namespace TALTEREL.RemoteInterface.Data
                 }
                 // CIRMパラメータが、AC電源電圧がサポートされているかどうか
                 if (device.ModelInformation.InternalDataList.List.Find(
-                    cmd => (cmd.CommandId == ModelInformation.InternalDataId.PJ_Memo_AC_IN)) != null)
+                    cmd => (cmd.InternalDataId == ModelInformation.InternalDataId.PJ_Memo_AC_IN)) != null)
                 {
                     partsList |= (int)SupportPartsTypes.AcIn;
                 }
 
                 // CIRMパラメータが、映像信号がサポートされているかどうか
                 if (device.ModelInformation.InternalDataList.List.Find(
-                    cmd => (cmd.CommandId == ModelInformation.InternalDataId.PJ_Memo_INPUTSIGNAL_CH1
-                            || cmd.CommandId == ModelInformation.InternalDataId.PJ_Memo_INPUTSIGNAL_CH2
-                            || cmd.CommandId == ModelInformation.InternalDataId.PJ_Memo_INPUTSIGNAL_CH3)) != null)
+                    cmd => (cmd.InternalDataId == ModelInformation.InternalDataId.PJ_Memo_INPUTSIGNAL_CH1
+                            || cmd.InternalDataId == ModelInformation.InternalDataId.PJ_Memo_INPUTSIGNAL_CH2
+                            || cmd.InternalDataId == ModelInformation.InternalDataId.PJ_Memo_INPUTSIGNAL_CH3)) != null)
                 {
                     partsList |= (int)SupportPartsTypes.InSignal;
                 }
@@ -882,7 +882,7 @@ namespace TALTEREL.RemoteInterface.Data
                 // CIRMパラメータが、映像信号がサポートされているかどうか
                 // FlatPanelはD-Sub RGB2で監視
                 if (device.ModelInformation.InternalDataList.List.Find(
-                    cmd => (cmd.CommandId == ModelInformation.InternalDataId.PJ_Memo_INPUTSIGNAL_CH2|| cmd.CommandId == ModelInformation.InternalDataId.PJ_Memo_INPUTSIGNAL_CH3)) != null)
+                    cmd => (cmd.InternalDataId == ModelInformation.InternalDataId.PJ_Memo_INPUTSIGNAL_CH2|| cmd.InternalDataId == ModelInformation.InternalDataId.PJ_Memo_INPUTSIGNAL_CH3)) != null)
                 {
                     partsList |= (int)SupportPartsTypes.InSignal;
                 }

@@ -12,7 +12,7 @@ namespace TALTEREL.ProjectorInformation
     [Serializable]
     [XmlInclude(typeof(ErrorStatusSelfCheckBit))]
     [XmlInclude(typeof(ErrorStatusContinuousOperation))]
-    public class ErrorStatus
+    public partial class ErrorStatus
     {
         public const string DISCONNECTED_DETAIL_MSG_ID = "NW0001";
 

@@ -35,6 +35,11 @@ namespace TALTEREL.ProjectorInformation
             Normal,
             Abnormal,
             Caution,
+
+            // Names that other versions of the callers use for the same values.
+            OK = Normal, None = Normal,
+            Error = Abnormal, ERROR = Abnormal, ERROR_STATUS_ERROR = Abnormal, Faulty = Abnormal, Stop = Abnormal,
+            Warning = Caution, WARNING = Caution, ERROR_STATUS_WARNING = Caution, Unavailable = Caution,
         }
 
         //内部情報タイプ（POWERとかROOM_TEMPEATURE_Fなど）

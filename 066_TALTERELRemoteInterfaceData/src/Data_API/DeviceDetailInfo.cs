@@ -1,6 +1,5 @@
 using TALTEREL.ModelInformation;
 using TALTEREL.ProjectorInformation;
-using TALTEREL.ProjectorInformation.Function;
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;

@@ -6,7 +6,7 @@ using TALTEREL.RemoteInterface.Data;
 using TALTEREL.RemoteInterface.Data.Data_API;
 using TALTEREL.Activation;
 using TALTEREL.Configuration;
-using TALTEREL.PjmcLinkData.Data;
+using EWS.Data;
 using TALTEREL.UserList;
 using TALTEREL.ProjectorInformation;
 
