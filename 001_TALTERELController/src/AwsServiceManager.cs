@@ -2,8 +2,6 @@
 
 using System;
 
-using TALTEREL.Common;
-using TALTEREL.Common.Data;
 using TALTEREL.Resource;
 
 #endregion

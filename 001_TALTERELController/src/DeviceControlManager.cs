@@ -7,10 +7,6 @@ using TALTEREL.ProjectorInformation;
 
 namespace TALTEREL.Controller
 {
-    /// <summary>デバイス操作完了イベントハンドラ用デリゲート</summary>
-    /// <param name = "sender">イベント発生元</param>
-    /// <param name = "e">イベントデータ</param>
-    public delegate void ControlCompletedEventHandler(object sender, ControlCompletedEventArgs e);
 
 	/// <summary>
 	/// Carries the finished result list for one request to ControlCompleted subscribers.

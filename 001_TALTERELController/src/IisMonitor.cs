@@ -32,7 +32,7 @@ namespace TALTEREL.Controller
             }
             catch (Exception exc)
             {
-                Common.Logger.Instance.WriteTrace("Failed to IIS Enable.", exc);
+                Logger.Instance.WriteTrace("Failed to IIS Enable.", exc);
             }
         }
     }

@@ -147,7 +147,7 @@ namespace TALTEREL.Controller.Notification.Mail
 			return false;
 		}
 
-		public bool SendRemainingNotificationMail(DeviceInfoBase projectorInfo, DateTime detectionDateTime, bool isNeedSysLog, MailSendType sendType, RemainingCapacityInfo remainingInfo)
+		public bool SendRemainingNotificationMail(DeviceInfoBase projectorInfo, DateTime detectionDateTime, bool isNeedSysLog, MailSendType sendType, RemainingCapacityInfo.RemainingCapacityInfo remainingInfo)
 		{
 			try
 			{
