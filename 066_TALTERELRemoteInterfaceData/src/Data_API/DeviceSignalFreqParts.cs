@@ -12,7 +12,9 @@ namespace TALTEREL.RemoteInterface.Data.Data_API
 		public enum SignalFreqStatus
         {
             Normal = 0,
-            Abnormal = 1
+            Abnormal = 1,
+            // The names that other versions of the callers use for the same values.
+            None_err = Normal, Error = Abnormal,
         }
 
         public DeviceSignalFreqParts()
