@@ -1,6 +1,5 @@
 using TALTEREL.DataAccesser;
 using TALTEREL.ModelInformation;
-using TALTEREL.ProjectorInformation.Dio;
 using TALTEREL.ProjectorInformation;
 
 namespace TALTEREL.Controller

@@ -5,7 +5,6 @@ using System.Threading;
 using Privatra.Comm.Projector.SelfNotify;
 using TALTEREL.ProjectorInformation;
 using Privatra.Comm.Projector.PushNotityComm;
-using TALTEREL.DataAccesser.XmlForUtil;
 
 namespace TALTEREL.Controller
 {

@@ -21,6 +21,7 @@ using TALTEREL.Control;
 using System.Diagnostics;
 using TALTEREL.BrightnessLog;
 using TALTEREL.MenuSettingsLog;
+using TALTEREL.CukAdjustmentResultLog;
 using TALTEREL.PushNotification;
 using Path = System.IO.Path;
 using System.ServiceProcess;

@@ -7,7 +7,6 @@ using TALTEREL.Controller;
 using System.Runtime.Serialization.Json;
 using TALTEREL.RemoteInterface.Data;
 using TALTEREL.Controller.DBUpload;
-using TALTEREL.GatewayConfig.BL;
 
 namespace TALTEREL.Controller
 {

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using TALTEREL.Configuration;
 using TALTEREL.ProjectorInformation;
-using TALTEREL.ProjectorInformation.UnitInfo;
 using TALTEREL.RemainingCapacityInfo;
 using TALTEREL.Resource;
 using TALTEREL.Smtp;

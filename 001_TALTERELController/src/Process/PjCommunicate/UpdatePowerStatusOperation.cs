@@ -4,7 +4,6 @@ using System.Linq;
 using TALTEREL.Configuration;
 using TALTEREL.ProjectorInformation;
 using TALTEREL.ModelInformation;
-using Privatra.Comm.Util.Debug;
 using Privatra.Comm.Projector;
 
 namespace TALTEREL.Controller.Process.PjCommunicate

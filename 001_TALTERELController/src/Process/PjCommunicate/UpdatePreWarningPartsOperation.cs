@@ -6,7 +6,6 @@ using TALTEREL.Configuration;
 using TALTEREL.ProjectorInformation;
 using TALTEREL.ModelInformation;
 
-using Privatra.Comm.Util.Debug;
 using Privatra.Comm.Projector;
 using Privatra.Comm.Projector.PjLink;
 

@@ -4,7 +4,6 @@ using TALTEREL.Controller.AdvanceWarning.Calculator;
 using TALTEREL.ProjectorInformation;
 using TALTEREL.ModelInformation;
 
-using Privatra.Comm.Util.Debug;
 
 namespace TALTEREL.Controller.Process.PjCommunicate
 {

@@ -5,7 +5,6 @@ using TALTEREL.Controller.AdvanceWarning.Calculator;
 using TALTEREL.ProjectorInformation;
 using TALTEREL.ModelInformation;
 
-using Privatra.Comm.Util.Debug;
 using Privatra.Comm.Projector;
 using Privatra.Comm.Projector.PjLink;
 

@@ -5,7 +5,6 @@ using TALTEREL.ProjectorInformation;
 using TALTEREL.ModelInformation;
 using System.Linq;
 
-using Privatra.Comm.Util.Debug;
 
 namespace TALTEREL.Controller.Process.PjCommunicate
 {
