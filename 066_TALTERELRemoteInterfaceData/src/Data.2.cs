@@ -79,5 +79,9 @@ namespace TALTEREL.RemoteInterface.Data
         accData = 1,
         /// <summary>    現状保存ファイル    </summary>
         backupFile = 2,
+        /// <summary>    診断ログ（呼び出し元が指定するフォルダから）    </summary>
+        DiagnosisLog = 3,
+        // The name that other versions of the callers use for the same value.
+        AllHistory = allhist,
     }
 }
