@@ -141,6 +141,12 @@ namespace TALTEREL.Controller
                     {
                         return ErrorId.MaxOverProjector;
                     }
+                    // Devices for the web software count against the number the activation allows.
+                    if (ClientSoftwareType.Ews == (ClientSoftwareType.Ews & device.ClientType)
+                        && RegisterableEwsProjectors <= RegisteredEwsProjectorCount)
+                    {
+                        return ErrorId.MaxOverEwsProjector;
+                    }
                     if (_tree.GetAllProjectorList().Exists(item => item.IpAddress == device.IpAddress))
                     {
                         return ErrorId.DuplicateIpAddress;
