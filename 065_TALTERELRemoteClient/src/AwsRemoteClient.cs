@@ -13,8 +13,7 @@ using TALTEREL.Activation;
 using TALTEREL.Configuration;
 
 using Privatra.Crypt;
-using TALTEREL.PjmcLinkData;
-using aws = TALTEREL.PjmcLinkData.Data;
+using aws = EWS.Data;
 
 namespace TALTEREL.RemoteClient {
     /// <summary>

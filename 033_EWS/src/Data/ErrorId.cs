@@ -10,5 +10,11 @@ namespace EWS.Data {
         ActivationExpired,
         NotRemoteCommunication,
         RemoteCommunicationError,
+        // The names the service side (065's GetProjectorListForPJMC) gives the same values.
+        ErrorNone = Success,
+        EError = Undefined,
+        ELicense = ActivationExpired,
+        EFailedMakeProxy = NotRemoteCommunication,
+        EFailedCommunication = RemoteCommunicationError,
     };
 }
