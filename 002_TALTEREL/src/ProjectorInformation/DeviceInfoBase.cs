@@ -145,6 +145,8 @@ namespace TALTEREL.ProjectorInformation
             set { _internalDataList = value; }
         }
 
+        /// <summary>The status read at the last poll; not kept in the tree file.</summary>
+        [XmlIgnore]
         public ProjectorStatus Status
         {
             get { return _status ?? (_status = new ProjectorStatus()); }
