@@ -889,14 +889,16 @@ namespace BRIROREN
             this.coloredTabControl_MonitoringSetting.Controls.Add(this.coloredTabPageEWS_Volume);
             this.coloredTabControl_MonitoringSetting.Controls.Add(this.coloredTabPageEWS_AdminPassword);
             this.coloredTabControl_MonitoringSetting.Controls.Add(this.coloredTabPageEWS_Activation);
-            this.TabControl_Main.Controls.Add(this.TabPage_EarlyWarning);
+            // Tab order as the handlers index it (Define.MainTabCount): main, map, camera,
+            // LAN preview, error projectors, early warning, then the control and monitor pages.
             this.TabControl_Main.Controls.Add(this.TabPage_Main);
-            this.TabControl_Main.Controls.Add(this.TabPage_ProjectorControl);
-            this.TabControl_Main.Controls.Add(this.TabPage_MonitoringSetting);
             this.TabControl_Main.Controls.Add(this.TabPage_MapUI);
+            this.TabControl_Main.Controls.Add(this.TabPage_CameraMonitoring);
             this.TabControl_Main.Controls.Add(this.TabPage_LANPreview);
             this.TabControl_Main.Controls.Add(this.TabPage_ErrorProjector);
-            this.TabControl_Main.Controls.Add(this.TabPage_CameraMonitoring);
+            this.TabControl_Main.Controls.Add(this.TabPage_EarlyWarning);
+            this.TabControl_Main.Controls.Add(this.TabPage_ProjectorControl);
+            this.TabControl_Main.Controls.Add(this.TabPage_MonitoringSetting);
             this.SplitContainer_ProjectorControl.Panel2.Controls.Add(this.SplitContainer_Info);
             this.TabPage_MonitoringSetting.Controls.Add(this.coloredTabControl_MonitoringSetting);
             this.SplitContainer_Info.Orientation = System.Windows.Forms.Orientation.Horizontal;
