@@ -13,7 +13,9 @@ namespace TALTEREL.RemoteInterface.Data
     public enum GetNodeType
     {
         TreeNode,
-        TestConnectionResult
+        TestConnectionResult,
+        // RennoTo (060) asks for a projector as the gateway sees it.
+        ProjectorGateway
     }
 
     public enum TrapType

@@ -38,6 +38,8 @@ namespace TALTEREL.RemoteInterface.Data {
 		/// 機器制御の要求。
 		/// </summary>
 		RequestDeviceControl,
+		// The name RennoTo (060) queries device-control progress with.
+		DeviceControl = RequestDeviceControl,
 	}
 	/// <summary>
 	/// Progress of an invoked request; Finished and Failed are separate end states.
@@ -46,6 +48,9 @@ namespace TALTEREL.RemoteInterface.Data {
 		NotStarted,
 		Doing,
 		Finished,
-		Failed
+		Failed,
+		// The names RennoTo (060) waits on: a request not yet taken up, and one being carried out.
+		Requested = NotStarted,
+		Started = Doing
 	}
 }
