@@ -53,6 +53,11 @@ namespace RennoTo
         protected const string REQ_RES_CMD_LGOK = "LGOK";
         protected const string REQ_RES_CMD_LGNG = "LGNG";
 
+        /// <summary>Byte length of a command code and of the size field in a frame.</summary>
+        protected const int REQ_CMD_CODE_LENGTH = 4;
+        /// <summary>Byte length of the bottom code that ends a frame.</summary>
+        protected const int BOTTOM_CODE_LENGTH = 4;
+
         #endregion
 
         protected string _locationId;

@@ -1,7 +1,6 @@
 using RennoTo.Data;
 using RennoTo.Data.PJAWDatabase;
 using RennoTo.Loggers;
-using RemoteInterface;
 
 namespace RennoTo
 {

@@ -1,8 +1,6 @@
 using RennoTo.Data;
 using RennoTo.Data.PJAWDatabase;
 using RennoTo.Loggers;
-using RemoteInterface;
-using RennoTo.Data.PJAWDBManager;
 using System;
 
 namespace RennoTo

@@ -2,7 +2,6 @@ using RennoTo.Config;
 using RennoTo.Data;
 using RennoTo.Loggers;
 using NamedPipe;
-using StructCommon;
 using PJAWRmAppCommunicator;
 using RennoTo.Exceptions;
 using System;

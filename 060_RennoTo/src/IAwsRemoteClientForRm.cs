@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using TALTEREL;
+using TALTEREL.RemoteInterface.Data;
 using RennoTo.Data;
 
 namespace RennoTo

@@ -1,7 +1,5 @@
 using RennoTo.Data;
 using RennoTo.Data.PJAWDatabase;
-using RennoTo.Data.PJAWDBManager;
-using RemoteInterface;
 
 namespace RennoTo
 {

@@ -1,4 +1,4 @@
-using TALTERELRmAppCommunicator;
+using PJAWRmAppCommunicator;
 using RennoTo.Data;
 using RennoTo.Exceptions;
 using RennoTo.Loggers;

@@ -2,7 +2,6 @@ using PJAWRmAppCommunicator;
 using RennoTo.Config;
 using RennoTo.Data;
 using RennoTo.Data.PJAWDatabase;
-using RemoteInterface;
 using System;
 using System.Threading.Tasks;
 

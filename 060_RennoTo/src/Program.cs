@@ -12,7 +12,7 @@ namespace RennoTo
             ServiceBase[] servicesToRun;
             servicesToRun = new ServiceBase[]
             {
-                new RennoTo()
+                new RennoToService()
             };
 
             ServiceBase.Run(servicesToRun);

@@ -1,6 +1,6 @@
 namespace RennoTo
 {
-    partial class RennoTo
+    partial class RennoToService
     {
         private System.ComponentModel.IContainer components = null;
 

@@ -10,11 +10,11 @@ using RennoTo.Loggers;
 
 namespace RennoTo
 {
-    public partial class RennoTo : ServiceBase
+    public partial class RennoToService : ServiceBase
     {
         private AwsRemoteClientForRm _clientForRm = null;
 
-        public RennoTo()
+        public RennoToService()
         {
             this.CanHandlePowerEvent = true;
             InitializeComponent();

@@ -1,13 +1,8 @@
-using AwsCommon;
-using AwsData.CommData;
-using RennoTo.Command;
 using RennoTo.Config;
 using RennoTo.Debug;
 using RennoTo.Exceptions;
 using RennoTo.Helper;
-using RennoTo.LogUtility;
 using RennoTo.Loggers;
-using RennoTo.Resource;
 using System;
 using System.Configuration;
 using System.Net;
@@ -127,7 +122,7 @@ namespace RennoTo
                 {
                     EventLogger.Instance.WriteWarningTrace(e.Message);
 
-                    TALTERELRmAppCommunicator.AppCommSender.Instance.SendConnectStatus(false, ServerInfoCache.GetData().DestinationType);
+                    PJAWRmAppCommunicator.AppCommSender.Instance.SendConnectStatus(false, ServerInfoCache.GetData().DestinationType);
                     DataUploadLogger.WriteConnectionStatus(false, "WebSocket");
                     return false;
                 }

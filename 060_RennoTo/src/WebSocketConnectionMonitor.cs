@@ -1,7 +1,5 @@
 using RennoTo.Config;
-using RennoTo.LogUtility;
 using RennoTo.Loggers;
-using RennoTo.Resource;
 using System;
 using System.Threading;
 using System.Net.WebSockets;

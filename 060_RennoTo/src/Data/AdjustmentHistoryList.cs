@@ -1,4 +1,3 @@
-using PJAWRmAppCommunicator.Entity;
 using System;
 using System.Collections;
 using System.Collections.Generic;

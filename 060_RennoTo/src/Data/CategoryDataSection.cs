@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json.Serialization;
 using TALTEREL.RemoteInterface.Data;
-using RennoTo.Sql.Category;
 
 namespace RennoTo.Data
 {

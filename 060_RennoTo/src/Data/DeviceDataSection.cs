@@ -57,8 +57,8 @@ namespace RennoTo.Data
                         new DeviceBaseDataForSend(
                             deviceId: projectorInfo.DeviceId,
                             lastUpdateDate: remoteProjectorInfo.LastUpdateDate,
-                            group: projectorInfo.GroupName,
-                            name: projectorInfo.ProjectorName,
+                            groupName: projectorInfo.GroupName,
+                            projectorName: projectorInfo.ProjectorName,
                             modelName: projectorInfo.ModelName,
                             serialNumber: projectorInfo.SerialNumber,
                             ipAddress: projectorInfo.IpAddress,

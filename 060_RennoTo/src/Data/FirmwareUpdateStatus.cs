@@ -1,4 +1,3 @@
-using PJAWRmAppCommunicator.Entity;
 using RennoTo.Helper;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using RennoTo.Properties;
 
 namespace RennoTo.Exceptions
 {

@@ -1,6 +1,4 @@
-using AwsCommon;
 using PipeNotificationCommunicator;
-using RemoteClient;
 using System.Threading.Tasks;
 
 namespace RennoTo.Helper

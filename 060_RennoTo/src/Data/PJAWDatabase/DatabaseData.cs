@@ -6,7 +6,6 @@ using RennoTo;
 using RennoTo.Config;
 using RennoTo.Data.DataForSending.GeoCukDataSection;
 using RennoTo.Exceptions;
-using RennoTo.GetData;
 using RennoTo.Helper;
 using System;
 using System.Collections.Generic;

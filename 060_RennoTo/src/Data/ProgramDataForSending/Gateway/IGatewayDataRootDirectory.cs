@@ -1,4 +1,3 @@
-using RennoTo.Data.Base;
 using System.Collections.Generic;
 
 namespace RennoTo.Data.ProgramDataForSending.Gateway

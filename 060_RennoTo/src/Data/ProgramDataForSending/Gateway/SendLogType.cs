@@ -1,6 +1,3 @@
-using PJAWAppCommunicator;
-using Remote;
-using RemoteInterface.ForData;
 
 namespace RennoTo.Data.ProgramDataForSending.Gateway
 {
