@@ -4,8 +4,6 @@ using System.Runtime.CompilerServices;
 using Privatra.Crypt;
 using NamedPipe.Client;
 using TALTEREL.Activation;
-using PJAW.AWSController;
-using PJAW.AwsCommon;
 using TALTEREL.ProjectorInformation;
 using TALTEREL.RemoteClient;
 using TALTEREL.RemoteInterface.Data;

@@ -1,4 +1,3 @@
-using AwsCommon.Log;
 using NamedPipe.Client;
 using TALTEREL.RemoteInterface.Data;
 using PJAWDataList;
