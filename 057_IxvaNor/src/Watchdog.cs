@@ -1,4 +1,5 @@
 using TALTEREL.AppCommunicator;
+using TALTERELDatabaseSender = TALTEREL.AppCommunicator.PJAWDatabaseSender;
 using TALTEREL.RemoteInterface.Data;
 using System;
 using System.Threading;
@@ -26,6 +27,10 @@ namespace IxvaNor
         private int _detectionCount = 0;
         private int _heartbeatMissCount = 0;
         #endregion
+
+        public Watchdog() : base((int)WatchdogInterval.TotalMilliseconds)
+        {
+        }
 
         #region event
         public event EventHandler ServiceAbnormalDetected;
