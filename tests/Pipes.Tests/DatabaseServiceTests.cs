@@ -1,6 +1,9 @@
+using System;
 using System.Reflection;
+using System.Threading;
 using NamedPipe.Client;
 using PJAWDataList;
+using TALTEREL.AppCommunicator;
 using TALTEREL.DatabaseService;
 using Xunit;
 
@@ -19,19 +22,18 @@ namespace Pipes.Tests
         public void StoreAnswersAReadOfWhatTheControllerSet()
         {
             StartService();
-            // The controller's uploader writes, the readers ask, each on its own pipe name.
+            // The controller's uploader writes on its pipe, the readers ask through the sender.
             var writer = new PipeClient(PipeClient.Name.Controller);
-            var reader = new PipeClient(PipeClient.Name.PJ_AW);
 
-            reader.SendData("CheckExistData", out object[] exist);
-            Assert.Equal(new object[] { false }, exist);
+            PJAWDatabaseSender.GetCheckExistData(out bool exist);
+            Assert.False(exist);
 
             var config = new GwConfigData { ApplicationVersion = "9.1", IntervalOfGettingStatus = 30, AllowSendImage = true, UnlockPassword = "pw" };
             writer.SendData("SetGwConfigData", out object[] stored, config);
             Assert.Equal(new object[] { true }, stored);
 
-            reader.SendData("GetGwConfigData", out object[] read);
-            var got = Assert.IsType<GwConfigData>(read[0]);
+            PJAWDatabaseSender.GetGwConfigData(out GwConfigData got);
+            Assert.NotNull(got);
             Assert.Equal("9.1", got.ApplicationVersion);
             Assert.Equal(30, got.IntervalOfGettingStatus);
             Assert.True(got.AllowSendImage);
@@ -40,8 +42,26 @@ namespace Pipes.Tests
             // Only the upload's closing SetComplete marks the store as loaded.
             writer.SendData("SetComplete", out stored);
             Assert.Equal(new object[] { true }, stored);
-            reader.SendData("CheckExistData", out exist);
-            Assert.Equal(new object[] { true }, exist);
+            PJAWDatabaseSender.GetCheckExistData(out exist);
+            Assert.True(exist);
+        }
+
+        [Fact]
+        public void MonitorReceivesTheServicesHeartbeat()
+        {
+            var beat = new ManualResetEventSlim();
+            IxvaNor.HeartBeatReceiver.Instance.HeartBeatReceived += (s, e) => beat.Set();
+            IxvaNor.HeartBeatReceiver.Instance.Start();
+            var sender = new HeartBeatSender(TimeSpan.FromMilliseconds(300));
+            sender.Start();
+            try
+            {
+                Assert.True(beat.Wait(20000));
+            }
+            finally
+            {
+                sender.Stop();
+            }
         }
     }
 }
