@@ -4,6 +4,7 @@ using TALTEREL.Definition;
 using TALTEREL.Resource;
 using TALTEREL.Gui.Window;
 using TALTEREL.Gui;
+using BRIROREN;
 
 namespace DefinitionsFileImporter
 {

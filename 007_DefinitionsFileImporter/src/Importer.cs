@@ -7,6 +7,7 @@ using TALTEREL;
 using TALTEREL.RemoteClient;
 using TALTEREL.Definition;
 using TALTEREL.RemoteInterface.Data;
+using Privatra.Crypt;
 
 namespace DefinitionsFileImporter
 {
