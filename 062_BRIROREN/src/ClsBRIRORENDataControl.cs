@@ -11,6 +11,7 @@ using System.Security.AccessControl;
 using Microsoft.Win32;
 using System.Runtime.Serialization.Json;
 using System.Security.Principal;
+using LicenseStatusInfo = BRIROREN.License.LicenseStatusInfo;
 
 namespace BRIROREN
 {

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Runtime.InteropServices;
+using LicenseStatusInfo = BRIROREN.License.LicenseStatusInfo;
 
 namespace BRIROREN
 {

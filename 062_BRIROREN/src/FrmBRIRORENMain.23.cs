@@ -15,6 +15,7 @@ using TALTEREL.AppCommunicator;
 using TALTEREL.Manager.Activation;
 using BRIROREN.Resource;
 using AwsResource = TALTEREL.Resource;
+using LicenseStatusInfo = BRIROREN.License.LicenseStatusInfo;
 
 namespace BRIROREN
 {

@@ -25,6 +25,7 @@ using BRIROREN.Resource;
 using static BRIROREN.ClsBRIRORENDefine;
 using BRIROREN.Window;
 using NamedPipe.Client;
+using LicenseStatusInfo = BRIROREN.License.LicenseStatusInfo;
 
 namespace BRIROREN
 {

@@ -26,6 +26,7 @@ using TALTEREL.AppCommunicator;
 using TALTEREL.Gui.Control;
 using TALTEREL.Gui.Window;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.Tab;
+using LicenseStatusInfo = BRIROREN.License.LicenseStatusInfo;
 
 #endregion 使用する名前空間を定義
 

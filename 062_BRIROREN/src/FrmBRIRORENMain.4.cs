@@ -20,6 +20,7 @@ using BRIROREN.Window;
 using BRIROREN.Resource;
 using BRIRORENProjectorProfile;
 using SydaLin;
+using LicenseStatusInfo = BRIROREN.License.LicenseStatusInfo;
 
 namespace BRIROREN
 {
