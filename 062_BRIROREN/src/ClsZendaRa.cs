@@ -97,6 +97,19 @@ namespace BRIROREN
         }
 
         /// <summary>
+        /// 表示言語の2文字コード(カルチャが決まる前は現在のスレッドのもの)
+        /// </summary>
+        public static string GetLanguageCode()
+        {
+            if (_CI == null)
+            {
+                return Thread.CurrentThread.CurrentCulture.TwoLetterISOLanguageName;
+            }
+
+            return _CI.TwoLetterISOLanguageName;
+        }
+
+        /// <summary>
         /// フォントを取得する
         /// </summary>
         /// <returns></returns>
