@@ -7,7 +7,7 @@ namespace TALTEREL.Controller
 	/// <summary>
 	/// DevDll‚جƒ‰ƒbƒpپ[ƒNƒ‰ƒX
 	/// </summary>
-	public class DevDllWrap
+	public partial class DevDllWrap
 	{
 		delegate int GetLicenseInfoLenFunc(string input, int size);
 

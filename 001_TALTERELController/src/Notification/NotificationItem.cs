@@ -2,6 +2,8 @@ using TALTEREL.ProjectorInformation;
 using TALTEREL.RemainingCapacityInfo;
 using System;
 using System.Collections.Generic;
+using ErrorLevel = TALTEREL.ProjectorInformation.ErrorType;
+using ErrorPartsType = TALTEREL.ModelInformation.PartsType;
 
 namespace TALTEREL.Controller.Notification
 {

@@ -1,6 +1,8 @@
 using TALTEREL.ProjectorInformation;
 using System;
 using System.Collections.Generic;
+using ErrorLevel = TALTEREL.ProjectorInformation.ErrorType;
+using ErrorPartsType = TALTEREL.ModelInformation.PartsType;
 using System.Linq;
 
 namespace TALTEREL.Controller.Notification

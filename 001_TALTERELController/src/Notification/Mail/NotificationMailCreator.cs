@@ -5,6 +5,7 @@ using System.Text.RegularExpressions;
 using TALTEREL.ProjectorInformation;
 using TALTEREL.ModelInformation;
 using TALTEREL.RemainingCapacityInfo;
+using ErrorStatusType = TALTEREL.ProjectorInformation.ErrorType;
 
 namespace TALTEREL.Controller.Notification.Mail
 {

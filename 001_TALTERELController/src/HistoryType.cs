@@ -1,0 +1,12 @@
+namespace TALTEREL.Controller
+{
+    /// <summary>
+    /// 履歴ファイルの読み込み範囲(SystemManager.IsLogDate の読み込みモード)
+    /// </summary>
+    public enum HistoryType
+    {
+        All = SystemManager.HISTRY_READ_ALL,
+        Today = SystemManager.HISTRY_READ_TODAY,
+        Past = SystemManager.HISTRY_READ_BEFORE,
+    }
+}
