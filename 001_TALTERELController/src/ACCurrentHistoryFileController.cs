@@ -1,4 +1,5 @@
 using System;
+using Privatra.Crypt;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;

@@ -421,7 +421,7 @@ namespace TALTEREL.Controller
                             if (last.SaveDateTime.Date < saveDateTime.Date)
                             {
                                 // 日付が変わった場合は前回データから最大輝度を更新する
-                                int yMax = deviceInfo.MaximumBrightness;
+                                int yMax = deviceInfo.MaximumBrightness.GetValueOrDefault();
                                 current.UpdateYMax(last);
 
                                 // 古い日付エリアを全て消す
@@ -454,7 +454,7 @@ namespace TALTEREL.Controller
                                 else
                                 {
                                     // 新規追加   
-                                    int yMax = deviceInfo.MaximumBrightness;
+                                    int yMax = deviceInfo.MaximumBrightness.GetValueOrDefault();
                                     // A new slot carries the maximum brightness forward from the
                                     // previous entry, so the running maximum is not lost between
                                     // slots.

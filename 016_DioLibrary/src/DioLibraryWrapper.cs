@@ -14,7 +14,11 @@ namespace DioLibrary
         Preparation,
         Animation,
         Still,
-        Reset
+        Reset,
+        // Names the controller (001 DioOperation) uses: the same preparation result, and the
+        // request to build the library again, which this wrapper never returns.
+        Preparing = Preparation,
+        DriverReCreate
     }
 
     public class DioLibraryWrapper

@@ -8,6 +8,9 @@ using Privatra.Comm.Projector;
 using Privatra.Comm.Projector.NtControl;
 using Privatra.Comm.Projector.PjHttp;
 using Privatra.Comm.Projector.PjLink;
+using PowerInfoQuery = Privatra.Comm.Projector.PjHttp.PowerInfoQuery;
+using AvMuteInfoQuery = Privatra.Comm.Projector.PjHttp.AvMuteInfoQuery;
+using FPAvMuteInfoQuery = Privatra.Comm.Projector.PjHttp.FPAvMuteInfoQuery;
 
 namespace TALTEREL.Controller.Process
 {

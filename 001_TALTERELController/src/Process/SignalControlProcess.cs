@@ -218,7 +218,7 @@ namespace TALTEREL.Controller.Process
             // 自己故障情報更新処理を使用して無信号チェック
             UpdateSelfCheckBitOperation operation = new UpdateSelfCheckBitOperation(
                 device.InternalDataList.FindAll(
-                item => { return 10000 > item.Id && item.GetType().Equals(typeof(SelfCheckBitData)); }));
+                item => { return 10000 > (int)item.Id && item.GetType().Equals(typeof(SelfCheckBitData)); }));
 
             // プロジェクタに送信するコマンドリスト
             List<CommandBase> cmdList = operation.CreateCommand(device);
@@ -247,7 +247,7 @@ namespace TALTEREL.Controller.Process
                 // The two masks are tested separately: a status matches when its Type has all bits
                 // of 0x020004 set, or all bits of 0x020002 set. A null error list counts as signal
                 // present, because "true ==" turns a null result into false.
-                if (true ==errList?.Exists(item => 0x020004 == (item.Type & 0x020004) || 0x020002 == (item.Type & 0x020002)))
+                if (true ==errList?.Exists(item => 0x020004 == ((int)item.Type & 0x020004) || 0x020002 == ((int)item.Type & 0x020002)))
                 {
                     writeTrace(string.Format(
                         "無信号チェック終了 無信号検出 IPアドレス：{0}", device.IpAddress));
@@ -264,7 +264,7 @@ namespace TALTEREL.Controller.Process
                 "無信号チェック失敗 IPアドレス：{0} ret={1}", device.IpAddress, retErrorId.ToString()));
             // When the send fails, the answer falls back to the shared projector's current status
             // list rather than the clone, so an earlier no-signal report keeps the process going.
-            return _projector.Status.List.Exists(item => 0x020004 == (item.Type & 0x020004) || 0x020002 == (item.Type & 0x020002));
+            return _projector.Status.List.Exists(item => 0x020004 == ((int)item.Type & 0x020004) || 0x020002 == ((int)item.Type & 0x020002));
         }
 
         /// <summary>

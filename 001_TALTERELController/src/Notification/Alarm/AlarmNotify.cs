@@ -56,8 +56,8 @@ namespace TALTEREL.Controller.Notification.Alarm
 		{
 			// Both checks run before the log call so the log records each reason separately, even
 			// when the first alone would decide the result.
-			bool isExistAlarmRequiredError = isExistAlarmRequiredError( itemList );
-			bool isExistAlarmRequiredInfo = isExistAlarmRequiredInfo( itemList );
+			bool isExistAlarmRequiredError = this.isExistAlarmRequiredError( itemList );
+			bool isExistAlarmRequiredInfo = this.isExistAlarmRequiredInfo( itemList );
 			NotificationLogger.WriteAlarmNotifyLog( isExistAlarmRequiredError, isExistAlarmRequiredInfo );
 
 			if ( isExistAlarmRequiredError || isExistAlarmRequiredInfo )

@@ -9,6 +9,7 @@ namespace TALTEREL.Controller.Notification.Mail
         /// なし
         /// </summary>
         None,
+        Empty = None,
         /// <summary>
         /// 蓄積
         /// </summary>
