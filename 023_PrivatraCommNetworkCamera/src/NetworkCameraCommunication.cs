@@ -13,7 +13,13 @@ namespace Privatra.Comm.NetworkCamera
         Success = 0,
         NetworkError,
         PasswordError,
-        Error
+        Error,
+        // Names the controller (001 NetworkCameraCommUtility) uses for the same results, and the
+        // image size result, which this version never returns.
+        OK = Success,
+        AuthenticationError = PasswordError,
+        TimeOutError = NetworkError,
+        ImageSizeError
     }
 
     /// <summary>

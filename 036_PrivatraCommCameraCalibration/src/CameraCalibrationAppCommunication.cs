@@ -1027,7 +1027,14 @@ namespace Privatra.Comm.CameraCalibration
         NetworkError,
         PasswordError,
         ServiceNotFound,
-        Error
+        Error,
+        // Names the controller (001 CameraCalibrationCommUtility) uses for the same results, and
+        // the login without a session id, which the controller sets itself.
+        Sccess = Success,
+        NotLogin = PasswordError,
+        Failure = Error,
+        Timeout = NetworkError,
+        Conflict
     }
     #endregion
 }
