@@ -149,7 +149,7 @@ namespace BRIROREN
         /// <summary>
         /// Lets every user read and write the file (it is shared by the users of this PC).
         /// </summary>
-        public static void SetFileSecurityAllowEveryone(string path)
+        public static bool SetFileSecurityAllowEveryone(string path)
         {
             try
             {
@@ -157,10 +157,16 @@ namespace BRIROREN
                 security.AddAccessRule(new FileSystemAccessRule(new SecurityIdentifier(WellKnownSidType.WorldSid, null),
                     FileSystemRights.FullControl, AccessControlType.Allow));
                 File.SetAccessControl(path, security);
+                return true;
             }
             catch (Exception ex) when (ex is PlatformNotSupportedException || ex is NotImplementedException || ex is UnauthorizedAccessException || ex is IOException)
             {
                 // Platforms without Windows access-control lists keep the file's own permissions.
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
             }
         }
 
