@@ -7,7 +7,11 @@ namespace TALTEREL.RemoteInterface.Data
         /// </summary>
         Invalid = 0,
         Unread = 1,
-        AlreadyRead = 2
+        AlreadyRead = 2,
+        // The names the remote server (067) uses.
+        None = Invalid,
+        UnRead = Unread,
+        Readed = AlreadyRead,
     }
 
     public enum GetNodeType
@@ -15,7 +19,9 @@ namespace TALTEREL.RemoteInterface.Data
         TreeNode,
         TestConnectionResult,
         // RennoTo (060) asks for a projector as the gateway sees it.
-        ProjectorGateway
+        ProjectorGateway,
+        // The remote server (067) reads a registered projector.
+        Projector = TreeNode,
     }
 
     public enum TrapType
@@ -24,7 +30,10 @@ namespace TALTEREL.RemoteInterface.Data
         /// Marks whether a trap reports an alarm occurring or recovering.
         /// </summary>
         Occur,
-        Recover
+        Recover,
+        // The names of the trap settings that the remote server (067) reads; they pair with SnmpTrapType's v1/v2.
+        v1 = Occur,
+        v2 = Recover,
     }
 
     public enum DownloadDataType
@@ -40,6 +49,11 @@ namespace TALTEREL.RemoteInterface.Data
 
         /// <summary>　バックアップデータ　</summary>
         LsBackupData,
+
+        // The names the remote server (067) uses for the same data.
+        AutoBackUpData = LsAccumulateData,
+        MaintenenceData = MaintenanceInfoFile,
+        BackupData = LsBackupData,
     }
 
     /// <summary>
@@ -60,7 +74,9 @@ namespace TALTEREL.RemoteInterface.Data
         /// <summary>
         /// Implicit values start at zero, making Error the default.
         /// </summary>
-        Error, Warning, Information
+        Error, Warning, Information,
+        // The names the remote server (067) uses; an advance warning trap is the information trap (SnmpTrapType.AdvanceWarningV1).
+        ByError = Error, ByWarning = Warning, ByAdvanceWarning = Information,
     }
 
     /// <summary>
@@ -70,6 +86,8 @@ namespace TALTEREL.RemoteInterface.Data
     {
         /// <summary>毎週</summary>
         Weekly,
+        /// <summary>曜日指定 (Weekly の呼び名)</summary>
+        DayOfWeekSpan = Weekly,
     }
 
     /// <summary>    データのダウンロード対象となるデータの種類を示す    </summary>

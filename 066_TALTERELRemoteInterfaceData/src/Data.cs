@@ -40,6 +40,14 @@ namespace TALTEREL.RemoteInterface.Data {
 		RequestDeviceControl,
 		// The name RennoTo (060) queries device-control progress with.
 		DeviceControl = RequestDeviceControl,
+		// The names the remote server (067) maps to its commands.
+		UPDATEDEVICE = UpdateProjectorInfo,
+		CHECKCONNECTION = StartTestConnection,
+		SETDEVICE = AddProjector,
+		CHANGEDEVICE = ChangeProjector,
+		CHANGENETWORKCAMERA = ChangeNetworkCameraInfo,
+		CHANGEDIGITALLINKSWITCHER = ChangeDigitalLinkSwitcherInfo,
+		DEVICECONTROL = RequestDeviceControl,
 	}
 	/// <summary>
 	/// Progress of an invoked request; Finished and Failed are separate end states.
@@ -51,6 +59,19 @@ namespace TALTEREL.RemoteInterface.Data {
 		Failed,
 		// The names RennoTo (060) waits on: a request not yet taken up, and one being carried out.
 		Requested = NotStarted,
-		Started = Doing
+		Started = Doing,
+		// The names of the remote server's (067) commands: asynchronous (NotYetStarted, Running, Finished,
+		// Terminate) and synchronous (Wait, Run, Success, Fail), and the end states its QueryState reports.
+		NotYetStarted = NotStarted,
+		Wait = NotStarted,
+		Running = Doing,
+		Run = Doing,
+		Success = Finished,
+		COMPLETED = Finished,
+		Terminate = Failed,
+		Fail = Failed,
+		STOP = Failed,
+		// QueryState's answer for a request kind that no command serves.
+		NOT_ACCEPTED,
 	}
 }

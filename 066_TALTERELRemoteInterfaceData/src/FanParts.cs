@@ -27,6 +27,11 @@ namespace TALTEREL.RemoteInterface.Data
             /// セルフビット型
             /// </summary>
             SelfBit = 2,
+
+            // The names the remote server (067) uses: the class of the fan data.
+            FanPartsData = Normal,
+            SimpleFanPartsData = Simple,
+            SelfBitFanPartsData = SelfBit,
         }
         /// <summary>
         /// ファン状態(SimpleTypePartsのみで利用)
@@ -47,6 +52,11 @@ namespace TALTEREL.RemoteInterface.Data
             /// 注意
             /// </summary>
             Caution = 2,
+
+            // The names the remote server (067) uses (ProjectorInternalData.ErrorStatus).
+            None = Normal,
+            Faulty = Abnormal,
+            Warning = Caution,
         }
         /// <summary>
         /// コンストラクタ

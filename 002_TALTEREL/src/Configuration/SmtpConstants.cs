@@ -27,5 +27,7 @@ namespace TALTEREL.Configuration
         Plain = 0,
         Login,
         CramMd5,
+        // The name the remote server (067) uses.
+        PLAIN = Plain,
     }
 }

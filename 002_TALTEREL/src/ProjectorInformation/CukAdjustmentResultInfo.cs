@@ -328,8 +328,13 @@ namespace TALTEREL.ProjectorInformation
             /// <summary>
             /// エラー履歴全てのIDを参照して既読である。
             /// </summary>
-            ReadAlready
+            ReadAlready,
 
+            // The names the remote server (067) uses.
+            None = Invalid,
+            UnRead = Unread,
+            Readed = ReadAlready,
+            Read = ReadAlready,
         }
         #endregion
 

@@ -380,9 +380,10 @@ namespace TALTEREL.ProjectorInformation
             get { return InternalDataList.OfType<FanPartsData>().ToList(); }
         }
 
-        public List<FanPartsData> GetFanPartsData()
+        /// <summary>Every fan part: voltage/duty (FanPartsData), simple and self-bit fans.</summary>
+        public List<UpperLimitPartsData> GetFanPartsData()
         {
-            return FanPartsList;
+            return InternalDataList.OfType<UpperLimitPartsData>().Where(item => item is FanPartsData || item is SimpleFanPartsData || item is SelfBitFanPartsData).ToList();
         }
 
         [XmlIgnore]
@@ -392,26 +393,26 @@ namespace TALTEREL.ProjectorInformation
         }
 
         [XmlIgnore]
-        public List<UpperLimitPartsData> ReplacePartsList
+        public List<PreWarningPartsData> ReplacePartsList
         {
             get { return getPartsList(PartsType.Replace); }
         }
 
         [XmlIgnore]
-        public List<UpperLimitPartsData> CleaningPartsList
+        public List<PreWarningPartsData> CleaningPartsList
         {
             get { return getPartsList(PartsType.Cleaning); }
         }
 
         [XmlIgnore]
-        public List<UpperLimitPartsData> OverhaulPartsList
+        public List<PreWarningPartsData> OverhaulPartsList
         {
             get { return getPartsList(PartsType.Overhaul); }
         }
 
-        private List<UpperLimitPartsData> getPartsList(PartsType type)
+        private List<PreWarningPartsData> getPartsList(PartsType type)
         {
-            return InternalDataList.OfType<UpperLimitPartsData>().Where(item => type == (type & item.Type) && item.IsAvailableParts).ToList();
+            return InternalDataList.OfType<PreWarningPartsData>().Where(item => type == (type & item.Type) && item.IsAvailableParts).ToList();
         }
 
         /// <summary>Applies the user's part settings to the parts data of the same part.</summary>

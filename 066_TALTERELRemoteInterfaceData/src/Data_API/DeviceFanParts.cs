@@ -15,6 +15,9 @@ using System.Runtime.Serialization;
             Normal = 0,
             Abnormal,
             Caution,
+            // The remote server (067) reports a stopped fan as an error and an unavailable value as unknown.
+            Error = Abnormal,
+            Unknown,
         }
 
         [DataMember]

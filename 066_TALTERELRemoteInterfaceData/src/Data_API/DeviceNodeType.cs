@@ -11,5 +11,7 @@ namespace TALTEREL.RemoteInterface.Data.Data_API
     {
         TreeNode,
         TestConnectionResult,
+        // The remote server (067) reads the device from the connection test for this kind.
+        Default = TestConnectionResult,
     }
 }

@@ -17,6 +17,9 @@ namespace TALTEREL.RemoteInterface.Data.DigitalLink
         ConnectError,
 
         /// <summary>状態確定失敗</summary>
-        StatusError
+        StatusError,
+
+        /// <summary>接続済み (機器側の状態 Connect)</summary>
+        Connect,
     }
 }
