@@ -11,28 +11,14 @@ using TALTEREL.Activation;
 using TALTEREL.RemoteInterface;
 using TALTEREL.RemoteInterface.Data;
 
-using PJAW.GroupAlertMail;
-using PJAW.GroupAlertMail.TextMail;
-using PJAW.GroupAlertMail.BinaryMail;
 
-using PJAW.BackupSystem;
-using PJAW.BackupSystem.Data;
 
-using PJAW.ModelDefinition;
 using TALTEREL.Resource;
 
-using PJAW.UpdateSoftware;
 using TALTEREL.UserList;
 
-using PjmcLinkData;
-using PjmcLinkData.Aggregate;
-using PjmcLinkData.Controller;
-using PjmcLinkData.Data;
-using PjmcLinkData.Type;
-using PJAW.CommandSchedule;
 
 using TALTEREL.ProjectorInformation;
-using PJAW.ProjectorControl;
 
 using Ionic.Zip;
 
@@ -69,9 +55,9 @@ namespace TALTEREL.RemoteServer
 
                     Utility.CopyProperty(new_info, masterInfo);
 
-                    foreach (PJAW.ProjectorInformation.CommandListInfo info in masterInfo.CommandList)
+                    foreach (TALTEREL.ProjectorInformation.CommandListInfo info in masterInfo.CommandList)
                     {
-                        PJAW.RemoteInterface.Data.CommandListInfo new_commandinfo = new PJAW.RemoteInterface.Data.CommandListInfo();
+                        TALTEREL.RemoteInterface.Data.CommandListInfo new_commandinfo = new TALTEREL.RemoteInterface.Data.CommandListInfo();
 
                         Utility.CopyProperty(new_commandinfo, info);
 
@@ -193,13 +179,13 @@ namespace TALTEREL.RemoteServer
             }
         }
 
-        private void setAddressList(List<PJAW.Configuration.MailConfig.MailAddress> config, List<MailAddress> before, List<MailAddress> changed)
+        private void setAddressList(List<TALTEREL.Configuration.MailConfig.MailAddress> config, List<MailAddress> before, List<MailAddress> changed)
         {
-            List<PJAW.Configuration.MailConfig.MailAddress> list = new List<PJAW.Configuration.MailConfig.MailAddress>();
+            List<TALTEREL.Configuration.MailConfig.MailAddress> list = new List<TALTEREL.Configuration.MailConfig.MailAddress>();
 
             for (int i = 0; i < changed.Count; i++)
             {
-                PJAW.Configuration.MailConfig.MailAddress item = new PJAW.Configuration.MailConfig.MailAddress();
+                TALTEREL.Configuration.MailConfig.MailAddress item = new TALTEREL.Configuration.MailConfig.MailAddress();
 
                 if (i >= before.Count || i >= config.Count)
                 {
@@ -217,7 +203,7 @@ namespace TALTEREL.RemoteServer
 
             config.RemoveAll(item => true);
 
-            foreach (PJAW.Configuration.MailConfig.MailAddress node in list)
+            foreach (TALTEREL.Configuration.MailConfig.MailAddress node in list)
             {
                 config.Add(node);
             }
@@ -400,7 +386,7 @@ namespace TALTEREL.RemoteServer
 
                         List<DeviceInfoBase> dev_base_list = new List<DeviceInfoBase>();
 
-                        foreach (PJAW.RemoteInterface.Data.Data_API.DeviceIdInfo dev_info in creator.List)
+                        foreach (TALTEREL.RemoteInterface.Data.Data_API.DeviceIdInfo dev_info in creator.List)
                         {
                             TreeNodeBase node = AdvanceWarningInterface.Instance.GetNode(dev_info.DeviceId);
 

@@ -12,14 +12,9 @@ using TALTEREL.RemoteServer.Command;
 using TALTEREL.Controller;
 using TALTEREL.Configuration;
 using TALTEREL.GatewayConfig;
-using PJAW.Network;
-using PJAW.Device;
 using TALTEREL.ProjectorInformation;
-using PJAW.Setting;
 using TALTEREL.ModelInformation;
-using PJAW.Protocol;
 using TALTEREL.Resource;
-using PJAW.FileLoader;
 
 namespace TALTEREL.RemoteServer
 {
@@ -69,7 +64,7 @@ namespace TALTEREL.RemoteServer
                 info.EndDate = RMStringToDispString(MainLicenseInfo.EndDate);
                 // Error info do not set at AdvanceWarningInterface.GetLicenseInfoAll when return code is "CLAW_INCORRECT_PASSWORD_ERROR"
                 // So set error info here.
-                if (info.ErrorID != ErrorId.CLAW_SUCCESSFUL) result = ErrorId.CLAW_INCORRECT_PASSWORD_ERROR;
+                if (info.ErrorID != (int)ErrorId.CLAW_SUCCESSFUL) result = ErrorId.CLAW_INCORRECT_PASSWORD_ERROR;
                 foreach (var item in additionalLicenseInfos)
                 {
                     LMLicense license = new LMLicense();

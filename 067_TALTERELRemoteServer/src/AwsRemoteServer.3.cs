@@ -5,22 +5,13 @@ using System.Linq;
 using System.Text;
 using TALTEREL.Configuration;
 using TALTEREL.Controller;
-using PJAW.Filter;
 using TALTEREL.ModelInformation;
-using PJAW.ModelManager;
-using PJAW.ProjectorController;
-using PJAW.ProjectorController.Item;
-using PJAW.ProjectorController.Operation;
 using TALTEREL.ProjectorInformation;
 using TALTEREL.RemoteInterface;
 using TALTEREL.RemoteInterface.Data;
 using TALTEREL.RemoteInterface.Data.Data_API;
 using TALTEREL.Resource;
-using PJAW.SetAddress;
-using PJAW.SnmpController;
-using PJAW.Station;
 using TALTEREL.TemperatureLog;
-using PJAW.ZipArchive;
 using TALTEREL.ACVoltageLog;
 
 namespace TALTEREL.RemoteServer

@@ -6,15 +6,11 @@ using System.Collections.Generic;
 using System.Drawing.Imaging;
 using System.Linq;
 
-using PJAW.Authentication;
 using TALTEREL.ACCurrentLog;
-using PJAW.Communication;
-using PJAW.ErrorHistory;
 using TALTEREL.Resource;
 using TALTEREL.ProjectorInformation;
 using TALTEREL.RemoteInterface;
 using TALTEREL.RemoteInterface.Data;
-using PJAW.HistoryDataCollector;
 using TALTEREL.TemperatureLog;
 
 namespace TALTEREL.RemoteServer

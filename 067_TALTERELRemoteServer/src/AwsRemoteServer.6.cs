@@ -3,16 +3,13 @@ using System.IO;
 using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
-using Common.Scheduler;
 using TALTEREL.Resource;
 using TALTEREL.ProjectorInformation;
 using TALTEREL.RemoteInterface;
 using TALTEREL.RemoteInterface.Data;
 using TALTEREL.Controller;
-using PJAW.HistoryInformation;
-using TALTEREL.RemoteInterface.Common;
-using PJMC.LinkData;
 using Ionic.Zip;
+using Privatra.Crypt;
 
 namespace TALTEREL.RemoteServer
 {
@@ -94,8 +91,8 @@ namespace TALTEREL.RemoteServer
             }
             catch (Exception ex)
             {
-                Common.Logger.Instance.WriteTrace(ex);
-                Common.Utility.DeleteFile(fileName);
+                Logger.Instance.WriteTrace(ex);
+                Utility.DeleteFile(fileName);
                 Directory.SetCurrentDirectory(currentDir);
 
                 return new FileResponse(ErrorId.Err_CreateFileDataFail, string.Empty);
@@ -151,10 +148,10 @@ namespace TALTEREL.RemoteServer
             }
             catch (Exception ex)
             {
-                Common.Logger.Instance.WriteTrace(ex);
+                Logger.Instance.WriteTrace(ex);
 
-                Common.Utility.DeleteFile(file_zip);
-                Common.Utility.DeleteFile(csvFileName);
+                Utility.DeleteFile(file_zip);
+                Utility.DeleteFile(csvFileName);
 
                 // カレントディレクトリを戻しておく
                 System.IO.Directory.SetCurrentDirectory(currentDir);
@@ -195,9 +192,9 @@ namespace TALTEREL.RemoteServer
             }
             catch (Exception ex)
             {
-                Common.Logger.Instance.WriteTrace(ex);
+                Logger.Instance.WriteTrace(ex);
 
-                Common.Utility.DeleteFile(csvFileName);
+                Utility.DeleteFile(csvFileName);
 
                 return ErrorId.Err_CreateFileDataFail;
             }
@@ -380,7 +377,7 @@ namespace TALTEREL.RemoteServer
                 date_format = "yyyy/MM/dd HH:mm:ss";
             }
             // 中国語
-            else if (kind == LanguageKind.TraditionalChinese)
+            else if (kind == LanguageKind.Chinese)
             {
                 date_format = "yyyy/MM/dd HH:mm:ss";
             }
@@ -419,7 +416,7 @@ namespace TALTEREL.RemoteServer
                     }
                     catch (Exception ex)
                     {
-                        Common.Logger.Instance.WriteTrace("CreateVoltageHistoryFile Error", ex);
+                        Logger.Instance.WriteTrace("CreateVoltageHistoryFile Error", ex);
                     }
                     if (StopServiceFlag == true)
                     {
@@ -431,7 +428,7 @@ namespace TALTEREL.RemoteServer
                     }
                     catch (Exception ex)
                     {
-                        Common.Logger.Instance.WriteTrace("CreateCurrentHistoryFile Error", ex);
+                        Logger.Instance.WriteTrace("CreateCurrentHistoryFile Error", ex);
                     }
                     if (StopServiceFlag == true)
                     {
@@ -443,7 +440,7 @@ namespace TALTEREL.RemoteServer
                     }
                     catch (Exception ex)
                     {
-                        Common.Logger.Instance.WriteTrace("CreateTemperatureHistoryFile Error", ex);
+                        Logger.Instance.WriteTrace("CreateTemperatureHistoryFile Error", ex);
                     }
                     if (StopServiceFlag == true)
                     {
@@ -455,7 +452,7 @@ namespace TALTEREL.RemoteServer
                     }
                     catch (Exception ex)
                     {
-                        Common.Logger.Instance.WriteTrace("CreateBrightnessHistoryFile Error", ex);
+                        Logger.Instance.WriteTrace("CreateBrightnessHistoryFile Error", ex);
                     }
                     if (StopServiceFlag == true)
                     {
@@ -467,7 +464,7 @@ namespace TALTEREL.RemoteServer
                     }
                     catch (Exception ex)
                     {
-                        Common.Logger.Instance.WriteTrace("CreateFanInfoHistoryFile Error", ex);
+                        Logger.Instance.WriteTrace("CreateFanInfoHistoryFile Error", ex);
                     }
                     if (StopServiceFlag == true)
                     {
@@ -479,7 +476,7 @@ namespace TALTEREL.RemoteServer
                     }
                     catch (Exception ex)
                     {
-                        Common.Logger.Instance.WriteTrace("CreateLogDataFile Error", ex);
+                        Logger.Instance.WriteTrace("CreateLogDataFile Error", ex);
                     }
                     if (StopServiceFlag == true)
                     {
@@ -491,7 +488,7 @@ namespace TALTEREL.RemoteServer
                     }
                     catch (Exception ex)
                     {
-                        Common.Logger.Instance.WriteTrace("CreateBrightnessSensorLightDriveHistoryFile Error", ex);
+                        Logger.Instance.WriteTrace("CreateBrightnessSensorLightDriveHistoryFile Error", ex);
                     }
                     CreateFinishCount++;                    
                 }
@@ -515,7 +512,7 @@ namespace TALTEREL.RemoteServer
                 }
                 catch (Exception ex)
                 {
-                    Common.Logger.Instance.WriteTrace("CreateAllInfoHistoryFile Error", ex);
+                    Logger.Instance.WriteTrace("CreateAllInfoHistoryFile Error", ex);
 
                     return new FileResponse(ErrorId.Err_CreateFileDataFail, string.Empty);
                 }
@@ -562,8 +559,8 @@ namespace TALTEREL.RemoteServer
                 string zipFilesDir = Path.Combine(ApplicationInfo.DataFolderPath, "Temporary\\MaintenanceInfoFile");
 
                 // 一時ファイルフォルダの作成（存在しない場合）、クリーン
-                Common.Utility.CreateDirectory(zipFilesDir);
-                Common.Utility.CleanupFolder(zipFilesDir);
+                Utility.CreateDirectory(zipFilesDir);
+                Utility.CleanupFolder(zipFilesDir);
 
                 if (StopServiceFlag == true)
                 {
@@ -604,7 +601,7 @@ namespace TALTEREL.RemoteServer
                     string fullPath = Path.Combine(zipFilesDir, fileName);
 
                     //pathから、currentDirからの相対パスを取得
-                    ret.FileName = Common.Utility.GetRelativePath(currentDir, fullPath, true);
+                    ret.FileName = Utility.GetRelativePath(currentDir, fullPath, true);
                     return ret;
                 }
                 return ret;
@@ -624,7 +621,7 @@ namespace TALTEREL.RemoteServer
             }
             catch (Exception ex)
             {
-                Common.Logger.Instance.WriteTrace("CreateSystemHistoryFile Error", ex);
+                Logger.Instance.WriteTrace("CreateSystemHistoryFile Error", ex);
             }
             List<ProjectorListInfo> projectorList = GetProjectorList(session_id, ClientSoftwareType.ALL);
 
@@ -640,7 +637,7 @@ namespace TALTEREL.RemoteServer
                 }
                 catch (Exception ex)
                 {
-                    Common.Logger.Instance.WriteTrace("CreateVoltageHistoryFile Error", ex);
+                    Logger.Instance.WriteTrace("CreateVoltageHistoryFile Error", ex);
                 }
                 if (StopServiceFlag == true)
                 {
@@ -652,7 +649,7 @@ namespace TALTEREL.RemoteServer
                 }
                 catch (Exception ex)
                 {
-                    Common.Logger.Instance.WriteTrace("CreateCurrentHistoryFile Error", ex);
+                    Logger.Instance.WriteTrace("CreateCurrentHistoryFile Error", ex);
                 }
                 if (StopServiceFlag == true)
                 {
@@ -664,7 +661,7 @@ namespace TALTEREL.RemoteServer
                 }
                 catch (Exception ex)
                 {
-                    Common.Logger.Instance.WriteTrace("CreateTemperatureHistoryFile Error", ex);
+                    Logger.Instance.WriteTrace("CreateTemperatureHistoryFile Error", ex);
                 }
                 if (StopServiceFlag == true)
                 {
@@ -676,7 +673,7 @@ namespace TALTEREL.RemoteServer
                 }
                 catch (Exception ex)
                 {
-                    Common.Logger.Instance.WriteTrace("CreateBrightnessHistoryFile Error", ex);
+                    Logger.Instance.WriteTrace("CreateBrightnessHistoryFile Error", ex);
                 }
                 if (StopServiceFlag == true)
                 {
@@ -688,7 +685,7 @@ namespace TALTEREL.RemoteServer
                 }
                 catch (Exception ex)
                 {
-                    Common.Logger.Instance.WriteTrace("CreateFanInfoHistoryFile Error", ex);
+                    Logger.Instance.WriteTrace("CreateFanInfoHistoryFile Error", ex);
                 }
                 if (StopServiceFlag == true)
                 {
@@ -700,7 +697,7 @@ namespace TALTEREL.RemoteServer
                 }
                 catch (Exception ex)
                 {
-                    Common.Logger.Instance.WriteTrace("CreateLogDataFile Error", ex);
+                    Logger.Instance.WriteTrace("CreateLogDataFile Error", ex);
                 }
                 if (StopServiceFlag == true)
                 {
@@ -712,7 +709,7 @@ namespace TALTEREL.RemoteServer
                 }
                 catch (Exception ex)
                 {
-                    Common.Logger.Instance.WriteTrace("CreateBrightnessSensorLightDriveHistoryFile Error", ex);
+                    Logger.Instance.WriteTrace("CreateBrightnessSensorLightDriveHistoryFile Error", ex);
                 }
             }
 
@@ -729,7 +726,7 @@ namespace TALTEREL.RemoteServer
             }
             catch (Exception ex)
             {
-                Common.Logger.Instance.WriteTrace("createIXRITECCommlogFile Error", ex);
+                Logger.Instance.WriteTrace("createIXRITECCommlogFile Error", ex);
             }
 
             if (StopServiceFlag == true)
@@ -744,7 +741,7 @@ namespace TALTEREL.RemoteServer
             }
             catch (Exception ex)
             {
-                Common.Logger.Instance.WriteTrace("createCUKAdjustFile Error", ex);
+                Logger.Instance.WriteTrace("createCUKAdjustFile Error", ex);
             }
         }
         private string getDemoTemperatureVoltageHistoryFile(string srcfolder, string dstfolder)
@@ -1109,7 +1106,7 @@ namespace TALTEREL.RemoteServer
                 // ネットワークカメラ情報(撮影した画像)を削除する。
                 removedNetworkCameraFilePathList.ForEach(item => 
                 {
-                    Common.Utility.DeleteFile(item);
+                    Utility.DeleteFile(item);
                 });
             }
             return ret;

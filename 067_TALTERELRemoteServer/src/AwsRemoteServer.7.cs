@@ -5,16 +5,10 @@ using System.IO;
 using TALTEREL.RemoteInterface.Data;
 using TALTEREL.Controller;
 using TALTEREL.Configuration;
-using TALTEREL.Configuration.Definition;
 using TALTEREL.RemoteServer.Command;
-using TALTEREL.RemoteInterface.Data.Convert;
 using TALTEREL.ProjectorInformation;
 using TALTEREL.ModelInformation;
-using PJAW.Authentication;
 using TALTEREL.RemoteServer.TransactionManager;
-using PJAW.LinkData;
-using PJAW.Data.Client;
-using PJAW.Data.Client.Data;
 
 namespace TALTEREL.RemoteServer
 {

@@ -8,11 +8,11 @@ using TALTEREL.RemoteInterface.Data;
 using TALTEREL.RemoteInterface.Data.DigitalLink;
 using TALTEREL.RemoteServer.Command;
 using TALTEREL.RemoteServer.TransactionManager;
-using TALTEREL.RemoteInterface.Data.ExtensionMethod;
 using TALTEREL.ProjectorInformation.AroundDeviceInfo.DigitalLink;
 using TALTEREL.GatewayConfig;
-using PJAW.MailSnmp;
 using TALTEREL.CukAdjustmentResultLog;
+// The status returned to the client (its input/output lists are the remote interface's).
+using DigitalLinkStatus = TALTEREL.RemoteInterface.Data.DigitalLink.DigitalLinkStatus;
 
 namespace TALTEREL.RemoteServer
 {
@@ -391,7 +391,7 @@ namespace TALTEREL.RemoteServer
             DigitalLinkStatus status = new DigitalLinkStatus();
             // From here on searchedInfo must be non-null. If the node is not a DeviceInfoBase,
             // searchedInfo stays null and this line throws.
-            status.Result       = searchedInfo.Status.Result;
+            status.Result       = toRemoteComStatus(searchedInfo.Status.Result);
             status.ModelName    = searchedInfo.Status.ModelName;
 
             //① In1-In8の表示
@@ -722,13 +722,13 @@ namespace TALTEREL.RemoteServer
                 string details = geoCukResponse.AdjustmentResult.Notification.Messages.enUS + geoCukResponse.AdjustmentResult.Notification.Details.Messages.enUS;
                 switch (language)
                 {
-                    case LanguageKind.JA:
+                    case LanguageKind.Japanese:
                         details = geoCukResponse.AdjustmentResult.Notification.Messages.jaJP + geoCukResponse.AdjustmentResult.Notification.Details.Messages.jaJP;
                         break;
-                    case LanguageKind.CHS:
+                    case LanguageKind.Chinese:
                         details = geoCukResponse.AdjustmentResult.Notification.Messages.zhCHS + geoCukResponse.AdjustmentResult.Notification.Details.Messages.zhCHS;
                         break;
-                    case LanguageKind.EN:
+                    case LanguageKind.English:
                     default:
                         break;
                 }

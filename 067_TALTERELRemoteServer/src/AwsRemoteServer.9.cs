@@ -8,14 +8,9 @@ using Microsoft.Win32;
 using TALTEREL;
 using TALTEREL.ProjectorInformation;
 using TALTEREL.Resource;
-using PJAW.CommunicationCarrier;
 using TALTEREL.RemoteInterface;
 using TALTEREL.RemoteInterface.Data;
-using PJAW.Information;
-using PJAW.Debug;
-using PJAW.Service;
 using TALTEREL.Configuration;
-using PJAW.AdjustmentCommon;
 
 namespace TALTEREL.RemoteServer
 {
@@ -690,7 +685,7 @@ namespace TALTEREL.RemoteServer
         /// <summary>
         /// PJMCスケジューラに実機情報１覧を設定する。
         /// </summary>
-        public List<PjmcLinkData.Data.DeviceInfo> GetProjectorListForPJMC()
+        public List<EWS.Data.DeviceInfo> GetProjectorListForPJMC()
         {
             ProjectorInformation.TreeNodeBase treeBase = AdvanceWarningInterface.Instance.GetProjectorTree();
 
@@ -698,10 +693,10 @@ namespace TALTEREL.RemoteServer
             creator.CreateInfo();
             List<ProjectorListInfo> infos = creator.List;
 
-            List<PjmcLinkData.Data.DeviceInfo> list = new List<PjmcLinkData.Data.DeviceInfo>();
+            List<EWS.Data.DeviceInfo> list = new List<EWS.Data.DeviceInfo>();
             foreach (ProjectorListInfo info in infos)
             {
-                var deviceInfo = new PjmcLinkData.Data.DeviceInfo()
+                var deviceInfo = new EWS.Data.DeviceInfo()
                 {
                     ProjectorName = info.ProjectorName,
                     IpAddress = info.IpAddress,

@@ -10,6 +10,8 @@ using TALTEREL.BrightnessLog;
 using TALTEREL.ProjectorInformation;
 using TALTEREL.RemoteInterface.Data;
 using TALTEREL.Resource;
+// The system history's error log status (Error/Warning/Info bits) is the projector ErrorType.
+using ErrorCategory = TALTEREL.ProjectorInformation.ErrorType;
 
 namespace TALTEREL.RemoteServer
 {

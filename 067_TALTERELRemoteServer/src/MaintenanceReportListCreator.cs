@@ -478,6 +478,30 @@ namespace TALTEREL.RemoteServer
             return ret;
         }
 
+        /// <summary>
+        /// ツリー情報から指定クライアントの機器リストを取得
+        /// </summary>
+        /// <param name="type">クライアント情報</param>
+        /// <param name="tree">ツリー情報</param>
+        /// <returns>機器リスト</returns>
+        private List<DeviceInfoBase> getDeviceList(ClientSoftwareType type, TreeNodeBase tree)
+        {
+            var list = new List<DeviceInfoBase>();
+            if (tree is DeviceInfoBase device)
+            {
+                // The device must carry every requested type bit, as in the error and warning lists.
+                if (type == (device.ClientType & type))
+                {
+                    list.Add(device);
+                }
+            }
+            foreach (TreeNodeBase item in tree.SubNodes)
+            {
+                list.AddRange(getDeviceList(type, item));
+            }
+            return list;
+        }
+
         private CsvRow createErrorReportHeader()
         {
             // ヘッダ行

@@ -2,7 +2,6 @@ using System;
 using TALTEREL.RemoteInterface;
 using TALTEREL.RemoteInterface.Data;
 using TALTEREL.ProjectorInformation;
-using PJAW.CommunicationDeviceInformation;
 using System.ServiceModel;
 
 namespace TALTEREL.RemoteServer.Command

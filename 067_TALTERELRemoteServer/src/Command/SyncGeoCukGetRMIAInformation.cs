@@ -1,5 +1,4 @@
 using TALTEREL.ProjectorInformation;
-using PJMC.CukInterface.ResponseBody;
 
 namespace TALTEREL.RemoteServer.Command
 {
