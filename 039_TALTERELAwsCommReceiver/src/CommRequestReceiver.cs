@@ -2,25 +2,15 @@ using System;
 using System.Collections.Generic;
 
 using TALTEREL.ProjectorInformation;
-using TALTEREL.AwsCommon;
-using TALTEREL.AwsData;
 using TALTEREL.Definition;
-using TALTEREL.Demander;
 using TALTEREL.Controller;
-using TALTEREL.Domain.Admin;
-using TALTEREL.Domain.Share;
 using TALTEREL.FirmwareUpdate;
 using TALTEREL.GatewayConfig;
-using TALTEREL.LicenseLibrary.Management;
-using TALTEREL.MaintenanceInformation;
-using TALTEREL.IxritecSchedule;
 using TALTEREL.RemoteInterface;
 using TALTEREL.RemoteInterface.Data;
 using TALTEREL.RemoteServer;
-using TALTEREL.TreeInformation;
 using TALTEREL.UserList;
 using NamedPipe.Server;
-using TALTEREL.ActivationManagement;
 using TALTEREL.Activation;
 
 namespace TALTEREL.AwsCommReceiver
