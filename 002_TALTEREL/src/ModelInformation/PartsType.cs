@@ -8,6 +8,16 @@ namespace TALTEREL.ModelInformation
     [Flags]
     public enum PartsType
     {
+        // Names that other versions of the callers use for the same values (none for 0: a second
+        // name for 0 would show in every formatted value under Mono).
+        Exchange = Replace, PartsTypeReplace = Replace, OverHaul = Overhaul, PartsTypeOverhaul = Overhaul,
+        PartsTypeCleaning = Cleaning, FANWARNING_PARTS = VoltageWarning,
+        FILTERCLOGWARNING_PARTS = ClogWarning, SIMPLEFANWARNING_PARTS = SimpleVoltageWarning,
+        SELF_BIT_FANWARNING_PARTS = SelfBitVoltageWarning, TEMPARATURE_PARTS = Temperature,
+        CONTINUOUS_OPE_INFO_PARTS = ContinuousOperationInfomation,
+        FEATURE_REMOTE_PREVIEW_PARTS = FeatureRemotePreview, DeviceFeaturePreview = FeatureRemotePreview,
+        TYPE_06 = Error, TYPE_07 = Warning, TYPE_08 = Information,
+
         #region Common
 
         Undefined = 0,
@@ -92,14 +102,6 @@ namespace TALTEREL.ModelInformation
         FeatureResetPower = Information | __FeatureResetPower,  // 0x8000400
 
         #endregion
-
-        // Names that other versions of the callers use for the same values.
-        NONE = Undefined, Exchange = Replace, PartsTypeReplace = Replace, OverHaul = Overhaul, PartsTypeOverhaul = Overhaul,
-        PartsTypeCleaning = Cleaning, FANWARNING_PARTS = VoltageWarning, FILTERCLOGWARNING_PARTS = ClogWarning,
-        SIMPLEFANWARNING_PARTS = SimpleVoltageWarning, SELF_BIT_FANWARNING_PARTS = SelfBitVoltageWarning,
-        TEMPARATURE_PARTS = Temperature, CONTINUOUS_OPE_INFO_PARTS = ContinuousOperationInfomation,
-        FEATURE_REMOTE_PREVIEW_PARTS = FeatureRemotePreview, DeviceFeaturePreview = FeatureRemotePreview,
-        TYPE_06 = Error, TYPE_07 = Warning, TYPE_08 = Information,
 
         /// <summary>
         /// 自動清掃される部品（事前警告の対象）。

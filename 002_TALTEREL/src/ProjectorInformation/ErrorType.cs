@@ -8,6 +8,14 @@ namespace TALTEREL.ProjectorInformation
     [Flags]
     public enum ErrorType
     {
+        // Names that other versions of the callers use for the same values (none for 0: a second
+        // name for 0 would show in every formatted value under Mono).
+        Information = Info, Notice = Info, Connect = Disconnected, Projector = Disconnected, Fan = __Fan,
+        NoSignal = __NoSignal, InputVoltage = __InputVoltage, QpdlAlert1 = __QuadPixelDrive, DioError = Dio,
+        DioStop = Dio, DioPopupError = DioPopup, AdvanceWarning = ImageAdjust, SOSError = __SelfNotification,
+        Internal = SelfNotificationError, DetailCode_FPError = SelfNotificationError, Type06 = Error,
+        Type07 = Warning, Type08 = Info,
+
         Undefined = 0x00,
 
         /// <summary>
@@ -83,11 +91,5 @@ namespace TALTEREL.ProjectorInformation
 
         QuadPixelDriveError = Error | __QuadPixelDrive,         // 0x00200004
 
-        // Names that other versions of the callers use for the same values.
-        None = Undefined, Information = Info, Notice = Info, Connect = Disconnected, Projector = Disconnected,
-        Fan = __Fan, NoSignal = __NoSignal, InputVoltage = __InputVoltage, QpdlAlert1 = __QuadPixelDrive,
-        DioError = Dio, DioStop = Dio, DioPopupError = DioPopup, AdvanceWarning = ImageAdjust,
-        SOSError = __SelfNotification, Internal = SelfNotificationError, DetailCode_FPError = SelfNotificationError,
-        Type06 = Error, Type07 = Warning, Type08 = Info,
     }
 }
