@@ -51,6 +51,18 @@ namespace TALTEREL.AwsCommReceiver
         }
 
         /// <summary>
+        /// 通訊要求受け取り処理を停止します。
+        /// </summary>
+        public void Stop()
+        {
+            if (_server != null)
+            {
+                _server.StopServer();
+                _server = null;
+            }
+        }
+
+        /// <summary>
         /// データ受信処理を行います。
         /// </summary>
         /// <param name="methodName">実行するメソッド名</param>

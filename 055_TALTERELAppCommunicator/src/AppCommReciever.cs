@@ -55,6 +55,18 @@ namespace TALTEREL.AppCommunicator
 		}
 
 		/// <summary>
+		/// 名前付きパイプサーバー停止.
+		/// </summary>
+		public void Stop()
+		{
+			if (this._server != null)
+			{
+				this._server.StopServer();
+				this._server = null;
+			}
+		}
+
+		/// <summary>
 		/// 受信メソッド.
 		/// </summary>
 		/// <param name="methodName">名前付きパイプで受け取ったメッセージ.</param>
