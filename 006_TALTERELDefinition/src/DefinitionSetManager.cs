@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 
 using TALTEREL.ModelInformation;
+using Privatra.Crypt;
 
 namespace TALTEREL.Definition
 {

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 
 using TALTEREL.DataAccesser;
+using Privatra.Crypt;
 
 namespace TALTEREL.Definition
 {

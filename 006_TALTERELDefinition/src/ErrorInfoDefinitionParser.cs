@@ -40,7 +40,7 @@ namespace TALTEREL.Definition
 
             // Rows with no error type are dropped, and only the first row for a given parameter
             // and value pair is kept.
-            if (ErrorType.None != definition.ErrorType)
+            if (ErrorType.Undefined != definition.ErrorType)
             {
                 //ビット定義のリストに存在している場合は追加しない
                 if (!_definition.BitList.Exists(

@@ -57,12 +57,12 @@ namespace TALTEREL.Definition
                         // marker gets the pre-warning variant, so one definition never yields
                         // both. The threshold is double.MaxValue and reset is off.
                         _ans.Add(new SetRuntimeLampPartsData(InternalDataId.RUNTIMECOUNTER_ERROR,
-                                                     "__SETRUNTIME__", PartsType.NONE, double.MaxValue, false));
+                                                     "__SETRUNTIME__", PartsType.Undefined, double.MaxValue, false));
                     }
                     else
                     {
                         _ans.Add(new PreWarningPartsData(InternalDataId.RUNTIMECOUNTER_ERROR,
-                                                    "__SETRUNTIME__", PartsType.NONE, double.MaxValue, false));
+                                                    "__SETRUNTIME__", PartsType.Undefined, double.MaxValue, false));
                     }
                 }
 

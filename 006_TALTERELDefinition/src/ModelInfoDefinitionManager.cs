@@ -650,7 +650,7 @@ namespace TALTEREL.Definition
         /// <returns>ロード時に発生したエラーIDのリスト（成功時は空）</returns>
         private List<ErrorId> loadResponseCodeDefinition(string rootFolder)
         {
-            // In test mode, every language except Reserved is loaded so all response codes are
+            // In test mode, every language except Undefined is loaded so all response codes are
             // available. Each language pass overwrites ResponseCodeList and
             // ResponseCodeDefinitionLists, so the stored values come from the last language in
             // enum order. Errors from all languages are collected.
@@ -662,7 +662,7 @@ namespace TALTEREL.Definition
 
                 foreach (var name in Enum.GetNames(typeof(LanguageKind)))
                 {
-                    if (!LanguageKind.Reserved.ToString().Equals(name))
+                    if (!LanguageKind.Undefined.ToString().Equals(name))
                     {
                         results.AddRange(loadResponseCodeDefinition(rootFolder, CommonResourceInfo.LanguageKindToName((LanguageKind)Enum.Parse(typeof(LanguageKind), name))));
                     }
@@ -739,7 +739,7 @@ namespace TALTEREL.Definition
         }
 
         /// <summary>
-        /// Always copies every language except Reserved, whatever the test mode. The first language
+        /// Always copies every language except Undefined, whatever the test mode. The first language
         /// that fails stops the loop, and folders already created for earlier languages remain.
         /// </summary>
         private ErrorId extractResponseCodeDefinition(string srcFolder, string dstFolder, List<string> targetModels)
@@ -748,7 +748,7 @@ namespace TALTEREL.Definition
             {
                 foreach (var name in Enum.GetNames(typeof(LanguageKind)))
                 {
-                    if (!LanguageKind.Reserved.ToString().Equals(name))
+                    if (!LanguageKind.Undefined.ToString().Equals(name))
                     {
                         string cultureName = CommonResourceInfo.LanguageKindToName((LanguageKind)Enum.Parse(typeof(LanguageKind), name));
                         var definitionFiles =

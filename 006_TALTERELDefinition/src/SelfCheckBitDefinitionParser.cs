@@ -52,7 +52,7 @@ namespace TALTEREL.Definition
             var definition = parseBitDefinition(csvRow);
             // Bits whose error type is None are ignored. For a repeated bit number, only the first
             // row read is kept, across every file.
-            if(definition.ErrorType != ErrorType.None && !_definition.BitList.Exists(item => item.BitNumber == definition.BitNumber))
+            if(definition.ErrorType != ErrorType.Undefined && !_definition.BitList.Exists(item => item.BitNumber == definition.BitNumber))
             {
                 _definition.BitList.Add(definition);
             }
