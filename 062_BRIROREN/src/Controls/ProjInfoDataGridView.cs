@@ -87,12 +87,12 @@ namespace BRIROREN.Controls
         }
 
         /// <summary>
-        /// Rebuilds the columns from the settings; with reload false the current list is kept
-        /// (the widths were just saved).
+        /// Rebuilds the columns from the monitored items (read from the settings the first time;
+        /// the setting screen changes the items' display indexes in place).
         /// </summary>
         public void RestructProjMonitorInfoGrid(bool reload)
         {
-            if (reload || _monitorDispList.Count == 0)
+            if (_monitorDispList.Count == 0)
             {
                 loadMonitorDispList();
             }
