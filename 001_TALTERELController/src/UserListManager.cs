@@ -17,6 +17,8 @@ namespace TALTEREL.Controller
 
 		/// <summary>USERリストのユーザでAdministratorに相当する名称</summary>
 		public const string SPECIAL_USER_NAME = "Administrator";
+		// The name the remote server (067) uses for the same user.
+		public const string ADMINISTRATOR_NAME = SPECIAL_USER_NAME;
 
 		// XMLファイル保存クラス
 		TALTEREL.DataAccesser.IDataAccess<UserListInfo> _userListAccess;
