@@ -1,0 +1,130 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Ionic.Zip;
+using TALTEREL;
+using TALTEREL.RemoteInterface.Data;
+using TALTEREL.UserList;
+using Xunit;
+
+namespace Service.Tests
+{
+    [Collection("Service")]
+    public class RemoteServiceTests
+    {
+        private readonly ServiceFixture _fixture;
+        private readonly TALTEREL.RemoteClient.AwsRemoteClient _client;
+        private static readonly Guid Session = ServiceFixture.Session;
+
+        public RemoteServiceTests(ServiceFixture fixture)
+        {
+            _fixture = fixture;
+            _client = fixture.Client;
+        }
+
+        [Fact]
+        public void LogIn_WithTheUsersPassword_GivesItsRights()
+        {
+            Assert.Equal(ErrorId.Succeed, _client.IsExistUser(Session, ServiceFixture.UserName, ServiceFixture.UserPassword, out UserAuth auth, out Guid deviceId));
+            Assert.Equal(UserAuth.User, auth);
+        }
+
+        [Fact]
+        public void LogIn_WithAWrongPassword_IsRefused_AndGrantsNoRights()
+        {
+            Assert.Equal(ErrorId.ErrorForMissingUser, _client.IsExistUser(Session, ServiceFixture.UserName, "not-the-password", out UserAuth auth, out Guid deviceId));
+            Assert.NotEqual(UserAuth.User, auth);
+            Assert.NotEqual(UserAuth.Administrator, auth);
+            // The right password still logs in (and clears the failed count).
+            Assert.Equal(ErrorId.Succeed, _client.IsExistUser(Session, ServiceFixture.UserName, ServiceFixture.UserPassword, out auth, out deviceId));
+        }
+
+        [Fact]
+        public void AnOrdinarySession_IsStoppedByTheLicenceGate()
+        {
+            // No licence is set up here: the service reports none, and the client refuses the call.
+            Assert.Equal(ErrorId.ELicense, _client.GetProjectorList(Guid.NewGuid(), out List<ProjectorListInfo> list));
+            Assert.Null(list);
+        }
+
+        [Fact]
+        public void AddedProjector_IsListed_StandsInTheTree_AndIsInTheAssetReport()
+        {
+            Assert.Equal(ErrorId.OK, _client.GetProjectorTree(Session, out RemoteTreeNode root));
+            Assert.Equal(ErrorId.OK, _client.AddProjector(Session, root.Id, false, "127.0.0.1",
+                ServiceFixture.ProjectorUser, ServiceFixture.ProjectorPassword, string.Empty, "memo-1", "memo-2", null));
+            QueryStateInfo state = waitFinished(QueryStateRequestType.SETDEVICE);
+            Assert.Equal(ErrorId.OK, state.Result);
+
+            Assert.Equal(ErrorId.OK, _client.GetProjectorList(Session, out List<ProjectorListInfo> list));
+            ProjectorListInfo added = list.Single(item => item.IpAddress == "127.0.0.1");
+            try
+            {
+                Assert.Equal(ErrorId.OK, _client.GetProjectorTree(Session, out root));
+                Assert.Contains(flatten(root), node => node.Id == added.DeviceId && !node.IsGroup);
+
+                FileResponse report = _client.CreateAssetReportFile(Session, Path.GetTempPath());
+                Assert.Equal(ErrorId.OK, report.Result);
+                Assert.True(File.Exists(report.FileName), report.FileName);
+                using (var zip = ZipFile.Read(report.FileName))
+                using (var reader = new StreamReader(zip.Entries.First(e => e.FileName.EndsWith(".csv", StringComparison.OrdinalIgnoreCase)).OpenReader()))
+                {
+                    Assert.Contains("127.0.0.1", reader.ReadToEnd());
+                }
+            }
+            finally
+            {
+                _client.DeleteNode(Session, added.DeviceId);
+            }
+        }
+
+        [Fact]
+        public void SmtpServerSetting_IsSaved_AndReadBack()
+        {
+            Assert.Equal(ErrorId.OK, _client.GetMailSetting(Session, out MailSetting before));
+            Assert.Equal(ErrorId.OK, _client.GetMailSetting(Session, out MailSetting changed));
+            changed.Host = "smtp.service-test.local";
+            changed.Port = 2525;
+            Assert.Equal(ErrorId.OK, _client.SetMailSetting(Session, before, changed));
+            try
+            {
+                Assert.Equal(ErrorId.OK, _client.GetMailSetting(Session, out MailSetting read));
+                Assert.Equal("smtp.service-test.local", read.Host);
+                Assert.Equal(2525, read.Port);
+            }
+            finally
+            {
+                _client.SetMailSetting(Session, changed, before);
+            }
+        }
+
+        private QueryStateInfo waitFinished(QueryStateRequestType type)
+        {
+            var watch = Stopwatch.StartNew();
+            while (true)
+            {
+                Assert.Equal(ErrorId.OK, _client.QueryState(Session, type, out QueryStateInfo info));
+                if (info.State == InvokeState.Finished || info.State == InvokeState.Failed || watch.Elapsed > TimeSpan.FromMinutes(2))
+                {
+                    return info;
+                }
+                Thread.Sleep(500);
+            }
+        }
+
+        private static IEnumerable<RemoteTreeNode> flatten(RemoteTreeNode node)
+        {
+            yield return node;
+            foreach (RemoteTreeNode sub in node.Sub_node ?? new List<RemoteTreeNode>())
+            {
+                foreach (RemoteTreeNode item in flatten(sub))
+                {
+                    yield return item;
+                }
+            }
+        }
+    }
+}
