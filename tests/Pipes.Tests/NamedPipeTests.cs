@@ -10,8 +10,8 @@ namespace Pipes.Tests
         [Fact]
         public void TwoWayRequestGetsTheHandlersValuesBackWithTheirTypes()
         {
-            // The service's request pipe, under the names the receiver and the sender use.
-            var server = new PipeServer(PipeServer.Name.AWS_REQUEST_PIPENAME, 10);
+            // The scheduler's request pipe, under the names the receiver and the controller use.
+            var server = new PipeServer(PipeServer.Name.IXRITECScheduler, 5);
             server.OnReceiveTwoway += (method, args) =>
             {
                 if (method != "Echo") throw new InvalidOperationException("unknown " + method);
@@ -19,7 +19,7 @@ namespace Pipes.Tests
             };
             try
             {
-                var client = new PipeClient(PipeClient.Name.PJAW);
+                var client = new PipeClient(PipeClient.Name.MMCSSCHEDULER);
                 var id = Guid.NewGuid();
 
                 client.SendData("Echo", out object[] output, id, "abc");
