@@ -229,7 +229,7 @@ namespace BRIROREN {
                         }
 
                         //通信エラー時（取得情報エラー）に認証待ち時間のログを出す
-                        if ((Projector.InfoStatus == EnuInfoStatus.INFORMATION_ERROR) && (Projector.PowerInfo == EnuPowerStatus.StandBy)) {
+                        if ((Projector.InfoStatus == EnuInfoStatus.INFORMATION_ERROR) && (Projector.PowerInfo == EnmPowerInfos.POWER_OFF)) {
                             // The wait time is logged only for standby projectors that have a
                             // recorded value.
                             if (Projector.ConnectAccessWaitTime != string.Empty) {
@@ -433,7 +433,7 @@ namespace BRIROREN {
                                 }
 
                                 //通信エラー時（取得情報エラー）に認証待ち時間のログを出す
-                                if ((Projector.InfoStatus == EnuInfoStatus.INFORMATION_ERROR) && (Projector.PowerInfo == EnuPowerStatus.StandBy)) {
+                                if ((Projector.InfoStatus == EnuInfoStatus.INFORMATION_ERROR) && (Projector.PowerInfo == EnmPowerInfos.POWER_OFF)) {
                                     if (Projector.ConnectAccessWaitTime != string.Empty) {
                                         string log = string.Format("INFORMATION_ERROR (Authentication wait times: {0} sec)", Projector.ConnectAccessWaitTime);
                                         AddPJCommandLog(Projector.Name, string.Empty, false, true, log);

@@ -905,7 +905,7 @@ namespace BRIROREN
                                 ClsProjectorInfo info = DataGridView_ProjectorInfo.GetSelectedProjInfo();
                                 // The EWS window opens only for projectors that have an
                                 // early-warning status and support EWS registration.
-                                if (info.EalyWarningStatus != EnuEalyWarningStatus.NONE && info.EWSRigistSupport)
+                                if (info.EalyWarningStatus != EnuEarlyWarningStatus.None && info.EWSRigistSupport)
                                 {
                                     _BRIRORENMainControl.ShowEWSControlWindow(info);
                                 }
@@ -915,7 +915,7 @@ namespace BRIROREN
                                 DataGridView_ProjectorInfo.Rows[e.RowIndex].Selected = true;
 
                                 ClsProjectorInfo info = DataGridView_ProjectorInfo.GetSelectedProjInfo();
-                                if (info.EalyWarningStatus != EnuEalyWarningStatus.NONE && info.EWSRigistSupport)
+                                if (info.EalyWarningStatus != EnuEarlyWarningStatus.None && info.EWSRigistSupport)
                                 {
                                     _BRIRORENMainControl.ShowEWSControlWindow(info);
                                 }

@@ -732,7 +732,7 @@ namespace BRIROREN
 				{
 					// A value not listed above is read as "mute off", except when the power state
 					// is unknown.
-					if (projinfo.PowerInfo == EnmPowerInfos.POWER_UNKNOWN)
+					if (projinfo.PowerInfo == EnmPowerInfos.NO_INFO)
 					{
 						return null;
 					}
@@ -957,7 +957,7 @@ namespace BRIROREN
 					{
 						// The status OTHER suppresses the link text but still returns an empty
 						// string, not null.
-						if (projinfo.EalyWarningStatus != EnuEalyWarningStatus.OTHER)
+						if (projinfo.EalyWarningStatus != EnuEarlyWarningStatus.None)
 						{
 							strToolTip = "Link to Early Warning";		// ブラウザ起動
 						}

@@ -877,7 +877,7 @@ namespace BRIROREN
 			switch (projInfo.InfoStatus)
 			{
 				case EnuInfoStatus.OK:
-					if (projInfo.PowerInfo == EnuPowerStatus.Unknown)
+					if (projInfo.PowerInfo == EnmPowerInfos.NO_INFO)
 					{
 						gImage.DrawImage(this.ImageList_ProjectorStatus.Images[ClsBRIRORENMisc.GetNoInformationImageIndex()], 0, 0);
 					}

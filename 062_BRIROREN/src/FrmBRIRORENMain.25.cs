@@ -69,7 +69,7 @@ namespace BRIROREN
 
                             // The control window opens only for devices that support early-warning
                             // registration and whose status is not UNSUPPORTED.
-                            if (targetProjInfo.EalyWarningStatus != EnmEWSStatusInfo.UNSUPPORTED && targetProjInfo.EWSRigistSupport)
+                            if (targetProjInfo.EalyWarningStatus != EnuEarlyWarningStatus.None && targetProjInfo.EWSRigistSupport)
                             {
                                 _BRIRORENMainControl.ShowEWSControlWindow(targetProjInfo);
                             }
@@ -322,7 +322,7 @@ namespace BRIROREN
                                 {
                                     // With no known power state an unrecognised shutter value
                                     // shows no hint at all.
-                                    if (projInfo.PowerInfo == EnmPowerInfos.NONE)
+                                    if (projInfo.PowerInfo == EnmPowerInfos.NO_INFO)
                                     {
                                         goto RET;
                                     }
@@ -637,7 +637,7 @@ namespace BRIROREN
                                     if (lstLicenseStatus[0].StartDate != dtDefault ||
                                         lstLicenseStatus[0].EndDate != dtDefault)
                                     {
-                                        if (projInfo.EalyWarningStatus != EnmEWSStatusInfo.UNSUPPORTED)
+                                        if (projInfo.EalyWarningStatus != EnuEarlyWarningStatus.None)
                                         {
                                             strTip = "Link to Early Warning";
                                         }

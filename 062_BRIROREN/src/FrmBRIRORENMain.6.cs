@@ -234,7 +234,7 @@ namespace BRIROREN
                         PJAWServiceSender.DelayUpdateProjectorInfo(90 , out withinAllowableResult);
                     }
 
-                    using (SimpleProgressForm form = new SimpleProgressForm())
+                    using (Privatra.Windows.Forms.SimpleProgressForm form = new Privatra.Windows.Forms.SimpleProgressForm())
                     {
                         form.Owner = this;
                         form.StartPosition = FormStartPosition.Manual;
@@ -384,7 +384,7 @@ namespace BRIROREN
                 Data.Convert.IStringConverter[] converters = Data.Convert.WiredManagerInfoStringConverterListCreator.Create(this._BRIRORENMainControl.BRIRORENDataControl, excludeList, projInfoList);
 
                 Data.OutputFileInfo outputFileInfo = new BRIROREN.Data.OutputFileInfo(fileName, converters, this.Name, true, BRIROREN.CREW.ClsCREWEncryption.SCREENTRANSFERKEY, BRIROREN.CREW.ClsCREWEncryption.SCREENTRANSFERIV);
-                using (SimpleProgressForm form = new SimpleProgressForm())
+                using (Privatra.Windows.Forms.SimpleProgressForm form = new Privatra.Windows.Forms.SimpleProgressForm())
                 {
                     form.Owner = this;
                     form.StartPosition = FormStartPosition.Manual;
@@ -519,7 +519,7 @@ namespace BRIROREN
                             this.ChangeMapGroupImagePath();
                         }
                     }
-                    using (SimpleProgressForm form = new SimpleProgressForm())
+                    using (Privatra.Windows.Forms.SimpleProgressForm form = new Privatra.Windows.Forms.SimpleProgressForm())
                     {
                         form.Owner = this;
                         form.StartPosition = FormStartPosition.Manual;
@@ -669,7 +669,7 @@ namespace BRIROREN
                 List<ClsProjInfoDisplay> dispList = this.DataGridView_ProjectorInfo.GetValidMonitorDispList();
                 Data.Convert.IStringConverter[] converters = Data.Convert.SimpleInfoStringConverterListCreator.Create(projectorList, dispList);
                 Data.OutputFileInfo outputFileInfo = new BRIROREN.Data.OutputFileInfo(fileName, converters, false, string.Empty);
-                using (SimpleProgressForm form = new SimpleProgressForm())
+                using (Privatra.Windows.Forms.SimpleProgressForm form = new Privatra.Windows.Forms.SimpleProgressForm())
                 {
                     form.Owner = this;
                     form.StartPosition = FormStartPosition.Manual;

@@ -830,7 +830,7 @@ namespace BRIROREN
             }
 
             // 読み込みダイアログを表示する
-            using (SimpleProgressForm msgform = this._progressForm = new SimpleProgressForm())
+            using (Privatra.Windows.Forms.SimpleProgressForm msgform = this._progressForm = new Privatra.Windows.Forms.SimpleProgressForm())
             {
                 // 表示位置を親フォームの中心に設定する
                 msgform.Owner = this;
@@ -1187,7 +1187,7 @@ namespace BRIROREN
             string infoIndex = (string)this.TreeView_Main.SelectedNode.Tag;
             ClsProjectorInfo[] pjInfoArray = _BRIRORENMainControl.BRIRORENDataControl.GetProjInfoList( infoIndex ).ToArray();
 
-            using( SimpleProgressForm msgform = new SimpleProgressForm() )
+            using( Privatra.Windows.Forms.SimpleProgressForm msgform = new Privatra.Windows.Forms.SimpleProgressForm() )
             {
                 msgform.Owner = this;
                 msgform.StartPosition = FormStartPosition.Manual;

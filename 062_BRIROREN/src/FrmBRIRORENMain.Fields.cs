@@ -177,7 +177,7 @@ namespace BRIROREN
         /// <summary>表示中の設定画面</summary>
         private FrmBRIRORENSetting _frmBRIRORENSettingDummy = null;
         /// <summary>進捗画面</summary>
-        private TALTEREL.Gui.Window.SimpleProgressForm _progressForm = null;
+        private Privatra.Windows.Forms.SimpleProgressForm _progressForm = null;
         /// <summary>定義ファイル取込プロセス</summary>
         private Process _definitionsFileImportProcess = null;
 

@@ -106,7 +106,7 @@ namespace BRIROREN.Controls
                 switch (info)
                 {
                     case EnuInfoStatus.OK:
-                        if (projInfo.PowerInfo == EnuPowerStatus.POWER_UNKNOWN)
+                        if (projInfo.PowerInfo == EnmPowerInfos.NO_INFO)
                         {
                             g.DrawImage(_projStatusImageList.Images[ClsBRIRORENMisc.GetNoInformationImageIndex()], 0, 0);
                         }

@@ -22,7 +22,7 @@ namespace BRIROREN.Data.Convert
             EnmPowerInfos powerInfo = _projInfo.PowerInfo;
 
             // プロジェクタ電源状態の変換
-            if (EnmPowerInfos.NO_INFO != powerInfo && EnmPowerInfos.COOLING >= powerInfo)
+            if (EnmPowerInfos.NO_INFO != powerInfo && EnmPowerInfos.POWER_COOLING >= powerInfo)
             {
                 powerStatus = ClsZendaRa.GetString("EnmPowerInfos." + powerInfo.ToString());
             }

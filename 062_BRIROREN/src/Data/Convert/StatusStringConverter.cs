@@ -34,7 +34,7 @@ namespace BRIROREN.Data.Convert
                 string powerStatus = new PowerStatusStringConverter(_projInfo).Convert();
 
                 // 電源OFF中
-                if (EnmPowerInfos.STANDBY == _projInfo.PowerInfo)
+                if (EnmPowerInfos.POWER_OFF == _projInfo.PowerInfo)
                 {
                     status = powerStatus;
                 }
