@@ -49,8 +49,8 @@ namespace BRIROREN
         #endregion
 
         #region DataProvider
-        private static ClsBRIRORENMainControl _BRIRORENMainControl;
-        private static ClsBRIRORENThread _BRIRORENThread;
+        private ClsBRIRORENMainControl _BRIRORENMainControl;
+        private ClsBRIRORENThread _BRIRORENThread;
         #endregion
 
         private ToolStripSeparator ContextMenu_ProjInfo_Separator3;

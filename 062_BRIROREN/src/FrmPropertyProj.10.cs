@@ -465,7 +465,7 @@ namespace BRIROREN
                 }
             }
 
-            PushNoticeResponse pushNotifyRes = this._BRIRORENCommand.requestGetPushNotifyCommand(pjInfo);
+            PushNoticeResponse pushNotifyRes = FrmPropertyProj._BRIRORENCommand.requestGetPushNotifyCommand(pjInfo);
             // A max number of 0 means the projector offers no push slots. The only outcome then is
             // 2 when disabling was requested, so that case counts as "nothing to do".
             if ( int.Parse(pushNotifyRes.push_notice_max_no) != 0 ) {
@@ -512,7 +512,7 @@ namespace BRIROREN
                             setting.push_notice_ip_address = ipAdr_forSetting;
                             setting.push_notice_port_no = ClsAppConfig.StatusNotificationPortNo;
 
-                            PushNoticeSettingResponse pushNotifySetRes = this._BRIRORENCommand.requestPostPushNotifyCommand(pjInfo, setting);
+                            PushNoticeSettingResponse pushNotifySetRes = FrmPropertyProj._BRIRORENCommand.requestPostPushNotifyCommand(pjInfo, setting);
                             if ( pushNotifySetRes != null ) {
                                 if ( pushNotifySetRes.ret != null ) {
                                     if ( pushNotifySetRes.ret.IndexOf("success") >= 0 ) {
@@ -579,7 +579,7 @@ namespace BRIROREN
                             setting.push_notice_ip_address = ipAdr_forSetting;
                             setting.push_notice_port_no = ClsAppConfig.StatusNotificationPortNo;
 
-                            PushNoticeSettingResponse pushNotifySetRes = this._BRIRORENCommand.requestPostPushNotifyCommand(pjInfo, setting);
+                            PushNoticeSettingResponse pushNotifySetRes = FrmPropertyProj._BRIRORENCommand.requestPostPushNotifyCommand(pjInfo, setting);
                             if ( pushNotifySetRes != null ) {
                                 if ( pushNotifySetRes.ret.IndexOf("success") >= 0 ) {
                                     iReturn = 0;

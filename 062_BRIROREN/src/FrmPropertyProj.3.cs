@@ -509,7 +509,7 @@ namespace BRIROREN
                             // display text differs. With DegC "45" and DegF "113", the English
                             // text is "45 degC / 113 degF" and the Japanese text is "45 degC ( 113
                             // degF )".
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -574,7 +574,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -613,7 +613,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -652,7 +652,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -691,7 +691,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -730,7 +730,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -769,7 +769,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -808,7 +808,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -847,7 +847,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -887,7 +887,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -926,7 +926,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -964,7 +964,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -1002,7 +1002,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -1040,7 +1040,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -1078,7 +1078,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -1116,7 +1116,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -1154,7 +1154,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -1192,7 +1192,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -1230,7 +1230,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -1270,7 +1270,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -1308,7 +1308,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -1346,7 +1346,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -1384,7 +1384,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -1422,7 +1422,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -1460,7 +1460,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -1498,7 +1498,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -1536,7 +1536,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -1574,7 +1574,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -1612,7 +1612,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -1652,7 +1652,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -1690,7 +1690,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -1728,7 +1728,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -1766,7 +1766,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -1804,7 +1804,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -1842,7 +1842,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -1880,7 +1880,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -1918,7 +1918,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -1956,7 +1956,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -1994,7 +1994,7 @@ namespace BRIROREN
                                 break;
                             }
 
-                            if (!this._language_JP)
+                            if (!FrmPropertyProj._language_JP)
                             { //英語変換
                                 cvttemp = int.Parse(InputAirTemperature.DegC);
                                 settempstr += InputAirTemperature.DegC + " degC / ";
@@ -3550,7 +3550,7 @@ namespace BRIROREN
                             // Only DISP_IMAGE and NO_IMAGE results are applied; any other returned
                             // state leaves the field unchanged. A failed call forces NO_IMAGE
                             // whatever the earlier state was, NO_INFO included.
-                            if (this._BRIRORENCommand.GetImgCondition(this._ProjInfo, model, ref appID, ref distState))
+                            if (FrmPropertyProj._BRIRORENCommand.GetImgCondition(this._ProjInfo, model, ref appID, ref distState))
                             {
                                 // 前回のデータよりも良い、”画像あり”の場合は更新する。
                                 if (distState == EnuImageDistState.DISP_IMAGE)
@@ -3614,7 +3614,7 @@ namespace BRIROREN
                             int controlID = 0;
                             // state, contentsID and controlID are filled through ref, and only
                             // state is used here.
-                            if (this._BRIRORENCommand.GetSignageSetting(this._ProjInfo, model,
+                            if (FrmPropertyProj._BRIRORENCommand.GetSignageSetting(this._ProjInfo, model,
                                                                    ref state, ref contentsID, ref controlID))
                             {
                                 // Only 0 maps to "Stop". Every other returned value, not just 1,
@@ -3772,7 +3772,7 @@ namespace BRIROREN
                     checkGeo.PJLinkPassword = this._ProjInfo.PJLinkPassword;
                     checkGeo.ModelName = this._ProjInfo.ModelName;
 
-                    this._BRIRORENCommand.GetNTControlGeoMetory(checkGeo, model, true);
+                    FrmPropertyProj._BRIRORENCommand.GetNTControlGeoMetory(checkGeo, model, true);
                     string geo = checkGeo.GeometoryStatus;
 
                     // Any code other than the seven listed, including an empty or null result,

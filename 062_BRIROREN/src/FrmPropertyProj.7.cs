@@ -31,10 +31,10 @@ namespace BRIROREN
 			{
 				// A zero result here skips the fallback below, so GetDeveloperInfo and the
 				// developer check only run when this first query fails.
-				int num = this._BRIRORENCommand.TryGetNTControlInfo(this._TestProjInfo, false);
+				int num = FrmPropertyProj._BRIRORENCommand.TryGetNTControlInfo(this._TestProjInfo, false);
 				if (num != 0)
 				{
-					num = this._BRIRORENCommand.GetModelInfo(this._TestProjInfo);
+					num = FrmPropertyProj._BRIRORENCommand.GetModelInfo(this._TestProjInfo);
 					if (num != 0)
 					{
 						// -13 gets its own message about the user name or password. Every other
@@ -49,8 +49,8 @@ namespace BRIROREN
 					}
 					else
 					{
-						num = this._BRIRORENCommand.GetDeveloperInfo(this._TestProjInfo);
-						ClsBRIRORENModelInfo modelInfo = this._DataControl.ModelInfo.GetModelInfo(this._TestProjInfo.ModelName);
+						num = FrmPropertyProj._BRIRORENCommand.GetDeveloperInfo(this._TestProjInfo);
+						ClsBRIRORENModelInfo modelInfo = FrmPropertyProj._DataControl.ModelInfo.GetModelInfo(this._TestProjInfo.ModelName);
 						// A zero result with this developer, a known model, and a current category
 						// other than FlatPanel is turned into -25. That nonzero value keeps
 						// loadModelInfo from running below, but the checks that follow still run.
@@ -70,12 +70,12 @@ namespace BRIROREN
 					int num2 = 0;
 					this.loadModelInfo(this._TestProjInfo, flag4, out num2);
 				}
-				ClsBRIRORENModelInfo modelInfo2 = this._DataControl.ModelInfo.GetModelInfo(this._TestProjInfo.ModelName);
-				string brightnessControlIndexByProjIndex = this._DataControl.BrightnessRelation.GetBrightnessControlIndexByProjIndex(this._TestProjInfo.Index);
+				ClsBRIRORENModelInfo modelInfo2 = FrmPropertyProj._DataControl.ModelInfo.GetModelInfo(this._TestProjInfo.ModelName);
+				string brightnessControlIndexByProjIndex = FrmPropertyProj._DataControl.BrightnessRelation.GetBrightnessControlIndexByProjIndex(this._TestProjInfo.Index);
 				bool flag5 = !string.IsNullOrEmpty(brightnessControlIndexByProjIndex);
 				if (flag5)
 				{
-					List<ClsProjectorInfo> projInfoListByBrightness = this._DataControl.GetProjInfoListByBrightness(brightnessControlIndexByProjIndex);
+					List<ClsProjectorInfo> projInfoListByBrightness = FrmPropertyProj._DataControl.GetProjInfoListByBrightness(brightnessControlIndexByProjIndex);
 					ClsBRIRORENModelInfo clsBRIRORENModelInfo = null;
 					// This picks the model of the first other member of the brightness group. It
 					// compares against _ProjInfo.Index, which matches _TestProjInfo.Index because
@@ -86,7 +86,7 @@ namespace BRIROREN
 						bool flag6 = this._ProjInfo.Index != clsProjectorInfo.Index;
 						if (flag6)
 						{
-							clsBRIRORENModelInfo = this._DataControl.ModelInfo.GetModelInfo(clsProjectorInfo.ModelName);
+							clsBRIRORENModelInfo = FrmPropertyProj._DataControl.ModelInfo.GetModelInfo(clsProjectorInfo.ModelName);
 							break;
 						}
 					}
@@ -94,7 +94,7 @@ namespace BRIROREN
 					// abandons the whole renew, so no schedule changes are flagged and no thread
 					// starts. OK only sets _isBrightnessControlReset; the release itself happens
 					// elsewhere.
-					bool flag7 = Array.IndexOf<string>(this._DataControl.LORVOLIN_MAKER_NAMES, this._TestProjInfo.Developer) < 0;
+					bool flag7 = Array.IndexOf<string>(FrmPropertyProj._DataControl.LORVOLIN_MAKER_NAMES, this._TestProjInfo.Developer) < 0;
 					if (flag7)
 					{
 						DialogResult dialogResult = ClsBRIRORENMisc.ShowMessage("Msg.FrmPropertyProj.Ask_ReleaseBrightnessControlByNotCorrespond", "Msg.Title", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
@@ -166,14 +166,14 @@ namespace BRIROREN
 										// unknown, so a second query decides and only that path
 										// asks the user. Any other concrete value resets
 										// brightness control without asking.
-										string adjustmentMode = this._BRIRORENCommand.GetAdjustmentMode(this._TestProjInfo, modelInfo2);
+										string adjustmentMode = FrmPropertyProj._BRIRORENCommand.GetAdjustmentMode(this._TestProjInfo, modelInfo2);
 										bool flag17 = "PC" != adjustmentMode;
 										if (flag17)
 										{
 											bool flag18 = adjustmentMode == "---" || adjustmentMode == string.Empty;
 											if (flag18)
 											{
-												bool flag19 = "PC" != this._BRIRORENCommand.GetNTControlAdjustmentMode(this._TestProjInfo, false);
+												bool flag19 = "PC" != FrmPropertyProj._BRIRORENCommand.GetNTControlAdjustmentMode(this._TestProjInfo, false);
 												if (flag19)
 												{
 													DialogResult dialogResult6 = ClsBRIRORENMisc.ShowMessage("Msg.FrmPropertyProj.Ask_ReleaseBrightnessControlByPCMode", "Msg.Title", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
@@ -198,7 +198,7 @@ namespace BRIROREN
 				}
 				// Schedules are grouped by the command of their first entry only. Every schedule
 				// here is expected to have at least one CommandInfos entry.
-				List<ScheduleInfo> scheduleInfoListBySettingIndex = this._DataControl.Schedule.GetScheduleInfoListBySettingIndex(this._ProjInfo.Index);
+				List<ScheduleInfo> scheduleInfoListBySettingIndex = FrmPropertyProj._DataControl.Schedule.GetScheduleInfoListBySettingIndex(this._ProjInfo.Index);
 				List<ScheduleInfo> list = new List<ScheduleInfo>();
 				List<ScheduleInfo> list2 = new List<ScheduleInfo>();
 				List<ScheduleInfo> list3 = new List<ScheduleInfo>();
@@ -289,11 +289,11 @@ namespace BRIROREN
 		private void RegistNewProjInfo()
 		{
 			this._ProjInfo.ParentGroupIndex = this._ParentIndex;
-			this._DataControl.ProjectorInfo.ProjectorList.Add(this._ProjInfo);
-			this._DataControl.ProjectorInfo.CreateProjectorInfo(this._ProjInfo);
-			this._DataControl.ProjectorInfo.SaveBRIRORENData();
+			FrmPropertyProj._DataControl.ProjectorInfo.ProjectorList.Add(this._ProjInfo);
+			FrmPropertyProj._DataControl.ProjectorInfo.CreateProjectorInfo(this._ProjInfo);
+			FrmPropertyProj._DataControl.ProjectorInfo.SaveBRIRORENData();
 			this.UpdateKeyRelationList();
-			this._DataControl.KeyRelation.UpdateKeyRelationInfo(this._ProjInfo.Index, this._KeyIndexList);
+			FrmPropertyProj._DataControl.KeyRelation.UpdateKeyRelationInfo(this._ProjInfo.Index, this._KeyIndexList);
 			// The last registered address is kept in the app config. This happens only on
 			// registration, not on renew.
 			ClsAppConfig.RegisteredIPAddress = this._ProjInfo.IPAddressStr;
@@ -308,7 +308,7 @@ namespace BRIROREN
 		private bool CheckIPRegistered(IPAddress ipAddress)
 		{
 			bool result = true;
-			foreach (ClsProjectorInfo clsProjectorInfo in this._DataControl.ProjectorInfo.ProjectorList)
+			foreach (ClsProjectorInfo clsProjectorInfo in FrmPropertyProj._DataControl.ProjectorInfo.ProjectorList)
 			{
 				bool flag = clsProjectorInfo == this._ProjInfo || !object.Equals(clsProjectorInfo.IPAddress, ipAddress);
 				if (!flag)
@@ -349,7 +349,7 @@ namespace BRIROREN
 			bool flag2 = string.IsNullOrEmpty(projInfo.Index);
 			if (flag2)
 			{
-				projInfo.Index = this._DataControl.ProjectorInfo.GetUnusedProjIndex();
+				projInfo.Index = FrmPropertyProj._DataControl.ProjectorInfo.GetUnusedProjIndex();
 			}
 			// Fields are written only after both checks pass, so a rejected address leaves
 			// projInfo unchanged.
@@ -364,7 +364,7 @@ namespace BRIROREN
 
 		private void UpdateKeyRelationList()
 		{
-			List<ClsKeyRelationInfo> keyRelationList = this._DataControl.KeyRelation.KeyRelationList;
+			List<ClsKeyRelationInfo> keyRelationList = FrmPropertyProj._DataControl.KeyRelation.KeyRelationList;
 			// Resetting i to -1 restarts the scan at 0 after each removal. This removes every
 			// relation for this device, with a cost that grows quadratically in the worst case.
 			for (int i = 0; i < keyRelationList.Count; i++)
@@ -382,7 +382,7 @@ namespace BRIROREN
 			// list-box order.
 			foreach (object obj in this.ListBox_SettingKeywordList.Items)
 			{
-				foreach (ClsKeywordInfo clsKeywordInfo in this._DataControl.ProjectorInfo.KeywordList)
+				foreach (ClsKeywordInfo clsKeywordInfo in FrmPropertyProj._DataControl.ProjectorInfo.KeywordList)
 				{
 					bool flag2 = clsKeywordInfo.Name == obj.ToString();
 					if (flag2)
@@ -400,7 +400,7 @@ namespace BRIROREN
 
 		private void UpdateBrightnessControlRelationList()
 		{
-			List<ClsBrightnessControlRelationInfo> relationList = this._DataControl.BrightnessRelation.RelationList;
+			List<ClsBrightnessControlRelationInfo> relationList = FrmPropertyProj._DataControl.BrightnessRelation.RelationList;
 			// Same restart-after-removal scan as for key relations.
 			for (int i = 0; i < relationList.Count; i++)
 			{
@@ -418,7 +418,7 @@ namespace BRIROREN
 			bool flag2 = brightnessControlComboboxItemInvoke == null;
 			if (!flag2)
 			{
-				foreach (ClsBrightnessControlInfo clsBrightnessControlInfo in this._DataControl.ProjectorInfo.BrightnessControlList)
+				foreach (ClsBrightnessControlInfo clsBrightnessControlInfo in FrmPropertyProj._DataControl.ProjectorInfo.BrightnessControlList)
 				{
 					bool flag3 = clsBrightnessControlInfo.Index == brightnessControlComboboxItemInvoke.Index;
 					if (flag3)
@@ -781,7 +781,7 @@ namespace BRIROREN
 																																	}
 																																	else
 																																	{
-																																		text = ClsBRIRORENMisc.GetSelfDiagnosisStr(this._ProjInfo, this._ModelInfo, this._DataControl.ModelInfo.GetErrCodeInfo(this._ProjInfo.ModelName), "");
+																																		text = ClsBRIRORENMisc.GetSelfDiagnosisStr(this._ProjInfo, this._ModelInfo, FrmPropertyProj._DataControl.ModelInfo.GetErrCodeInfo(this._ProjInfo.ModelName), "");
 																																	}
 																																}
 																																else

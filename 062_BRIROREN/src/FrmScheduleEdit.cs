@@ -177,7 +177,7 @@ namespace BRIROREN
 
         private List<ClsProjectorInfo> _targetlist = new List<ClsProjectorInfo>();
 
-        private static ClsBRIRORENDataControl _brirorenDataControl;
+        private ClsBRIRORENDataControl _brirorenDataControl;
 
         private List<ClsProjectorInfo> _targetDevicelist = new List<ClsProjectorInfo>();
         private FPDeviceList _fpTargetDevicelist = new FPDeviceList();
