@@ -12,6 +12,8 @@ namespace TALTEREL.RemoteInterface.Data
         None = Invalid,
         UnRead = Unread,
         Readed = AlreadyRead,
+        UNREAD = Unread,
+        READ = AlreadyRead,
     }
 
     public enum GetNodeType

@@ -32,6 +32,10 @@ namespace TALTEREL.RemoteInterface.Data
             FanPartsData = Normal,
             SimpleFanPartsData = Simple,
             SelfBitFanPartsData = SelfBit,
+            // The names the controller's upload data (001) uses.
+            DefinedFan = Normal,
+            TypeDA = Simple,
+            SelfBitFan = SelfBit,
         }
         /// <summary>
         /// ファン状態(SimpleTypePartsのみで利用)
@@ -57,6 +61,8 @@ namespace TALTEREL.RemoteInterface.Data
             None = Normal,
             Faulty = Abnormal,
             Warning = Caution,
+            AllRight = Normal,
+            Error = Abnormal,
         }
         /// <summary>
         /// コンストラクタ

@@ -14,6 +14,8 @@ namespace TALTEREL.RemoteInterface.Data
             Normal = 0,
             /// <summary>異常</summary>
             Abnormal = 1,
+            // The name that other versions of the callers use for the same value.
+            AnyError = Abnormal,
         }
 
         [DataMember]

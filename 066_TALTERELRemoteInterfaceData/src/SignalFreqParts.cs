@@ -8,7 +8,7 @@ namespace TALTEREL.RemoteInterface.Data
     [DataContract]
     public class SignalFreqParts
     {
-        public enum SignalFreqStatus { Normal = 0, Abnormal }
+        public enum SignalFreqStatus { Normal = 0, Abnormal, Error = Abnormal }
 
         [DataMember]
         public string SignalFreq { get; set; }

@@ -32,6 +32,15 @@ namespace TALTEREL.ModelInformation
             value = List.Find(item => item.IsMatch(device));
             return value != null;
         }
+
+        /// <summary>The threshold (Value) of the first rule that holds; 0 when none does.</summary>
+        public bool IsMatch(DeviceInfoBase device, out double threshold)
+        {
+            ConditionalValue value;
+            bool isMatch = IsMatch(device, out value);
+            threshold = isMatch ? value.Value : 0;
+            return isMatch;
+        }
     }
 
     /// <summary>

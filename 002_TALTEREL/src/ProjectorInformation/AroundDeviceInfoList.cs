@@ -30,6 +30,16 @@ namespace TALTEREL.ProjectorInformation
             List.Add(device);
         }
 
+        public void Add(AroundDeviceInfoBase device)
+        {
+            AddDevice(device);
+        }
+
+        public bool Remove(AroundDeviceInfoBase device)
+        {
+            return device != null && RemoveDevice(device.Id);
+        }
+
         public bool RemoveDevice(Guid id)
         {
             return 0 < List.RemoveAll(item => item.Id == id);

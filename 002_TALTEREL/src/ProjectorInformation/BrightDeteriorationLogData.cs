@@ -1,4 +1,5 @@
 using System;
+using System.Xml.Serialization;
 using TALTEREL.ModelInformation;
 
 namespace TALTEREL.ProjectorInformation
@@ -13,5 +14,9 @@ namespace TALTEREL.ProjectorInformation
             : base(InternalDataId.BrightDeteriorationLogData)
         {
         }
+
+        /// <summary>最後にログをファイルに保存した日時（メモリ上のみ）</summary>
+        [XmlIgnore]
+        public DateTime LastSaveDateTime { get; set; } = DateTime.MinValue;
     }
 }

@@ -335,6 +335,8 @@ namespace TALTEREL.ProjectorInformation
             UnRead = Unread,
             Readed = ReadAlready,
             Read = ReadAlready,
+            UNREAD = Unread,
+            READ = ReadAlready,
         }
         #endregion
 

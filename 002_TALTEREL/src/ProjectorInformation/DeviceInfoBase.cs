@@ -98,6 +98,17 @@ namespace TALTEREL.ProjectorInformation
 
         public string IpAddress { get; set; } = string.Empty;
 
+        /// <summary>IpAddress as an address; null when it is not one.</summary>
+        [XmlIgnore]
+        public IPAddressEx IpAddressEx
+        {
+            get
+            {
+                IPAddressEx address;
+                return IPAddressEx.TryParse(IpAddress, out address) ? address : null;
+            }
+        }
+
         public string UserName { get; set; } = string.Empty;
 
         public string Password { get; set; } = string.Empty;

@@ -8,7 +8,7 @@ namespace TALTEREL.ProjectorInformation
     /// 画像異常検知(DIO)の設定。
     /// </summary>
     [Serializable]
-    public class DioSetting
+    public class DioSetting : ICloneable
     {
         /// <summary>検知レベル</summary>
         public DioLevel Level { get; set; } = DioLevel.Medium;
@@ -34,6 +34,16 @@ namespace TALTEREL.ProjectorInformation
             Interval = interval;
             PersonDetMask = personDetMask;
             PopupDet = popupDet;
+        }
+
+        object ICloneable.Clone()
+        {
+            return Clone();
+        }
+
+        public DioSetting Clone()
+        {
+            return Utility.DeepCopy(this);
         }
     }
 }

@@ -8,7 +8,7 @@ namespace TALTEREL.ProjectorInformation
     /// エラー詳細（限界値あやしくなってきていたら値）
     /// </summary>
     [Serializable]
-    public class ErrorStatusValue
+    public partial class ErrorStatusValue
     {
         //想定する限界値あやしくなってきてる値
         private double _upperThreshold;

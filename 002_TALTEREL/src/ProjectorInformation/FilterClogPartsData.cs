@@ -21,7 +21,9 @@ namespace TALTEREL.ProjectorInformation
             /// <summary>
             /// 無効
             /// </summary>
-            Invalid
+            Invalid,
+            // The name that other versions of the callers use for the same value.
+            Valid = Normal,
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Xml.Serialization;
 using TALTEREL.ModelInformation;
 
@@ -28,9 +29,9 @@ namespace TALTEREL.ProjectorInformation
 
         /// <summary>輝度劣化ログ</summary>
         [XmlIgnore]
-        public ProjectorInternalData BrightDeteriorationLog
+        public BrightDeteriorationLogData BrightDeteriorationLog
         {
-            get { return GetData(InternalDataId.BrightDeteriorationLogData); }
+            get { return InternalDataList.OfType<BrightDeteriorationLogData>().FirstOrDefault(); }
         }
 
         public string BrightnessControl { get { return GetValueString(InternalDataId.BrightnessControl); } }

@@ -94,5 +94,12 @@ namespace TALTEREL.ProjectorInformation.AroundDeviceInfo.DigitalLink
         /// コンピューター1入力エラー
         /// </summary> 
         Computer1InputError,
+
+        // Names that other versions of the callers use for the same values.
+        Comm = Connecting, Comm_Complete = Connect, Comm_Power = SetModelNameError, Comm_Status = StatusCommandError,
+        Comm_ChInputList = ChannelInputListError, Comm_InputSignal = ChannelInputSignalError,
+        Comm_ChOutputList = ChannelOutputListError, Comm_OutputSignal = ChannelOutputSignalError,
+        Comm_FanRPM = FanError, Comm_FanWarninfRPM = FanWarningError, Comm_ClosedCaption = ClosedCaptionError,
+        Comm_Input = Computer1InputError,
     }
 }
