@@ -1114,7 +1114,7 @@ namespace BRIROREN
             if ((modelInfo.ImageDistSupport == EnuImageDistSupport.NotSupport)
                 || (projInfo.InfoStatus == EnuInfoStatus.MODEL_DIFFERENT)
                 || (projInfo.InfoStatus == EnuInfoStatus.NETWORK_ERROR)
-                || (projInfo.InfoStatus == EnuInfoStatus.UNKNOWN))
+                || (projInfo.InfoStatus == EnuInfoStatus.NO_INFO))
             {
                 projInfo.ImageDistState = EnuImageDistState.NO_INFO;
             }

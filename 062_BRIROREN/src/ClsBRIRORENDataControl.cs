@@ -160,7 +160,7 @@ namespace BRIROREN
         private string _lorvolinOldFolderPath = string.Empty;
         private string _pjmcOldFolderPath = string.Empty;
         private ProjectorInfoDataManager _projectorInfoOldDataManager   = null;
-        public EnuErrorProjectorDetect _errorProjectorDetect;
+        public BRIROREN.EnuErrorProjectorDetect _errorProjectorDetect;
         private int _schedulePJLinkButtonNo = 0;
         private string _schedulePJLinkButtonName = string.Empty;
         private bool _bShutdownReq                                      = false;

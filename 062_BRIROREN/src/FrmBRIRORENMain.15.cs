@@ -680,7 +680,7 @@ namespace BRIROREN
 				{
 					strToolTip = "Power Warm Up";
 				}
-				else if (projinfo.InfoStatus == EnuInfoStatus.NO_INFORMATION)
+				else if (projinfo.InfoStatus == EnuInfoStatus.NO_INFO)
 				{
 					strToolTip = "No Information";
 				}
@@ -704,7 +704,7 @@ namespace BRIROREN
 				// AVMuteInfo is checked for null before IndexOf, so the short-circuit order of
 				// these conditions matters.
 				if ((projinfo.AVMuteInfo == null)
-					|| (projinfo.InfoStatus == EnuInfoStatus.NO_INFORMATION)
+					|| (projinfo.InfoStatus == EnuInfoStatus.NO_INFO)
 					|| (projinfo.InfoStatus == EnuInfoStatus.NETWORK_ERROR)
 					|| (projinfo.InfoStatus == EnuInfoStatus.MODEL_DIFFERENT)
 					|| (projinfo.InfoStatus == EnuInfoStatus.AUTHENTICATION_ERROR)
@@ -744,7 +744,7 @@ namespace BRIROREN
 			else if (posX <= imgWidth + 75)
 			{
 				if ((projinfo.ErrorInfo == null)
-					|| (projinfo.InfoStatus == EnuInfoStatus.NO_INFORMATION)
+					|| (projinfo.InfoStatus == EnuInfoStatus.NO_INFO)
 					|| (projinfo.InfoStatus == EnuInfoStatus.NETWORK_ERROR)
 					|| (projinfo.InfoStatus == EnuInfoStatus.MODEL_DIFFERENT)
 					|| (projinfo.InfoStatus == EnuInfoStatus.AUTHENTICATION_ERROR)
@@ -789,7 +789,7 @@ namespace BRIROREN
 			else if (posX <= imgWidth + 100)
 			{
 				if ((projinfo.ErrorInfo == null)
-					|| (projinfo.InfoStatus == EnuInfoStatus.NO_INFORMATION)
+					|| (projinfo.InfoStatus == EnuInfoStatus.NO_INFO)
 					|| (projinfo.InfoStatus == EnuInfoStatus.NETWORK_ERROR)
 					|| (projinfo.InfoStatus == EnuInfoStatus.MODEL_DIFFERENT)
 					|| (projinfo.InfoStatus == EnuInfoStatus.AUTHENTICATION_ERROR)
@@ -861,7 +861,7 @@ namespace BRIROREN
 			else if (posX <= imgWidth + 125)
 			{
 				if ((projinfo.ErrorInfo == null)
-					|| (projinfo.InfoStatus == EnuInfoStatus.NO_INFORMATION)
+					|| (projinfo.InfoStatus == EnuInfoStatus.NO_INFO)
 					|| (projinfo.InfoStatus == EnuInfoStatus.NETWORK_ERROR)
 					|| (projinfo.InfoStatus == EnuInfoStatus.MODEL_DIFFERENT)
 					|| (projinfo.InfoStatus == EnuInfoStatus.AUTHENTICATION_ERROR)
@@ -911,7 +911,7 @@ namespace BRIROREN
 			else if (posX <= imgWidth + 150)
 			{
 				if ((projinfo.ErrorInfo == null)
-					|| (projinfo.InfoStatus == EnuInfoStatus.NO_INFORMATION)
+					|| (projinfo.InfoStatus == EnuInfoStatus.NO_INFO)
 					|| (projinfo.InfoStatus == EnuInfoStatus.NETWORK_ERROR)
 					|| (projinfo.InfoStatus == EnuInfoStatus.MODEL_DIFFERENT)
 					|| (projinfo.InfoStatus == EnuInfoStatus.AUTHENTICATION_ERROR)

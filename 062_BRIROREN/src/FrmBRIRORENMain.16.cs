@@ -283,7 +283,7 @@ namespace BRIROREN
             _textLabel.Spring = true;
 
             // This is read but not used in this method.
-            bool temp = _BRIRORENMainControl.BRIRORENDataControl._errorProjectorDetect;
+            bool temp = _BRIRORENMainControl.BRIRORENDataControl._errorProjectorDetect == EnuErrorProjectorDetect.Detect;
 
             string tabName1 = tabCtrl.TabPages[e.Index].Text;
             Brush brush2;

@@ -267,7 +267,7 @@ namespace BRIROREN
                                 {
                                     strTip = "Power Warm Up";
                                 }
-                                else if (projInfo.InfoStatus == EnuInfoStatus.NONE)
+                                else if (projInfo.InfoStatus == EnuInfoStatus.NO_INFO)
                                 {
                                     strTip = "No Information";
                                 }
@@ -290,7 +290,7 @@ namespace BRIROREN
                                 // two-digit code and a text form; anything else reads as open with
                                 // mute off unless the power state is NONE.
                                 if (((projInfo.AVMuteInfo == null) ||
-                                    (projInfo.InfoStatus == EnuInfoStatus.NONE ||
+                                    (projInfo.InfoStatus == EnuInfoStatus.NO_INFO ||
                                      projInfo.InfoStatus == EnuInfoStatus.NETWORK_ERROR ||
                                      projInfo.InfoStatus == EnuInfoStatus.MODEL_DIFFERENT)) ||
                                     (projInfo.AVMuteInfo.IndexOf("ERR") >= 0))
@@ -335,7 +335,7 @@ namespace BRIROREN
                                 // information status of NONE, NETWORK_ERROR or MODEL_DIFFERENT
                                 // show no alarm hint.
                                 if (((projInfo.ErrorInfo == null) ||
-                                    (projInfo.InfoStatus == EnuInfoStatus.NONE ||
+                                    (projInfo.InfoStatus == EnuInfoStatus.NO_INFO ||
                                      projInfo.InfoStatus == EnuInfoStatus.NETWORK_ERROR ||
                                      projInfo.InfoStatus == EnuInfoStatus.MODEL_DIFFERENT)) ||
                                     (projInfo.ErrorInfo.IndexOf("ERR") >= 0))
@@ -398,7 +398,7 @@ namespace BRIROREN
                             else if (e.X <= iColWidth + 100)
                             {
                                 if (((projInfo.ErrorInfo == null) ||
-                                    (projInfo.InfoStatus == EnuInfoStatus.NONE ||
+                                    (projInfo.InfoStatus == EnuInfoStatus.NO_INFO ||
                                      projInfo.InfoStatus == EnuInfoStatus.NETWORK_ERROR ||
                                      projInfo.InfoStatus == EnuInfoStatus.MODEL_DIFFERENT)) ||
                                     (projInfo.ErrorInfo.IndexOf("ERR") >= 0))
@@ -508,7 +508,7 @@ namespace BRIROREN
                             else if (e.X <= iColWidth + 125)
                             {
                                 if (((projInfo.ErrorInfo == null) ||
-                                    (projInfo.InfoStatus == EnuInfoStatus.NONE ||
+                                    (projInfo.InfoStatus == EnuInfoStatus.NO_INFO ||
                                      projInfo.InfoStatus == EnuInfoStatus.NETWORK_ERROR ||
                                      projInfo.InfoStatus == EnuInfoStatus.MODEL_DIFFERENT)) ||
                                     (projInfo.ErrorInfo.IndexOf("ERR") >= 0))
@@ -585,7 +585,7 @@ namespace BRIROREN
                             else if (e.X <= iColWidth + 150)
                             {
                                 if (((projInfo.ErrorInfo == null) ||
-                                    (projInfo.InfoStatus == EnuInfoStatus.NONE ||
+                                    (projInfo.InfoStatus == EnuInfoStatus.NO_INFO ||
                                      projInfo.InfoStatus == EnuInfoStatus.NETWORK_ERROR ||
                                      projInfo.InfoStatus == EnuInfoStatus.MODEL_DIFFERENT)) ||
                                     (projInfo.ErrorInfo.IndexOf("ERR") >= 0) ||

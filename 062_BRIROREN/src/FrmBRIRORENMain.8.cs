@@ -244,7 +244,7 @@ namespace BRIROREN
                                 strReportValue = "AUTHENTICATION ERROR (Not set password)";
                             }
                         }
-                        else if (pj.InfoStatus == EnuInfoStatus.NETWORK_ERROR || pj.InfoStatus == EnuInfoStatus.UNCOMPLETE)
+                        else if (pj.InfoStatus == EnuInfoStatus.NETWORK_ERROR || pj.InfoStatus == EnuInfoStatus.INFORMATION_ERROR)
                         {
                             strReportValue = "NETWORK ERROR";
                         }
