@@ -475,7 +475,7 @@ namespace BRIROREN
                                 // no delivery.
                                 if (modelInfo.ContentListSupport == 0)
                                 {
-                                    AddPJLinkLog(proj.Name, "DELIVERING CONTENTS LIST", false, false);
+                                    AddPJLinkLog(proj.Name, "DELIVERING CONTENTS LIST", false, false, string.Empty);
                                 }
                                 else
                                 {
@@ -519,7 +519,7 @@ namespace BRIROREN
                                     if (info.DeviceIP == proj.IPAddressStr)
                                     {
                                         _flatContentErrExist = true;
-                                        AddPJLinkLog(proj.Name, "DELIVERING CONTENTS LIST", false, true);
+                                        AddPJLinkLog(proj.Name, "DELIVERING CONTENTS LIST", false, true, string.Empty);
                                     }
                                 }
                             }
@@ -542,7 +542,7 @@ namespace BRIROREN
                                     }
                                     if (!usable)
                                     {
-                                        AddPJLinkLog(proj.Name, "DELIVERING CONTENTS LIST", false, true);
+                                        AddPJLinkLog(proj.Name, "DELIVERING CONTENTS LIST", false, true, string.Empty);
                                     }
                                 }
                             }
@@ -550,7 +550,7 @@ namespace BRIROREN
                             {
                                 foreach (ClsProjectorInfo proj in FPContentsListProjectorList_Unsupported)
                                 {
-                                    AddPJLinkLog(proj.Name, "DELIVERING CONTENTS LIST", false, true);
+                                    AddPJLinkLog(proj.Name, "DELIVERING CONTENTS LIST", false, true, string.Empty);
                                 }
                             }
                         }
@@ -681,7 +681,7 @@ namespace BRIROREN
 
                         foreach (ClsProjectorInfo proj in LightIDProjectorList_Unsupported)
                         {
-                            AddPJLinkLog(proj.Name, ClsBRIRORENMisc.GetPJLinkCommandStr(SyvaLin.EnuPJLinkCommand.LIGHT_ID, ""), false, false);
+                            AddPJLinkLog(proj.Name, ClsBRIRORENMisc.GetPJLinkCommandStr(SyvaLin.EnuPJLinkCommand.LIGHT_ID, ""), false, false, string.Empty);
                         }
 
                         if (LightIDProjectorList.Count > 0)
@@ -760,7 +760,7 @@ namespace BRIROREN
                         {
                             foreach (FPTelopDeviceInfo info in powerDevList)
                             {
-                                AddPJLinkLog(info.DeviceName, "DELIVERING CAPTIONS", false, true);
+                                AddPJLinkLog(info.DeviceName, "DELIVERING CAPTIONS", false, true, string.Empty);
                             }
                         }
 
@@ -837,7 +837,7 @@ namespace BRIROREN
                         {
                             foreach (FPTelopDeviceInfo info in powerDevList2)
                             {
-                                AddPJLinkLog(info.DeviceName, "CAPTIONS CLEAR", false, true);
+                                AddPJLinkLog(info.DeviceName, "CAPTIONS CLEAR", false, true, string.Empty);
                             }
                         }
 
