@@ -2187,7 +2187,7 @@ namespace BRIROREN
                             fanstatus.Name = "Exhaust FAN1";
                             // Every status value other than OK is shown as "NG". The same rule
                             // applies to all sixty fan cases below.
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2205,7 +2205,7 @@ namespace BRIROREN
 
                         case "FP-115184d8FP_R2102":
                             fanstatus.Name = "Exhaust FAN2";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2217,7 +2217,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2103":
                             fanstatus.Name = "Exhaust FAN3";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2229,7 +2229,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2104":
                             fanstatus.Name = "Exhaust FAN4";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2241,7 +2241,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2105":
                             fanstatus.Name = "Exhaust FAN5";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2253,7 +2253,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2106":
                             fanstatus.Name = "Exhaust FAN6";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2265,7 +2265,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2107":
                             fanstatus.Name = "Exhaust FAN7";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2277,7 +2277,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2108":
                             fanstatus.Name = "Exhaust FAN8";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2289,7 +2289,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2109":
                             fanstatus.Name = "Exhaust FAN9";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2301,7 +2301,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2110":
                             fanstatus.Name = "Exhaust FAN10";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2317,7 +2317,7 @@ namespace BRIROREN
                             // Intake fans start at slot 0x0A, directly after the ten exhaust
                             // slots.
                             fanstatus.Name = "Intake FAN1";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2329,7 +2329,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2112":
                             fanstatus.Name = "Intake FAN2";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2341,7 +2341,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2113":
                             fanstatus.Name = "Intake FAN3";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2353,7 +2353,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2114":
                             fanstatus.Name = "Intake FAN4";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2365,7 +2365,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2115":
                             fanstatus.Name = "Intake FAN5";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2377,7 +2377,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2116":
                             fanstatus.Name = "Intake FAN6";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2389,7 +2389,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2117":
                             fanstatus.Name = "Intake FAN7";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2401,7 +2401,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2118":
                             fanstatus.Name = "Intake FAN8";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2413,7 +2413,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2119":
                             fanstatus.Name = "Intake FAN9";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2425,7 +2425,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2120":
                             fanstatus.Name = "Intake FAN10";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2440,7 +2440,7 @@ namespace BRIROREN
                         case "FP-115184d8FP_R2121":
                             // Internal fans take slots 0x14 to 0x1D.
                             fanstatus.Name = "Internal FAN1";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2452,7 +2452,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2122":
                             fanstatus.Name = "Internal FAN2";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2464,7 +2464,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2123":
                             fanstatus.Name = "Internal FAN3";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2476,7 +2476,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2124":
                             fanstatus.Name = "Internal FAN4";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2488,7 +2488,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2125":
                             fanstatus.Name = "Internal FAN5";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2500,7 +2500,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2126":
                             fanstatus.Name = "Internal FAN6";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2512,7 +2512,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2127":
                             fanstatus.Name = "Internal FAN7";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2524,7 +2524,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2128":
                             fanstatus.Name = "Internal FAN8";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2536,7 +2536,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2129":
                             fanstatus.Name = "Internal FAN9";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2548,7 +2548,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2130":
                             fanstatus.Name = "Internal FAN10";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2562,7 +2562,7 @@ namespace BRIROREN
                         //Light Source Fan 1 - 10
                         case "FP-115184d8FP_R2131":
                             fanstatus.Name = "Internal FAN1";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2576,7 +2576,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2132":
                             fanstatus.Name = "Internal FAN2";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2588,7 +2588,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2133":
                             fanstatus.Name = "Internal FAN3";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2600,7 +2600,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2134":
                             fanstatus.Name = "Internal FAN4";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2612,7 +2612,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2135":
                             fanstatus.Name = "Internal FAN5";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2624,7 +2624,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2136":
                             fanstatus.Name = "Internal FAN6";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2636,7 +2636,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2137":
                             fanstatus.Name = "Internal FAN7";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2648,7 +2648,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2138":
                             fanstatus.Name = "Internal FAN8";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2660,7 +2660,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2139":
                             fanstatus.Name = "Internal FAN9";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2672,7 +2672,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2140":
                             fanstatus.Name = "Internal FAN10";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2686,7 +2686,7 @@ namespace BRIROREN
                         //Fan(External) 1 - 10
                         case "FP-115184d8FP_R2141":
                             fanstatus.Name = "External FAN1";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2699,7 +2699,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2142":
                             fanstatus.Name = "External FAN2";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2711,7 +2711,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2143":
                             fanstatus.Name = "External FAN3";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2723,7 +2723,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2144":
                             fanstatus.Name = "External FAN4";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2735,7 +2735,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2145":
                             fanstatus.Name = "External FAN5";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2747,7 +2747,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2146":
                             fanstatus.Name = "External FAN6";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2759,7 +2759,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2147":
                             fanstatus.Name = "External FAN7";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2771,7 +2771,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2148":
                             fanstatus.Name = "External FAN8";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2783,7 +2783,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2149":
                             fanstatus.Name = "External FAN9";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2795,7 +2795,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2150":
                             fanstatus.Name = "External FAN10";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2809,7 +2809,7 @@ namespace BRIROREN
                         //Fan(Internal PCB)
                         case "FP-115184d8FP_R2151":
                             fanstatus.Name = "PCB FAN1";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2822,7 +2822,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2152":
                             fanstatus.Name = "PCB FAN2";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2834,7 +2834,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2153":
                             fanstatus.Name = "PCB FAN3";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2846,7 +2846,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2154":
                             fanstatus.Name = "PCB FAN4";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2858,7 +2858,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2155":
                             fanstatus.Name = "PCB FAN5";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2870,7 +2870,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2156":
                             fanstatus.Name = "PCB FAN6";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2882,7 +2882,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2157":
                             fanstatus.Name = "PCB FAN7";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2894,7 +2894,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2158":
                             fanstatus.Name = "PCB FAN8";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2906,7 +2906,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2159":
                             fanstatus.Name = "PCB FAN9";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
@@ -2918,7 +2918,7 @@ namespace BRIROREN
                             break;
                         case "FP-115184d8FP_R2160":
                             fanstatus.Name = "PCB FAN10";
-                            if (fanParts.Status == Library.Data.FanParts.FanStatus.OK)
+                            if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
                             }
