@@ -14,12 +14,13 @@ namespace Privatra.Comm.NetworkCamera
         NetworkError,
         PasswordError,
         Error,
-        // Names the controller (001 NetworkCameraCommUtility) uses for the same results, and the
-        // image size result, which this version never returns.
+        // The image size result the controller (001 NetworkCameraCommUtility) tells apart; this
+        // version never returns it.
+        ImageSizeError,
+        // Names the controller uses for the same results.
         OK = Success,
         AuthenticationError = PasswordError,
         TimeOutError = NetworkError,
-        ImageSizeError
     }
 
     /// <summary>

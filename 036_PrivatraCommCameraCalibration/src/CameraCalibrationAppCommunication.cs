@@ -1028,13 +1028,13 @@ namespace Privatra.Comm.CameraCalibration
         PasswordError,
         ServiceNotFound,
         Error,
-        // Names the controller (001 CameraCalibrationCommUtility) uses for the same results, and
-        // the login without a session id, which the controller sets itself.
+        // The login without a session id, which the controller (001) sets itself.
+        Conflict,
+        // Names the controller (001 CameraCalibrationCommUtility) uses for the same results.
         Sccess = Success,
         NotLogin = PasswordError,
         Failure = Error,
         Timeout = NetworkError,
-        Conflict
     }
     #endregion
 }
