@@ -1,0 +1,50 @@
+using System.Collections.Generic;
+
+namespace BRIROREN
+{
+    /// <summary>
+    /// The single instance, the lock of the data files, the installed-application entries and the
+    /// schedules' exclusion lists when a device or group goes.
+    /// </summary>
+    public partial class ClsBRIRORENDataControl
+    {
+        private static ClsBRIRORENDataControl _myInstance;
+
+        /// <summary>Serialises reading and writing of the data files.</summary>
+        private static readonly object _XmlFileLock = new object();
+
+        /// <summary>
+        /// An installed application found in the uninstall list.
+        /// </summary>
+        private class AppliInfo
+        {
+            public string name;
+            public string version;
+            public string installPath;
+        }
+
+        /// <summary>
+        /// Takes the deleted device or group (and, for a group, its devices) out of the exclusion
+        /// lists of the schedules set on its parent groups.
+        /// </summary>
+        private void DeleteParentScheduleInvalidInfo(string treeIndex, bool isGroup)
+        {
+            List<string> indexes = new List<string>();
+            indexes.Add(treeIndex);
+            if (isGroup)
+            {
+                foreach (ClsProjectorInfo projInfo in GetProjInfoList(treeIndex))
+                {
+                    indexes.Add(projInfo.Index);
+                }
+            }
+            foreach (ScheduleInfo scheduleInfo in _scheduleDataManager.GetScheduleInfo())
+            {
+                foreach (string index in indexes)
+                {
+                    _scheduleDataManager.RemoveInvalidIndex(scheduleInfo, index);
+                }
+            }
+        }
+    }
+}
