@@ -61,11 +61,6 @@ namespace TALTEREL.ProjectorInformation
             SignalControled?.Invoke(sender, new SignalControledEventArgs(this, mode));
         }
 
-        public void RaisePartsResetEvent(object sender)
-        {
-            PartsReset?.Invoke(sender, EventArgs.Empty);
-        }
-
         #endregion
 
         #region Members
