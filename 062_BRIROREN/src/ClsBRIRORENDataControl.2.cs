@@ -888,7 +888,7 @@ namespace BRIROREN
             //BRIRORENDataManagerから最新の情報を取得
             _projectorInfoDataManager.GetProjectorList();
             _projectorInfoDataManager.GetGroupList();
-            string SessionID = ClsBRIRORENDefine.SPECIAL_SESSION_ID;
+            string SessionID = ClsBRIRORENDefine.SPECIAL_SESSION_ID.ToString();
 
             //EWSコミュニケーターから情報を取得
             List<ProjectorListInfo> resultInfo;
@@ -1130,7 +1130,7 @@ namespace BRIROREN
         /// <param name="type"></param>
         private void SetConfigData(EnuConfigSettingType type)
         {
-            string SessionID = ClsBRIRORENDefine.SPECIAL_SESSION_ID;
+            string SessionID = ClsBRIRORENDefine.SPECIAL_SESSION_ID.ToString();
             if (type == EnuConfigSettingType.Initialize)
             {
                 // Initialize first writes fixed defaults to the local config: an interval of 10, a

@@ -28,7 +28,7 @@ namespace BRIROREN
         private void CreateChildOldGroup2(List<string> lstChiled, string EwsGroupId)
         {
             // 特別セッションIDと新規セッションIDを生成
-            string specialUserID = ClsBRIRORENDefine.SPECIAL_SESSION_ID;
+            string specialUserID = ClsBRIRORENDefine.SPECIAL_SESSION_ID.ToString();
             Guid newSessionID = new Guid(specialUserID);
 
             ClsGroupInfo groupInfo = new ClsGroupInfo();
@@ -169,7 +169,7 @@ namespace BRIROREN
             _projectorInfoDataManager.GetProjectorList();
 
             // 特別セッションIDと新規セッションIDを生成
-            string specialUserID = ClsBRIRORENDefine.SPECIAL_SESSION_ID;
+            string specialUserID = ClsBRIRORENDefine.SPECIAL_SESSION_ID.ToString();
             // The special session ID is also the parent ID of root-level nodes in the service
             // tree. Root groups and root projectors are added under it, and root matches compare
             // ParentId against it.

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Xml;
 
 namespace BRIROREN
 {
@@ -43,6 +44,55 @@ namespace BRIROREN
                 foreach (string index in indexes)
                 {
                     _scheduleDataManager.RemoveInvalidIndex(scheduleInfo, index);
+                }
+            }
+        }
+        /// <summary>
+        /// Removes a device with its keyword, brightness-control, error, light-ID and power-log
+        /// records.
+        /// </summary>
+        private void DeleteProjectorData(string projIndex)
+        {
+            RemoveDataNode("/BRIROREN/Projector", projIndex);
+            KeyRelation.DeleteByProjector(projIndex);
+            BrightnessRelation.DeleteByProjector(projIndex);
+            ErrorInfo.DeleteByProjector(projIndex);
+            LightIDInfo.DeleteByProjector(projIndex);
+            ElectricPowerLog.DeleteByProjector(projIndex);
+            ProjectorInfo.GetProjectorList();
+        }
+
+        /// <summary>
+        /// Removes a keyword and its assignments to devices.
+        /// </summary>
+        private void DeleteKeywordData(string keywordIndex)
+        {
+            RemoveDataNode("/BRIROREN/Keyword", keywordIndex);
+            KeyRelation.DeleteByKeyword(keywordIndex);
+            ProjectorInfo.GetKeywordList();
+        }
+
+        /// <summary>
+        /// Removes a brightness-control group and its assignments to devices.
+        /// </summary>
+        private void DeleteBrightnessControl(string brightnessIndex)
+        {
+            ProjectorInfo.SaveBrightnessCtrlToBRIRORENDataXml(brightnessIndex);
+            BrightnessRelation.DeleteByBrightnessControl(brightnessIndex);
+            ProjectorInfo.GetBrightnessControlList();
+        }
+
+        private void RemoveDataNode(string xpath, string index)
+        {
+            XmlDocument document = ProjectorInfo.XmlDocument;
+            foreach (XmlNode node in document.SelectNodes(xpath))
+            {
+                XmlNode indexNode = node.SelectSingleNode("Index");
+                if (indexNode != null && indexNode.InnerText == index)
+                {
+                    node.ParentNode.RemoveChild(node);
+                    SaveBRIRORENFile(document, ProjectorInfo.XmlFilePath, true);
+                    break;
                 }
             }
         }
