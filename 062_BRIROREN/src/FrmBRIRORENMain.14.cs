@@ -180,10 +180,10 @@ namespace BRIROREN
                     System.IO.File.Copy(sourcefile, tempFile2, true);
 
                     XmlDocument xmlDoc2 = new XmlDocument();
-                    // The copy is loaded in its external form and saved in the internal one, so
-                    // the uploaded file has the same format as the other saved files.
-                    _BRIRORENMainControl.BRIRORENDataControl.LoadBRIRORENFile(xmlDoc2, tempFile2, externalFlag: true);
-                    _BRIRORENMainControl.BRIRORENDataControl.SaveBRIRORENFile(xmlDoc2, tempFile2, externalFlag: false);                    
+                    // The stored (encrypted) copy is read and written back as plain XML for the
+                    // upload.
+                    _BRIRORENMainControl.BRIRORENDataControl.LoadBRIRORENFile(xmlDoc2, tempFile2, decrypt: true);
+                    _BRIRORENMainControl.BRIRORENDataControl.SaveBRIRORENFile(xmlDoc2, tempFile2, crypt: false);                    
 
                     // 成功したのでコピー
                     Directory.Move(sourflderpath + ".tmp", sourflderpath);
@@ -332,8 +332,8 @@ namespace BRIROREN
             System.IO.File.Copy(logDataPath, commlogPath, true);
 
             XmlDocument xmlDoc = new XmlDocument();
-            _BRIRORENMainControl.BRIRORENDataControl.LoadBRIRORENFile(xmlDoc, commlogPath, externalFlag: true);
-            _BRIRORENMainControl.BRIRORENDataControl.SaveBRIRORENFile(xmlDoc, commlogPath, externalFlag: false);
+            _BRIRORENMainControl.BRIRORENDataControl.LoadBRIRORENFile(xmlDoc, commlogPath, decrypt: true);
+            _BRIRORENMainControl.BRIRORENDataControl.SaveBRIRORENFile(xmlDoc, commlogPath, crypt: false);
             //备份swa情报
             if (Directory.Exists(Path.Combine(advanceWarningPath, SWA700_SEND_FOLDERNAME)))
             {
@@ -617,7 +617,7 @@ namespace BRIROREN
             // at least one entry.
             if (logdata.Length != 0)
             {
-                _BRIRORENMainControl.BRIRORENDataControl.SaveBRIRORENFileBom(xmlDoc, commlogPath, externalFlag: false);
+                _BRIRORENMainControl.BRIRORENDataControl.SaveBRIRORENFileBom(xmlDoc, commlogPath, crypt: false);
                 
                 if (Directory.Exists(swa700LogsendFolderPath))
                 {
@@ -682,7 +682,7 @@ namespace BRIROREN
 
                 string tempFile = Path.Combine(sourceFolderPath + ".tmp", tempFileName);
 
-                _BRIRORENMainControl.BRIRORENDataControl.SaveBRIRORENFileBom(xmlDoc, tempFile, externalFlag: false);
+                _BRIRORENMainControl.BRIRORENDataControl.SaveBRIRORENFileBom(xmlDoc, tempFile, crypt: false);
 
                 //20180829 对swa700log日志文件接收NetworkDiag.json的文件（一个文件保持一天的数据，12：01接受）
                 System.DateTime time = new System.DateTime(System.DateTime.Now.Year, System.DateTime.Now.Month, System.DateTime.Now.Day, 12, 0, 0);

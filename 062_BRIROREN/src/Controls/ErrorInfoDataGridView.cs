@@ -40,7 +40,7 @@ namespace BRIROREN.Controls
         {
             // Captures the shared data-control instance that SetRowData reads projector names,
             // addresses and models from.
-            _brirorenDataControl = BRIROREN.Data.ClsBRIRORENDataControl.GetInstance();
+            _brirorenDataControl = BRIROREN.ClsBRIRORENDataControl.GetInstance();
             // Created stopped (both times Infinite); it only fires after ListChanged arms it as a
             // one-shot.
             _updateTimer = new System.Threading.Timer(update, null, System.Threading.Timeout.Infinite, System.Threading.Timeout.Infinite);
@@ -172,7 +172,7 @@ namespace BRIROREN.Controls
 
                 if (null == this._errorProjInfoList) return;
                 // ログ最大件数が2000件なので念のため2100件まで表示対象とする
-                BRIROREN.Data.ClsErrorProjectorInfo[] errorProjectorInfoArray = this._errorProjInfoList.ToArray();
+                BRIROREN.ClsErrorProjectorInfo[] errorProjectorInfoArray = this._errorProjInfoList.ToArray();
                 // Caps the rebuild at 2100 rows; with 2500 entries only the newest 2100 are shown.
                 int iCount = (errorProjectorInfoArray.Length > 2100) ? 2100 : errorProjectorInfoArray.Length;
 
@@ -186,7 +186,7 @@ namespace BRIROREN.Controls
                     for (int i = 0; i < iCount; i++)
                     {
                         // 新しい情報を上に表示させる
-                        BRIROREN.Data.ClsErrorProjectorInfo info = errorProjectorInfoArray[nIndex - i];
+                        BRIROREN.ClsErrorProjectorInfo info = errorProjectorInfoArray[nIndex - i];
                         DataGridViewRow newRow = SetRowData(info);
                         rows[i] = newRow;
 
@@ -236,7 +236,7 @@ namespace BRIROREN.Controls
         /// </summary>
         /// <param name="operation"></param>
         /// <param name="info"></param>
-        public void operationDataGrid(BRIROREN.Data.EnuListOperation operation, BRIROREN.Data.ClsErrorProjectorInfo info)
+        public void operationDataGrid(BRIROREN.Data.EnuListOperation operation, BRIROREN.ClsErrorProjectorInfo info)
         {
             switch (operation)
             {
@@ -274,7 +274,7 @@ namespace BRIROREN.Controls
         /// DataGridの表示を削除
         /// </summary>
         /// <param name="info"></param>
-        private void removeDataGridCore(BRIROREN.Data.ClsErrorProjectorInfo info)
+        private void removeDataGridCore(BRIROREN.ClsErrorProjectorInfo info)
         {
             if (info == null)
             {
@@ -296,7 +296,7 @@ namespace BRIROREN.Controls
         /// DataGridの表示を追加
         /// </summary>
         /// <param name="info"></param>
-        public void addDataGridCore(BRIROREN.Data.ClsErrorProjectorInfo info)
+        public void addDataGridCore(BRIROREN.ClsErrorProjectorInfo info)
         {
             try
             {
@@ -327,7 +327,7 @@ namespace BRIROREN.Controls
         /// <param name="info">エラープロジェクタ情報</param>
         /// <returns>ErrorInfoDataGridView</returns>
         ///
-        private System.Windows.Forms.DataGridViewRow SetRowData(BRIROREN.Data.ClsErrorProjectorInfo info)
+        private System.Windows.Forms.DataGridViewRow SetRowData(BRIROREN.ClsErrorProjectorInfo info)
         {
             System.Windows.Forms.DataGridViewRow newRow = new System.Windows.Forms.DataGridViewRow();
             // CreateCells builds cells from this grid's columns, so SetValues must supply values
