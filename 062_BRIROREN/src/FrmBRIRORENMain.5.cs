@@ -405,7 +405,7 @@ namespace BRIROREN
 			// thread that raised the event.
 			MethodInvoker mi = new MethodInvoker(delegate ()
 			{
-				if (TabControl_Main.SelectedIndex == (int)ClsBRIRORENDefine.TAB_PAGE.TAB_PAGE_MAP)
+				if (TabControl_Main.SelectedIndex == (int)BRIROREN.Data.Define.MainTabCount.Map)
 				{
 					int nRootGroupIndex = 20000;
 					if ((string)TabControl_Map.SelectedTab.Tag != null && (string)TabControl_Map.SelectedTab.Tag != string.Empty)
@@ -611,7 +611,7 @@ namespace BRIROREN
 
 		private void MapDeviceScheduleUpdate(BRIROREN.Data.ScheduleDataManager.ScheduleChangedEventArgs e)
 		{
-			if (TabControl_Main.SelectedIndex == (int)ClsBRIRORENDefine.TAB_PAGE.TAB_PAGE_MAP)
+			if (TabControl_Main.SelectedIndex == (int)BRIROREN.Data.Define.MainTabCount.Map)
 			{
 				TreeNode node = GetTreeNode(e.SettingIndex, TreeView_Map.Nodes);
 				//スケジュール状態の更新
