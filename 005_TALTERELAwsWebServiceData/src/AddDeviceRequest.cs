@@ -3,7 +3,6 @@ using System.Runtime.Serialization;
 
 using TALTEREL.RemoteInterface.Data;
 using TALTEREL.ProjectorInformation;
-using TALTEREL.ProjectorData.DbAccess;
 using TALTEREL.UserList;
 
 namespace TALTEREL.AwsWebService.Data {

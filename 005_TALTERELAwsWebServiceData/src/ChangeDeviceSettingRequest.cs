@@ -3,7 +3,6 @@ using System.Runtime.Serialization;
 
 using TALTEREL.ProjectorInformation;
 using TALTEREL.RemoteInterface.Data;
-using TALTEREL.ProjectorData.DbAccess;
 using TALTEREL.UserList;
 
 namespace TALTEREL.AwsWebService.Data {

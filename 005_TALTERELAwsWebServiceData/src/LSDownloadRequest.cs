@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.Serialization;
+using TALTEREL.RemoteInterface.Data;
 
 namespace TALTEREL.AwsWebService.Data {
     /// <summary>

@@ -14,10 +14,10 @@ namespace TALTEREL.AwsWebService.Data.Data_API
         /// This backing field is not serialized itself. Only the Type property below is a data
         /// member.
         /// </summary>
-        GetDeviceNodeType _type;
+        DeviceNodeType _type;
 
         [DataMember()]
-        public GetDeviceNodeType Type
+        public DeviceNodeType Type
         {
             get
             {

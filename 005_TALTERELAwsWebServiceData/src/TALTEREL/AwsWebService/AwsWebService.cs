@@ -9,9 +9,8 @@ using TALTEREL.RemoteInterface.Data;
 using TALTEREL.RemoteInterface.Data.Data_API;
 using System.IO;
 using TALTEREL.AwsWebService.Data.Data_API;
-using TALTEREL.PjmcLinkData.Data;
-using TALTEREL.PjmcLinkData.Response;
-using ErrorId = TALTEREL.PjmcLinkData.Data.ErrorId;
+using EWS.Data;
+using EWS.Response;
 
 namespace TALTEREL.AwsWebService
 {
@@ -2196,7 +2195,7 @@ namespace TALTEREL.AwsWebService
             List<DeviceInfo> deviceInfoList;
 
             AwsRemoteClient remote = new AwsRemoteClient();
-            ErrorId errorId = remote.GetProjectorListForPJMC(out deviceInfoList);
+            EWS.Data.ErrorId errorId = remote.GetProjectorListForPJMC(out deviceInfoList);
 
             DeviceInfoListResponse response = new DeviceInfoListResponse()
             {
