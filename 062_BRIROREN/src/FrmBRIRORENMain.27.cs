@@ -16,7 +16,7 @@ using SyvaLin;
 using TALTEREL.Gui.Window;
 using TALTEREL.RemoteInterface.Data;
 using Ionic.Zip;
-using CommandListScheduleInfo = BRIROREN.Data.CommandListScheduleInfo;
+using CommandListScheduleInfo = BRIROREN.CommandListScheduleInfo;
 
 namespace BRIROREN
 {
@@ -42,7 +42,7 @@ namespace BRIROREN
             // アクションによって、EWSに登録したコマンドリスト情報をACT-MMSのコマンドリストに反映させる
             for (int i = 0; i < commandLists.Count; i++)
             {
-                Data.CommandListScheduleInfo rScheduleInfo = new Data.CommandListScheduleInfo();
+                CommandListScheduleInfo rScheduleInfo = new CommandListScheduleInfo();
                 rScheduleInfo.ScheduleIndex = commandLists[i].ScheduleIndex;
                 // DeviceID is kept as a string because it is matched against the group EwsGroupId
                 // strings.
@@ -53,10 +53,10 @@ namespace BRIROREN
                 rScheduleInfo.ActionTime = commandLists[i].ActionTime;
 
                 List<TALTEREL.RemoteInterface.Data.CommandListInfo> sendCommandList = commandLists[i].CommandList;
-                List<Data.CommandData> receiveCommandList = new List<Data.CommandData>();
+                List<CommandData> receiveCommandList = new List<CommandData>();
                 for (int cnt = 0; cnt < sendCommandList.Count; cnt++)
                 {
-                    Data.CommandData rData = new Data.CommandData();
+                    CommandData rData = new CommandData();
                     rData.Command = sendCommandList[cnt].Command;
                     rData.Interval = sendCommandList[cnt].Time;
                     receiveCommandList.Add(rData);
