@@ -2594,7 +2594,7 @@ namespace BRIROREN
                     {
                         // Image state changes only while connected. On any other connect status,
                         // the previous state is kept.
-                        if (modelInfo.ImageDistSupport == EnuImageDistSupport.NonSupporting ||
+                        if (modelInfo.ImageDistSupport == EnuImageDistSupport.NotSupporting ||
                             projInfo.InfoStatus == EnuInfoStatus.MODEL_DIFFERENT ||
                             projInfo.InfoStatus == EnuInfoStatus.NETWORK_ERROR ||
                             projInfo.InfoStatus == EnuInfoStatus.NO_INFO)
@@ -2653,7 +2653,7 @@ namespace BRIROREN
                     //サイネージ設定対応
                     if (dataInfo.ConnectStatus == TALTEREL.ProjectorInformation.ProjectorConnectStatus.Connect)
                     {
-                        if (modelInfo.SignageSupport == EnuSignageSupport.Supporting)
+                        if (modelInfo.SignageSupport == (int)EnuSignageSupport.Supporting)
                         {
                             projInfo.SignageSetting = "---";
 
@@ -2688,7 +2688,7 @@ namespace BRIROREN
                     //コンテンツリスト対応
                     if (dataInfo.ConnectStatus == TALTEREL.ProjectorInformation.ProjectorConnectStatus.Connect)
                     {
-                        if (modelInfo.ContentListSupport == EnuContentListSupport.Supporting)
+                        if (modelInfo.ContentListSupport == (int)EnuContentListSupport.Supporting)
                         {
                             // When the poll brought no contents, they are fetched again directly.
                             // The same mode-tag parsing rules and length limits as above apply.
@@ -2789,7 +2789,7 @@ namespace BRIROREN
                     //コンテンツ名
                     if ((dataInfo.ConnectStatus == TALTEREL.ProjectorInformation.ProjectorConnectStatus.Connect) &&
                         (modelInfo.CategoryStatus == EnuCategoryStatus.FlatPanel) &&
-                        (modelInfo.ContentListSupport == EnuContentListSupport.Supporting))
+                        (modelInfo.ContentListSupport == (int)EnuContentListSupport.Supporting))
                     {
                         // Same throwaway-copy pattern as geometry. Only the contents name is
                         // copied back.

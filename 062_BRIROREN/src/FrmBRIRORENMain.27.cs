@@ -369,7 +369,7 @@ namespace BRIROREN
                 ClsBRIRORENModelInfo modelInfo = _BRIRORENMainControl.BRIRORENDataControl.ModelInfo.GetModelInfo(rInfo.ModelName);
                 // Models with no model info or not in Normal category status are left out of the
                 // update list.
-                if (modelInfo == null || modelInfo.CategoryStatus != EnuBRIRORENModelInfoCategoryStatus.Normal)
+                if (modelInfo == null || modelInfo.CategoryStatus != EnuCategoryStatus.Projector)
                 {
                     continue;
                 }
