@@ -134,7 +134,7 @@ namespace BRIROREN {
                     // The operation type is set to SCHEDULE before the info is stored as the last
                     // delivery and attached to the job.
                     info.OpeType = SignageDataManager.OperationType.SCHEDULE;
-                    this._brirorenDataControl.Signage.SetLastContentDeliveryInformation(info);
+                    _brirorenDataControl.Signage.SetLastContentDeliveryInformation(info);
                     this._scheduleInfo.CommandInfos[0].Data = info;
                     //V5.0 END　映像入力切り替え指示登録
                 } else if (ClsBRIRORENMisc.GetEnuPJLinkCommand(_scheduleInfo.CommandInfos[0].CmdStr) == EnuPJLinkCommand.FlatOperation) {
@@ -146,7 +146,7 @@ namespace BRIROREN {
 
                     // The FP operation type is switched to SCHEDULE before the device list is read
                     // and saved; OK and Cancel both set it back to EDITOR.
-                    this._brirorenDataControl.FPContents.SetFlatOperationType(FlatOperationType.SCHEDULE);
+                    _brirorenDataControl.FPContents.SetFlatOperationType(FlatOperationType.SCHEDULE);
                     var data = this._fpContentsListView.GetFPDeviceDeliveryList();
                     // SaveDeviceInfoList returning false keeps the dialog open and leaves the job
                     // unsaved.

@@ -177,7 +177,7 @@ namespace BRIROREN
 
         private List<ClsProjectorInfo> _targetlist = new List<ClsProjectorInfo>();
 
-        private ClsBRIRORENDataControl _brirorenDataControl;
+        private static ClsBRIRORENDataControl _brirorenDataControl;
 
         private List<ClsProjectorInfo> _targetDevicelist = new List<ClsProjectorInfo>();
         private FPDeviceList _fpTargetDevicelist = new FPDeviceList();
@@ -578,7 +578,7 @@ namespace BRIROREN
             // devices, starting at 1.
             foreach (ClsProjectorInfo info in this._targetDevicelist)
             {
-                ClsBRIRORENModelInfo model = this._brirorenDataControl.ModelInfo.GetModelInfo(info.ModelName);
+                ClsBRIRORENModelInfo model = _brirorenDataControl.ModelInfo.GetModelInfo(info.ModelName);
                 if (model == null || (model.ContentListSupport == 1 && info.FP_UsbInfo != "ERROR"))
                 {
                     FPDeviceInfo item = new FPDeviceInfo();
@@ -726,7 +726,7 @@ namespace BRIROREN
 
             foreach (ClsProjectorInfo info in this._telopTargetDevicelist)
             {
-                ClsBRIRORENModelInfo model = this._brirorenDataControl.ModelInfo.GetModelInfo(info.ModelName);
+                ClsBRIRORENModelInfo model = _brirorenDataControl.ModelInfo.GetModelInfo(info.ModelName);
 
                 // An unknown model is listed, the same as in the flat-content list. The row number
                 // restarts at 1 because check was reset to 0.
@@ -819,7 +819,7 @@ namespace BRIROREN
             // Support checks use the projector chosen by the tree index. If no projector is found,
             // every action stays in its default state. If the projector's model is unknown, every
             // model-dependent action is greyed out.
-            ClsProjectorInfo projInfo = this._brirorenDataControl.ProjectorInfo.GetProjInfo(this._TreeIndex);
+            ClsProjectorInfo projInfo = _brirorenDataControl.ProjectorInfo.GetProjInfo(this._TreeIndex);
             if (projInfo != null)
             {
                 ClsBRIRORENModelInfo model = _brirorenDataControl.ModelInfo.GetModelInfo(projInfo.ModelName);
