@@ -66,7 +66,7 @@ namespace BRIROREN
 			{
 				this._bActivationValid = true;
 			}
-			if (EnuPropertyMode.NEW == this._PropertyMode)
+			if (EnuPropertyMode.CREATE == this._PropertyMode)
 			{
 				this.TabControl_ProjectorProperty.TabPages.Remove(this.TabPage_DetailInfo);
 				this.TabControl_ProjectorProperty.TabPages.Remove(this.TabPage_EWSStatus);

@@ -3445,8 +3445,8 @@ namespace BRIROREN
                                     // Convert.ToInt32 with base 2 throws on any character other
                                     // than '0' or '1', which ends the update in the catch. A null
                                     // SelfDiag throws at the Length check above.
-                                    int temp = Convert.ToInt32(info.SelfDiag.Substring(i * 8, 8), 2);
-                                    selfDiag += temp.ToString("X2");
+                                    int value = Convert.ToInt32(info.SelfDiag.Substring(i * 8, 8), 2);
+                                    selfDiag += value.ToString("X2");
                                 }
                             }
                             else

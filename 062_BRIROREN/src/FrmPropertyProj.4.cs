@@ -368,7 +368,7 @@ namespace BRIROREN
         if (errorInfo != projInfo.ErrorInfo)
           FrmPropertyProj._DataControl.ProjectorInfo.UpdateProjectorErrorInfo(projInfo);
         // Store updates happen only when the command returns 0.
-        if (projInfo.ErrorState != EnuErrorState.Normal && errorInfo != projInfo.ErrorInfo)
+        if (projInfo.ErrorState != EnuErrorStates.Normal && errorInfo != projInfo.ErrorInfo)
           this.AddErrorProjInfo(projInfo);
       }
       return result;
@@ -462,7 +462,7 @@ namespace BRIROREN
           }
         }
       }
-      this.Updated((object) this._ProjInfo);
+      this.Updated(this._ProjInfo);
       this._AddProjDetailInfoInvoke();
       this._SetAutoSizeColumnsModeInvoke(this.DataGridView_DetailInfo);
       this.setAfterControl();

@@ -489,7 +489,7 @@ namespace BRIROREN
 
                     // Service registration and the close of the form happen only in add mode; in
                     // other modes only the key code is set.
-                    if (this._PropertyMode == EnuPropertyMode.ADD)
+                    if (this._PropertyMode == EnuPropertyMode.CREATE)
                     {
                         if (this.chkEWSRegist.Checked)
                         {
@@ -669,7 +669,7 @@ namespace BRIROREN
                         RegistNewProjInfo();
 
                         // The error information was recording.
-                        if (this._ProjInfo.ErrorState != ErrorStatus.Normal)
+                        if (this._ProjInfo.ErrorState != EnuErrorStates.Normal)
                         {
                             AddErrorProjInfo(this._ProjInfo);
                         }	

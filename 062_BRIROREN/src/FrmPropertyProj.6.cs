@@ -412,7 +412,7 @@ namespace BRIROREN
 
 				//プロジェクター情報登録
                 RegistNewProjInfo();
-                if (_ProjInfo.ErrorState != EnuErrorState.NORMAL)
+                if (_ProjInfo.ErrorState != EnuErrorStates.Normal)
                 {
                     AddErrorProjInfo(_ProjInfo);
                 }
@@ -1017,7 +1017,7 @@ namespace BRIROREN
 				//サイネージコンテンツ削除
 				_DataControl.Signage.DeleteSignageContents(_ProjInfo.Index);
 
-				if (_ProjInfo.ErrorState != EnuErrorState.NORMAL)
+				if (_ProjInfo.ErrorState != EnuErrorStates.Normal)
 				{
 					AddErrorProjInfo(_ProjInfo);
 				}

@@ -446,7 +446,7 @@ namespace BRIROREN
 				// In new-device mode only the test-and-register button shows. Otherwise only the
 				// re-update button and separator show. The enabled argument does not affect
 				// visibility.
-				bool flag = this._PropertyMode == EnuPropertyMode.NEWPROJ;
+				bool flag = this._PropertyMode == EnuPropertyMode.CREATE;
 				if (flag)
 				{
 					this.Button_ReUpdateProperty.Visible = false;

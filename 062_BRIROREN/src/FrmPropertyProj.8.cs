@@ -169,7 +169,7 @@ namespace BRIROREN
 		private void GetFailSoftControl(bool bEnable)
 		{
 			// セッティングモードは対象外
-			if (this._PropertyMode == EnuPropertyMode.REGIST)
+			if (this._PropertyMode == EnuPropertyMode.CREATE)
 			{
 				return;
 			}
@@ -244,7 +244,7 @@ namespace BRIROREN
 					// At most one checkbox ends up checked: NONE clears both, HOT_PLUG checks
 					// hotplug, and HOT_PLUG_POWER_ON checks power-on. Any other mode leaves the
 					// checkboxes and HotplugControl unchanged.
-					if (peojectorInfo.NoSignalControl == SignalControlMode.NONE)
+					if (peojectorInfo.NoSignalControl == SignalControlMode.None)
 					{
 						CheckBox_HotplugControl.Checked = false;
 						CheckBox_PowerOnControl.Checked = false;
@@ -465,7 +465,7 @@ namespace BRIROREN
 
 		private System.Windows.Forms.DialogResult _ShowMessageInsert(string msg, string title, MessageBoxButtons buttons, MessageBoxIcon icon, string insert,bool flag)
 		{
-			return ClsBRIRORENMisc.ShowMessage(msg, title, buttons, icon, insert, flag);
+			return ClsBRIRORENMisc.ShowMessage(msg, title, buttons, icon, MessageBoxDefaultButton.Button1, insert);
 		}
 
 		/// <summary>

@@ -96,7 +96,7 @@ namespace BRIROREN {
 
             getOperationSetting();
             try {
-                if (_EditMode == EnuEditMode.NEW) {
+                if (_EditMode == EnuEditMode.CREATE) {
 
                     // Only a new job gets a tree index and a fresh ScheduleIndex; an edited job
                     // keeps its own, so the update below replaces the same entry.
@@ -211,7 +211,7 @@ namespace BRIROREN {
                 }
                 // V5.0 END 画像配信機能
 
-                if (_EditMode == EnuEditMode.NEW) {
+                if (_EditMode == EnuEditMode.CREATE) {
                     //マップ情報リセットして再登録
                     _scheduleInfoMap.Clear();
                     // With target devices or groups, one job is added per target, and
