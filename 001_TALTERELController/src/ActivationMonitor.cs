@@ -109,7 +109,7 @@ namespace TALTEREL.Controller
                 // Active needs all three: the call succeeded, the native error code is zero and
                 // the status is Active; any other outcome, a failed read included, is reported as
                 // expired.
-                if (currentError == ErrorId.Success && currentLicenseInfo.ErrorID == 0 && currentLicenseInfo.Status == LicenseStatus.Active)
+                if (currentError == ErrorId.Success && currentLicenseInfo.ErrorID == 0 && currentLicenseInfo.Status == LicenseStatus.Activated)
                 {
                     OnLicenseActive(new LicenseEventArgs(currentLicenseInfo));
                 }
@@ -437,7 +437,7 @@ namespace TALTEREL.Controller
                 if (currentError == ErrorId.Success)
                 {
                     _beforeLicenseInfo = currentLicenseInfo;
-                    if (currentLicenseInfo.ErrorID == (int)LicenseInfoStatusSuccess.StatusSuccess && currentLicenseInfo.Status == LicenseStatus.Active)
+                    if (currentLicenseInfo.ErrorID == (int)LicenseInfoStatusSuccess.StatusSuccess && currentLicenseInfo.Status == LicenseStatus.Activated)
                     {
                         OnLicenseActive(new LicenseEventArgs(currentLicenseInfo));
                     }
@@ -609,7 +609,7 @@ namespace TALTEREL.Controller
                 if (currentError == ErrorId.Success)
                 {
                     _beforeLicenseInfo = currentLicenseInfo;
-                    if (currentLicenseInfo.ErrorID == (int)LicenseInfoStatusSuccess.StatusSuccess && currentLicenseInfo.Status == LicenseStatus.Active)
+                    if (currentLicenseInfo.ErrorID == (int)LicenseInfoStatusSuccess.StatusSuccess && currentLicenseInfo.Status == LicenseStatus.Activated)
                     {
                         OnLicenseActive(new LicenseEventArgs(currentLicenseInfo));
                     }

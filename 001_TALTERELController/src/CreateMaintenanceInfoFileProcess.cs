@@ -2913,11 +2913,11 @@ namespace TALTEREL.Controller
 
             string date_filedata_format = _TEMPAC_FILEDATA_DATE_FORMAT_EN;
 
-            if (lk == LanguageKind.JP)
+            if (lk == LanguageKind.Japanese)
             {
                 date_filedata_format = _TEMPAC_FILEDATA_DATE_FORMAT_JP;
             }
-            else if (lk == LanguageKind.ZH)
+            else if (lk == LanguageKind.Chinese)
             {
                 date_filedata_format = _TEMPAC_FILEDATA_DATE_FORMAT_ZH;
             }
@@ -3044,7 +3044,7 @@ namespace TALTEREL.Controller
         {
             try
             {
-                string tmpSrcFolder = Path.Combine(srcfolder, ResourceManager.Instance.ResourceInfo.GetLanguage() == LanguageKind.JP ? "ja" : "en");
+                string tmpSrcFolder = Path.Combine(srcfolder, ResourceManager.Instance.ResourceInfo.GetLanguage() == LanguageKind.Japanese ? "ja" : "en");
                 string srcFile = Directory.GetFiles(tmpSrcFolder)[0];
                 string dstFile = Path.Combine(dstfolder, Path.GetFileName(srcFile));
                 if (!Directory.Exists(dstfolder))

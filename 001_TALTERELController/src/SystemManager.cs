@@ -1743,7 +1743,7 @@ namespace TALTEREL.Controller
             bool ret = false;
             // Conversion runs only for English. For other languages the list is left as it is and
             // false is returned.
-            if (ResourceManager.Instance.ResourceInfo.GetLanguage() == LanguageKind.EN)
+            if (ResourceManager.Instance.ResourceInfo.GetLanguage() == LanguageKind.English)
             {
                 ret = true;
                 for (var i = 0; i < logList.Count; i++)

@@ -46,7 +46,7 @@ namespace TALTEREL.Controller.Process
                     "★★★★★映像信号制御開始 IPアドレス：{0} mode：{1}★★★★★", device.IpAddress, mode.ToString()));
 
                 // 映像信号制御を行わない場合
-                if (SignalControlMode.NotControl == mode)
+                if (SignalControlMode.None == mode)
                 {
                     writeTrace(string.Format(
                         "映像信号制御は行わない IPアドレス：{0}", device.IpAddress));

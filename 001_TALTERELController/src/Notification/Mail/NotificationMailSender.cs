@@ -318,7 +318,7 @@ namespace TALTEREL.Controller.Notification.Mail
 			SmtpClient client = null;
 			switch (type)
 			{
-				case SmtpAuthenticationType.Authentication:
+				case SmtpAuthenticationType.SmtpAuthentication:
 					// The as-cast yields null when the stored config is not the expected type, and
 					// the next line would then throw.
 					SmtpAuthenticationConfig smtpAuthentication = smtpServerConfig.AuthenticationConfig as SmtpAuthenticationConfig;
@@ -327,7 +327,7 @@ namespace TALTEREL.Controller.Notification.Mail
 					TALTEREL.Smtp.AuthenticationType authType = TALTEREL.Smtp.AuthenticationType.None;
 					switch(smtpAuthentication.Mechanism)
 					{
-						case SmtpAuthenticationMechanism.CramMD5:
+						case SmtpAuthenticationMechanism.CramMd5:
 							authType = TALTEREL.Smtp.AuthenticationType.SmtpCramMd5;
 							break;
 						case SmtpAuthenticationMechanism.Login:
@@ -355,7 +355,7 @@ namespace TALTEREL.Controller.Notification.Mail
 						popBeforeSmtp.PopServer.UserName,
 						popBeforeSmtp.PopServer.Password);
 					break;
-				case SmtpAuthenticationType.WithoutAuthentication:
+				case SmtpAuthenticationType.None:
 					client = new SmtpClient(
 						TALTEREL.Smtp.AuthenticationType.None, 
 						smtpServerConfig.ServerName,

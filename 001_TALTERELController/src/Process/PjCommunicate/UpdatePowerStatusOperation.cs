@@ -128,7 +128,7 @@ namespace TALTEREL.Controller.Process.PjCommunicate
             ErrorType error = GetErrorType(partsDef.Type);
             // A definition type that maps to ErrorType.None produces no error, and callers must
             // accept null.
-            if (error != ErrorType.None && partsData is ContinuousOperationPartsData)
+            if (error != ErrorType.Undefined && partsData is ContinuousOperationPartsData)
             {
                 // 常時ON連続動作
                 ContinuousOperationPartsData continuousPartsData = (ContinuousOperationPartsData)partsData;

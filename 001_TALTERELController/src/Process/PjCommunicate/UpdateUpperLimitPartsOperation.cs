@@ -118,7 +118,7 @@ namespace TALTEREL.Controller.Process.PjCommunicate
             // A part type with none of TYPE_06, TYPE_07 or TYPE_08 set gives no error status, and
             // the caller skips the null.
             ProjectorInformation.ErrorType type = this.GetErrorType(partsDef.Type);
-            if (ProjectorInformation.ErrorType.None != type)
+            if (ProjectorInformation.ErrorType.Undefined != type)
             {
                 return new ProjectorInformation.ErrorStatus(type, partsDef.DetailMessageId, partsDef.ProcedureMessageId, new ProjectorInformation.ErrorStatusValue(partsData));
             }
@@ -147,7 +147,7 @@ namespace TALTEREL.Controller.Process.PjCommunicate
                 return ProjectorInformation.ErrorType.Type08;
             }
 
-            return ProjectorInformation.ErrorType.None;
+            return ProjectorInformation.ErrorType.Undefined;
         }
         #endregion
     }
