@@ -23,11 +23,11 @@ namespace TALTEREL.Controller.Process.PjCommunicate
 			// mute command the model defines, checked in this order.
 			if (_internalDataList[0].IsValueValid)
 			{
-				if (projectorInfo.ModelInformation.InternalDataList.List.Any(item => item.CommandId == InternalDataId.AVMuteStatus))
+				if (projectorInfo.ModelInformation.InternalDataList.List.Any(item => item.InternalDataId == InternalDataId.AVMuteStatus))
 				{
 					_internalDataList[0].Value = PjCommUtility.ConvertAvMuteStatusFromMISCommandResponse(_internalDataList[0].Value);
 				}
-				else if (projectorInfo.ModelInformation.InternalDataList.List.Any(item => item.CommandId == InternalDataId.FPAVMuteStatus))
+				else if (projectorInfo.ModelInformation.InternalDataList.List.Any(item => item.InternalDataId == InternalDataId.FPAVMuteStatus))
 				{
 					_internalDataList[0].Value = PjCommUtility.ConvertFPAvMuteStatusFromMISCommandResponse(_internalDataList[0].Value);
 				}

@@ -53,7 +53,7 @@ namespace TALTEREL.Controller.Process.PjCommunicate
 
                 // Models that report power through the MIS command or the watchdog use a different
                 // response layout, so they need their own conversion.
-                if (projectorInfo.ModelInformation.InternalDataList.List.Any(item => item.CommandId == InternalDataId.PowerStatusMisCommand || item.CommandId == InternalDataId.WatchDogPowerStatus))
+                if (projectorInfo.ModelInformation.InternalDataList.List.Any(item => item.InternalDataId == InternalDataId.PowerStatusMisCommand || item.InternalDataId == InternalDataId.WatchDogPowerStatus))
                 {
                     // 電源状態 (MISコマンド) or WatchDogからの
                     _internalDataList[0].Value = PjCommUtility.ConvertPowerStatusFromMISCommandResponse(_internalDataList[0].Value);
