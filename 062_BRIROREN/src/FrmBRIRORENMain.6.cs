@@ -540,7 +540,7 @@ namespace BRIROREN
         /// </summary>
         private void ChangeMapGroupImagePath()
         {
-            string imagePath = Path.Combine(Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), CommonConstant.LORVOLIN_FOLDERNAME), CommonConstant.PJMC_FOLDERNAME), "Temp");
+            string imagePath = Path.Combine(Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), LORVOLIN_FOLDERNAME), PJMC_FOLDERNAME), "Temp");
             try
             {
                 for (int i = 0; i < this._BRIRORENMainControl.BRIRORENDataControl.ProjectorInfo.GroupList.Count; i++)

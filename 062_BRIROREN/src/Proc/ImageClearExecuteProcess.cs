@@ -69,7 +69,7 @@ namespace BRIROREN.Proc
 					// queued.
 					this.DoneOnce( this, new DoneOnceEventArgs( projInfo, DoneOnceEventArgs.Results.NotSupporting ) ); continue ;
 				}
-				if ( modelInfo.ImageDistSupport == EnmImageDistSupport.Unsupported )
+				if ( modelInfo.ImageDistSupport == EnuImageDistSupport.NotSupporting )
 				{
 					this.DoneOnce( this, new DoneOnceEventArgs( projInfo, DoneOnceEventArgs.Results.NotSupporting ) ); continue ;
 				}

@@ -204,7 +204,7 @@ namespace BRIROREN.Proc
 					this.DoneOnce( this, new OnceEventArgs( projInfo, OnceEventArgs.Results.NotSupporting ) );
 					continue ;
 				}
-				if ( modelInfo.ImageDistSupport == EnmImageDistSupport.Unsupported )
+				if ( modelInfo.ImageDistSupport == EnuImageDistSupport.NotSupporting )
 				{
 					this.DoneOnce( this, new OnceEventArgs( projInfo, OnceEventArgs.Results.NotSupporting ) );
 					continue ;

@@ -6,7 +6,7 @@ using System.IO;
 
 namespace BRIROREN.Property
 {
-    public class BsLib2Wrapper
+    public unsafe class BsLib2Wrapper
     {
         #region public クラス
         public class ClsBsLib2Info

@@ -357,7 +357,7 @@ namespace BRIROREN.View
                         BackgroundImage = Properties.Resources.Group_map;
                         lblDeviceName.Text = info.Name;
                     }
-                    else if (info.CategoryStatus == (byte)EnuCategoryStatus.FlatPanelProjector)
+                    else if (info.CategoryStatus == (byte)EnuCategoryStatus.FlatPanel_Projector)
                     {
                         BackgroundImage = Properties.Resources.FlatPanel_Projector_map;
                         lblDeviceName.Text = info.Name;
@@ -511,7 +511,7 @@ namespace BRIROREN.View
                             pbxIconInfo.Image = Properties.Resources.Group;
                         }
                     }
-                    else if (info.CategoryStatus == (byte)EnuCategoryStatus.FlatPanelProjector)
+                    else if (info.CategoryStatus == (byte)EnuCategoryStatus.FlatPanel_Projector)
                     {
                         lblDeviceName.Text = info.Name;
 
