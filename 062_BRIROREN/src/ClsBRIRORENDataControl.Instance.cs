@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Xml;
 
 namespace BRIROREN
@@ -94,6 +95,34 @@ namespace BRIROREN
                     SaveBRIRORENFile(document, ProjectorInfo.XmlFilePath, true);
                     break;
                 }
+            }
+        }
+        /// <summary>
+        /// A device or group that moves to another group leaves the exclusion lists of the
+        /// schedules set on its former parents.
+        /// </summary>
+        public void UpdateParentScheduleInvalidIndex(string treeIndex)
+        {
+            DeleteParentScheduleInvalidInfo(treeIndex, ClsBRIRORENMisc.GetTreeKind(treeIndex) == EnuTreeKind.GROUP);
+        }
+
+        /// <summary>
+        /// Copies a folder with its sub-folders, overwriting; a missing source copies nothing.
+        /// </summary>
+        private static void CopyDirectory(string srcPath, string dstPath)
+        {
+            if (!Directory.Exists(srcPath))
+            {
+                return;
+            }
+            Directory.CreateDirectory(dstPath);
+            foreach (string file in Directory.GetFiles(srcPath))
+            {
+                File.Copy(file, Path.Combine(dstPath, Path.GetFileName(file)), true);
+            }
+            foreach (string directory in Directory.GetDirectories(srcPath))
+            {
+                CopyDirectory(directory, Path.Combine(dstPath, Path.GetFileName(directory)));
             }
         }
     }
