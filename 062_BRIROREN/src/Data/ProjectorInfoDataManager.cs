@@ -12,7 +12,7 @@ namespace BRIROREN.Data
     /// <summary>
     /// プロジェクタ情報管理クラス
     /// </summary>
-    public class ProjectorInfoDataManager : BRIRORENDataManager
+    public partial class ProjectorInfoDataManager : BRIRORENDataManager
     {
         #region 定数
         /// <summary>
