@@ -190,8 +190,9 @@ namespace RennoTo
                 }
                 else
                 {
-                    ClsHttpClient.Instance.ClientHandler.UseProxy = false;
+                    // Proxy before UseProxy: Mono's handler refuses any Proxy value once UseProxy is false.
                     ClsHttpClient.Instance.ClientHandler.Proxy = null;
+                    ClsHttpClient.Instance.ClientHandler.UseProxy = false;
                 }
 
                 if (Utility.IsHttps(_serverAddress))

@@ -367,7 +367,7 @@ namespace RmWebService
             await channel.SendBinaryAsync(GatewayFrames.Auth(cnonce));
             byte[] logon = await channel.ReceiveMessageAsync();
             bool accepted = GatewayFrames.TryReadLogon(logon, out string locationId, out string userName, out string hash)
-                && (string.IsNullOrEmpty(LocationId) || LocationId == locationId)
+                && (string.IsNullOrEmpty(LocationId) || string.Equals(LocationId, locationId, StringComparison.OrdinalIgnoreCase))
                 && userName == UserName
                 && string.Equals(hash, PasswordHash(cnonce), StringComparison.OrdinalIgnoreCase);
             await channel.SendBinaryAsync(GatewayFrames.Result(locationId, "LGON", accepted));

@@ -18,7 +18,7 @@ namespace PJAWRmConfigAccessor.MergeProcess
     public static ConfigFileMerge Create(string fileName, string dirPath = "")
     {
       // 共通の配置先パスを定義
-      string configDirPath = $@"{Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)}\Panasonic\IXRITEC IoT Software Gateway\Rm\Config";
+      string configDirPath = $@"{Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)}\Lorvolin\IXRITEC IoT Software Gateway\Rm\Config";
 
       // ディレクトリパスを設定値に書き換え（書き込み先ディレクトリを変更）
       if (!string.IsNullOrEmpty(dirPath))

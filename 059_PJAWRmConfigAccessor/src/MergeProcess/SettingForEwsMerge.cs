@@ -56,7 +56,7 @@ namespace PJAWRmConfigAccessor.MergeProcess
     private FileInfo GetSupportedEwsVerionFile(string dirPath = "")
     {
       // ディレクトリパスが指定されていなければ共通パスを利用する
-      string path = $@"{Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)}\Panasonic\Advance Warning";
+      string path = $@"{Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)}\Lorvolin\Advance Warning";
       DirectoryInfo directory;
       if (String.IsNullOrEmpty(dirPath))
       {

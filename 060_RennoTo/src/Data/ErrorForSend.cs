@@ -37,7 +37,7 @@ namespace RennoTo.Data
                 projectorErrDetail.DetailMessageId = string.Empty;
                 projectorErrDetail.ProcedureMessageId = new List<string>();
                 projectorErrDetail.ProcedureMessageId.Add(string.Empty);
-                projectorErrDetail.Status = ErrorType.None;
+                projectorErrDetail.Status = ErrorType.Undefined;
 
                 // This adds to the caller's errorDetail list as a side effect.
                 errorDetail.Add(projectorErrDetail);

@@ -1,0 +1,89 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using RennoTo.Config;
+using RmWebService;
+using Xunit;
+
+namespace RennoTo.Tests
+{
+    [Collection("Gateway")]
+    public class RennoToTests
+    {
+        private readonly GatewayFixture _gateway;
+
+        public RennoToTests(GatewayFixture gateway)
+        {
+            _gateway = gateway;
+            ServerInfoCache.Update();
+            SettingsCache.Update();
+            CommSettingCache.Update();
+        }
+
+        [Fact]
+        public async Task Monitoring_UploadsTheDeviceDataToTheServer()
+        {
+            // What RennoTo does once the database service has its data and the settings are complete.
+            MonitorController.Instance.StartMonitoring(new AwsRemoteClientForRm());
+            try
+            {
+                Upload upload = await _gateway.Server.WaitForUploadAsync("InitialSend", TimeSpan.FromSeconds(60));
+
+                Assert.NotNull(upload);
+                Assert.True(File.Exists(upload.FilePath));
+                Assert.Contains(GatewayFixture.DeviceId.ToString("B"), upload.BodyText, StringComparison.OrdinalIgnoreCase);
+                Assert.Contains("PROJECTOR-01", upload.BodyText);
+                Assert.True(await GatewayFixture.WaitForUploadLogAsync("[InitialSend: 200 OK]"));
+            }
+            finally
+            {
+                MonitorController.Instance.StopMonitoring();
+            }
+        }
+
+        [Fact]
+        public async Task PowerOnCommand_ReachesTheControllerAndIsAnswered()
+        {
+            WebSocketConnectionMonitor.Instance.Start(new AwsRemoteClientForRm());
+            Assert.True(await _gateway.Server.WaitForGatewayAsync(TimeSpan.FromSeconds(60)));
+
+            string deviceId = GatewayFixture.DeviceId.ToString("D");
+            byte[] reply = await _gateway.Server.SendCommandAsync("PWR1", new[] { deviceId }, TimeSpan.FromSeconds(60));
+
+            var request = Assert.Single(_gateway.ControlRequests);
+            Assert.Equal(GatewayFixture.DeviceId, request.TargetId);
+            Assert.Equal("PowerOn", request.Control);
+            Assert.NotNull(reply);
+            Assert.Equal($"PWR1 OK 1 NG 0 [{deviceId}:0]", GatewayFrames.Describe(reply));
+        }
+
+        [Fact]
+        public void UploadToARefusingServer_FailsAndIsLogged()
+        {
+            using (RmWebServer refusing = GatewayFixture.StartServer(refuse: true))
+            {
+                var serverInfo = ServerInfoCache.GetData();
+                var refusingServer = new ServerInfo(serverInfo.LocationId, serverInfo.LocationInfo, serverInfo.ServerAdress, refusing.Port.ToString(),
+                    serverInfo.UserName, serverInfo.Password, serverInfo.DestinationType, serverInfo.LsTxtOrXml, serverInfo.LsDataSaveFolder);
+                var sender = new DataSender();
+                sender.Start(refusingServer, CommSettingCache.GetData());
+                try
+                {
+                    bool sent = InitialSend.Instance.Send(sender, new AwsRemoteClientForRm());
+
+                    Assert.False(sent);
+                    Assert.Empty(refusing.Uploads);
+                    string log = File.ReadAllText(GatewayFixture.UploadLogPath);
+                    Assert.Contains("[InitialSend: 503 ServiceUnavailable]", log);
+                    Assert.Contains("[ConnectionStatus: Disconnected] DataSend_send", log);
+                }
+                finally
+                {
+                    sender.Stop();
+                }
+            }
+        }
+    }
+}
