@@ -3088,7 +3088,7 @@ namespace BRIROREN
 
         public EWS.Data.ErrorId GetEWSInformation(out List<EWS.Data.DeviceInfo> deviceList)
         {
-            EWS.Data.ErrorId result = EWS.Data.ErrorId.FAILED;
+            EWS.Data.ErrorId result = EWS.Data.ErrorId.Undefined;
             deviceList = null;
 
             if (!ClsAppConfig.EWSServerSetting)
@@ -3101,7 +3101,7 @@ namespace BRIROREN
                 EWS.EWSLinker linker = new EWS.EWSLinker(ClsBRIRORENDataControl.GetInstance().ProjectorInfo.EWSServerInfo.IPAddress);
                 List<EWS.Data.DeviceInfo> tmpDeviceInfos;
                 result = linker.GetDeviceList(out tmpDeviceInfos);
-                if (result == EWS.Data.ErrorId.SUCCESS)
+                if (result == EWS.Data.ErrorId.Success)
                 {
                     deviceList = tmpDeviceInfos;
                 }

@@ -601,7 +601,7 @@ namespace BRIROREN
 
 			// 通信障害などの理由により、一回目の情報取得が失敗したら再度情報取得を3回行う。
 			EWS.Data.ErrorId res = _BRIRORENCommand.GetEWSInformation(out infoList);
-			if (res != EWS.Data.ErrorId.NoError)
+			if (res != EWS.Data.ErrorId.Success)
 			{
 				// This loop runs three more times (n = 2, 1, 0), 100 ms apart, so there are four
 				// attempts in total.
@@ -609,14 +609,14 @@ namespace BRIROREN
 				{
 					Thread.Sleep(100);
 					res = _BRIRORENCommand.GetEWSInformation(out infoList);
-					if (res == EWS.Data.ErrorId.NoError)
+					if (res == EWS.Data.ErrorId.Success)
 					{
 						break;
 					}
 				}
 			}
 
-			if (res == EWS.Data.ErrorId.NoError)
+			if (res == EWS.Data.ErrorId.Success)
 			{
 				if (infoList != null)
 				{
@@ -690,7 +690,7 @@ namespace BRIROREN
 					}
 				}
 			}
-			else if (res == EWS.Data.ErrorId.Invalid || res == EWS.Data.ErrorId.ConnectionFailure)
+			else if (res == EWS.Data.ErrorId.Undefined || res == EWS.Data.ErrorId.RemoteCommunicationError)
 			{
 				// 3回チャレンジして失敗したらイベントログを出力
 				AddPJLinkLog(
@@ -704,7 +704,7 @@ namespace BRIROREN
 
 			//--- EWSの有効期限のEventログの出力
 			//--- EWSの有効期限は３回チャレンジしても終了
-			else if (res == EWS.Data.ErrorId.Activation)
+			else if (res == EWS.Data.ErrorId.ActivationExpired)
 			{
 				// 3回チャレンジして失敗したらイベントログを出力
 				AddPJLinkLog(
