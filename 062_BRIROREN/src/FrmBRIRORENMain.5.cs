@@ -318,10 +318,10 @@ namespace BRIROREN
 						{
 							if (_activationInfo.Status == ActivateStatus.Activation)
 							{
-								ErrorId errorId = PJAWServiceSender.IsActivationExpireSoon();
+								TALTEREL.ErrorId errorId = PJAWServiceSender.IsActivationExpireSoon();
 								// The message key is built from the enum name, so every other
 								// ErrorId needs a matching "ErrorMessage.<name>" resource.
-								if (errorId != ErrorId.NoError && errorId != ErrorId.ActivationUndecidable)
+								if (errorId != TALTEREL.ErrorId.NoError && errorId != TALTEREL.ErrorId.ActivationUndecidable)
 								{
 									lblInfoMessage.Text = string.Format("RMS [{0}] {1}", BRIROREN.Resource.ClsZendaRa.GetString("FrmBRIRORENMain.EarlyWarning_Activation_LimitDate"), BRIROREN.Resource.ClsZendaRa.GetString("ErrorMessage." + errorId.ToString()));
 								}
@@ -345,8 +345,8 @@ namespace BRIROREN
 					}
 					else if (_activationInfo.Status == ActivateStatus.Activation)
 					{
-						ErrorId errorId = PJAWServiceSender.IsActivationExpireSoon();
-						if (errorId != ErrorId.NoError && errorId != ErrorId.ActivationUndecidable)
+						TALTEREL.ErrorId errorId = PJAWServiceSender.IsActivationExpireSoon();
+						if (errorId != TALTEREL.ErrorId.NoError && errorId != TALTEREL.ErrorId.ActivationUndecidable)
 						{
 							lblInfoMessage.Text = " (" + BRIROREN.Resource.ClsZendaRa.GetString("FrmBRIRORENMain.EarlyWarningFunction") + ") " + BRIROREN.Resource.ClsZendaRa.GetString("ErrorMessage." + errorId.ToString());
 						}
@@ -373,7 +373,7 @@ namespace BRIROREN
 		/// are in whole minutes, rounded up. An unparsable time, or one less than a minute away or
 		/// already past, uses the minimum delay of 1.
 		/// </summary>
-		private ErrorId AdjustNextUpdateTime(string oldNextTiming, out string newNextTiming)
+		private TALTEREL.ErrorId AdjustNextUpdateTime(string oldNextTiming, out string newNextTiming)
 		{
 			newNextTiming = string.Empty;
 
