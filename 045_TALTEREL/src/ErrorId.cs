@@ -1330,6 +1330,10 @@ namespace TALTEREL {
         ActivationUndecidable = 30423,
         AuthenticationFailed = 30424,
         ConnectionFailed = 30425,
+        E_AWS_NOT_SUPPORT = 30426,
+        E_AWS_NO_AUTHORITY = 30427,
+        E_AWS_UNEXPECTED = 30428,
+        W_AWS_DEVICE_ERROR = 30429,
         #endregion
     }
 }
