@@ -383,7 +383,7 @@ namespace BRIROREN
 					// Only a notActivated licence enables the default flag, and only up to the
 					// registerable count. Any other status imports every device with bDefault
 					// false.
-					if (actInfo.Status == TALTEREL.Activation.ActivateStatus.notActivated)
+					if (actInfo.Status == TALTEREL.Activation.ActivateStatus.UnActivated)
 					{
 						if (nCounter <= actInfo.RegisterableDeviceNum)
 						{
@@ -483,7 +483,7 @@ namespace BRIROREN
 							
 							//カウンターアップ
 							nCounter++;
-							if (actInfo.Status == TALTEREL.Activation.ActivateStatus.notActivated)
+							if (actInfo.Status == TALTEREL.Activation.ActivateStatus.UnActivated)
 							{
 								if (nCounter <= actInfo.RegisterableDeviceNum)
 								{

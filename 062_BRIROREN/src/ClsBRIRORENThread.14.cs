@@ -604,7 +604,7 @@ namespace BRIROREN
       // プロジェクター名
       String projName = _ProjInfo.Name;
       // 通信エラー情報
-      EnuErrorInfo errorInfo = _ProjInfo.ErrorInfo;
+      string errorInfo = _ProjInfo.ErrorInfo;
       // プロジェクターの情報ステータス
       EnuInfoStatus infoStatus = _ProjInfo.InfoStatus;
       // 変更対象のプロジェクタリスト
@@ -877,7 +877,7 @@ namespace BRIROREN
       // プロジェクター名
       String projName = _ProjInfo.Name;
       // 通信エラー情報
-      EnuErrorInfo errorInfo = _ProjInfo.ErrorInfo;
+      string errorInfo = _ProjInfo.ErrorInfo;
       // プロジェクターの情報ステータス
       EnuInfoStatus infoStatus = _ProjInfo.InfoStatus;
       // 変更対象のプロジェクタリスト

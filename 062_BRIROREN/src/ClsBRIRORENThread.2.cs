@@ -491,7 +491,7 @@ namespace BRIROREN
                     _BRIRORENDataControl.ProjectorInfo.UpdateProjectorErrorInfo(targetProjInfo);
                 }
 
-                if (targetProjInfo.ErrorState != EnuProjectorErrorState.NORMAL)
+                if (targetProjInfo.ErrorState != EnuErrorStates.Normal)
                 {
                     if (VisibleMainFormEvent != null)
                     {

@@ -896,7 +896,7 @@ namespace BRIROREN
                 // keeps the previous colour.
                 if (_activationInfo.Status == TALTEREL.Activation.ActivateStatus.Valid)
                 {
-                    TALTEREL.ErrorId id = AppCommunicator.PJAWServiceSender.IsActivationExpireSoon();
+                    TALTEREL.ErrorId id = TALTEREL.AppCommunicator.PJAWServiceSender.IsActivationExpireSoon();
                     if (id != ErrorId.NoError && id != ErrorId.EWSPNotPair)
                     {
                         //表示する
