@@ -280,7 +280,7 @@ namespace BRIROREN {
 
                         // UpdateProjData runs last so that it sees the finished name, model,
                         // category and warning level.
-                        Projector.UpdateProjData(isUpdateEWSWarnInfo:true);
+                        Projector.UpdateProjData(true);
                         #endregion
                     }
                 }
@@ -473,7 +473,7 @@ namespace BRIROREN {
                                     }
                                 }
 
-                                Projector.UpdateProjData(isUpdateEWSWarnInfo: true);
+                                Projector.UpdateProjData(true);
                                 // Stops after the first matching service record, so each target is
                                 // updated at most once per call.
                                 break;
