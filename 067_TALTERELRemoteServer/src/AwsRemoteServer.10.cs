@@ -1,4 +1,5 @@
 using System;
+using TALTEREL.Controller;
 using System.Collections.Generic;
 using System.Text;
 

@@ -52,7 +52,7 @@ namespace TALTEREL.RemoteServer
             TALTEREL.Activation.LicenseInfo MainLicenseInfo = null;
             List<TALTEREL.Activation.LicenseInfo> additionalLicenseInfos = null;
 
-            result = AdvanceWarningInterface.Instance.GetLicenseInfoAll(ref MainLicenseInfo, ref additionalLicenseInfos);
+            result = AdvanceWarningInterface.Instance.GetLicenseInfoAll(out MainLicenseInfo, out additionalLicenseInfos);
             if (info != null)
             {
                 info.ErrorID = MainLicenseInfo.ErrorID;

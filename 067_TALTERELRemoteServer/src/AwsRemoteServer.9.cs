@@ -237,7 +237,7 @@ namespace TALTEREL.RemoteServer
         {
             cukAdjustmentHistory = new List<GeoCukAdjustmentHistory>();
             List<TALTEREL.CukAdjustmentResultLog.CukAdjustmentResultHistory> CukAdjustmentRsultList = new List<TALTEREL.CukAdjustmentResultLog.CukAdjustmentResultHistory>();
-            AdvanceWarningInterface.Instance.GetGeoCukAdjustmentHistory(ref CukAdjustmentRsultList);
+            AdvanceWarningInterface.Instance.GetGeoCukAdjustmentHistory(out CukAdjustmentRsultList);
             if (CukAdjustmentRsultList != null)
             {
                 foreach (var data in CukAdjustmentRsultList)
@@ -556,7 +556,7 @@ namespace TALTEREL.RemoteServer
             string file_name;
             if (data_file_type == DownloadDataType.BackupData)
             {
-                response.Result = AdvanceWarningInterface.Instance.CreateBackupDataFile(download_file, ref data_id, out file_name, out interval);
+                response.Result = AdvanceWarningInterface.Instance.CreateBackupDataFile(download_file, out data_id, out file_name, out interval);
                 response.FileName = file_name;
             }
             else

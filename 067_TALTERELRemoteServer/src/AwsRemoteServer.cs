@@ -802,9 +802,9 @@ namespace TALTEREL.RemoteServer
                         req.LicenseType,            // ライセンスタイプ
                         DispStringToRMString(req.StartDate),  // ライセンス起動日
                         DispStringToRMString(req.EndDate),    // ライセンス終了日
-                        ref resultCode,             // ライセンス認証の結果
-                        ref restUnlockAttempts,     // ロック解除をあと何回試行できるか
-                        ref unavailableUntil        // 試行回数を満了した場合、Webベースライセンス認証が有効になるかを示す日付
+                        out resultCode,             // ライセンス認証の結果
+                        out restUnlockAttempts,     // ロック解除をあと何回試行できるか
+                        out unavailableUntil        // 試行回数を満了した場合、Webベースライセンス認証が有効になるかを示す日付
                         );
 
                 // 残り試行回数成型

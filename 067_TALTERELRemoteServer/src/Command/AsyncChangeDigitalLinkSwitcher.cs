@@ -27,11 +27,11 @@ namespace TALTEREL.RemoteServer.Command
             if (_isNew)
             {
                 // Stores the switcher data returned by the test, not the data from the request.
-                return TALTEREL.RemoteServer.AdvanceWarningInterface.Instance.AddDigitalLinkSwitcher(_deviceId, _afterDigitalLink);
+                return TALTEREL.AdvanceWarningInterface.Instance.AddDigitalLinkSwitcher(_deviceId, _afterDigitalLink);
 
             }
 
-            return TALTEREL.RemoteServer.AdvanceWarningInterface.Instance.ChangeDigitalLinkSwitcherInfo(_deviceId, this._afterDigitalLink);
+            return TALTEREL.AdvanceWarningInterface.Instance.ChangeDigitalLinkSwitcherInfo(_deviceId, this._afterDigitalLink);
         }
     }
 }

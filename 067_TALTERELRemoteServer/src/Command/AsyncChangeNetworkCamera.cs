@@ -28,10 +28,10 @@ namespace TALTEREL.RemoteServer.Command
             if (_isNew)
             {
                 // The stored camera data is what the test returned, not the data from the request.
-                return TALTEREL.RemoteServer.AdvanceWarningInterface.Instance.AddNetworkCamera(_deviceId, _afterNetworkCamera);
+                return TALTEREL.AdvanceWarningInterface.Instance.AddNetworkCamera(_deviceId, _afterNetworkCamera);
             }
 
-            return TALTEREL.RemoteServer.AdvanceWarningInterface.Instance.ChangeNetworkCameraInfo(_deviceId, _afterNetworkCamera);
+            return TALTEREL.AdvanceWarningInterface.Instance.ChangeNetworkCameraInfo(_deviceId, _afterNetworkCamera);
         }
     }
 }

@@ -51,7 +51,7 @@ namespace TALTEREL.RemoteServer.Command
                 }
 
                 // The interface fills _requestId, and completion events are matched against it.
-                return AdvanceWarningInterface.Instance.RequestDeviceControl(requests, ref _requestId);
+                return AdvanceWarningInterface.Instance.RequestDeviceControl(requests, out _requestId);
             }
             // A null request list fails the start, so the command ends as Terminate.
             return ErrorId.NG_BadParameter;
