@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Privatra.Windows.Forms;
 
 namespace BRIROREN.Controls
 {

@@ -86,7 +86,7 @@ namespace BRIROREN.Property
 
         //---EWS対応 ここから
         /// <summary>プロパティモード</summary>
-        private BRIROREN.Property.EnuPropertyMode _PropertyMode = EnuPropertyMode.NORMAL;
+        private BRIROREN.EnuPropertyMode _PropertyMode = EnuPropertyMode.NORMAL;
 
         /// <summary>グループ情報</summary>
         private ClsGroupInfo _GroupInfo = new ClsGroupInfo();
@@ -1259,7 +1259,7 @@ namespace BRIROREN.Property
 
                 // Only a new registration gets a fresh index. In update mode the existing index is
                 // kept, because linked projectors are looked up by it.
-                if (this._PropertyMode == BRIROREN.Property.EnuPropertyMode.NORMAL)
+                if (this._PropertyMode == BRIROREN.EnuPropertyMode.NORMAL)
                     this._GroupInfo.Index = this.GetNewIndex();
 
                 // ---EWS対応 ここまで
