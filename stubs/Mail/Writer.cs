@@ -109,9 +109,11 @@ namespace TKMP.Writer
         internal MimeMessage ToMimeMessage()
         {
             var message = new MimeMessage();
+            // A new message already carries empty From, Subject and Date headers: a written header
+            // takes the place of the one of that name.
             foreach (var header in Headers.Items)
             {
-                message.Headers.Add(header.Key, header.Value ?? string.Empty);
+                message.Headers.Replace(header.Key, header.Value ?? string.Empty);
             }
             message.Body = MainPart != null ? MainPart.ToMimeEntity() : new MimeKit.TextPart("plain") { Text = string.Empty };
             return message;

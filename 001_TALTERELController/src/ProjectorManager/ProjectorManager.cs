@@ -392,11 +392,19 @@ namespace TALTEREL.Controller
 
         #region 機器のイベント
 
+        /// <summary>登録した機器のエラー状態のイベントを受ける中継(機器ID別)</summary>
+        private readonly Dictionary<Guid, StatusEventRelay> _statusRelays = new Dictionary<Guid, StatusEventRelay>();
+
         /// <summary>登録した機器のイベントを受ける</summary>
         private void attachDevice(DeviceInfoBase device)
         {
-            device.Status.ErrorAdded += device_ErrorAdded;
-            device.Status.ErrorRecovered += device_ErrorRecovered;
+            StatusEventRelay relay = new StatusEventRelay(this, device);
+            lock (_statusRelays)
+            {
+                _statusRelays[device.Id] = relay;
+            }
+            device.Status.ErrorAdded += relay.ErrorAdded;
+            device.Status.ErrorRecovered += relay.ErrorRecovered;
             device.PartsReset += device_PartsReset;
             device.UpdateFinished += device_UpdateFinished;
             device.ReplaceTreeRequest += device_ReplaceTreeRequest;
@@ -405,33 +413,58 @@ namespace TALTEREL.Controller
         /// <summary>登録を外した機器のイベントを外す</summary>
         private void detachDevice(DeviceInfoBase device)
         {
-            device.Status.ErrorAdded -= device_ErrorAdded;
-            device.Status.ErrorRecovered -= device_ErrorRecovered;
+            StatusEventRelay relay;
+            lock (_statusRelays)
+            {
+                if (_statusRelays.TryGetValue(device.Id, out relay))
+                {
+                    _statusRelays.Remove(device.Id);
+                }
+            }
+            if (relay != null)
+            {
+                device.Status.ErrorAdded -= relay.ErrorAdded;
+                device.Status.ErrorRecovered -= relay.ErrorRecovered;
+                relay.Detach();
+            }
             device.PartsReset -= device_PartsReset;
             device.UpdateFinished -= device_UpdateFinished;
             device.ReplaceTreeRequest -= device_ReplaceTreeRequest;
         }
 
-        private DeviceInfoBase findDeviceByStatus(object status)
+        /// <summary>
+        /// 機器のエラー状態のイベントを、この管理クラスに渡す中継
+        /// エラー状態のイベントは機器と一緒に複製(シリアライズ)されるので、中継もシリアライズでき、
+        /// 渡し先は複製しない(複製された機器のイベントはどこにも渡らない)。
+        /// </summary>
+        [Serializable]
+        private sealed class StatusEventRelay
         {
-            return RegisteredProjectors.Find(item => ReferenceEquals(item.Status, status));
-        }
+            [NonSerialized]
+            private ProjectorManager _manager;
+            [NonSerialized]
+            private DeviceInfoBase _device;
 
-        private void device_ErrorAdded(object sender, ErrorStatusEventArgs e)
-        {
-            DeviceInfoBase device = findDeviceByStatus(sender);
-            if (device != null)
+            public StatusEventRelay(ProjectorManager manager, DeviceInfoBase device)
             {
-                addNotification(device, e.StatusList, new List<ErrorStatus>());
+                _manager = manager;
+                _device = device;
             }
-        }
 
-        private void device_ErrorRecovered(object sender, ErrorStatusEventArgs e)
-        {
-            DeviceInfoBase device = findDeviceByStatus(sender);
-            if (device != null)
+            public void Detach()
             {
-                addNotification(device, new List<ErrorStatus>(), e.StatusList);
+                _manager = null;
+                _device = null;
+            }
+
+            public void ErrorAdded(object sender, ErrorStatusEventArgs e)
+            {
+                _manager?.addNotification(_device, e.StatusList, new List<ErrorStatus>());
+            }
+
+            public void ErrorRecovered(object sender, ErrorStatusEventArgs e)
+            {
+                _manager?.addNotification(_device, new List<ErrorStatus>(), e.StatusList);
             }
         }
 
