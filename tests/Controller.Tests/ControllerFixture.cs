@@ -1,0 +1,62 @@
+using System;
+using System.IO;
+using TALTEREL;
+using TALTEREL.Configuration;
+using TALTEREL.Controller;
+using TALTEREL.ProjectorInformation;
+using Xunit;
+
+namespace Controller.Tests
+{
+    /// <summary>
+    /// The controller on an empty data folder, its settings and device tree loaded from their files.
+    /// No activation is loaded, so the tests register devices of the scheduler client (not counted
+    /// against the web software's activation).
+    /// </summary>
+    public sealed class ControllerFixture : IDisposable
+    {
+        /// <summary>The mail templates, which the program reads beside itself (here: beside the test host).</summary>
+        private readonly string _templateFolder = Path.Combine(ApplicationInfo.InstallFolderPath, "en-US");
+
+        public ControllerFixture()
+        {
+            Directory.CreateDirectory(_templateFolder);
+            foreach (string template in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "en-US"), "*MailTemplate_en-US.txt"))
+            {
+                File.Copy(template, Path.Combine(_templateFolder, Path.GetFileName(template)), true);
+            }
+            Utility.DeleteFile(ApplicationInfo.ProjectorTreeFile);
+            Utility.DeleteFile(ApplicationInfo.ProjectorTreeFile + ".bak");
+
+            SystemManager.Instance.LoadAdvanceWarningConfig();
+            SystemManager.Instance.LoadProjectorTree();
+        }
+
+        /// <summary>Removes every node the test added, so each test starts from an empty tree.</summary>
+        public void ClearTree()
+        {
+            // A group goes only once it is empty, so the tree is walked until nothing is left.
+            for (int round = 0; round < 10 && 0 < ProjectorManager.Instance.ProjectorTree.SubNodes.Count; round++)
+            {
+                foreach (TreeNodeBase node in ProjectorManager.Instance.ProjectorTree.GetAllNodeList())
+                {
+                    ProjectorManager.Instance.DeleteInfo(node.Id);
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            ClearTree();
+            foreach (string template in Directory.GetFiles(_templateFolder, "*MailTemplate_en-US.txt"))
+            {
+                File.Delete(template);
+            }
+        }
+    }
+
+    [CollectionDefinition("Controller")]
+    public class ControllerCollection : ICollectionFixture<ControllerFixture>
+    {
+    }
+}
