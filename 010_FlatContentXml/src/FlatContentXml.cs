@@ -815,6 +815,42 @@ namespace FlatContentXml {
         /// <summary>システムエラー</summary>
         [XmlEnum("SERVER_ERROR")]
         Server_Error,
+
+        /// <summary>転送: 転送先が存在しない</summary>
+        [XmlEnum("ERR_TRANSFER_NONEXIST")]
+        ERR_TRANSFER_NONEXIST,
+
+        /// <summary>転送: 転送先の空き容量不足</summary>
+        [XmlEnum("ERR_TRANSFER_FULL")]
+        ERR_TRANSFER_FULL,
+
+        /// <summary>転送: 転送速度不足</summary>
+        [XmlEnum("ERR_TRANSFER_LOWSPEED")]
+        ERR_TRANSFER_LOWSPEED,
+
+        /// <summary>アプリケーション: 使用中</summary>
+        [XmlEnum("ERR_AP_BUSY")]
+        ERR_AP_BUSY,
+
+        /// <summary>アプリケーション: 認証失敗</summary>
+        [XmlEnum("ERR_AP_AUTHEN")]
+        ERR_AP_AUTHEN,
+
+        /// <summary>アプリケーション: リセット中</summary>
+        [XmlEnum("ERR_AP_RESET")]
+        ERR_AP_RESET,
+
+        /// <summary>テロップ: 222</summary>
+        [XmlEnum("E_222")]
+        E_222,
+
+        /// <summary>テロップ: 223</summary>
+        [XmlEnum("E_223")]
+        E_223,
+
+        /// <summary>テロップ: 226</summary>
+        [XmlEnum("E_226")]
+        E_226,
     }
 
     /// <summary>スケジュール情報に登録する曜日を表すコード

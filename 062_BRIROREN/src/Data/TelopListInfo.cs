@@ -72,8 +72,8 @@ namespace BRIROREN.Data
         private const string XPATH_FPTELOPINFO_SCHEDULE = "/BRIROREN/Schedule/TelopInfo";
         private const string XPATH_FPTELOP_SCHEDULE = "/BRIROREN/Schedule/TelopInfo/Contents";
 
-        private TelopDataManager.TelopList _telopList_Manual = new TelopDataManager.TelopList();
-        private TelopDataManager.TelopList _telopList_Schedule = new TelopDataManager.TelopList();
+        private TelopList _telopList_Manual = new TelopList();
+        private TelopList _telopList_Schedule = new TelopList();
         private TelopDataManager.TelopDeliveryInfo _telopDeliveryInfo = new TelopDataManager.TelopDeliveryInfo();
         /// <summary>
         /// Manual and schedule content lists, a single delivery record and a separate manager
@@ -81,9 +81,9 @@ namespace BRIROREN.Data
         /// lists, not the _Manual and _Schedule content lists.
         /// </summary>
         private TelopDataManager.TelopDataManager _TelopList = new TelopDataManager.TelopDataManager();
-        private TelopDataManager.TelopInfo _telopInfo = new TelopDataManager.TelopInfo();
+        private TelopInfo _telopInfo = new TelopInfo();
 
-        private TelopDataManager.TelopInfo TelopInfo
+        private TelopInfo TelopInfo
         {
             get { return _telopInfo; }
         }
@@ -113,13 +113,13 @@ namespace BRIROREN.Data
         private const string XPATH_FPTELOPLIST = "/BRIROREN/TelopList";
         private const string XPATH_FPTELOPLIST_INFO = "/BRIROREN/TelopList/ListInfo";
 
-        private TelopDataManager.TelopList _flatTelopListInfo = new TelopDataManager.TelopList();
+        private TelopList _flatTelopListInfo = new TelopList();
 
         /// <summary>
         /// コンテンツ一覧の情報を追加する
         /// </summary>
         /// <param name="telopInfo"></param>
-        public void AddContentsListInfo(TelopDataManager.TelopInfo telopInfo)
+        public void AddContentsListInfo(TelopInfo telopInfo)
         {
             _telopDeliveryInfo.FilePath = telopInfo.FilePath;
             _telopDeliveryInfo.ContentListBaseName = telopInfo.ContentListBaseName;
@@ -206,7 +206,7 @@ namespace BRIROREN.Data
         /// <summary>
         /// コンテンツ一覧 - リスト一覧番号ノードの生成
         /// </summary>
-        private XmlNode makeListContentNoNode(TelopDataManager.TelopInfo telopInfo)
+        private XmlNode makeListContentNoNode(TelopInfo telopInfo)
         {
             XmlNode listBaseNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_LIST_CONTENTNO, "");
             listBaseNode.InnerText = telopInfo.ContentNo.ToString();
@@ -217,7 +217,7 @@ namespace BRIROREN.Data
         /// <summary>
         /// コンテンツ一覧 - 変更名ノードの生成
         /// </summary>
-        private XmlNode makeListChangedNameNode(TelopDataManager.TelopInfo telopInfo)
+        private XmlNode makeListChangedNameNode(TelopInfo telopInfo)
         {
             XmlNode listChangedNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_LIST_CHANGENAME, "");
             listChangedNode.InnerText = telopInfo.ContentListChangedName;
@@ -227,7 +227,7 @@ namespace BRIROREN.Data
         /// <summary>
         /// コンテンツ一覧 - 再生順番号ノードの生成
         /// </summary>
-        private XmlNode makeContentsIndexNode(TelopDataManager.TelopInfo telopInfo)
+        private XmlNode makeContentsIndexNode(TelopInfo telopInfo)
         {
             XmlNode listIndexNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_FPTELOPINDEX, "");
             listIndexNode.InnerText = telopInfo.FilelistIndex.ToString();
@@ -237,7 +237,7 @@ namespace BRIROREN.Data
         /// <summary>
         /// テロップ情報 - フォント名ノードの生成
         /// </summary>
-        private XmlNode makeFontNameNode(TelopDataManager.TelopInfo telopInfo)
+        private XmlNode makeFontNameNode(TelopInfo telopInfo)
         {
             XmlNode fontNameNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_CHAR_FONTNAME, "");
             fontNameNode.InnerText = telopInfo.TelopDistributionInfo.SelectedFont;
@@ -247,7 +247,7 @@ namespace BRIROREN.Data
         /// <summary>
         /// テロップ情報 - フォントサイズノードの生成
         /// </summary>
-        private XmlNode makeFontSizeNode(TelopDataManager.TelopInfo telopInfo)
+        private XmlNode makeFontSizeNode(TelopInfo telopInfo)
         {
             XmlNode fontSizeNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_CHAR_FONTSIZE, "");
             fontSizeNode.InnerText = telopInfo.TelopDistributionInfo.CharSize_Large.ToString();
@@ -257,7 +257,7 @@ namespace BRIROREN.Data
         /// <summary>
         /// テロップ情報 - フォント色ノードの生成
         /// </summary>
-        private XmlNode makeFontColorNode(TelopDataManager.TelopInfo telopInfo)
+        private XmlNode makeFontColorNode(TelopInfo telopInfo)
         {
             XmlNode fontColorNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_CHAR_FONTCOLOR, "");
             // The colour is kept as "R:G:B" in decimal with no alpha, e.g. (255, 128, 0) is
@@ -270,7 +270,7 @@ namespace BRIROREN.Data
         /// <summary>
         /// テロップ情報 - 表示方法ノードの生成
         /// </summary>
-        private XmlNode makeScrollDisplayNode(TelopDataManager.TelopInfo telopInfo)
+        private XmlNode makeScrollDisplayNode(TelopInfo telopInfo)
         {
             XmlNode scrollNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_SCROLL_DISPLAY, "");
             // Written with bool.ToString as "True" or "False"; bool.Parse on reading accepts
@@ -282,7 +282,7 @@ namespace BRIROREN.Data
         /// <summary>
         /// テロップ情報 - 表示位置ノードの生成
         /// </summary>
-        private XmlNode makeScrollPositionNode(TelopDataManager.TelopInfo telopInfo)
+        private XmlNode makeScrollPositionNode(TelopInfo telopInfo)
         {
             XmlNode scrollPositionNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_SCROLL_POSITION, "");
             // The enum is written by name; on reading only "Left" and "Right" are recognised and
@@ -295,7 +295,7 @@ namespace BRIROREN.Data
         /// <summary>
         /// テロップ情報 - スクロール速度ノードの生成
         /// </summary>
-        private XmlNode makeScrollSpeedNode(TelopDataManager.TelopInfo telopInfo)
+        private XmlNode makeScrollSpeedNode(TelopInfo telopInfo)
         {
             XmlNode scrollSpeedNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_SCROLL_SPEED, "");
             // Written by enum name; on reading only "Low" and "Fast" are recognised and anything
@@ -307,7 +307,7 @@ namespace BRIROREN.Data
         /// <summary>
         /// テロップ情報 - スクロール繰り返し回数ノードの生成
         /// </summary>
-        private XmlNode makeScrollRepeatCountNode(TelopDataManager.TelopInfo telopInfo)
+        private XmlNode makeScrollRepeatCountNode(TelopInfo telopInfo)
         {
             XmlNode listContentsNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_SCROLL_REPEATCOUNT, "");
             listContentsNode.InnerText = telopInfo.TelopDistributionInfo.ScrollRepeatNum.ToString();
@@ -317,7 +317,7 @@ namespace BRIROREN.Data
         /// <summary>
         /// テロップ情報 - スクロール繰り返し待ち時間ノードの生成
         /// </summary>
-        private XmlNode makeScrollRepeatWaitTimeNode(TelopDataManager.TelopInfo telopInfo)
+        private XmlNode makeScrollRepeatWaitTimeNode(TelopInfo telopInfo)
         {
             XmlNode scrollWaitTimeNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_SCROLL_REPEATWAITTIME, "");
             scrollWaitTimeNode.InnerText = telopInfo.TelopDistributionInfo.ScrollRepeatWaitTime.ToString();
@@ -327,7 +327,7 @@ namespace BRIROREN.Data
         /// <summary>
         /// テロップ情報 - 背景表示位置ノードの生成
         /// </summary>
-        private XmlNode makeBackPositionNode(TelopDataManager.TelopInfo telopInfo)
+        private XmlNode makeBackPositionNode(TelopInfo telopInfo)
         {
             XmlNode BackPositionNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_SCROLL_BACKPOSITION_UNDER, "");
             BackPositionNode.InnerText = telopInfo.TelopDistributionInfo.BackGroundPosition_Under.ToString();
@@ -337,7 +337,7 @@ namespace BRIROREN.Data
         /// <summary>
         /// テロップ情報 - 背景透過率ノードの生成
         /// </summary>
-        private XmlNode makeBackTransmissionNode(TelopDataManager.TelopInfo telopInfo)
+        private XmlNode makeBackTransmissionNode(TelopInfo telopInfo)
         {
             XmlNode BackTransmissionNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_SCROLL_BACKTRANSMISSION, "");
             BackTransmissionNode.InnerText = telopInfo.TelopDistributionInfo.BackGroundTransmit.ToString();
@@ -347,7 +347,7 @@ namespace BRIROREN.Data
         /// <summary>
         /// テロップ情報 - 背景色ノードの生成
         /// </summary>
-        private XmlNode makeBackColorNode(TelopDataManager.TelopInfo telopInfo)
+        private XmlNode makeBackColorNode(TelopInfo telopInfo)
         {
             XmlNode BackColorNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_SCROLL_BACKCOLOR, "");
             // Same "R:G:B" format as the font colour; on reading, a value without three parts
@@ -359,7 +359,7 @@ namespace BRIROREN.Data
         /// <summary>
         /// テロップ情報 - 入力文字列情報
         /// </summary>
-        private XmlNode makeInputTextNode(TelopDataManager.TelopInfo telopInfo)
+        private XmlNode makeInputTextNode(TelopInfo telopInfo)
         {
             XmlNode InputTextNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_INPUT_TEXT, "");
             InputTextNode.InnerText = telopInfo.TelopDistributionInfo.InputText;
@@ -370,7 +370,7 @@ namespace BRIROREN.Data
         /// リスト情報の削除
         /// </summary>
         /// <param name="fpTelopContentsInfo"></param>
-        public void DeleteContentList(TelopDataManager.TelopInfo fpTelopContentsInfo)
+        public void DeleteContentList(TelopInfo fpTelopContentsInfo)
         {
             deleteContentsList(fpTelopContentsInfo);
             _brirorenDataControl.SaveBRIRORENFile(_xmlDocument, _xmlFilePath, true);
@@ -387,7 +387,7 @@ namespace BRIROREN.Data
             // on disk.
             for (int i = 0; i < _flatTelopListInfo.Count; i++)
             {
-                TelopDataManager.TelopInfo info = _flatTelopListInfo[i];
+                TelopInfo info = _flatTelopListInfo[i];
                 if (info.ContentNo == contentNo)
                 {
                     // Deleting one entry already strips every XML node carrying this ContentNo, so
@@ -407,7 +407,7 @@ namespace BRIROREN.Data
         /// コンテンツ一覧情報の削除
         /// </summary>
         /// <param name="fpTelopInfo"></param>
-        private void deleteContentsList(TelopDataManager.TelopInfo fpTelopInfo)
+        private void deleteContentsList(TelopInfo fpTelopInfo)
         {
 
             string xpath = XPATH_FPTELOPLIST_INFO;
@@ -443,10 +443,10 @@ namespace BRIROREN.Data
         /// Returns a new list so callers can add or remove without touching the cache, though the
         /// TelopInfo objects inside are shared with it.
         /// </summary>
-        public TelopDataManager.TelopList GetContentsListInfo()
+        public TelopList GetContentsListInfo()
         {
-            TelopDataManager.TelopList telopList = new TelopDataManager.TelopList();
-            foreach (TelopDataManager.TelopInfo info in _flatTelopListInfo)
+            TelopList telopList = new TelopList();
+            foreach (TelopInfo info in _flatTelopListInfo)
             {
                 telopList.Add(info);
             }
@@ -463,7 +463,7 @@ namespace BRIROREN.Data
 
             foreach (XmlNode _flatTelopListInfoNode in _xmlDocument.SelectNodes(xpath))
             {
-                TelopDataManager.TelopInfo temp_info = new TelopDataManager.TelopInfo();
+                TelopInfo temp_info = new TelopInfo();
                 readContentListNode(_flatTelopListInfoNode, temp_info);
 
                 _flatTelopListInfo.Add(temp_info);
@@ -475,7 +475,7 @@ namespace BRIROREN.Data
         /// that does not parse makes int.Parse, bool.Parse or byte.Parse throw and aborts the whole
         /// reload.
         /// </summary>
-        private void readContentListNode(XmlNode node, TelopDataManager.TelopInfo info)
+        private void readContentListNode(XmlNode node, TelopInfo info)
         {
             XmlNode ContentsNoNode = node.SelectSingleNode("ContentListNo");
             if (ContentsNoNode != null)
@@ -576,41 +576,41 @@ namespace BRIROREN.Data
             XmlNode ScrollPositionNode = node.SelectSingleNode(ELEMENT_SCROLL_POSITION);
             if (ScrollPositionNode != null)
             {
-                TelopDataManager.TelopScrollPosition scroll = TelopDataManager.TelopScrollPosition.Middle;
+                TelopScrollPosition scroll = TelopScrollPosition.Middle;
                 if (ScrollPositionNode.InnerText == "Left")
                 {
-                    scroll = TelopDataManager.TelopScrollPosition.Left;
+                    scroll = TelopScrollPosition.Left;
                 }
                 else if (ScrollPositionNode.InnerText == "Right")
                 {
-                    scroll = TelopDataManager.TelopScrollPosition.Right;
+                    scroll = TelopScrollPosition.Right;
                 }
 
                 info.TelopDistributionInfo.ScrollPosition = scroll;
             }
             else
             {
-                info.TelopDistributionInfo.ScrollPosition = TelopDataManager.TelopScrollPosition.Middle;
+                info.TelopDistributionInfo.ScrollPosition = TelopScrollPosition.Middle;
             }
 
             XmlNode ScrollSpeedNode = node.SelectSingleNode(ELEMENT_SCROLL_SPEED);
             if (ScrollSpeedNode != null)
             {
-                TelopDataManager.TelopScrollSpeed scroll = TelopDataManager.TelopScrollSpeed.Normal;
+                TelopScrollSpeed scroll = TelopScrollSpeed.Normal;
                 if (ScrollSpeedNode.InnerText == "Low")
                 {
-                    scroll = TelopDataManager.TelopScrollSpeed.Low;
+                    scroll = TelopScrollSpeed.Low;
                 }
                 else if (ScrollSpeedNode.InnerText == "Fast")
                 {
-                    scroll = TelopDataManager.TelopScrollSpeed.Fast;
+                    scroll = TelopScrollSpeed.Fast;
                 }
 
                 info.TelopDistributionInfo.ScrollSpeed = scroll;
             }
             else
             {
-                info.TelopDistributionInfo.ScrollSpeed = TelopDataManager.TelopScrollSpeed.Normal;
+                info.TelopDistributionInfo.ScrollSpeed = TelopScrollSpeed.Normal;
             }
 
             XmlNode ScrollRepeatNumNode = node.SelectSingleNode(ELEMENT_SCROLL_REPEATCOUNT);
@@ -713,8 +713,8 @@ namespace BRIROREN.Data
         private const string XPATH_FPTELOP_DEVICE_SCHEDULE_INFO = "/BRIROREN/DeviceInfo/Schedule/DeviceInfo";
 
         private TelopDataManager.FlatTelopDeviceInfo _telopDeviceInfo = new TelopDataManager.FlatTelopDeviceInfo();
-        private TelopDataManager.FPTelopDeviceList _flatTelopDeviceInfoList_Manual = new TelopDataManager.FPTelopDeviceList();
-        private TelopDataManager.FPTelopDeviceList _flatTelopDeviceInfoList_Schedule = new TelopDataManager.FPTelopDeviceList();
+        private FPTelopDeviceList _flatTelopDeviceInfoList_Manual = new FPTelopDeviceList();
+        private FPTelopDeviceList _flatTelopDeviceInfoList_Schedule = new FPTelopDeviceList();
         private string _fpTargetGroup = string.Empty;
 
 
@@ -722,7 +722,7 @@ namespace BRIROREN.Data
         /// デバイス一覧の情報を追加する
         /// </summary>
         /// <param name="fpTelopDeviceInfo"></param>
-        public void AddDeviceListInfo(TelopDataManager.FPTelopDeviceInfo fpTelopDeviceInfo)
+        public void AddDeviceListInfo(FPTelopDeviceInfo fpTelopDeviceInfo)
         {
             // Which branch, and which list, the device goes to depends on the operation type set
             // by SetTelopOperationType beforehand; any value other than MANUAL is treated as
@@ -806,7 +806,7 @@ namespace BRIROREN.Data
         /// <summary>
         /// デバイス一覧 - リスト一覧番号ノードの生成
         /// </summary>
-        private XmlNode makeDeviceListNoNode(TelopDataManager.FPTelopDeviceInfo fpTelopDeviceInfo)
+        private XmlNode makeDeviceListNoNode(FPTelopDeviceInfo fpTelopDeviceInfo)
         {
             XmlNode listBaseNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_DEVICE_LISTNO, "");
             listBaseNode.InnerText = fpTelopDeviceInfo.DeviceListNo.ToString();
@@ -817,7 +817,7 @@ namespace BRIROREN.Data
         /// <summary>
         /// デバイス一覧 - IPアドレスノードの生成
         /// </summary>
-        private XmlNode makeDeviceIPNode(TelopDataManager.FPTelopDeviceInfo fpTelopDeviceInfo)
+        private XmlNode makeDeviceIPNode(FPTelopDeviceInfo fpTelopDeviceInfo)
         {
             XmlNode listBaseNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_DEVICE_IP, "");
             listBaseNode.InnerText = fpTelopDeviceInfo.DeviceIP;
@@ -828,7 +828,7 @@ namespace BRIROREN.Data
         /// <summary>
         /// デバイス一覧 - スケジュール番号ノードの生成
         /// </summary>
-        private XmlNode makeDeviceScheduleNoNode(TelopDataManager.FPTelopDeviceInfo fpTelopDeviceInfo)
+        private XmlNode makeDeviceScheduleNoNode(FPTelopDeviceInfo fpTelopDeviceInfo)
         {
             XmlNode listBaseNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_SCHEDULENO, "");
             listBaseNode.InnerText = fpTelopDeviceInfo.ScheduleNo;
@@ -839,7 +839,7 @@ namespace BRIROREN.Data
         /// <summary>
         /// テロップ - コンテンツ一覧
         /// </summary>
-        private XmlNode makeDeviceContentsListNode(TelopDataManager.FPTelopDeviceInfo fpTelopDeviceInfo)
+        private XmlNode makeDeviceContentsListNode(FPTelopDeviceInfo fpTelopDeviceInfo)
         {
             XmlNode listBaseNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_DEVICE_CONTENTLISTNO, "");
             listBaseNode.InnerText = fpTelopDeviceInfo.ContentListName;
@@ -851,7 +851,7 @@ namespace BRIROREN.Data
         /// デバイス一覧のデータ削除
         /// </summary>
         /// <param name="fpTelopDeviceInfo"></param>
-        public void DeleteDeviceList(TelopDataManager.FPTelopDeviceInfo fpTelopDeviceInfo)
+        public void DeleteDeviceList(FPTelopDeviceInfo fpTelopDeviceInfo)
         {
             deleteDeviceList(fpTelopDeviceInfo);
             _brirorenDataControl.SaveBRIRORENFile(_xmlDocument, _xmlFilePath, true);
@@ -861,7 +861,7 @@ namespace BRIROREN.Data
         /// デバイス一覧の情報削除
         /// </summary>
         /// <param name="fpTelopDeviceInfo"></param>
-        private void deleteDeviceList(TelopDataManager.FPTelopDeviceInfo fpTelopDeviceInfo)
+        private void deleteDeviceList(FPTelopDeviceInfo fpTelopDeviceInfo)
         {
             string xpath = XPATH_FPTELOP_DEVICE_MANUAL_INFO;
             if (_telopOperationType == TelopDataManager.TelopOperationType.MANUAL)
@@ -941,20 +941,20 @@ namespace BRIROREN.Data
         /// </summary>
         /// <param name="opeType"></param>
         /// <returns></returns>
-        public TelopDataManager.FPTelopDeviceList GetDeviceListInfo(TelopDataManager.TelopOperationType opeType)
+        public FPTelopDeviceList GetDeviceListInfo(TelopDataManager.TelopOperationType opeType)
         {
-            TelopDataManager.FPTelopDeviceList telopDeviceInfoList = new TelopDataManager.FPTelopDeviceList();
+            FPTelopDeviceList telopDeviceInfoList = new FPTelopDeviceList();
 
             if (opeType == TelopDataManager.TelopOperationType.MANUAL)
             {
-                foreach (TelopDataManager.FPTelopDeviceInfo item in _flatTelopDeviceInfoList_Manual)
+                foreach (FPTelopDeviceInfo item in _flatTelopDeviceInfoList_Manual)
                 {
                     telopDeviceInfoList.Add(item);
                 }
             }
             else
             {
-                foreach (TelopDataManager.FPTelopDeviceInfo item in _flatTelopDeviceInfoList_Schedule)
+                foreach (FPTelopDeviceInfo item in _flatTelopDeviceInfoList_Schedule)
                 {
                     telopDeviceInfoList.Add(item);
                 }
@@ -974,7 +974,7 @@ namespace BRIROREN.Data
 
             foreach (XmlNode _telopDeviceListInfoNode in _xmlDocument.SelectNodes(xpath))
             {
-                TelopDataManager.FPTelopDeviceInfo fptelopDeviceInfo = new TelopDataManager.FPTelopDeviceInfo();
+                FPTelopDeviceInfo fptelopDeviceInfo = new FPTelopDeviceInfo();
 
                 // This reads DeviceNo strictly, so a missing or non-numeric DeviceNo throws here,
                 // before readDeviceListNode could apply its default of 0.
@@ -989,7 +989,7 @@ namespace BRIROREN.Data
 
             foreach (XmlNode _telopDeviceListInfoNode in _xmlDocument.SelectNodes(xpath))
             {
-                TelopDataManager.FPTelopDeviceInfo fptelopDeviceInfo = new TelopDataManager.FPTelopDeviceInfo();
+                FPTelopDeviceInfo fptelopDeviceInfo = new FPTelopDeviceInfo();
 
                 fptelopDeviceInfo.DeviceListNo = int.Parse(getNodeInnerText(_telopDeviceListInfoNode, ELEMENT_DEVICE_LISTNO));
                 readDeviceListNode(_telopDeviceListInfoNode, fptelopDeviceInfo);
@@ -998,7 +998,7 @@ namespace BRIROREN.Data
             }
         }
 
-        private void readDeviceListNode(XmlNode node, TelopDataManager.FPTelopDeviceInfo info)
+        private void readDeviceListNode(XmlNode node, FPTelopDeviceInfo info)
         {
             XmlNode DeviceNoNode = node.SelectSingleNode(ELEMENT_DEVICE_LISTNO);
             if (DeviceNoNode != null)
@@ -1055,7 +1055,7 @@ namespace BRIROREN.Data
             {
                 for (int i = 0; i < _flatTelopDeviceInfoList_Schedule.Count; i++)
                 {
-                    TelopDataManager.FPTelopDeviceInfo info = _flatTelopDeviceInfoList_Schedule[i];
+                    FPTelopDeviceInfo info = _flatTelopDeviceInfoList_Schedule[i];
                     // int.Parse throws on a schedule number that is not numeric, stopping the
                     // search before the match is reached.
                     if (int.Parse(info.ScheduleNo) == fpTelopDeviceIndex)

@@ -106,7 +106,7 @@ namespace BRIROREN.Proc
 					DoneOnce(this, new DoneOnceEventArgs(projInfo, DoneOnceEventArgs.Results.NotSupporting));
 					continue;
 				}
-				else if (modelInfo.TelopSupport == ClsBRIRORENModelInfo.enuTELOPSUPPORT.NO_SUPPORT)
+				else if (modelInfo.TelopSupport == EnuTelopSupport.NotSupporting)
 				{ // NotSupporting
 					DoneOnce(this, new DoneOnceEventArgs(projInfo, DoneOnceEventArgs.Results.NotSupporting));
 					continue;

@@ -61,7 +61,7 @@ namespace BRIROREN.Proc
 		/// <summary>
 		/// テロップ送出
 		/// </summary>
-		public bool SendFPDeviceList(FPTelopDeviceList devicelist, TelopDataManager.TelopList teloplist, TelopDataManager.TelopOperationType opeType) {
+		public bool SendFPDeviceList(FPTelopDeviceList devicelist, TelopList teloplist, TelopDataManager.TelopOperationType opeType) {
 			bool rc = false;
 			// A null or empty device list or telop list returns false before anything runs, so no
 			// events are raised for it.
@@ -173,8 +173,8 @@ namespace BRIROREN.Proc
 				set { _pjInfos = value; }
 			}
 
-			private TelopDataManager.TelopList _info = new TelopList();
-			public TelopDataManager.TelopList Info {
+			private TelopList _info = new TelopList();
+			public TelopList Info {
 				get { return _info; }
 				set { _info = value; }
 			}
@@ -196,7 +196,7 @@ namespace BRIROREN.Proc
 			/// The projector array is stored both in the base class and in the arguments object,
 			/// and both refer to the same array.
 			/// </summary>
-			public TelopDeliveryList(ClsProjectorInfo[] pjInfos, TelopDataManager.TelopList list) : base(pjInfos) {
+			public TelopDeliveryList(ClsProjectorInfo[] pjInfos, TelopList list) : base(pjInfos) {
 				_args = new CreateTelopDeliveryListArgs();
 				_args.PJInfo = pjInfos;
 				_args.Info = list;

@@ -580,24 +580,24 @@ namespace BRIROREN.Proc.FlatContentProcess
             switch (rootName)
             {
                 case "item":
-                    return XmlRoot.ITEM;
+                    return XmlRoot.Item;
                 case "playlist":
-                    return XmlRoot.PLAYLIST;
+                    return XmlRoot.PlayList;
                 case "day":
-                    return XmlRoot.DAY;
+                    return XmlRoot.Day;
                 case "schedule":
-                    return XmlRoot.SCHEDULE;
+                    return XmlRoot.Schedule;
                 case "weekday":
-                    return XmlRoot.WEEKDAY;
+                    return XmlRoot.Weekday;
                 case "interrupt":
                     // "interrupt" maps to LOGIN_ACCOUNT, the same as "loginaccount".
-                    return XmlRoot.LOGIN_ACCOUNT;
+                    return XmlRoot.LoginAccount;
                 case "loginaccount":
-                    return XmlRoot.LOGIN_ACCOUNT;
+                    return XmlRoot.LoginAccount;
                 case "environment":
-                    return XmlRoot.ENVIRONMENT;
+                    return XmlRoot.Environment;
                 case "default":
-                    return XmlRoot.DEFAULT;
+                    return XmlRoot.Default;
                 default:
                     // An unknown root name throws; getXmlRoot catches it through its general catch
                     // and returns 0.

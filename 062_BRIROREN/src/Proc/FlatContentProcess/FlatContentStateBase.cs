@@ -135,7 +135,7 @@ namespace BRIROREN.Proc.FlatContentProcess
 
                     // A device-side cancel result counts as a cancel, not an error, so it ends in
                     // CancelState and never reaches the error handling below.
-                    if (actor.Response.CommResult == ResultCode.RES_CANCELED)
+                    if (actor.Response.CommResult == ResultCode.Canceled)
                     {
                         _cancelRequestEnd.WaitOne();
                         return new CancelState(_exeActorData);
@@ -234,7 +234,7 @@ namespace BRIROREN.Proc.FlatContentProcess
                         return new CancelState(_exeActorData);
                     }
 
-                    if (actor.Response.CommResult == ResultCode.RES_CANCELED)
+                    if (actor.Response.CommResult == ResultCode.Canceled)
                     {
                         _cancelRequestEnd.WaitOne();
                         _exeActorData.restoreStopedActorList();

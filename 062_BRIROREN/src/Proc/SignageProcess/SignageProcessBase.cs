@@ -12,6 +12,7 @@ using BRIROREN.Proc.SignageProcess.Actor;
 using BRIROREN.Proc.SignageProcess.Data;
 using SignageDataManager;
 using SignageDataManager.Data.SupportContents;
+using FlatContentXml;
 using SignageXml;
 using SignageXml.Info;
 
@@ -339,7 +340,7 @@ namespace BRIROREN.Proc.SignageProcess
 		}
 
 		/// <summary>
-		/// Returns Unkown for any read, decrypt or parse failure and for unsupported root names,
+		/// Returns Empty for any read, decrypt or parse failure and for unsupported root names,
 		/// because convStringToXmlRoot throws NotSupportedException and the general catch swallows
 		/// it.
 		/// </summary>
@@ -359,19 +360,19 @@ namespace BRIROREN.Proc.SignageProcess
 			catch (Exception)
 			{
 			}
-			return XmlRoot.Unkown;
+			return XmlRoot.Empty;
 		}
 
 		protected XmlRoot convStringToXmlRoot(string rootName)
 		{
 			if (string.IsNullOrEmpty(rootName))
 			{
-				return XmlRoot.Unkown;
+				return XmlRoot.Empty;
 			}
 			switch (rootName)
 			{
 				case "item":
-					return XmlRoot.Content;
+					return XmlRoot.Item;
 				case "playlist":
 					return XmlRoot.PlayList;
 				case "day":

@@ -7,6 +7,7 @@ using BRIROREN.Proc.SignageProcess.Actor;
 using BRIROREN.Proc.SignageProcess.Data;
 using SignageDataManager;
 using SignageDataManager.FileListCreator;
+using FlatContentXml;
 using SignageXml;
 using SignageXml.Info;
 
@@ -125,7 +126,7 @@ namespace BRIROREN.Proc.SignageProcess
 			List<FilePathInfo> deleteList = new List<FilePathInfo>();
 			foreach (FilePathInfo path in filePathList)
 			{
-				if (XmlRoot.Content == getXmlRoot(path.Path))
+				if (XmlRoot.Item == getXmlRoot(path.Path))
 				{
 					ContentInfoXml xml = new ContentInfoXml();
 					xml.LoadFromFile(path.Path, _is_crypt);

@@ -182,9 +182,9 @@ namespace BRIROREN.Proc.TelopProcess
                 set { _telopCommResult = value; }
             }
 
-            private TelopXml.ErrorCode _telopErrorDetail = 0;
+            private FlatContentXml.ErrorCode _telopErrorDetail = 0;
 
-            public TelopXml.ErrorCode TelopErrorDetail
+            public FlatContentXml.ErrorCode TelopErrorDetail
             {
                 get { return _telopErrorDetail; }
                 set { _telopErrorDetail = value; }
@@ -296,7 +296,7 @@ namespace BRIROREN.Proc.TelopProcess
                         BeforeChecked(this, new BeforeCheckedEventArgs(devideinfo.PJInfo, TelopProcessResults.Error_UnknownProjector));
                         continue;
                     }
-                    else if (ModelInfo.ContentListSupport == TelopXml.SUPPORT.NO_SUPPORT)
+                    else if (ModelInfo.TelopSupport == EnuTelopSupport.NotSupporting)
                     {
                         BeforeChecked(this, new BeforeCheckedEventArgs(devideinfo.PJInfo, TelopProcessResults.Error_TelopNotSupport));
                         continue;
@@ -492,7 +492,7 @@ namespace BRIROREN.Proc.TelopProcess
                     {
                         break;
                     }
-                    else if (ErrorCode.E_222 == actorData.TelopErrorDetail || ErrorCode.E_223 == actorData.TelopErrorDetail || ErrorCode.E_226 == actorData.TelopErrorDetail)
+                    else if (FlatContentXml.ErrorCode.E_222 == actorData.TelopErrorDetail || FlatContentXml.ErrorCode.E_223 == actorData.TelopErrorDetail || FlatContentXml.ErrorCode.E_226 == actorData.TelopErrorDetail)
                     {
                         actorData.OneScheduleResult = TelopProcessResults.Error_Unexecuted;
                         break;
@@ -534,13 +534,13 @@ namespace BRIROREN.Proc.TelopProcess
             _waitFinish.Set();
         }
 
-        protected TelopXml.XmlRoot getXmlRoot(string filePath)
+        protected FlatContentXml.XmlRoot getXmlRoot(string filePath)
         {
             // Any read, decrypt or parse failure, including an unknown root element, comes back as
-            // 不明 instead of throwing.
+            // Empty instead of throwing.
             try
             {
-                TelopXml.XmlRoot root = TelopXml.XmlRoot.不明;
+                FlatContentXml.XmlRoot root = FlatContentXml.XmlRoot.Empty;
                 System.Xml.XmlElement xmlElement = getXmlElement(filePath, _is_crypt);
                 if (xmlElement != null)
                 {
@@ -559,64 +559,64 @@ namespace BRIROREN.Proc.TelopProcess
             {
             }
 
-            return TelopXml.XmlRoot.不明;
+            return FlatContentXml.XmlRoot.Empty;
         }
 
-        protected TelopXml.XmlRoot convStringToXmlRoot(string rootName)
+        protected FlatContentXml.XmlRoot convStringToXmlRoot(string rootName)
         {
             if (string.IsNullOrEmpty(rootName))
             {
-                return TelopXml.XmlRoot.不明;
+                return FlatContentXml.XmlRoot.Empty;
             }
             else if ("item" == rootName)
             {
-                return TelopXml.XmlRoot.Telop;
+                return FlatContentXml.XmlRoot.Item;
             }
             else if ("playlist" == rootName)
             {
-                return TelopXml.XmlRoot.WeeklySchedule;
+                return FlatContentXml.XmlRoot.PlayList;
             }
             else if ("day" == rootName)
             {
-                return TelopXml.XmlRoot.Day;
+                return FlatContentXml.XmlRoot.Day;
             }
             else if ("schedule" == rootName)
             {
-                return TelopXml.XmlRoot.Schedule;
+                return FlatContentXml.XmlRoot.Schedule;
             }
             else if ("weekday" == rootName)
             {
-                return TelopXml.XmlRoot.Weekday;
+                return FlatContentXml.XmlRoot.Weekday;
             }
             else if ("interrupt" == rootName)
             {
-                return TelopXml.XmlRoot.Interrupt;
+                return FlatContentXml.XmlRoot.Interrupt;
             }
             else if ("loginaccount" == rootName)
             {
-                return TelopXml.XmlRoot.Interrupt;
+                return FlatContentXml.XmlRoot.Interrupt;
             }
             else if ("environment" == rootName)
             {
-                return TelopXml.XmlRoot.Environment;
+                return FlatContentXml.XmlRoot.Environment;
             }
             else if ("default" == rootName)
             {
-                return TelopXml.XmlRoot.Default;
+                return FlatContentXml.XmlRoot.Default;
             }
             else
             {
-                // Throws for any root name not listed; getXmlRoot turns this into 不明.
+                // Throws for any root name not listed; getXmlRoot turns this into Empty.
                 throw new NotSupportedException();
             }
         }
 
-        protected TelopXml.WeekdayCode getWeekdayCode(string filePath)
+        protected FlatContentXml.WeekdayCode getWeekdayCode(string filePath)
         {
             string tempStr = System.IO.Path.GetFileNameWithoutExtension(filePath);
             // The file name without extension must exactly match a WeekdayCode member name,
             // otherwise Enum.Parse throws ArgumentException.
-            return (TelopXml.WeekdayCode)Enum.Parse(typeof(TelopXml.WeekdayCode), tempStr);
+            return (FlatContentXml.WeekdayCode)Enum.Parse(typeof(FlatContentXml.WeekdayCode), tempStr);
         }
         private XmlElement getXmlElement(string filePath, bool isCrypt)
         {

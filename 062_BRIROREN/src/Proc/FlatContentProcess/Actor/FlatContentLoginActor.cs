@@ -65,7 +65,7 @@ namespace BRIROREN.Proc.FlatContentProcess.Actor
             for (int cnt = 2; cnt > 0; cnt--)
             {
                 FlatContentResponse response = exeActorData.Client.Login(exeActorData.SessionId, xmlString);
-                if (response.ResultCode == ResultCode.RC_COMMERR)
+                if (response.ResultCode == ResultCode.ConnectFailed)
                 {
                     response = null;
                     response = exeActorData.Client.Login(exeActorData.SessionId, xmlString);
@@ -80,7 +80,7 @@ namespace BRIROREN.Proc.FlatContentProcess.Actor
                     response = null;
                     response = exeActorData.Client.Logout(exeActorData.SessionId, xmlStringLogout);
                 }
-                else if (ResultCode.OK != _response.CommResult || !_response.ExecuteResult)
+                else if (ResultCode.Success != _response.CommResult || !_response.ExecuteResult)
                 {
                     // The failed login's session is stored first so that logout closes that
                     // session.
@@ -104,7 +104,7 @@ namespace BRIROREN.Proc.FlatContentProcess.Actor
             msg = "";
             // Only the last attempt decides the outcome. Abort is reported only when login
             // succeeded, and it does not make the return value false.
-            if (ResultCode.OK != _response.CommResult || !_response.ExecuteResult)
+            if (ResultCode.Success != _response.CommResult || !_response.ExecuteResult)
             {
                 msg = "Login Error";
             }
@@ -114,7 +114,7 @@ namespace BRIROREN.Proc.FlatContentProcess.Actor
             }
             exeActorData.ErrorProcMsg = msg;
 
-            if (ResultCode.OK != _response.CommResult || !_response.ExecuteResult)
+            if (ResultCode.Success != _response.CommResult || !_response.ExecuteResult)
             {
                 return false;
             }

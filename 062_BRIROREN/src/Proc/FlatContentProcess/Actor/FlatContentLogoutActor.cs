@@ -53,7 +53,7 @@ namespace BRIROREN.Proc.FlatContentProcess.Actor
             msg = string.Empty;
             // A failed exchange takes precedence over an abort request, so an aborted run that
             // also failed reports "logout Error".
-            if (ResultCode.OK != this._response.CommResult ||
+            if (ResultCode.Success != this._response.CommResult ||
                  false == this._response.ExecuteResult)
             {
                 msg = "logout Error";
@@ -72,7 +72,7 @@ namespace BRIROREN.Proc.FlatContentProcess.Actor
 
             // The abort flag changes only the message; the return value depends on the
             // communication and execute results alone.
-            if (ResultCode.OK != this._response.CommResult ||
+            if (ResultCode.Success != this._response.CommResult ||
                  false == this._response.ExecuteResult)
             {
                 return false;

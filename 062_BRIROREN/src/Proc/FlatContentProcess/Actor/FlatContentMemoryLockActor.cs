@@ -44,7 +44,7 @@ namespace BRIROREN.Proc.FlatContentProcess.Actor
             msg = string.Empty;
             // A communication or execute failure is reported before an abort, and the return value
             // ignores the abort flag.
-            if (ResultCode.OK != this._response.CommResult ||
+            if (ResultCode.Success != this._response.CommResult ||
                  false == this._response.ExecuteResult)
             {
                 msg = "contents lock Error";
@@ -61,7 +61,7 @@ namespace BRIROREN.Proc.FlatContentProcess.Actor
                 exeActorData.ErrorProcMsg = msg;
             }
 
-            if (ResultCode.OK != this._response.CommResult ||
+            if (ResultCode.Success != this._response.CommResult ||
                  false == this._response.ExecuteResult)
             {
                 return false;

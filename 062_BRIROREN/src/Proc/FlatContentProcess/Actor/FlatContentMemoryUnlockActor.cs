@@ -42,7 +42,7 @@ namespace BRIROREN.Proc.FlatContentProcess.Actor
             msg = string.Empty;
             // Failure wins over abort in the message, and the abort flag does not affect the
             // result.
-            if (ResultCode.OK != this._response.CommResult ||
+            if (ResultCode.Success != this._response.CommResult ||
                  false == this._response.ExecuteResult)
             {
                 msg = "contents unlock Error";
@@ -58,7 +58,7 @@ namespace BRIROREN.Proc.FlatContentProcess.Actor
                 exeActorData.ErrorProcMsg = msg;
             }
 
-            if (ResultCode.OK != this._response.CommResult ||
+            if (ResultCode.Success != this._response.CommResult ||
                  false == this._response.ExecuteResult)
             {
                 return false;

@@ -68,7 +68,7 @@ namespace BRIROREN.Proc.FlatContentProcess.Actor
             this._response = new FlatContentResponseData(new FlatContentCommandIFResponseXml(), result);
             this._response.Command = "file upload";
             msg = string.Empty;
-            bool ret = (ResultCode.OK == this._response.CommResult && true == this._response.ExecuteResult);
+            bool ret = (ResultCode.Success == this._response.CommResult && true == this._response.ExecuteResult);
             // Unlike the lock and logout steps, an abort takes precedence over a failure in the
             // message, and it also makes Run return false.
             if (this._abort)
@@ -87,7 +87,7 @@ namespace BRIROREN.Proc.FlatContentProcess.Actor
 
             // Returns false on a failed exchange or after Cancel, even if the device reported
             // success.
-            if (ResultCode.OK != this._response.CommResult ||
+            if (ResultCode.Success != this._response.CommResult ||
                  false == this._response.ExecuteResult || 
                  true == this._abort)
             {

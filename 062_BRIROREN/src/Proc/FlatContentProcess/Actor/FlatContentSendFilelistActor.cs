@@ -56,7 +56,7 @@ namespace BRIROREN.Proc.FlatContentProcess.Actor
             this._response = new FlatContentResponseData(new FlatContentCommandIFResponseXml(), result);
             this._response.Command = "file list";
             msg = string.Empty;
-            bool ret = (ResultCode.OK == this._response.CommResult && true == this._response.ExecuteResult);
+            bool ret = (ResultCode.Success == this._response.CommResult && true == this._response.ExecuteResult);
             // An abort takes precedence in the message and forces a false result.
             if (this._abort)
             {
@@ -72,7 +72,7 @@ namespace BRIROREN.Proc.FlatContentProcess.Actor
                 exeActorData.ErrorProcMsg = msg;
             }
 
-            if (ResultCode.OK != this._response.CommResult ||
+            if (ResultCode.Success != this._response.CommResult ||
                  false == this._response.ExecuteResult || 
                  true == this._abort)
             {

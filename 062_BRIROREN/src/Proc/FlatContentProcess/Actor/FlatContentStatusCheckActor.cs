@@ -116,7 +116,7 @@ namespace BRIROREN.Proc.FlatContentProcess.Actor
             bool ret = false;
             msg = string.Empty;
 
-            if (ResultCode.OK == this._response.CommResult && true == this._response.ExecuteResult)
+            if (ResultCode.Success == this._response.CommResult && true == this._response.ExecuteResult)
             {
                 ret = true;
             }

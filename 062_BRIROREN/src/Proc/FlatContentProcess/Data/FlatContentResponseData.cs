@@ -143,7 +143,7 @@ namespace BRIROREN.Proc.FlatContentProcess.Data
             // No body is parsed here: success means the transport result code was OK.
             _response = response;
             _xml = new ResponseXmlBase();
-            _xml.Result.ResultCode = (ResultCode.OK == _response.ResultCode);
+            _xml.Result.ResultCode = (ResultCode.Success == _response.ResultCode);
         }
     }
 }

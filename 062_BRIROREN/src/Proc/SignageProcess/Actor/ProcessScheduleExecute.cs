@@ -235,7 +235,7 @@ namespace BRIROREN.Proc.SignageProcess.Actor
         public override bool Run(ref ExecuteActorDataBase exeActorData)
         {
             // With an empty path list this initial Ok response stands, so Run returns true.
-            _response = new SignageResponseData(new SignageResponse(ResultCode.Ok));
+            _response = new SignageResponseData(new SignageResponse(ResultCode.Success));
 
             if (exeActorData is ExecuteLoadDaySchedulesActorData)
             {
@@ -244,7 +244,7 @@ namespace BRIROREN.Proc.SignageProcess.Actor
                     // Request to server.
                     var response = exeActorData.Client.GetFile(path, string.Empty);
                     _response = new SignageResponseData(new SignageXml.Info.DayInfoXml(), response);
-                    if (ResultCode.Ok != _response.CommResult)
+                    if (ResultCode.Success != _response.CommResult)
                     {
                         break;
                     }
@@ -260,7 +260,7 @@ namespace BRIROREN.Proc.SignageProcess.Actor
                     // Request to server.
                     var response = exeActorData.Client.GetFile(path, string.Empty);
                     _response = new SignageResponseData(new SignageXml.Info.DayInfoXml(), response);
-                    if (ResultCode.Ok != _response.CommResult)
+                    if (ResultCode.Success != _response.CommResult)
                     {
                         break;
                     }
@@ -273,11 +273,11 @@ namespace BRIROREN.Proc.SignageProcess.Actor
             {
                 // Any other data type is reported as an NG communication result, so Run returns
                 // false.
-                _response = new SignageResponseData(new SignageResponse(ResultCode.NG));
+                _response = new SignageResponseData(new SignageResponse(ResultCode.Error));
             }
 
             // Succeeds only when the last response was Ok at both the communication and XML level.
-            return (ResultCode.Ok != _response.CommResult || false == _response.ExecuteResult) ? false : true;
+            return (ResultCode.Success != _response.CommResult || false == _response.ExecuteResult) ? false : true;
         }
 
         #endregion
@@ -324,14 +324,14 @@ namespace BRIROREN.Proc.SignageProcess.Actor
         {
             if (exeActorData is ExecuteLoadDaySchedulesActorData)
             {
-                _response = new SignageResponseData(new SignageResponse(ResultCode.Ok));
+                _response = new SignageResponseData(new SignageResponse(ResultCode.Success));
 
                 foreach (var path in ((ExecuteLoadDaySchedulesActorData)exeActorData).XmlPathList)
                 {
                     // Request to server.
                     var response = exeActorData.Client.GetFile(path, string.Empty);
                     _response = new SignageResponseData(new SignageXml.Info.ScheduleInfoXml(), response);
-                    if (ResultCode.Ok != _response.CommResult)
+                    if (ResultCode.Success != _response.CommResult)
                     {
                         break;
                     }
@@ -341,7 +341,7 @@ namespace BRIROREN.Proc.SignageProcess.Actor
                 }
             }
 
-            return (ResultCode.Ok != _response.CommResult || false == _response.ExecuteResult) ? false : true;
+            return (ResultCode.Success != _response.CommResult || false == _response.ExecuteResult) ? false : true;
         }
 
         #endregion
@@ -389,14 +389,14 @@ namespace BRIROREN.Proc.SignageProcess.Actor
         {
             if (exeActorData is ExecuteLoadWeekdaySchedulesActorData)
             {
-                _response = new SignageResponseData(new SignageResponse(ResultCode.Ok));
+                _response = new SignageResponseData(new SignageResponse(ResultCode.Success));
 
                 foreach (var path in ((ExecuteLoadWeekdaySchedulesActorData)exeActorData).XmlPathList)
                 {
                     // Request to server.
                     var response = exeActorData.Client.GetFile(path, string.Empty);
                     _response = new SignageResponseData(new SignageXml.Info.WeekdayInfoXml(), response);
-                    if (ResultCode.Ok != _response.CommResult)
+                    if (ResultCode.Success != _response.CommResult)
                     {
                         break;
                     }
@@ -406,7 +406,7 @@ namespace BRIROREN.Proc.SignageProcess.Actor
                 }
             }
 
-            return (ResultCode.Ok != _response.CommResult || false == _response.ExecuteResult) ? false : true;
+            return (ResultCode.Success != _response.CommResult || false == _response.ExecuteResult) ? false : true;
         }
 
         #endregion
@@ -463,8 +463,8 @@ namespace BRIROREN.Proc.SignageProcess.Actor
             // サーバー上にある下記コンテンツ情報リストに重複が発生し、アップロード処理などが失敗する
             // 　・^\PAVC\DISPLAY\SCHEDULE\content_list.xml
             // 　・^\PAVC\DISPLAY\SCHEDULE\****\content_list.xml
-            if ((ResultCode.Ok == _response.CommResult) &&
-                        (SignageXml.ErrorCode.Registration_That_Content_Information_Is_Already_Exists == _response.ErrorCode))
+            if ((ResultCode.Success == _response.CommResult) &&
+                        (FlatContentXml.ErrorCode.AlreadyExistInfo == _response.ErrorCode))
             {
                 return true;
             }

@@ -1,5 +1,6 @@
 using System;
 using BRIROREN.Proc.SignageProcess.Data;
+using FlatContentXml;
 using SignageXml;
 using SignageXml.Response;
 using SignageXml.Info;
@@ -68,7 +69,7 @@ namespace BRIROREN.Proc.SignageProcess.Actor
                 return true;
             }
             else if (ProjectCommDataBase.ResultCode.Success == _response.CommResult
-                && ErrorCode.ContentExistsError == _response.ErrorCode)
+                && ErrorCode.AlreadyExistContent == _response.ErrorCode)
             {
                 return true;
             }

@@ -1,6 +1,7 @@
 using SignageXml.Response;
 using SignageXml.Info;
 using ProjectCommDataBase = Dorvitro.Comm.Projector.Signage;
+using FlatContentXml;
 using SignageXml;
 
 namespace BRIROREN.Proc.SignageProcess.Actor

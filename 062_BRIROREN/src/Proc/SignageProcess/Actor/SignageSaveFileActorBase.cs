@@ -55,7 +55,7 @@ namespace BRIROREN.Proc.SignageProcess.Actor
 
                     return result;
                 }
-                _response = new SignageResponseData(new SignageResponse(ResultCode.Ok));
+                _response = new SignageResponseData(new SignageResponse(ResultCode.Success));
                 return true;
             }
 

@@ -30,7 +30,7 @@ namespace BRIROREN.Proc.SignageProcess.Data
         /// </summary>
         private ProcessResults _procResult = ProcessResults.Undifined;
         private ResultCode _signageCommResult;
-        private SignageXml.ErrorCode _signageErrorDetail;
+        private FlatContentXml.ErrorCode _signageErrorDetail;
 
         /// <summary>
         /// Actors being run now. Actors they queue go into NextActorList, and setNextActorList
@@ -57,7 +57,7 @@ namespace BRIROREN.Proc.SignageProcess.Data
 
         public ProcessResults OneScheduleResult { get { return _procResult; } set { _procResult = value; } }
         public ResultCode SignageCommResult { get { return _signageCommResult; } set { _signageCommResult = value; } }
-        public SignageXml.ErrorCode SignageErrorDetail { get { return _signageErrorDetail; } set { _signageErrorDetail = value; } }
+        public FlatContentXml.ErrorCode SignageErrorDetail { get { return _signageErrorDetail; } set { _signageErrorDetail = value; } }
         public int ProgressStep { get { return _progressStep; } set { _progressStep = value; } }
 
         #endregion
@@ -347,7 +347,7 @@ namespace BRIROREN.Proc.SignageProcess.Data
         /// <summary>
         /// エラー詳細コード
         /// </summary>
-        public SignageXml.ErrorCode ErrorCode { get { return (_xml == null) ? SignageXml.ErrorCode.Unknown_Uncategorized_Error : _xml.Result.ErrorCode; } }
+        public FlatContentXml.ErrorCode ErrorCode { get { return (_xml == null) ? FlatContentXml.ErrorCode.Empty : _xml.Result.ErrorCode; } }
 
         /// <summary>
         /// Null when the response had no Result body and the first two constructors were used.
@@ -417,7 +417,7 @@ namespace BRIROREN.Proc.SignageProcess.Data
         {
             _response = response;
             _xml = new SignageXml.Response.ResponseXmlBase();
-            _xml.Result.ResultCode = (ResultCode.Ok == _response.ResultCode) ? true : false;
+            _xml.Result.ResultCode = (ResultCode.Success == _response.ResultCode) ? true : false;
         }
 
         #endregion

@@ -60,9 +60,9 @@ namespace BRIROREN.Proc.TelopProcess.Actor
             {
                 // テロップコントローラにログイン要求
                 TelopCommunicator.comm.TelopResponse response = exeActorData.Client.Login( exeActorData.SessionId, xmlString );
-                // A Failed communication result gets one immediate retry; any other result code
+                // A failed connection (ConnectFailed) gets one immediate retry; any other result code
                 // goes straight on to parsing.
-                if (response.ResultCode == TelopCommunicator.comm.ResultCode.Failed)
+                if (response.ResultCode == TelopCommunicator.comm.ResultCode.ConnectFailed)
                 {
                     response = null;
                     response = exeActorData.Client.Login(exeActorData.SessionId, xmlString);

@@ -102,7 +102,7 @@ namespace BRIROREN.Proc.TelopProcess.Data
 
         private TelopCommunicator.comm.ResultCode _telopCommResult;
 
-        private TelopXml.ErrorCode _telopErrorDetail;      
+        private FlatContentXml.ErrorCode _telopErrorDetail;      
 
         private int _progressStep = 0;
 
@@ -185,7 +185,7 @@ namespace BRIROREN.Proc.TelopProcess.Data
             set { _telopCommResult = value; }
         }
 
-        public TelopXml.ErrorCode TelopErrorDetail
+        public FlatContentXml.ErrorCode TelopErrorDetail
         {
             get { return _telopErrorDetail; }
             set { _telopErrorDetail = value; }

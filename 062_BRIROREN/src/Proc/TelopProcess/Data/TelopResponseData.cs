@@ -47,14 +47,14 @@ namespace BRIROREN.Proc.TelopProcess.Data
             }
         }
 
-        public TelopXml.ErrorCode ErrorCode
+        public FlatContentXml.ErrorCode ErrorCode
         {
             get
             {
                 if (_xml == null)
                 {
-                    // Without XML the error code falls back to COMMUNICATION_COMPLETION.
-                    return TelopXml.ErrorCode.COMMUNICATION_COMPLETION;
+                    // Without XML the error code falls back to Empty (no code).
+                    return FlatContentXml.ErrorCode.Empty;
                 }
 
                 return _xml.Result.ErrorCode;
@@ -132,7 +132,7 @@ namespace BRIROREN.Proc.TelopProcess.Data
             _xml = new TelopXml.Response.ResponseXmlBase();
 
              // No body is parsed here; success depends only on the transport result code.
-             _xml.Result.ResultCode = TelopCommunicator.comm.ResultCode.SUCCESS == _response.ResultCode;
+             _xml.Result.ResultCode = TelopCommunicator.comm.ResultCode.Success == _response.ResultCode;
         }
     }
 }
