@@ -67,7 +67,7 @@ namespace TALTEREL.Controller
                 return;
             }
             process.Finished -= networkCameraTestConnectionProcess_Finished;
-            NetworkCameraTestConnectionFinished?.Invoke(this, new NetworkCameraTestConnectionFinishedEventArgs(process.NetworkCamera, process.Result));
+            NetworkCameraTestConnectionFinished?.Invoke(this, new ProjectorInformation.NetworkCameraTestConnectionFinishedEventArgs(process.NetworkCamera, process.Result));
         }
 
         /// <summary>機器にネットワークカメラを加える</summary>
@@ -238,7 +238,7 @@ namespace TALTEREL.Controller
                 return;
             }
             process.Finished -= digitalLinkTestConnectionProcess_Finished;
-            DigitalLinkSwitcherTestConnectionFinished?.Invoke(this, new DigitalLinkSwitcherTestConnectionFinishedEventArgs(process.DigitalLinkSwithcer, process.Result));
+            DigitalLinkSwitcherTestConnectionFinished?.Invoke(this, new ProjectorInformation.DigitalLinkSwitcherTestConnectionFinishedEventArgs(process.DigitalLinkSwithcer, process.Result));
         }
 
         /// <summary>機器に DIGITAL LINK スイッチャーを加える</summary>

@@ -100,7 +100,7 @@ namespace TALTEREL.Controller
             process.Finished -= testConnectionProcess_Finished;
             try
             {
-                TestConnectionFinished?.Invoke(this, new TestConnectionFinishedEventArgs(process.Projector, process.Result));
+                TestConnectionFinished?.Invoke(this, new ProjectorInformation.TestConnectionFinishedEventArgs(process.Projector, process.Result));
             }
             catch (Exception ex)
             {

@@ -46,34 +46,34 @@ namespace TALTEREL.Controller
 
         #region イベント
 
-        public event NodeAddedEventHandler NodeAdded;
-        public event NodeRemovedEventHandler NodeRemoved;
-        public event NodeMovedEventHandler NodeMoved;
-        public event NodeChangedEventHandler NodeChanged;
-        public event TestConnectionFinishedEventHandler TestConnectionFinished;
-        public event PartsResetEventHandler PartsReset;
-        public event AlarmRequiredEventHandler AlarmRequired;
-        public event NetworkCameraTestConnectionFinishedEventHandler NetworkCameraTestConnectionFinished;
-        public event DigitalLinkSwitcherTestConnectionFinishedEventHandler DigitalLinkSwitcherTestConnectionFinished;
+        public event ProjectorInformation.NodeAddedEventHandler NodeAdded;
+        public event ProjectorInformation.NodeRemovedEventHandler NodeRemoved;
+        public event ProjectorInformation.NodeMovedEventHandler NodeMoved;
+        public event ProjectorInformation.NodeChangedEventHandler NodeChanged;
+        public event ProjectorInformation.TestConnectionFinishedEventHandler TestConnectionFinished;
+        public event ProjectorInformation.PartsResetEventHandler PartsReset;
+        public event ProjectorInformation.AlarmRequiredEventHandler AlarmRequired;
+        public event ProjectorInformation.NetworkCameraTestConnectionFinishedEventHandler NetworkCameraTestConnectionFinished;
+        public event ProjectorInformation.DigitalLinkSwitcherTestConnectionFinishedEventHandler DigitalLinkSwitcherTestConnectionFinished;
 
         protected void OnNodeAdded(TreeNodeBase node)
         {
-            NodeAdded?.Invoke(this, new NodeEventArgs(node));
+            NodeAdded?.Invoke(this, new ProjectorInformation.NodeEventArgs(node));
         }
 
         protected void OnNodeRemoved(TreeNodeBase node)
         {
-            NodeRemoved?.Invoke(this, new NodeEventArgs(node));
+            NodeRemoved?.Invoke(this, new ProjectorInformation.NodeEventArgs(node));
         }
 
         protected void OnNodeMoved(TreeNodeBase node)
         {
-            NodeMoved?.Invoke(this, new NodeEventArgs(node));
+            NodeMoved?.Invoke(this, new ProjectorInformation.NodeEventArgs(node));
         }
 
         protected void OnNodeChanged(TreeNodeBase node)
         {
-            NodeChanged?.Invoke(this, new NodeEventArgs(node));
+            NodeChanged?.Invoke(this, new ProjectorInformation.NodeEventArgs(node));
         }
 
         #endregion
