@@ -12,6 +12,12 @@ using Microsoft.Win32;
 using System.Runtime.Serialization.Json;
 using System.Security.Principal;
 using LicenseStatusInfo = BRIROREN.License.LicenseStatusInfo;
+using LicenseType = BRIROREN.License.LicenseType;
+using LicenseData = BRIROREN.License.InterfaceDllWrapper.LicenseData;
+using RMLicense = BRIROREN.License.InterfaceDllWrapper.RMSLicense;
+using LicenseSettingInfo = BRIROREN.License.InterfaceDllWrapper.LicenseSettingInfo;
+using LicenseOtherData = BRIROREN.License.InterfaceDllWrapper.LicenseOtherData;
+using RMLocationInfo = TALTEREL.RemoteInterface.Data.RMLocationInfo;
 
 namespace BRIROREN
 {

@@ -599,6 +599,10 @@ namespace BRIROREN
         /// <summary> 2.登録されており期限内である。 </summary>
         Active,
         /// <summary> 3.登録されているが期限超過である。 </summary>
-        Expired
+        Expired,
+        /// <summary> Status 3 of the licence DLL under the name the data control reads it by (no text is made from it). </summary>
+        Stopping = Expired,
+        /// <summary> 4.登録されているが期間外である。 </summary>
+        OutRange
     }
 }

@@ -21,6 +21,8 @@ using BRIROREN.Resource;
 using BRIRORENProjectorProfile;
 using SydaLin;
 using LicenseStatusInfo = BRIROREN.License.LicenseStatusInfo;
+using ServerConnectInfo = TALTEREL.Controller.GwSettingManager.ServerConnectInfo;
+using Swa750Info = TALTEREL.Controller.GwSettingManager.Swa750Info;
 
 namespace BRIROREN
 {

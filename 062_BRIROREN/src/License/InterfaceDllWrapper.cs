@@ -19,7 +19,7 @@ namespace BRIROREN.License
         /// License情報(dll出力) / (json <-> objectの変換用)
         /// </summary>
         [DataContract]
-        private class LicenseData
+        internal class LicenseData
         {
             /// <summary>
             /// The DataMember names must match the JSON keys the library writes. They are also the
@@ -68,7 +68,7 @@ namespace BRIROREN.License
         /// RMS License情報(json <-> objectの変換用)
         /// </summary>
         [DataContract]
-        private class RMSLicense
+        internal class RMSLicense
         {
             /// <summary>
             /// Slots "0" to "9" are read in order by reflection on the property name

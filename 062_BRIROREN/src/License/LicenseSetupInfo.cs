@@ -205,7 +205,7 @@ namespace BRIROREN.License
         /// Canceled is neither a success nor an error, so callers check IsCanceled apart from
         /// IsError.
         /// </summary>
-        public bool IsSuccess => ErrorId == ErrorId.None;
+        public bool IsSuccess => ErrorId == ErrorId.Success;
         public bool IsError => !IsSuccess && !IsCanceled;
         public bool IsCanceled => ErrorId == ErrorId.Canceled;
 
@@ -222,9 +222,9 @@ namespace BRIROREN.License
         // 別DLLからエラー戻り値をセットする
         public SetupResult(int errCd, int remain, string unavavailable)
         {
-            // A code that is not defined in ErrorId becomes ErrorId.Error, so an unknown result
+            // A code that is not defined in ErrorId becomes ErrorId.Undefined, so an unknown result
             // from the other DLL still counts as an error.
-            ErrorId = Enum.IsDefined(typeof(ErrorId), errCd) ? (ErrorId)errCd : ErrorId.Error;
+            ErrorId = Enum.IsDefined(typeof(ErrorId), errCd) ? (ErrorId)errCd : ErrorId.Undefined;
             // The retry count and lock time are read only for positive codes. For zero or negative
             // codes both stay null.
             if (errCd > 0)

@@ -16,6 +16,10 @@ using TALTEREL;
 using TALTEREL.Activation;
 using TALTEREL.AppCommunicator;
 using TALTEREL.RemoteInterface.Data;
+using LicenseStatusInfo = BRIROREN.License.LicenseStatusInfo;
+using ServerConnectInfo = TALTEREL.Controller.GwSettingManager.ServerConnectInfo;
+using Swa750Info = TALTEREL.Controller.GwSettingManager.Swa750Info;
+using FileFormatException = System.IO.FileFormatException;
 
 namespace BRIROREN.Window
 {

@@ -15,6 +15,7 @@ using BRIROREN.Window.License;
 using Action = System.Action;
 using DialogResult = System.Windows.Forms.DialogResult;
 using ErrorId = BRIROREN.License.ErrorId;
+using LicenseInputError = BRIROREN.License.SetupLicenseInput.LicenseInputError;
 using Image = System.Drawing.Image;
 using Point = System.Drawing.Point;
 using Properties = BRIROREN.Properties;
@@ -172,7 +173,7 @@ namespace BRIROREN.Window
 
             txtActivationCode.Text = string.Empty;
 
-            if (result != ErrorId.None)
+            if (result != ErrorId.Success)
             {
                 var error = new SetupResult(result);
                 // DEFAULT_LOCATION is static and shared, so it is set just before each dialog.

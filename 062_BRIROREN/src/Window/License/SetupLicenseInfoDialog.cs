@@ -14,7 +14,7 @@ namespace BRIROREN.Window.License
 	public class SetupLicenseInfoDialog : DialogBase
 	{
 		#region インスタンス変数
-		private SetupLicenseInput.LicenseInputError _input_result = SetupLicenseInput.LicenseInputError.OK;
+		private SetupLicenseInput.LicenseInputError _input_result = SetupLicenseInput.LicenseInputError.None;
 		private string _title = string.Empty;
 		private string _message = string.Empty;
 		private Label lblErrorMessage;
@@ -33,7 +33,7 @@ namespace BRIROREN.Window.License
 		{
 			// OK is not an error, so building the dialog for it throws instead of showing an empty
 			// warning.
-			if ((input_result == SetupLicenseInput.LicenseInputError.OK))
+			if ((input_result == SetupLicenseInput.LicenseInputError.None))
 			{
 				// 例外をスロー
 				throw new System.InvalidOperationException();
