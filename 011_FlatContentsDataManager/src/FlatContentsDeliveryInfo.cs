@@ -15,6 +15,29 @@ namespace FlatContentsDataManager
         /// スケジュール操作
         /// </summary>
         Schedule,
+        /// <summary>
+        /// 手動とスケジュールの両方(機器一覧の取得)
+        /// </summary>
+        AllSelect,
+        /// <summary>
+        /// 表示内容編集画面の状態(未設定・作成・編集・送信)
+        /// </summary>
+        None,
+        Create,
+        Edit,
+        Send,
+
+        // Names the PJMC callers use for the two lists: the main window's device list and its
+        // send work on the manual list; the schedule editor, command lists and the removal of a
+        // schedule's devices on the scheduled one.
+        OT_MANUALEXECUTION = Manual,
+        Main = Manual,
+        SendOnly = Manual,
+        SCHEDULE = Schedule,
+        EDITOR = Schedule,
+        CommandList = Schedule,
+        Delete = Schedule,
+        DELETE = Schedule,
     }
 
     /// <summary>

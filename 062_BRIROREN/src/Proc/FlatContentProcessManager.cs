@@ -142,7 +142,7 @@ namespace BRIROREN.Proc
 				set{ _pjInfos = value; }
 			}
 			private FPContentsList _info = new FPContentsList();
-			public BRIROREN.Data.FPContentsList Info
+			public FPContentsList Info
 			{
 				get{ return _info; }
 				set{ _info = value; }

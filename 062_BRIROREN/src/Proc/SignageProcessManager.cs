@@ -5,9 +5,11 @@ using System.Linq;
 using BRIRORENProjectorProfile;
 using BRIROREN.Proc.SignageProcess;
 using SignageDataManager;
+using FileListCreator = SignageDataManager.FileListCreator;
 
 namespace BRIROREN.Proc
 {
+    using ScheduleInfo = SignageDataManager.ScheduleInfo;
 	/// <summary>
 	/// サイネージ管理プロセスクラス
 	/// </summary>

@@ -13,6 +13,7 @@ using ValroLor;
 using System.Windows.Forms;
 using FlatContentsDataManager;
 using FlatContentsDataManager.Data;
+using SupportContents = FlatContentsDataManager.Data.SupportContents;
 using BRIROREN.Properties;
 using BRIROREN.Window;
 using TALTEREL;
@@ -1175,7 +1176,7 @@ namespace BRIROREN.View
                             recallCommmand = RECALL_CAMMAND_EXT;
                         }
                     }
-                    else if (brirorenModelInfo.CategoryStatus == EnuCategoryStatus.Beamer)
+                    else if (brirorenModelInfo.CategoryStatus == EnuCategoryStatus.Projector)
                     {
                         recallCommmand = ID_ALL_CAMMAND;
                     }

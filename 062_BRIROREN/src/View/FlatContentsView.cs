@@ -360,7 +360,7 @@ namespace BRIROREN.View
                 clearFPContentsPathAndLeyoutImage();
                 return false;
             }
-            if (contents.CheckInput() != FPErrorId.None || _contentListNameClearFlag == true)
+            if (contents.CheckInput() != FPErrorId.Success || _contentListNameClearFlag == true)
             {
                 clearFPContentsPathAndLeyoutImage();
                 return false;
@@ -412,7 +412,7 @@ namespace BRIROREN.View
             message = BRIROREN.Resource.ClsZendaRa.GetString("SupportContents.ErrorId." + errorId.ToString());
             // Only the image-size error takes arguments: the extension and the maximum width and
             // height. The resource text must have {0}, {1} and {2} for them.
-            if (errorId == FPErrorId.FilesizeOverImage)
+            if (errorId == FPErrorId.ImageContentsSizeOver)
             {
                 FPImageContents content = contents as FPImageContents;
                 if (content == null)
@@ -523,7 +523,7 @@ namespace BRIROREN.View
 
                 if (contents == null)
                 {
-                    string message0 = this.getErrorMessage(FPErrorId.Beyond, contents);
+                    string message0 = this.getErrorMessage(FPErrorId.NotSupportContents, contents);
                     // _messageDisplayFlag stops a second warning from stacking while the first
                     // dialog is open. Showing a modal dialog can raise further selection events.
                     if (!_messageDisplayFlag)
@@ -540,7 +540,7 @@ namespace BRIROREN.View
                 FPErrorId errorId = contents.CheckInput();
                 // Error dialogs are held back while checks are disallowed (during load and delete)
                 // or while all rows are being deleted.
-                if (errorId != FPErrorId.None && _contentsCheckDisAllowed == false && _contentAllDeleteFlag == false)
+                if (errorId != FPErrorId.Success && _contentsCheckDisAllowed == false && _contentAllDeleteFlag == false)
                 {
                     this.clearFPContentsPathAndLeyoutImage();
                     string message = this.getErrorMessage(errorId, contents);
@@ -766,7 +766,7 @@ namespace BRIROREN.View
                 FPContentsBase contents = FPSupportContents.CreateContents(filePath);
                 if (contents == null)
                 {
-                    string message0 = this.getErrorMessage(FPErrorId.Beyond, contents);
+                    string message0 = this.getErrorMessage(FPErrorId.NotSupportContents, contents);
                     if (!_messageDisplayFlag)
                     {
                         _messageDisplayFlag = true;
@@ -782,7 +782,7 @@ namespace BRIROREN.View
                 FPErrorId errorId = contents.CheckInput();
                 // Unlike the selection handler, this shows the error even while all rows are being
                 // deleted.
-                if (errorId != FPErrorId.None && _contentsCheckDisAllowed == false)
+                if (errorId != FPErrorId.Success && _contentsCheckDisAllowed == false)
                 {
                     string message = this.getErrorMessage(errorId, contents);
                     if (!_messageDisplayFlag)
@@ -895,7 +895,7 @@ namespace BRIROREN.View
                 // プレビュー実行処理
                 if (!System.IO.File.Exists(previewerPath))
                 {
-                    string message = this.getErrorMessage(FPErrorId.FileNotExist, null);
+                    string message = this.getErrorMessage(FPErrorId.ContentsNotFound, null);
                     if (!_messageDisplayFlag)
                     {
                         _messageDisplayFlag = true;
@@ -1201,12 +1201,12 @@ namespace BRIROREN.View
                     // of the batch. Images already added stay in the list.
                     if (contents == null)
                     {
-                        string message0 = this.getErrorMessage(FPErrorId.Beyond, contents);
+                        string message0 = this.getErrorMessage(FPErrorId.NotSupportContents, contents);
                         IxritecMessageBox.Show(message0, BRIROREN.Resource.ClsZendaRa.GetString("Msg.Title"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
                     FPErrorId errorId = contents.CheckInput();
-                    if (errorId != FPErrorId.None)
+                    if (errorId != FPErrorId.Success)
                     {
                         string message = this.getErrorMessage(errorId, contents);
                         IxritecMessageBox.Show(message, BRIROREN.Resource.ClsZendaRa.GetString("Msg.Title"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -2370,13 +2370,13 @@ namespace BRIROREN.View
                     if (contents == null)
                     {
                         string strOmission = string.Format("\r\n[{0}]", System.IO.Path.GetFileName(fileName));
-                        string message0 = this.getErrorMessage(FPErrorId.Beyond, contents);
+                        string message0 = this.getErrorMessage(FPErrorId.NotSupportContents, contents);
                         IxritecMessageBox.Show(message0 + strOmission, BRIROREN.Resource.ClsZendaRa.GetString("Msg.Title"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                     else
                     {
                         FPErrorId errorId = contents.CheckInput();
-                        if (errorId != FPErrorId.None)
+                        if (errorId != FPErrorId.Success)
                         {
                             string message = this.getErrorMessage(errorId, contents);
                             IxritecMessageBox.Show(message, BRIROREN.Resource.ClsZendaRa.GetString("Msg.Title"), MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 
 namespace BRIROREN.View
 {
+    using ScheduleInfo = SignageDataManager.ScheduleInfo;
     /// <summary>
     /// Checkbox list of schedules; SetKind must be called before SetSchedule, or the grid has no
     /// columns to show the bound rows.

@@ -137,10 +137,10 @@ namespace BRIROREN.View
 			}
 			var contents = SignageDataManager.Data.SupportContents.SupportContents.CreateContents(filepath);
 			if (contents == null) {
-				// With ErrorId.Unknown, getErrorMessage does not use the contents argument, so
+				// With ErrorId.NotSupportContents, getErrorMessage does not use the contents argument, so
 				// passing null here is fine.
 				BRIROREN.Window.IxritecMessageBox.Show(
-					this.getErrorMessage(SignageDataManager.Data.SupportContents.ErrorId.Unknown, contents),
+					this.getErrorMessage(SignageDataManager.Data.SupportContents.ErrorId.NotSupportContents, contents),
 					Resource.ClsZendaRa.GetString("Msg.Title"),
 					System.Windows.Forms.MessageBoxButtons.OK,
 					System.Windows.Forms.MessageBoxIcon.Hand);
@@ -149,7 +149,7 @@ namespace BRIROREN.View
 				return false;
 			}
 			var checkErrorId = contents.CheckInput();
-			if (checkErrorId != SignageDataManager.Data.SupportContents.ErrorId.None) {
+			if (checkErrorId != SignageDataManager.Data.SupportContents.ErrorId.Success) {
 				BRIROREN.Window.IxritecMessageBox.Show(this.getErrorMessage(checkErrorId, contents),
 				                               Resource.ClsZendaRa.GetString("Msg.Title"),
 				                               System.Windows.Forms.MessageBoxButtons.OK,
@@ -303,7 +303,7 @@ namespace BRIROREN.View
 		private bool setContentsPathAndLeyoutImage(SignageDataManager.Data.SupportContents.ContentsBase contents)
 		{
 			if (contents == null
-			    || contents.CheckInput() != SignageDataManager.Data.SupportContents.ErrorId.None) {
+			    || contents.CheckInput() != SignageDataManager.Data.SupportContents.ErrorId.Success) {
 				this.clearContentsPathAndLeyoutImage();
 				// The duration state depends on the path and content type, so it is refreshed on
 				// both the failure path and the success path.
@@ -311,7 +311,7 @@ namespace BRIROREN.View
 				return false;
 			}
 			this._txtContentsPath.Text = contents.FilePath;
-			if (contents.Type == SignageDataManager.Data.SupportContents.ContentsType.Video) {
+			if (contents.Type == SignageDataManager.Data.SupportContents.ContentsType.Movie) {
 				this._btnPreview.Enabled = true;
 				this._btnPreview.BackColor = Color.Black;
 				this._btnPreview.ForeColor = Color.White;
@@ -371,12 +371,12 @@ namespace BRIROREN.View
 		{
 			var errorMessage = string.Empty;
 			// The resource key is built from the enum name, such as
-			// "SupportContents.ErrorId.NotFile", so each ErrorId member needs a matching resource
+			// "SupportContents.ErrorId.ContentsNotFound", so each ErrorId member needs a matching resource
 			// entry.
 			errorMessage = Resource.ClsZendaRa.GetString("SupportContents.ErrorId." + errorId.ToString());
 			// The size message takes {0} extension, {1} max width and {2} max height. For anything
 			// that is not ImageContents, including null, the raw string is returned.
-			if (errorId == SignageDataManager.Data.SupportContents.ErrorId.InvalidImageSize) {
+			if (errorId == SignageDataManager.Data.SupportContents.ErrorId.ImageContentsSizeOver) {
 				var image = contents as SignageDataManager.Data.SupportContents.ImageContents;
 				if (image == null) {
 					return errorMessage;
@@ -408,12 +408,12 @@ namespace BRIROREN.View
 				return;
 			}
 			//動画データ選択かつ、そのまま転送の場合Duration固定
-			if (SignageDataManager.Data.SupportContents.ContentsType.Video == contents.Type
+			if (SignageDataManager.Data.SupportContents.ContentsType.Movie == contents.Type
 			    && this._chkCopyOnly.Checked) {
 				this._radDuration.Enabled = false;
 				this._ucnDuration.Enabled = false;
 				return;
-			} else if (SignageDataManager.Data.SupportContents.ContentsType.Video == contents.Type
+			} else if (SignageDataManager.Data.SupportContents.ContentsType.Movie == contents.Type
 			           && !this._chkCopyOnly.Checked) {
 				this._radDuration.Enabled = true;
 				//念のためDurationが編集可能かチェック
@@ -829,14 +829,14 @@ namespace BRIROREN.View
 				var contents = SignageDataManager.Data.SupportContents.SupportContents.CreateContents(selectPath);
 				if (contents == null) {
 					BRIROREN.Window.IxritecMessageBox.Show(
-						this.getErrorMessage(SignageDataManager.Data.SupportContents.ErrorId.Unknown, contents),
+						this.getErrorMessage(SignageDataManager.Data.SupportContents.ErrorId.NotSupportContents, contents),
 						Resource.ClsZendaRa.GetString("Msg.Title"),
 						System.Windows.Forms.MessageBoxButtons.OK,
 						System.Windows.Forms.MessageBoxIcon.Exclamation);
 					return;
 				}
 				var checkErrorId = contents.CheckInput();
-				if (checkErrorId != SignageDataManager.Data.SupportContents.ErrorId.None) {
+				if (checkErrorId != SignageDataManager.Data.SupportContents.ErrorId.Success) {
 					//コンテンツファイルが不正
 					BRIROREN.Window.IxritecMessageBox.Show(this.getErrorMessage(checkErrorId, contents),
 					                               Resource.ClsZendaRa.GetString("Msg.Title"),
@@ -934,7 +934,7 @@ namespace BRIROREN.View
 				if (!System.IO.File.Exists(filepath)) {
 					//コンテンツファイルが存在しない
 					BRIROREN.Window.IxritecMessageBox.Show(
-					                               this.getErrorMessage(SignageDataManager.Data.SupportContents.ErrorId.NotFile, null),
+					                               this.getErrorMessage(SignageDataManager.Data.SupportContents.ErrorId.ContentsNotFound, null),
 					                               Resource.ClsZendaRa.GetString("Msg.Title"),
 					                               System.Windows.Forms.MessageBoxButtons.OK,
 					                               System.Windows.Forms.MessageBoxIcon.Exclamation);

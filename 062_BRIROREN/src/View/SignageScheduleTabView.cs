@@ -13,6 +13,7 @@ using SignageDataManager;
 
 namespace BRIROREN.View
 {
+    using ScheduleInfo = SignageDataManager.ScheduleInfo;
     /// <summary>
     /// サイネージスケジュールTAB表示View.
     /// </summary>

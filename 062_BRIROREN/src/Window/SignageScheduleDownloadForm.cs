@@ -1,5 +1,6 @@
 namespace BRIROREN.Window
 {
+    using ScheduleInfo = SignageDataManager.ScheduleInfo;
     using System;
     using System.Collections.Generic;
     using System.Drawing;

@@ -71,7 +71,7 @@ namespace BRIROREN.Proc.FlatContentProcess
                 // invalid content.
                 case 0:
                     return FPProcessResults.Completed;
-                case FlatContentsDataManager.Data.SupportContents.FPErrorId.FileNotFound:
+                case FlatContentsDataManager.Data.SupportContents.FPErrorId.ContentsNotFound:
                     return FPProcessResults.Error_ContentNotFound;
                 default:
                     return FPProcessResults.Error_ContentInvalid;
@@ -208,7 +208,7 @@ namespace BRIROREN.Proc.FlatContentProcess
                 }
             }
 
-            item.ActorList.Add(new FlatContentContentCheckActor());
+            item.ActorList.Add(new FlatContentContentCheckActor(info));
             item.ActorList.Add(new FlatContentMemoryUnlockActor());
             item.ActorList.Add(new FlatContentLogoutActor());
             list.Add(item);
@@ -223,12 +223,12 @@ namespace BRIROREN.Proc.FlatContentProcess
         {
             if (!File.Exists(filePath))
             {
-                return FlatContentsDataManager.Data.SupportContents.FPErrorId.FileNotFound;
+                return FlatContentsDataManager.Data.SupportContents.FPErrorId.ContentsNotFound;
             }
             FlatContentsDataManager.Data.SupportContents.FPContentsBase fPContentsBase = FlatContentsDataManager.Data.SupportContents.FPSupportContents.CreateContents(filePath);
             if (fPContentsBase == null)
             {
-                return FlatContentsDataManager.Data.SupportContents.FPErrorId.NoSupport;
+                return FlatContentsDataManager.Data.SupportContents.FPErrorId.NotSupportContents;
             }
             return fPContentsBase.CheckInput();
         }

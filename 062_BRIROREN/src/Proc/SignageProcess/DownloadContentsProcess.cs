@@ -9,6 +9,7 @@ using SignageXml.Info;
 
 namespace BRIROREN.Proc.SignageProcess
 {
+    using ScheduleInfo = SignageDataManager.ScheduleInfo;
     /// <summary>
     /// デジタルサイネージダウンロード
     /// </summary>

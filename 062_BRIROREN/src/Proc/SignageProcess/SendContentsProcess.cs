@@ -56,10 +56,10 @@ namespace BRIROREN.Proc.SignageProcess
 			ExecuteSendContentActorData actorData = (ExecuteSendContentActorData)data.ExeActorDataList.First();
 			switch (checkContent(actorData.Args.Info.FilePath))
 			{
-				case ErrorId.None:
+				case ErrorId.Success:
 					return ProcessResults.Completed;
 
-				case ErrorId.NotExist:
+				case ErrorId.ContentsNotFound:
 					return ProcessResults.Error_ContentNotFound;
 
 				default:
@@ -111,18 +111,18 @@ namespace BRIROREN.Proc.SignageProcess
 
 		/// <summary>
 		/// Content is checked for existence first, then for a supported type (null from
-		/// CreateContents gives Unknown), then by the content's own input check.
+		/// CreateContents gives NotSupportContents), then by the content's own input check.
 		/// </summary>
 		private ErrorId checkContent(string filePath)
 		{
 			if (!File.Exists(filePath))
 			{
-				return ErrorId.NotExist;
+				return ErrorId.ContentsNotFound;
 			}
 			ContentsBase base64Conv = SupportContents.CreateContents(filePath);
 			if (null == base64Conv)
 			{
-				return ErrorId.Unknown;
+				return ErrorId.NotSupportContents;
 			}
 			return base64Conv.CheckInput();
 		}

@@ -178,7 +178,7 @@ namespace BRIROREN.Proc.SignageProcess
 					continue;
 				}
 
-				if (Dorvitro.InfoCommon.EnuInfoStatus.MODEL_DIFFERENT == exeData.PjInfo.InfoStatus)
+				if (EnuInfoStatus.MODEL_DIFFERENT == exeData.PjInfo.InfoStatus)
 				{
 					BeforeChecked(this, new BeforeCheckedEventArgs(pjInfo, ProcessResults.Error_ModelDifferent));
 					continue;

@@ -13,6 +13,7 @@ using SignageXml.Info;
 
 namespace BRIROREN.Proc.SignageProcess
 {
+    using ScheduleInfo = SignageDataManager.ScheduleInfo;
 	/// <summary>
 	/// プロジェクタコミュニケーションモニタのデジタルサイネージ処理
 	///  スケジュールを送信する処理
