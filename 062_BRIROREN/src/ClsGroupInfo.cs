@@ -8,7 +8,7 @@ namespace BRIROREN
     /// Holds one device group, its map placement, login details and status; the map fields start
     /// empty rather than null, but index, name, memo and image path start null.
     /// </summary>
-    public class ClsGroupInfo
+    public partial class ClsGroupInfo
     {
         private string _Index;
         private string _Name;

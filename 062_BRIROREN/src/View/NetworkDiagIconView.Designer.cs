@@ -46,7 +46,7 @@ namespace BRIROREN.View
             this.rndPanel.ArcWidth = 15;
             this.rndPanel.BackColor = System.Drawing.Color.Transparent;
             this.rndPanel.BackgroundColor = System.Drawing.Color.FromArgb(((int)(((byte)(26)))), ((int)(((byte)(26)))), ((int)(((byte)(26)))));
-            this.rndPanel.BackGroundKind = TALTEREL.Gui.Control.RoundPanel.BackgroundKind.SolidColor;
+            this.rndPanel.BackGroundKind = TALTEREL.Gui.Control.RoundPanel.BackgroundKind.Solid;
             this.rndPanel.BorderColor = System.Drawing.Color.Red;
             this.rndPanel.BorderWidth = 1;
             this.rndPanel.Controls.Add(this.lblName);

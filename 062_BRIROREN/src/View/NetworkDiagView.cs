@@ -1320,7 +1320,7 @@ namespace BRIROREN.View
                 for (int j = 0; j < this._brirorenDataControl.ProjectorInfo.ProjectorList.Count; j++)
                 {
                     // 電源オンの場合のみルートを取得
-                    if (this._brirorenDataControl.ProjectorInfo.ProjectorList[j].PowerInfo != ClsProjectorInfo.POWER_STATUS.Off)
+                    if (this._brirorenDataControl.ProjectorInfo.ProjectorList[j].PowerInfo != EnmPowerInfos.POWER_OFF)
                     {
                         // At 10 hops and 1000 ms each, a projector whose route times out at every
                         // hop costs up to about 10 s here. Projectors are traced one after
@@ -2569,7 +2569,7 @@ namespace BRIROREN.View
             this.TabControl_NetworkDiag.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.TabControl_NetworkDiag.BackgroundMode = TALTEREL.Gui.Control.ColoredTabControl.BackgroundKind.SolidColor;
+            this.TabControl_NetworkDiag.BackgroundMode = TALTEREL.Gui.Control.ColoredTabControl.BackgroundKind.Solid;
             this.TabControl_NetworkDiag.ControlBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(38)))), ((int)(((byte)(38)))), ((int)(((byte)(38)))));
             this.TabControl_NetworkDiag.Controls.Add(this.TabPage_PC);
             this.TabControl_NetworkDiag.DrawMode = System.Windows.Forms.TabDrawMode.OwnerDrawFixed;

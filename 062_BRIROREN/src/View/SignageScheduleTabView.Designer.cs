@@ -233,7 +233,7 @@ namespace BRIROREN.View
             // 
             // _tabSignageSchedule
             // 
-            this._tabSignageSchedule.BackgroundMode = TALTEREL.Gui.Control.ColoredTabControl.BackgroundKind.TabGradient;
+            this._tabSignageSchedule.BackgroundMode = TALTEREL.Gui.Control.ColoredTabControl.BackgroundKind.Gradient;
             this._tabSignageSchedule.ControlBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(38)))), ((int)(((byte)(38)))), ((int)(((byte)(38)))));
             this._tabSignageSchedule.Controls.Add(this._tabDay);
             this._tabSignageSchedule.Controls.Add(this._tabWeek);

@@ -647,11 +647,11 @@ namespace BRIROREN.Window
                                 info3.DeviceStatus = EnuNetworkDiagStatus.normal;
                             }
 
-                            // A NONE info status counts as a line error, the same as
+                            // A NO_INFO info status counts as a line error, the same as
                             // NETWORK_ERROR.
                             if(projInfo.ErrorState == EnuErrorStates.NetworkError
                                 || projInfo.InfoStatus == EnuInfoStatus.NETWORK_ERROR
-                                || projInfo.InfoStatus == EnuInfoStatus.NONE)
+                                || projInfo.InfoStatus == EnuInfoStatus.NO_INFO)
                             {
                                 info3.LineStatus = EnuNetworkDiagStatus.error;
                             }
@@ -1352,7 +1352,7 @@ namespace BRIROREN.Window
             for (int index = 0; index < projInfo.Count; index++)
             {
                 if (projInfo[index].InfoStatus == EnuInfoStatus.NETWORK_ERROR
-                    || projInfo[index].InfoStatus == EnuInfoStatus.NONE)
+                    || projInfo[index].InfoStatus == EnuInfoStatus.NO_INFO)
                 {
                     sumNetworkError++;
                 }
@@ -1423,7 +1423,7 @@ namespace BRIROREN.Window
             {
                 ClsProjectorInfo projInfo = listProjInfo[index];
                 if (projInfo.InfoStatus == EnuInfoStatus.NETWORK_ERROR
-                    || projInfo.InfoStatus == EnuInfoStatus.NONE)
+                    || projInfo.InfoStatus == EnuInfoStatus.NO_INFO)
                 {
                     networkErrorCountAll++;
                 }
@@ -1435,7 +1435,7 @@ namespace BRIROREN.Window
             {
                 ClsProjectorInfo projInfo = target.CurrentLstProjectorInfo[index];
                 if (projInfo.InfoStatus == EnuInfoStatus.NETWORK_ERROR
-                    || projInfo.InfoStatus == EnuInfoStatus.NONE)
+                    || projInfo.InfoStatus == EnuInfoStatus.NO_INFO)
                 {
                     networkErrorCountConnected++;
                 }
