@@ -48,6 +48,15 @@ namespace TALTEREL.RemoteInterface.Data {
 		CHANGENETWORKCAMERA = ChangeNetworkCameraInfo,
 		CHANGEDIGITALLINKSWITCHER = ChangeDigitalLinkSwitcherInfo,
 		DEVICECONTROL = RequestDeviceControl,
+		// The names the GUI (062) polls by after each request it sends: the refresh of devices, a changed
+		// projector, an added projector, a changed DIGITAL LINK switcher or network camera.
+		GetThisClientState = UpdateProjectorInfo,
+		Running = UpdateProjectorInfo,
+		EWS_STATUS = ChangeProjector,
+		ProjectorProps = ChangeProjector,
+		AddProjectorTask = AddProjector,
+		DigitalLinkSwitcher = ChangeDigitalLinkSwitcherInfo,
+		NodeOrDeviceState = ChangeNetworkCameraInfo,
 	}
 	/// <summary>
 	/// Progress of an invoked request; Finished and Failed are separate end states.
@@ -73,5 +82,17 @@ namespace TALTEREL.RemoteInterface.Data {
 		STOP = Failed,
 		// QueryState's answer for a request kind that no command serves.
 		NOT_ACCEPTED,
+		// The names the GUI (062) polls by: the state it starts from and waits on while the request is
+		// queued (a fresh QueryStateInfo's), and the one it waits on while the request is carried out.
+		Standby = NotStarted,
+		Unknown = NotStarted,
+		Aborted = NotStarted,
+		INVOKED = NotStarted,
+		NoExecuting = NotStarted,
+		ReceiveWait = NotStarted,
+		Execution = Doing,
+		Executing = Doing,
+		RUNNING = Doing,
+		Receive = Doing,
 	}
 }
