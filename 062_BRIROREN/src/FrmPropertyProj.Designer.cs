@@ -124,7 +124,7 @@ namespace BRIROREN
             // 
             // TabControl_ProjectorProperty
             // 
-            this.TabControl_ProjectorProperty.BackgroundMode = TALTEREL.Gui.Control.ColoredTabControl.BackgroundKind.SolidColor;
+            this.TabControl_ProjectorProperty.BackgroundMode = TALTEREL.Gui.Control.ColoredTabControl.BackgroundKind.Solid;
             this.TabControl_ProjectorProperty.ControlBackColor = System.Drawing.Color.FromArgb(((int)(((byte)(38)))), ((int)(((byte)(38)))), ((int)(((byte)(38)))));
             this.TabControl_ProjectorProperty.Controls.Add(this.TabPage_Property);
             this.TabControl_ProjectorProperty.Controls.Add(this.TabPage_DetailInfo);
