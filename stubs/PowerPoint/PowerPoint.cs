@@ -40,11 +40,20 @@ namespace Microsoft.Office.Interop.PowerPoint
         public void Quit()
         {
         }
+
+        public event EApplication_PresentationOpenEventHandler PresentationOpen;
+        public event EApplication_PresentationSaveEventHandler PresentationSave;
+        public event EApplication_PresentationCloseEventHandler PresentationClose;
     }
+
+    public delegate void EApplication_PresentationOpenEventHandler(Presentation Pres);
+    public delegate void EApplication_PresentationSaveEventHandler(Presentation Pres);
+    public delegate void EApplication_PresentationCloseEventHandler(Presentation Pres);
 
     public abstract class Presentations
     {
         public abstract Presentation Open(string fileName, object readOnly, object untitled, object withWindow);
+        public abstract Presentation Add(object withWindow);
     }
 
     public abstract class Presentation
