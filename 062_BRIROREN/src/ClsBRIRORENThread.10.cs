@@ -824,7 +824,7 @@ namespace BRIROREN
         /// サイネージ ダウンロード処理開始
         /// </summary>
         /// <returns></returns>
-        public bool BeginSignageDownload(ClsProjectorInfo[] pjInfos, List<ScheduleInfo> dayInfoList, List<ScheduleInfo> weekdayInfoList)
+        public bool BeginSignageDownload(ClsProjectorInfo[] pjInfos, List<SignageDataManager.ScheduleInfo> dayInfoList, List<SignageDataManager.ScheduleInfo> weekdayInfoList)
         {
             if ((pjInfos == null) || (pjInfos.Length == 0))
             {
@@ -961,7 +961,7 @@ namespace BRIROREN
         /// サイネージ アップロード処理開始
         /// </summary>
         /// <returns></returns>
-        public bool BeginSignageUpload(ClsProjectorInfo[] pjInfos, List<ScheduleInfo> dayInfoList, List<ScheduleInfo> weekdayInfoList)
+        public bool BeginSignageUpload(ClsProjectorInfo[] pjInfos, List<SignageDataManager.ScheduleInfo> dayInfoList, List<SignageDataManager.ScheduleInfo> weekdayInfoList)
         {
             if (pjInfos == null || pjInfos.Length == 0)
             {
@@ -1092,7 +1092,7 @@ namespace BRIROREN
         /// </summary>
         /// <param name="dayScheduleList">選択期間移動スケジュール</param>
         /// <param name="weekScheduleList">選択週間スケジュール</param>
-        public void BeginDeleteSignageSelectSchedule(List<ScheduleInfo> dayScheduleList, List<ScheduleInfo> weekScheduleList)
+        public void BeginDeleteSignageSelectSchedule(List<SignageDataManager.ScheduleInfo> dayScheduleList, List<SignageDataManager.ScheduleInfo> weekScheduleList)
         {
             // Returns only when both lists are null or empty. If either has items, the delete goes
             // ahead.
@@ -1103,8 +1103,8 @@ namespace BRIROREN
                     return;
                 }
             }
-            Dictionary<string, List<ScheduleInfo>> validSchedulInfoDic =
-            new Dictionary<string, List<ScheduleInfo>>();
+            Dictionary<string, List<SignageDataManager.ScheduleInfo>> validSchedulInfoDic =
+            new Dictionary<string, List<SignageDataManager.ScheduleInfo>>();
 
             // Merges both lists into one dictionary keyed by ProjectorIndex, so each projector's
             // day and week schedules are handled together. Day entries come first within each
@@ -1130,8 +1130,8 @@ namespace BRIROREN
         /// </summary>
         /// <param name="scheduleList">予定リスト</param>
         /// <param name="scheduledic">プロジェクタインデックス別リスト</param>
-        private void createProjectorIndexScheduleDictionaly(List<ScheduleInfo> scheduleList,
-                ref Dictionary<string, List<ScheduleInfo>> scheduledic)
+        private void createProjectorIndexScheduleDictionaly(List<SignageDataManager.ScheduleInfo> scheduleList,
+                ref Dictionary<string, List<SignageDataManager.ScheduleInfo>> scheduledic)
         {
             // A null list adds nothing. An entry whose key is already present is appended to that
             // key's list, and list order is kept.
@@ -1147,7 +1147,7 @@ namespace BRIROREN
                     }
                     else
                     {
-                        scheduledic.Add(key, new List<ScheduleInfo>());
+                        scheduledic.Add(key, new List<SignageDataManager.ScheduleInfo>());
                         scheduledic[key].Add(scheduleList[i]);
                     }
                 }
@@ -1160,7 +1160,7 @@ namespace BRIROREN
         /// <param name="obj"></param>
         private void deleteSignageScheduleThreadMethod(Object obj)
         {
-            Dictionary<string, List<ScheduleInfo>> scheduledic = obj as Dictionary<string, List<ScheduleInfo>>;
+            Dictionary<string, List<SignageDataManager.ScheduleInfo>> scheduledic = obj as Dictionary<string, List<SignageDataManager.ScheduleInfo>>;
             // A non-dictionary argument returns before any flag, lock or status is changed.
             if (scheduledic == null)
             {
