@@ -570,9 +570,9 @@ namespace BRIROREN
             }
             if (targetProjInfo.InfoStatus == EnuInfoStatus.INFORMATION_ERROR)
             {
-                // An information error is logged only when the device reports AC off; an
-                // information error in any other power state goes unlogged here.
-                if (targetProjInfo.PowerInfo == EnuPowerInfo.AC_OFF)
+                // An information error is logged only when the device gives no power state (AC
+                // off); an information error in any other power state goes unlogged here.
+                if (targetProjInfo.PowerInfo == EnmPowerInfos.NO_INFO)
                 {
                     // v3.9.5 Start 20240418 WebPassword設定対応
                     if (targetProjInfo.ConnectAccessWaitTime != string.Empty)

@@ -1,6 +1,15 @@
 namespace BRIROREN
 {
     /// <summary>
+    /// Lamp arrangement of a model (its LampSelect): two lamps, or four.
+    /// </summary>
+    public enum EnuLampSelect
+    {
+        MultiLamp = 2,
+        SingleLight = 3,
+    }
+
+    /// <summary>
     /// 電源状態(情報)列挙型 
     /// </summary>
     public enum EnmPowerInfos
