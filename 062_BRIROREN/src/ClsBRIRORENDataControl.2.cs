@@ -10,7 +10,6 @@ using BRIROREN.Controls;
 using BRIROREN.Window;
 using BRIROREN.Data;
 using PCTCTRL = BRIROREN.Controls;
-using PCTPROJ = BRIROREN.Projection;
 using System.Net.NetworkInformation;
 using TALTEREL.AppCommunicator;
 using TALTEREL.RemoteInterface.Data;

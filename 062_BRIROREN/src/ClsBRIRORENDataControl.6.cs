@@ -7,7 +7,6 @@ using BRIROREN.Common;
 using BRIROREN.Data;
 using TALTEREL.AppCommunicator;
 using TALTEREL.RemoteInterface.Data;
-using Resources = BRIROREN.Resource.Resources;
 
 namespace BRIROREN
 {

@@ -13,7 +13,6 @@ using BRIROREN.Resource;
 using BRIROREN.Window;
 using TelopDataManager;
 using SyvaLin;
-using AUTO_INPUT = BRIROREN.Proc.AutoInput.ClsBRIRORENAutoInput;
 
 namespace BRIROREN
 {

@@ -1,6 +1,5 @@
 using System.Text;
 using System.Windows.Forms;
-using Common = Common;
 using BRIROREN.Properties;
 using TALTEREL.Gui.Window;
 

@@ -8,7 +8,6 @@ using BRIROREN.Resource;
 using BRIROREN.Window;
 using TALTEREL;
 using TALTEREL.Gui.Window;
-using EnmPowerOnTimes = UserManager.EnmPowerOnTimes;
 using System.Collections.Generic;
 //BRIROREN UPDATE 20120323 CUK AWM Add Start
 using System.Linq;

@@ -227,7 +227,7 @@ namespace BRIROREN
         private delegate void FinalizeMainFormDelegate();
         private delegate void GatewayCommStatusDelegate(bool disp, string target, bool connect);
         private delegate void MapDeviceScheduleUpdateDelegate(BRIROREN.Data.ScheduleDataManager.ScheduleChangedEventArgs e);
-        private delegate void NotifiedEWSScheduleInfoDelegate(int action, List<CommandListScheduleInfo> schInfo);
+        private delegate void NotifiedEWSScheduleInfoDelegate(int action, List<TALTEREL.RemoteInterface.Data.CommandListScheduleInfo> schInfo);
         private delegate void NotifiedUpdateScheduleListDelegate();
         private delegate void PJAWCommErrorMessageDelegate(string message);
         private delegate void ScheduleDeleteInfoChangedDelegate(BRIROREN.Data.ScheduleDataManager.ScheduleInfoEventArgs e);

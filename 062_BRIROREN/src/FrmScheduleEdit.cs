@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using FlatContentsDataManager;
 
-using PJInputType = BRIROREN.PJLinkCommandDef.PJInputType;
 using Privatra.Windows.Forms;
 
 namespace BRIROREN
