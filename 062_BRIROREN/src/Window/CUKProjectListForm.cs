@@ -182,7 +182,7 @@ namespace BRIROREN.Window
             if (SelectItemFlg)
             {
                 //校正のみの場合、閉じる
-                if (this._adjustmentMode == EnuAdjustmentMode.RECALIB)
+                if (this._adjustmentMode == EnuAdjustmentMode.Recalibration)
                 {
                     // OK means recalibration only. Yes means misalignment correction, the same
                     // result that btnMisalignment_Click returns.
@@ -294,9 +294,9 @@ namespace BRIROREN.Window
             bool retflg = false;
 
             // 校正項目と比較
-            if (mode == EnuAdjustmentMode.RECALIB)
+            if (mode == EnuAdjustmentMode.Recalibration)
             {
-                // Only RECALIB is checked against lstRecalibComb. Every other mode falls through
+                // Only Recalibration is checked against lstRecalibComb. Every other mode falls through
                 // to lstMisalignComb. A NONE entry also accepts a FOCUS selection, so focus alone
                 // passes when the projector offers the no-compensation combination. An empty list
                 // always returns false.

@@ -22,7 +22,7 @@ namespace BRIROREN.Data.Convert
             EnuImageDistState imageDistState = _projInfo.ImageDistState;
 
             // 画像配信機能ステータスの変換
-            if (EnuImageDistState.NO_INFO != imageDistState && EnuImageDistState.CONTENTS_PREPARING >= imageDistState)
+            if (EnuImageDistState.NO_INFO != imageDistState && EnuImageDistState.DISP_IMAGE >= imageDistState)
             {
                 imageDistStatus = ClsZendaRa.GetString("EnuImageDistState." + imageDistState.ToString());
             }

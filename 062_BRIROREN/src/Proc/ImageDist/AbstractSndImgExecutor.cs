@@ -51,7 +51,12 @@ namespace BRIROREN.Proc.ImageDist
             SessionError = 14,
             LiveError = 15,
             PcHibernation = 16,
-            RecievdClose = 17
+            RecievdClose = 17,
+
+            // The image-distribution process names the two "displayed" results by the picture
+            // the unit restarted with (still JPEG for XGA, the other format for WXGA).
+            RestartJpg = DisplayedXga,
+            RestartRlv = DisplayedWxga,
         };
         #endregion
 
