@@ -1077,7 +1077,7 @@ namespace BRIROREN
                 {
                     if (modelInfo.CategoryStatus == EnuCategoryStatus.FlatPanel)
                     {
-                        if (modelInfo.ContentListSupport == TALTEREL.Resource.EnuHaveCompatibility.HaveCompatibility)
+                        if (modelInfo.ContentListSupport == (int)EnuContentListSupport.Supporting)
                         {
                             targetInfo.Add(pjInfo);
                         }

@@ -122,7 +122,7 @@ namespace BRIROREN.Window
                 ClsBRIRORENModelInfo _model = _BRIRORENMainControl.BRIRORENDataControl.ModelInfo.GetModelInfo(machine.ModelName);
                 if (_model != null)
                 {
-                    if (_model.CategoryStatus == ClsBRIRORENCategoryUtility.Enum.ProjectorCategory)
+                    if (_model.CategoryStatus == EnuCategoryStatus.Projector)
                     {
                         projectorInfoList.Add(machine);
                     }
