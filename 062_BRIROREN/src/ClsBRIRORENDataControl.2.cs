@@ -1130,7 +1130,7 @@ namespace BRIROREN
         private void SetConfigData(EnuConfigSettingType type)
         {
             string SessionID = ClsBRIRORENDefine.SPECIAL_SESSION_ID.ToString();
-            if (type == EnuConfigSettingType.Initialize)
+            if (type == EnuConfigSettingType.defaultType)
             {
                 // Initialize first writes fixed defaults to the local config: an interval of 10, a
                 // log limit of 2000, and port 1024 for both commands and notifications. It then
