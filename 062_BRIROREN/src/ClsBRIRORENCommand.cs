@@ -1111,7 +1111,7 @@ namespace BRIROREN
                 projInfo.EcoLevel = GetEcoLevel(projInfo, modelInfo);
             }
 
-            if ((modelInfo.ImageDistSupport == EnuImageDistSupport.NotSupport)
+            if ((modelInfo.ImageDistSupport == EnuImageDistSupport.NotSupporting)
                 || (projInfo.InfoStatus == EnuInfoStatus.MODEL_DIFFERENT)
                 || (projInfo.InfoStatus == EnuInfoStatus.NETWORK_ERROR)
                 || (projInfo.InfoStatus == EnuInfoStatus.NO_INFO))

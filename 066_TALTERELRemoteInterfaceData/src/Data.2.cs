@@ -69,6 +69,9 @@ namespace TALTEREL.RemoteInterface.Data
         /// the undefined marker.
         /// </summary>
         Undefined = 99,
+        // The names the GUI's (062) peripheral registration converts its categories to.
+        LED = LedController,
+        UnSupport = Undefined,
     }
 
     public enum TrapKind
