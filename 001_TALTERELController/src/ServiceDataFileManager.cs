@@ -259,9 +259,9 @@ namespace TALTEREL.Controller
             try
             {
                 T _;
-                // Members missing from the XML are ignored, and reset is off, so checking never
-                // rewrites the file. A null deserialized object counts as invalid.
-                return new XmlFileAccess<T>(file, reset: false, missingMemberIgnore: true).GetData(out _) && _ != null;
+                // Members missing from the XML are ignored (as XmlSerializer does), and autoCreate is
+                // off, so checking never rewrites the file. A null deserialized object counts as invalid.
+                return new XmlFileAccess<T>(file, autoCreate: false, useBackup: false).GetData(out _) && _ != null;
             }
             catch { return false; }
         }

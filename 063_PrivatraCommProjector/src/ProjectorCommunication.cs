@@ -28,7 +28,7 @@ namespace Privatra.Comm.Projector
         private PjHttpCommunication _pjHttp;
 
         public ProjectorCommunication(string ipAddress, string userName, string password, string pjLinkPassword,
-            int ntControlPort, string modelName)
+            uint ntControlPort, string modelName)
             : this(ipAddress, userName, password, pjLinkPassword, ntControlPort, 0, 0, 0, modelName)
         {
         }
@@ -39,14 +39,14 @@ namespace Privatra.Comm.Projector
         /// <param name="sessionMaintenance">The caller logs in for session maintenance.</param>
         /// <param name="isSingle">The caller sends the commands one at a time.</param>
         public ProjectorCommunication(string ipAddress, string userName, string password, string pjLinkPassword,
-            int ntControlPort, int retryCount, int timeoutRetryCount, int retryIntervalSeconds, string modelName,
+            uint ntControlPort, int retryCount, int timeoutRetryCount, int retryIntervalSeconds, string modelName,
             bool sessionMaintenance = false, bool isSingle = false)
         {
             _ipAddress = ipAddress;
             _userName = userName;
             _password = password;
             _pjLinkPassword = pjLinkPassword;
-            _ntControlPort = ntControlPort;
+            _ntControlPort = (int)ntControlPort;
             _retryCount = retryCount;
             _timeoutRetryCount = timeoutRetryCount;
             _retryIntervalSeconds = retryIntervalSeconds;

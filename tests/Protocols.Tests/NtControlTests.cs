@@ -14,7 +14,7 @@ namespace Protocols.Tests
     {
         private static ProjectorCommunication communication(RunningSimulator sim, string password = RunningSimulator.Password, string pjLinkPassword = null)
         {
-            return new ProjectorCommunication("127.0.0.1", RunningSimulator.User, password, pjLinkPassword, sim.Simulator.NtControlPort, RunningSimulator.Model);
+            return new ProjectorCommunication("127.0.0.1", RunningSimulator.User, password, pjLinkPassword, (uint)sim.Simulator.NtControlPort, RunningSimulator.Model);
         }
 
         [Fact]

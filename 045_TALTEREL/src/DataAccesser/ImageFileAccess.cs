@@ -11,6 +11,10 @@ namespace TALTEREL.DataAccesser
         {
         }
 
+        public ImageFileAccess(string file, bool useBackup) : base(file, useBackup)
+        {
+        }
+
         public override bool GetData(out System.Drawing.Image data)
         {
             System.Drawing.Image readData = null;

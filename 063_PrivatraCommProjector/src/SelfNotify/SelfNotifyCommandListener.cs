@@ -27,11 +27,17 @@ namespace Privatra.Comm.Projector.SelfNotify
         /// <summary>
         /// Starts receiving on the UDP port.
         /// </summary>
+        /// <summary>
+        /// The UDP port of the last Start.
+        /// </summary>
+        public int UdpPort { get; private set; }
+
         public void Start(int port)
         {
             lock (_lockObj)
             {
                 Stop();
+                UdpPort = port;
                 _udp = new UdpClient(new IPEndPoint(IPAddress.Any, port));
                 PushNotifyCommandEventRaiser.Instance.CommandReceived += raiser_CommandReceived;
                 UdpClient udp = _udp;
