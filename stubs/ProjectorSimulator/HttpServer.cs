@@ -1,6 +1,7 @@
 // Stand-in for a projector: its web server. Answers the CGI paths that the projector
 // libraries ask for (sd95cgi commands, image and signage condition, logs, remote preview,
-// re-power, the PJMI package), with Basic authentication when a user is set.
+// re-power, the PJMI package, network diagnosis and push-notice setting), with Basic
+// authentication when a user is set.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -38,6 +39,7 @@ namespace ProjectorSimulator
             var reader = new StreamReader(stream, Encoding.ASCII);
             string requestLine = (char)first + reader.ReadLine();
             string authorization = null;
+            int contentLength = 0;
             string header;
             while (!string.IsNullOrEmpty(header = reader.ReadLine()))
             {
@@ -45,9 +47,14 @@ namespace ProjectorSimulator
                 {
                     authorization = header.Substring("Authorization:".Length).Trim();
                 }
+                if (header.StartsWith("Content-Length:", StringComparison.OrdinalIgnoreCase))
+                {
+                    int.TryParse(header.Substring("Content-Length:".Length).Trim(), out contentLength);
+                }
             }
             string[] parts = requestLine.Split(' ');
-            if (parts.Length < 2 || parts[0] != "GET")
+            bool post = parts.Length >= 2 && parts[0] == "POST" && parts[1] == "/cgi-bin/push_notice_setting.cgi";
+            if (parts.Length < 2 || (parts[0] != "GET" && !post))
             {
                 write(stream, 405, "Method Not Allowed", "text/plain", new byte[0]);
                 return;
@@ -70,8 +77,38 @@ namespace ProjectorSimulator
             Dictionary<string, string> args = parseQuery(query);
             byte[] body;
             string contentType = "text/html";
+            if (post)
+            {
+                char[] form = new char[contentLength];
+                int read = 0;
+                while (read < contentLength)
+                {
+                    int n = reader.Read(form, read, contentLength - read);
+                    if (n <= 0) break;
+                    read += n;
+                }
+                body = Encoding.UTF8.GetBytes(_state.Network.SetPushNotice(parseQuery(new string(form, 0, read).Replace('+', ' '))));
+                write(stream, 200, "OK", "application/json", body);
+                return;
+            }
             switch (path)
             {
+                case "/cgi-bin/network_info.cgi":
+                    body = Encoding.UTF8.GetBytes(_state.Network.Request(args.ContainsKey("request") ? args["request"] : string.Empty, args));
+                    contentType = "application/json";
+                    break;
+                case "/cgi-bin/wired_lan_status.cgi":
+                    body = Encoding.UTF8.GetBytes(_state.Network.WiredStatus(_state.Serial));
+                    contentType = "application/json";
+                    break;
+                case "/cgi-bin/wireless_lan_status.cgi":
+                    body = Encoding.UTF8.GetBytes(_state.Network.WirelessStatus());
+                    contentType = "application/json";
+                    break;
+                case "/cgi-bin/push_notice_setting.cgi":
+                    body = Encoding.UTF8.GetBytes(_state.Network.PushNotice());
+                    contentType = "application/json";
+                    break;
                 case "/cgi-bin/sd95cgi":
                     body = html(sd95(args.ContainsKey("cm") ? args["cm"] : string.Empty));
                     break;

@@ -24,6 +24,9 @@ namespace ProjectorSimulator
 
         public int Port { get { return ((IPEndPoint)_listener.LocalEndpoint).Port; } }
 
+        /// <summary>Where accepted connections are counted (network diagnosis pages); may be null.</summary>
+        public NetworkInfo Network { get; set; }
+
         public void Start()
         {
             _listener.Start();
@@ -51,22 +54,31 @@ namespace ProjectorSimulator
                 {
                     return;
                 }
+                NetworkInfo network = Network;
+                object connection = network == null ? null : network.Opened(client.Client.RemoteEndPoint, client.Client.LocalEndPoint);
                 new Thread(() =>
                 {
-                    using (client)
-                    using (NetworkStream stream = client.GetStream())
+                    try
                     {
-                        try
+                        using (client)
+                        using (NetworkStream stream = client.GetStream())
                         {
-                            stream.ReadTimeout = 30000;
-                            Serve(stream);
+                            try
+                            {
+                                stream.ReadTimeout = 30000;
+                                Serve(stream);
+                            }
+                            catch (IOException)
+                            {
+                            }
+                            catch (ObjectDisposedException)
+                            {
+                            }
                         }
-                        catch (IOException)
-                        {
-                        }
-                        catch (ObjectDisposedException)
-                        {
-                        }
+                    }
+                    finally
+                    {
+                        if (network != null) network.Closed(connection);
                     }
                 }) { IsBackground = true }.Start();
             }

@@ -53,6 +53,9 @@ namespace ProjectorSimulator
         public string Serial { get; set; }
         public string Manufacturer { get; set; } = "SIMULATOR";
 
+        /// <summary>Ports, connections and push-notice target (network diagnosis pages).</summary>
+        public NetworkInfo Network { get; } = new NetworkInfo();
+
         /// <summary>PJLink error state: fan, lamp, temperature, cover, filter, other (0 ok, 1 warning, 2 error).</summary>
         public string Errors { get; set; }
 

@@ -38,6 +38,7 @@ namespace ProjectorSimulator
             _pjLink = new PjLinkServer(address, options.PjLinkPort, State, options.PjLinkPassword);
             _ntControl = new NtControlServer(address, options.NtControlPort, State, options.User, options.Password);
             _http = new HttpServer(address, options.HttpPort, State, options.User, options.Password);
+            _pjLink.Network = _ntControl.Network = _http.Network = State.Network;
         }
 
         public int PjLinkPort { get { return _pjLink.Port; } }
@@ -49,6 +50,9 @@ namespace ProjectorSimulator
             _pjLink.Start();
             _ntControl.Start();
             _http.Start();
+            State.Network.AddService("PJLink", _pjLink.Port);
+            State.Network.AddService("MIS", _ntControl.Port);
+            State.Network.AddService("HTTP", _http.Port);
         }
 
         public void Stop()
