@@ -13,5 +13,9 @@ namespace SignageDataManager
         /// スケジュール
         /// </summary>
         Schedule,
+
+        // PJMC names the main window's content send (the manual slot) and the schedule editor's.
+        ContentsDelivery = Manual,
+        SCHEDULE = Schedule,
     }
 }
