@@ -39,7 +39,18 @@ namespace RennoTo
             result = string.Empty;
             bool bResult = false;
 
-            ServiceController[] sc = ServiceController.GetServices();
+            ServiceController[] sc;
+            try
+            {
+                sc = ServiceController.GetServices();
+            }
+            catch (NotImplementedException)
+            {
+                // Mono has no service list (ServiceController is not implemented there): the controller
+                // service, started by mono-service, can't be looked up and is taken as running.
+                result = "Running";
+                return true;
+            }
             if (sc != null)
             {
                 var services = sc.Where(s => s.ServiceName.Equals("PJAWService"));
@@ -131,7 +142,8 @@ namespace RennoTo
                                             pjawKey.Close();
                                             break;
                                         }
-                                        var ixritecAsmKey = AssemblieKey.GetSubKeyNames().Where(x => x.Contains("PJAWService.exe"));
+                                        // Key names are matched as the registry treats them, without regard to case (Mono's registry keeps them in lower case).
+                                        var ixritecAsmKey = AssemblieKey.GetSubKeyNames().Where(x => x.IndexOf("PJAWService.exe", StringComparison.OrdinalIgnoreCase) >= 0);
                                         if (ixritecAsmKey.ToArray().Length != 0)
                                         {
                                             string keyvalue = ixritecAsmKey.First();

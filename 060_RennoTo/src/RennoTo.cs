@@ -44,7 +44,8 @@ namespace RennoTo
                 ConfigFileWatcher.Instance.ConfigFileChanged += _configWatcher_ConfigFileChanged;
                 ConfigFileWatcher.Instance.StartConfigFileWatch();
 
-                string rmLogPath = $"{ConfigManager.AppDataPath}\\Rm\\log\\";
+                // "Log" as the log writers, the gateway data and VelraTro spell it (the case counts off Windows).
+                string rmLogPath = $"{ConfigManager.AppDataPath}\\Rm\\Log\\";
                 LogFileModifyHelper.RemoveNullCharFromLogFile(rmLogPath + "dataUploadLog", 30);
                 LogFileModifyHelper.RemoveNullCharFromLogFile(rmLogPath + "dataControlLog", 30);
                 LogFileWatcher.Instance.StartLogFileWatch();
@@ -92,7 +93,7 @@ namespace RennoTo
         {
             if (powerStatus == PowerBroadcastStatus.ResumeSuspend)
             {
-                string rmLogPath = $"{ConfigManager.AppDataPath}\\Rm\\log\\";
+                string rmLogPath = $"{ConfigManager.AppDataPath}\\Rm\\Log\\";
                 LogFileModifyHelper.RemoveNullCharFromLogFile(rmLogPath + "dataUploadLog", 2);
                 LogFileModifyHelper.RemoveNullCharFromLogFile(rmLogPath + "dataControlLog", 2);
             }

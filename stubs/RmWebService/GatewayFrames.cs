@@ -80,10 +80,13 @@ namespace RmWebService
             return Sized(REQ_HEAD, Text(locationId, 40), Text("LGOF", 4), Text(REQ_BOTTOM, 4));
         }
 
-        /// <summary>S7 request with no arguments, such as RDAT (upload the gateway data now).</summary>
+        /// <summary>
+        /// S7 request with no arguments, such as RDAT (upload the gateway data now). Its fields after the code are left
+        /// empty, laid out as in the gateway's reply (4 + 4 + 40 bytes); a 56-byte frame would read as a disconnection request.
+        /// </summary>
         public static byte[] Request(string locationId, string code)
         {
-            return Sized(REQ_HEAD, Text(locationId, 40), Text(code, 4), Text(REQ_BOTTOM, 4));
+            return Sized(REQ_HEAD, Text(locationId, 40), Text(code, 4), new byte[4], new byte[4], new byte[40], Text(REQ_BOTTOM, 4));
         }
 
         /// <summary>

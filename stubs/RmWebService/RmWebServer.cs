@@ -234,13 +234,20 @@ namespace RmWebService
 
             if (!string.IsNullOrEmpty(UserName) && !IsAuthorized(request))
             {
+                // A client that waits for "100 Continue" has not sent its body: answer at once and close. Otherwise the
+                // body is read first, so the client can finish sending it and retry with its credentials.
+                bool waitsForContinue = string.Equals(request.Header("Expect"), "100-continue", StringComparison.OrdinalIgnoreCase);
+                if (!waitsForContinue)
+                {
+                    await request.ReadBodyAsync(stream);
+                }
                 string nonce = Guid.NewGuid().ToString("N");
                 var headers = new Dictionary<string, string>
                 {
                     ["WWW-Authenticate"] = $"Digest realm=\"{REALM}\", nonce=\"{nonce}\", qop=\"auth\", algorithm=MD5"
                 };
-                await HttpRequest.WriteResponseAsync(stream, 401, "Unauthorized", headers, null, true);
-                return false;
+                await HttpRequest.WriteResponseAsync(stream, 401, "Unauthorized", headers, null, waitsForContinue);
+                return !waitsForContinue;
             }
 
             await request.ReadBodyAsync(stream);

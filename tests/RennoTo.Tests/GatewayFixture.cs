@@ -100,7 +100,7 @@ namespace RennoTo.Tests
         /// <summary>Device controls that reached the controller service's pipe.</summary>
         public List<ControlRequest> ControlRequests { get; } = new List<ControlRequest>();
 
-        public static string UploadLogPath => Path.Combine(ConfigManager.AppDataPath + @"\Rm\log\dataUploadLog", $"UploadLog_{DateTime.Now:yyyyMMdd}.log");
+        public static string UploadLogPath => Path.Combine(ConfigManager.AppDataPath + @"\Rm\Log\dataUploadLog", $"UploadLog_{DateTime.Now:yyyyMMdd}.log");
 
         /// <summary>Waits until the upload log holds the text (RennoTo writes it after the server has answered).</summary>
         public static async System.Threading.Tasks.Task<bool> WaitForUploadLogAsync(string text)

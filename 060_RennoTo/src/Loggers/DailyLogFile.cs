@@ -8,13 +8,13 @@ using RennoTo.Helper;
 namespace RennoTo.Loggers
 {
     /// <summary>
-    /// 日毎のログファイル（{AppData}\Rm\log\{フォルダ}\{接頭辞}_yyyyMMdd.log）への追記。
+    /// 日毎のログファイル（{AppData}\Rm\Log\{フォルダ}\{接頭辞}_yyyyMMdd.log）への追記。
     /// 追記の前に LogFileModifyHelper で NULL 文字による破損を直し、直前の正常状態（.undo）以降に
     /// 書いた行を再実行ログとして持つ。
     /// </summary>
     internal sealed class DailyLogFile
     {
-        internal static readonly string LogRootPath = $"{ConfigManager.AppDataPath}\\Rm\\log\\";
+        internal static readonly string LogRootPath = $"{ConfigManager.AppDataPath}\\Rm\\Log\\";
 
         private readonly object _lockObj = new object();
         private readonly List<string> _redoLog = new List<string>();
