@@ -1,6 +1,6 @@
 // Stand-in for a projector: its web server. Answers the CGI paths that the projector
 // libraries ask for (sd95cgi commands, image and signage condition, logs, remote preview,
-// re-power, the PJMI package, network diagnosis and push-notice setting), with Basic
+// re-power, the PJMI package, network diagnosis, push-notice setting and data cloning), with Basic
 // authentication when a user is set.
 using System;
 using System.Collections.Generic;
@@ -19,6 +19,9 @@ namespace ProjectorSimulator
         private readonly ProjectorState _state;
         private readonly string _user;
         private readonly string _password;
+
+        /// <summary>The cloning data pages (dataupload.cgi, datadownload.cgi); may be null.</summary>
+        public Cloning Cloning { get; set; }
 
         public HttpServer(IPAddress address, int port, ProjectorState state, string user, string password)
             : base(address, port)
@@ -93,6 +96,30 @@ namespace ProjectorSimulator
             }
             switch (path)
             {
+                case "/cgi-bin/dataupload.cgi":
+                case "/cgi-bin/datadownload.cgi":
+                    if (Cloning == null)
+                    {
+                        goto default;
+                    }
+                    string request = args.ContainsKey("request") ? args["request"] : string.Empty;
+                    if (path == "/cgi-bin/dataupload.cgi")
+                    {
+                        body = page("dataupload", Cloning.Upload(request));
+                    }
+                    else if (request == "getlist")
+                    {
+                        body = page("datadownload", Cloning.List());
+                    }
+                    else if (request == "download" && (body = Cloning.Get(args.ContainsKey("name") ? args["name"] : string.Empty)) != null)
+                    {
+                        contentType = "application/octet-stream";
+                    }
+                    else
+                    {
+                        goto default;
+                    }
+                    break;
                 case "/cgi-bin/network_info.cgi":
                     body = Encoding.UTF8.GetBytes(_state.Network.Request(args.ContainsKey("request") ? args["request"] : string.Empty, args));
                     contentType = "application/json";
@@ -242,6 +269,11 @@ namespace ProjectorSimulator
                 }
                 return ms.ToArray();
             }
+        }
+
+        private static byte[] page(string title, string content)
+        {
+            return Encoding.ASCII.GetBytes("<html><head><title>" + title + "</title></head><body>" + content + "</body></html>");
         }
 
         private static byte[] html(string content)

@@ -9,6 +9,7 @@ namespace ProjectorSimulator
     {
         private const string USAGE =
             "ProjectorSimulator [--address 127.0.0.1] [--pjlink-port 4352] [--ntcontrol-port 1024] [--http-port 8080]\n" +
+            "                   [--cloning-port 20001]\n" +
             "                   [--pjlink-password PW] [--user admin1] [--password panasonic] [--model SIM-PJ100]\n" +
             "                   [--name PROJECTOR1] [--lamp-hours 120] [--errors 000000]";
 
@@ -26,6 +27,7 @@ namespace ProjectorSimulator
                         case "--pjlink-port": options.PjLinkPort = int.Parse(value); break;
                         case "--ntcontrol-port": options.NtControlPort = int.Parse(value); break;
                         case "--http-port": options.HttpPort = int.Parse(value); break;
+                        case "--cloning-port": options.CloningPort = int.Parse(value); break;
                         case "--pjlink-password": options.PjLinkPassword = value; break;
                         case "--user": options.User = value; break;
                         case "--password": options.Password = value; break;

@@ -10,6 +10,8 @@ namespace ProjectorSimulator
         public int PjLinkPort { get; set; } = 4352;
         public int NtControlPort { get; set; } = 1024;
         public int HttpPort { get; set; } = 8080;
+        /// <summary>Raw TCP port the cloning data is sent to (fixed on the device).</summary>
+        public int CloningPort { get; set; } = 20001;
         /// <summary>PJLink password; empty for none.</summary>
         public string PjLinkPassword { get; set; } = string.Empty;
         /// <summary>NTCONTROL and web server login; both empty for none.</summary>
@@ -28,6 +30,7 @@ namespace ProjectorSimulator
         private readonly PjLinkServer _pjLink;
         private readonly NtControlServer _ntControl;
         private readonly HttpServer _http;
+        private readonly CloningServer _cloning;
 
         public ProjectorState State { get; private set; }
 
@@ -37,7 +40,9 @@ namespace ProjectorSimulator
             State = new ProjectorState(options.Model, options.Name, options.Serial, options.LampHours, options.Errors);
             _pjLink = new PjLinkServer(address, options.PjLinkPort, State, options.PjLinkPassword);
             _ntControl = new NtControlServer(address, options.NtControlPort, State, options.User, options.Password);
-            _http = new HttpServer(address, options.HttpPort, State, options.User, options.Password);
+            Cloning cloning = new Cloning(State);
+            _http = new HttpServer(address, options.HttpPort, State, options.User, options.Password) { Cloning = cloning };
+            _cloning = new CloningServer(address, options.CloningPort, cloning);
             _pjLink.Network = _ntControl.Network = _http.Network = State.Network;
         }
 
@@ -53,6 +58,14 @@ namespace ProjectorSimulator
             State.Network.AddService("PJLink", _pjLink.Port);
             State.Network.AddService("MIS", _ntControl.Port);
             State.Network.AddService("HTTP", _http.Port);
+            try
+            {
+                _cloning.Start();
+            }
+            catch (System.Net.Sockets.SocketException)
+            {
+                // Another simulator on this machine holds the cloning port; this one runs without.
+            }
         }
 
         public void Stop()
@@ -60,6 +73,7 @@ namespace ProjectorSimulator
             _pjLink.Stop();
             _ntControl.Stop();
             _http.Stop();
+            _cloning.Stop();
         }
     }
 }
