@@ -808,9 +808,9 @@ namespace BRIROREN
                             ulong fileSize = (ulong)fileInfo.Length;
                             const ulong separateFileSize = SEPARATE_FILESIZE;       //10MB
                             ulong memberSeparateFileSize = separateFileSize;
-                            if (dev.PJInfo.CategoryStatus == EnuCategoryStatus.Signage)
+                            if (dev.PJInfo.CategoryStatus == EnuCategoryStatus.Projector)
                             {
-                                // Signage devices use larger pieces: SEPARATE_FILESIZE times the
+                                // Projectors use the larger PJ pieces (SEPARATE_FILESIZE_PJ): SEPARATE_FILESIZE times the
                                 // whole-number part of 51200000 / SEPARATE_FILESIZE, so the size
                                 // is rounded down to a multiple of SEPARATE_FILESIZE.
                                 memberSeparateFileSize = separateFileSize * (51200000 / SEPARATE_FILESIZE);
