@@ -808,7 +808,7 @@ namespace BRIROREN
                             ulong fileSize = (ulong)fileInfo.Length;
                             const ulong separateFileSize = SEPARATE_FILESIZE;       //10MB
                             ulong memberSeparateFileSize = separateFileSize;
-                            if (dev.PJInfo.CategoryStatus == EnuCategoryStatus.Projector)
+                            if (dev.PJInfo.CategoryStatus == (int)EnuCategoryStatus.Projector)
                             {
                                 // Projectors use the larger PJ pieces (SEPARATE_FILESIZE_PJ): SEPARATE_FILESIZE times the
                                 // whole-number part of 51200000 / SEPARATE_FILESIZE, so the size
