@@ -45,9 +45,11 @@ namespace Service.Tests
         [Fact]
         public void AnOrdinarySession_IsStoppedByTheLicenceGate()
         {
-            // No licence is set up here: the service reports none, and the client refuses the call.
-            Assert.Equal(ErrorId.ELicense, _client.GetProjectorList(Guid.NewGuid(), out List<ProjectorListInfo> list));
+            // No licence is set up here: the service reports none, and the client refuses the calls
+            // it guards (the user list here) for any session but the special ones.
+            Assert.Equal(ErrorId.ELicense, _client.GetUserList(Guid.NewGuid(), ServiceFixture.UserName, UserAuth.User, out List<UserInfo> list));
             Assert.Null(list);
+            Assert.Equal(ErrorId.ErrorNone, _client.GetUserList(Session, ServiceFixture.UserName, UserAuth.User, out list));
         }
 
         [Fact]

@@ -1,5 +1,9 @@
 using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using ProjectorSimulator;
 using TALTEREL.RemoteClient;
 using TALTEREL.UserList;
@@ -8,35 +12,104 @@ using Xunit;
 namespace Service.Tests
 {
     /// <summary>
-    /// The controller service for the tests: the running one (mono-service) when port 50300 answers,
-    /// else PJAWService's start run in-process; a projector stand-in on 127.0.0.1; a user to log in.
-    /// Calls go in with the scheduler's special session id, as 055's senders do (the licence gate
-    /// passes only those while no licence is set up).
+    /// The controller service for the tests, run as the program runs: build/PJAWService.exe under
+    /// mono-service (MONO_IOMAP=all), stopped at the end by the pid in its lock file; a projector
+    /// stand-in on 127.0.0.1; a user to log in. Calls go in with the scheduler's special session id,
+    /// as 055's senders do (the licence gate passes only those while no licence is set up).
     /// </summary>
     public sealed class ServiceFixture : IDisposable
     {
         public const string UserName = "svctest";
         public const string UserPassword = "svctest-pass1";
-        public const string ProjectorUser = "admin1";
-        public const string ProjectorPassword = "panasonic";
+        public const string ProjectorUser = "svcadmin";
+        public const string ProjectorPassword = "svcadmin-pass1";
+
+        private const int RemotePort = 50300;
+        private const string RemoteUri = "http://localhost:50300/AwsRemoteInterface";
+        private static readonly TimeSpan StartTimeout = TimeSpan.FromMinutes(2);
 
         public static readonly Guid Session = SpecialSessionIdDefinition.IXRITEC_SESSION_ID;
 
-        private readonly TALTEREL.PJAWService.PJAWService _service;
         private readonly Simulator _projector;
+        private readonly string _lockFile = Path.Combine(Path.GetTempPath(), "PJAWService.tests." + Guid.NewGuid().ToString("N") + ".lock");
 
         public AwsRemoteClient Client { get; } = new AwsRemoteClient();
 
         public ServiceFixture()
         {
+            if (isListening(RemotePort))
+            {
+                throw new InvalidOperationException("Port " + RemotePort + " is already in use (a running PJAWService or another test run): stop it first.");
+            }
             _projector = new Simulator(new SimulatorOptions { User = ProjectorUser, Password = ProjectorPassword });
             _projector.Start();
-            if (!isListening(50300))
+            try
             {
-                _service = new TALTEREL.PJAWService.PJAWService();
-                _service.StartServer();
+                startService(findBuildFolder());
+                Client.AddUser(Session, UserName, UserPassword, UserAuth.User);
             }
-            Client.AddUser(Session, UserName, UserPassword, UserAuth.User);
+            catch
+            {
+                Dispose();
+                throw;
+            }
+        }
+
+        private void startService(string buildFolder)
+        {
+            var info = new ProcessStartInfo("mono-service",
+                string.Format("\"-l:{0}\" \"-d:{1}\" PJAWService.exe", _lockFile, buildFolder))
+            {
+                UseShellExecute = false,
+                WorkingDirectory = buildFolder,
+            };
+            info.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (Process launcher = Process.Start(info))
+            {
+                launcher.WaitForExit((int)StartTimeout.TotalMilliseconds);
+            }
+            var watch = Stopwatch.StartNew();
+            while (!answers())
+            {
+                if (watch.Elapsed > StartTimeout)
+                {
+                    throw new TimeoutException("PJAWService did not answer at " + RemoteUri + " within " + StartTimeout + ".");
+                }
+                Thread.Sleep(500);
+            }
+        }
+
+        /// <summary>The folder holding PJAWService.exe (build/ at the repository root).</summary>
+        private static string findBuildFolder()
+        {
+            for (var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
+            {
+                string candidate = Path.Combine(dir.FullName, "build");
+                if (File.Exists(Path.Combine(candidate, "PJAWService.exe")))
+                {
+                    return candidate;
+                }
+            }
+            throw new FileNotFoundException("build/PJAWService.exe not found above " + AppDomain.CurrentDomain.BaseDirectory);
+        }
+
+        /// <summary>True once the remote interface gives any HTTP answer.</summary>
+        private static bool answers()
+        {
+            try
+            {
+                var request = (HttpWebRequest)WebRequest.Create(RemoteUri);
+                request.Timeout = 2000;
+                using (request.GetResponse())
+                {
+                    return true;
+                }
+            }
+            catch (WebException ex)
+            {
+                ex.Response?.Dispose();
+                return ex.Response != null;
+            }
         }
 
         private static bool isListening(int port)
@@ -57,9 +130,43 @@ namespace Service.Tests
 
         public void Dispose()
         {
-            Client.DeleteUser(Session, UserName);
-            _service?.StopServer();
-            _projector.Stop();
+            try
+            {
+                Client.DeleteUser(Session, UserName);
+            }
+            finally
+            {
+                stopService();
+                _projector?.Stop();
+            }
+        }
+
+        /// <summary>SIGTERM to the pid in the lock file (mono-service runs OnStop), then waits for it to end.</summary>
+        private void stopService()
+        {
+            if (!File.Exists(_lockFile) || !int.TryParse(File.ReadAllText(_lockFile).Trim(), out int pid))
+            {
+                return;
+            }
+            Process service;
+            try
+            {
+                service = Process.GetProcessById(pid);
+            }
+            catch (ArgumentException)
+            {
+                return;
+            }
+            using (service)
+            using (Process kill = Process.Start(new ProcessStartInfo("kill", "-TERM " + pid) { UseShellExecute = false }))
+            {
+                kill.WaitForExit();
+                if (!service.WaitForExit(60000))
+                {
+                    service.Kill();
+                }
+            }
+            File.Delete(_lockFile);
         }
     }
 
