@@ -148,25 +148,42 @@ namespace Service.Tests
             {
                 return;
             }
-            Process service;
+            signal("-TERM", pid);
+            // Mono tells no exit of a process that is not its child: the pid is polled until it is gone.
+            var watch = Stopwatch.StartNew();
+            while (isRunning(pid))
+            {
+                if (watch.Elapsed > StartTimeout)
+                {
+                    signal("-KILL", pid);
+                    break;
+                }
+                Thread.Sleep(200);
+            }
+            File.Delete(_lockFile);
+        }
+
+        private static void signal(string name, int pid)
+        {
+            using (Process kill = Process.Start(new ProcessStartInfo("kill", name + " " + pid) { UseShellExecute = false }))
+            {
+                kill.WaitForExit();
+            }
+        }
+
+        private static bool isRunning(int pid)
+        {
             try
             {
-                service = Process.GetProcessById(pid);
+                using (Process.GetProcessById(pid))
+                {
+                    return true;
+                }
             }
             catch (ArgumentException)
             {
-                return;
+                return false;
             }
-            using (service)
-            using (Process kill = Process.Start(new ProcessStartInfo("kill", "-TERM " + pid) { UseShellExecute = false }))
-            {
-                kill.WaitForExit();
-                if (!service.WaitForExit(60000))
-                {
-                    service.Kill();
-                }
-            }
-            File.Delete(_lockFile);
         }
     }
 
