@@ -10,7 +10,7 @@ namespace ProjectorSimulator
         private const string USAGE =
             "ProjectorSimulator [--address 127.0.0.1] [--pjlink-port 4352] [--ntcontrol-port 1024] [--http-port 8080]\n" +
             "                   [--cloning-port 20001]\n" +
-            "                   [--pjlink-password PW] [--user admin1] [--password panasonic] [--model SIM-PJ100]\n" +
+            "                   [--pjlink-password PW] [--user admin1] [--password simpass] [--model SIM-PJ100]\n" +
             "                   [--name PROJECTOR1] [--lamp-hours 120] [--errors 000000]";
 
         public static int Main(string[] args)

@@ -16,7 +16,7 @@ namespace ProjectorSimulator
         public string PjLinkPassword { get; set; } = string.Empty;
         /// <summary>NTCONTROL and web server login; both empty for none.</summary>
         public string User { get; set; } = "admin1";
-        public string Password { get; set; } = "panasonic";
+        public string Password { get; set; } = "simpass";
         public string Model { get; set; } = "SIM-PJ100";
         public string Name { get; set; } = "PROJECTOR1";
         public string Serial { get; set; } = "SN0000001";

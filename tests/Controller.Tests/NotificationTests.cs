@@ -54,7 +54,7 @@ namespace Controller.Tests
 
         private static ProjectorInfo register(string ip)
         {
-            var device = new ProjectorInfo(ip, "admin1", "panasonic", string.Empty) { Name = "PJ-" + ip, ClientType = ClientSoftwareType.Ixritec };
+            var device = new ProjectorInfo(ip, "admin1", "simpass", string.Empty) { Name = "PJ-" + ip, ClientType = ClientSoftwareType.Ixritec };
             Assert.Equal(ErrorId.OK, ProjectorManager.Instance.AddInfo(ProjectorManager.Instance.ProjectorTree.Id, device));
             return device;
         }

@@ -26,7 +26,7 @@ namespace Controller.Tests
 
         private static ProjectorInfo device(string ip, string name)
         {
-            return new ProjectorInfo(ip, "admin1", "panasonic", string.Empty) { Name = name, ClientType = ClientSoftwareType.Ixritec };
+            return new ProjectorInfo(ip, "admin1", "simpass", string.Empty) { Name = name, ClientType = ClientSoftwareType.Ixritec };
         }
 
         [Fact]

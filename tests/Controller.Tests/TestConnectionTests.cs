@@ -28,7 +28,7 @@ namespace Controller.Tests
             try
             {
                 DeviceInfoBase device;
-                Assert.Equal(ErrorId.OK, ProjectorManager.Instance.TestConnection("127.0.0.78", "admin1", "panasonic", string.Empty, Guid.Empty, out device));
+                Assert.Equal(ErrorId.OK, ProjectorManager.Instance.TestConnection("127.0.0.78", "admin1", "simpass", string.Empty, Guid.Empty, out device));
                 Assert.Equal("127.0.0.78", device.IpAddress);
 
                 Assert.True(finished.WaitOne(TimeSpan.FromSeconds(60)), "no connection test result");

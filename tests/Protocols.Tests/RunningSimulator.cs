@@ -10,7 +10,7 @@ namespace Protocols.Tests
     internal sealed class RunningSimulator : IDisposable
     {
         public const string User = "admin1";
-        public const string Password = "panasonic";
+        public const string Password = "simpass";
         public const string Model = "SIM-PJ100";
 
         public Simulator Simulator { get; private set; }
