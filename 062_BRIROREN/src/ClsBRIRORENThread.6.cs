@@ -2384,7 +2384,7 @@ namespace BRIROREN
                             projInfo.SourceSignal = "---";
                         }
                     }
-                    else if (projInfo.CategoryStatus == EnuCategoryStatus.LCD)
+                    else if (projInfo.CategoryStatus == (int)EnuCategoryStatus.FlatPanel)
                     {
                         if (dataInfo.InputSignal != string.Empty)
                         {
@@ -2730,7 +2730,7 @@ namespace BRIROREN
 
                     //ジオメトリ対応
                     if ((dataInfo.ConnectStatus == TALTEREL.ProjectorInformation.ProjectorConnectStatus.Connect) &&
-                        (modelInfo.CategoryStatus == EnuCategoryStatus.DigitalSSE))
+                        (modelInfo.CategoryStatus == EnuCategoryStatus.Projector))
                     {
                         // The geometry query writes into a throwaway copy holding only address and
                         // credentials, so it cannot overwrite other fields on projInfo. The copy
@@ -2963,7 +2963,7 @@ namespace BRIROREN
                 // with at least a user or a password set. A fetch that fails adds nothing and is
                 // not retried here.
                 if (bPjmiUpdate || 
-					projInfo.CategoryStatus == EnuCategoryStatus.PJMI)
+					projInfo.CategoryStatus == (int)EnuCategoryStatus.Projector)
                 {
                     //機種情報一覧に存在しない機種は実施しない
                     if (dataInfo.ConnectStatus == TALTEREL.ProjectorInformation.ProjectorConnectStatus.Connect &&

@@ -74,10 +74,10 @@ namespace BRIROREN
                     switch (kind)
                     {
                         case EnuTreeKind.GROUP:
-                        case EnuTreeKind.ROOT:
+                        case EnuTreeKind.GROUP_ROOT:
                         case EnuTreeKind.PROJECTOR:
-                        case EnuTreeKind.MODEL:
-                        case EnuTreeKind.ALL:
+                        case EnuTreeKind.KEYWORD:
+                        case EnuTreeKind.BRIGHTNESSCONTROL:
                             // The EWS target list is set before the EWS-running check, so the
                             // check and the menu state use the current selection.
                             _BRIRORENThread.SetEWSTargetProjList(_BRIRORENMainControl.SelectedProjInfoList);
@@ -268,7 +268,7 @@ namespace BRIROREN
                         ClsGroupInfo groupInfo2 = _BRIRORENMainControl.BRIRORENDataControl.ProjectorInfo.GetGroupInfo(tBrother[i]);
                         // The null check covers slots that were never filled, and any index that
                         // returns no group.
-                        if (groupInfo2 != null && groupInfo2.CategoryStatus == (int)EnuTreeKind.RTSPROOT)
+                        if (groupInfo2 != null && groupInfo2.CategoryStatus == (int)EnuCategoryStatus.Camera)
                         {
                             bTargetHierarchy = true;
                             tMostHigh = groupInfo2.Index;
@@ -713,7 +713,7 @@ namespace BRIROREN
 
                             if (modelInfo != null)
                             {
-                                if (modelInfo.CategoryStatus == (int)EnuTreeKind.MODEL)
+                                if (modelInfo.CategoryStatus == EnuCategoryStatus.Projector)
                                 {
 
                                     ContextMenu_ProjInfo_Separator3.Visible = true;
@@ -784,7 +784,7 @@ namespace BRIROREN
                             ContextMenu_ProjInfo_Property.Enabled = true;
                             if (modelInfo != null)
                             {
-                                if (modelInfo.CategoryStatus == (int)EnuTreeKind.MODEL)
+                                if (modelInfo.CategoryStatus == EnuCategoryStatus.Projector)
                                 {
                                     ContextMenu_ProjInfo_Separator3.Visible = true;
                                     ContextMenu_ProjInfo_Geometry.Visible = true;

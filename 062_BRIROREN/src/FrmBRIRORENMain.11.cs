@@ -717,7 +717,7 @@ namespace BRIROREN
             {
                 // Only these three category values count as Rmia peripherals, and an unknown group
                 // returns false.
-                if (targetGroup.CategoryStatus == (int)EnuCategoryStatus.PJ_Rmia || targetGroup.CategoryStatus == (int)EnuCategoryStatus.RMIA_SignageBox ||
+                if (targetGroup.CategoryStatus == (int)EnuCategoryStatus.RMIA_LEDController || targetGroup.CategoryStatus == (int)EnuCategoryStatus.RMIA_Computer ||
                     targetGroup.CategoryStatus == (int)EnuCategoryStatus.RMIA_Camera)
                 {
                     is_RmiaPeripheral = true;

@@ -247,7 +247,7 @@ namespace BRIROREN {
 						{
 							// Firmware update follows the projector's own category rather than the
 							// model's, and stays off while a firmware update is already running.
-							ContextMenu_Tree_FirmwareUpdate.Enabled = ( projInfo.CategoryStatus == EnuCategoryStatus.Projector );
+							ContextMenu_Tree_FirmwareUpdate.Enabled = ( projInfo.CategoryStatus == (int)EnuCategoryStatus.Projector );
 						}
 						else
 						{

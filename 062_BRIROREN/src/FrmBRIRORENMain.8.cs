@@ -372,7 +372,7 @@ namespace BRIROREN
             {
                 if (_BRIRORENMainControl.BRIRORENDataControl.ModelInfo.GetModelInfo(_BRIRORENMainControl.SelectedProjInfoList[i].ModelName) != null)
                 {
-                    if (_BRIRORENMainControl.SelectedProjInfoList[i].CategoryStatus == (int)EnuCategoryStatus.SUPPORTED)
+                    if (_BRIRORENMainControl.SelectedProjInfoList[i].CategoryStatus == (int)EnuCategoryStatus.Projector)
                     {
                         this._lstTargetGeometoryManagerDevice.Add(_BRIRORENMainControl.SelectedProjInfoList[i]);
                     }
@@ -400,7 +400,7 @@ namespace BRIROREN
             {
                 if (_BRIRORENMainControl.BRIRORENDataControl.ModelInfo.GetModelInfo(_BRIRORENMainControl.SelectedProjInfoList[i].ModelName) != null)
                 {
-                    if (_BRIRORENMainControl.SelectedProjInfoList[i].CategoryStatus == (int)EnuCategoryStatus.SUPPORTED)
+                    if (_BRIRORENMainControl.SelectedProjInfoList[i].CategoryStatus == (int)EnuCategoryStatus.Projector)
                     {
                         this._lstTargetGeometoryManagerDevice.Add(_BRIRORENMainControl.SelectedProjInfoList[i]);
                     }

@@ -31,8 +31,8 @@ namespace TALTEREL.ProjectorInformation
         NoInfo = 4,
 
         // Names that other versions of the callers use for the same values.
-        SoundOff = Audio, AudioMute = Audio, ImageOff = Video, VideoMute = Video, AudioCutOffVideoMuteON = Video,
-        ImageAndSoundOff = AudioVideo, AvMute = AudioVideo, AudioCutONVideoMuteON = AudioVideo, AudioCutOffONVideoMuteON = AudioVideo,
+        SoundOff = Audio, AudioMute = Audio, AudioCutOffONVideoMuteON = Audio, ImageOff = Video, VideoMute = Video, AudioCutOffVideoMuteON = Video,
+        ImageAndSoundOff = AudioVideo, AvMute = AudioVideo, AudioCutONVideoMuteON = AudioVideo,
         AvMuteOff = Off, AudioCutOffVideoMuteOFF = Off, Unknown = NoInfo,
 
         /// <summary>
