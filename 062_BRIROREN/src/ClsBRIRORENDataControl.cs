@@ -1158,6 +1158,10 @@ namespace BRIROREN
                 dataMng.SetBrirorenXmlFolderPath(this._pjmcOldFolderPath);
             }
 
+            // 初回起動：データフォルダを作り、ないデータファイルを実行フォルダのXmlからコピーする
+            Directory.CreateDirectory(this._pjmcFolderPath);
+            MakeBRIRORENXmlEnviroment(Path.Combine(this._executeFolderPath, "Xml"));
+
             // PCT機種情報保持クラスの設定
             this._modelInfoManager.DistinationDirectoryPath = this._pjmcFolderPath;
             this._modelInfoManager.SourceDirectoryPath = this._executeFolderPath;
