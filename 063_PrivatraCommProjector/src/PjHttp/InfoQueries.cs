@@ -7,6 +7,13 @@ namespace Privatra.Comm.Projector.PjHttp
         public ModelInfoQuery() : base("QID") { }
     }
 
+    /// <summary>Serial number ("QSN").</summary>
+    public class SerialNumberQuery : PjHttpPlainQueryBase
+    {
+        public string SerialNumber { get { return _value; } }
+        public SerialNumberQuery() : base("QSN") { }
+    }
+
     /// <summary>Projector name ("QVX:NCGS8").</summary>
     public class NameInfoQuery : PjHttpKeyQueryBase
     {
