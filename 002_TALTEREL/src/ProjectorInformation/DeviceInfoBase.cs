@@ -539,7 +539,7 @@ namespace TALTEREL.ProjectorInformation
         [XmlIgnore]
         public ProjectorInternalData SelfDiagData
         {
-            get { return GetData(InternalDataId.SelfDiagnosis); }
+            get { return GetData(InternalDataId.SelfDiag); }
         }
 
         public string SelfDiagDataString
