@@ -52,10 +52,7 @@ namespace Service.Tests
             Assert.Equal(ErrorId.ErrorNone, _client.GetUserList(Session, ServiceFixture.UserName, UserAuth.User, out list));
         }
 
-        [Fact(Skip = "Needs the command definitions (Definitions/CommandDefinition.csv beside the program) and a definition set "
-            + "naming the stand-in's model; the add asks the model name and then the serial number (GetModelNameMis, GetSerialNo), "
-            + "and 063 holds no command class for the serial number (NTCONTROL QSN) or the PJLink model name (INF2) that such rows "
-            + "could name. Without them QueryState(SETDEVICE) ends Failed with ERR_UNKNOWN (no command definition).")]
+        [Fact]
         public void AddedProjector_IsListed_StandsInTheTree_AndIsInTheAssetReport()
         {
             Assert.Equal(ErrorId.OK, _client.GetProjectorTree(Session, out RemoteTreeNode root));
@@ -73,8 +70,10 @@ namespace Service.Tests
 
                 FileResponse report = _client.CreateAssetReportFile(Session, Path.GetTempPath());
                 Assert.Equal(ErrorId.OK, report.Result);
-                Assert.True(File.Exists(report.FileName), report.FileName);
-                using (var zip = ZipFile.Read(report.FileName))
+                // The client has the report written into its own folder (temp\astreport beside it) and gets the file's name.
+                string reportFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "temp", "astreport", report.FileName);
+                Assert.True(File.Exists(reportFile), reportFile);
+                using (var zip = ZipFile.Read(reportFile))
                 using (var reader = new StreamReader(zip.Entries.First(e => e.FileName.EndsWith(".csv", StringComparison.OrdinalIgnoreCase)).OpenReader()))
                 {
                     Assert.Contains("127.0.0.1", reader.ReadToEnd());

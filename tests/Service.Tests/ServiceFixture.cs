@@ -23,6 +23,7 @@ namespace Service.Tests
         public const string UserPassword = "svctest-pass1";
         public const string ProjectorUser = "svcadmin";
         public const string ProjectorPassword = "svcadmin-pass1";
+        public const string ProjectorModel = "SIM-PJ100";
 
         private const int RemotePort = 50300;
         private const string RemoteUri = "http://localhost:50300/AwsRemoteInterface";
@@ -31,6 +32,7 @@ namespace Service.Tests
         public static readonly Guid Session = SpecialSessionIdDefinition.IXRITEC_SESSION_ID;
 
         private readonly Simulator _projector;
+        private DefinitionPack _pack;
         private readonly string _lockFile = Path.Combine(Path.GetTempPath(), "PJAWService.tests." + Guid.NewGuid().ToString("N") + ".lock");
 
         public AwsRemoteClient Client { get; } = new AwsRemoteClient();
@@ -41,11 +43,16 @@ namespace Service.Tests
             {
                 throw new InvalidOperationException("Port " + RemotePort + " is already in use (a running PJAWService or another test run): stop it first.");
             }
-            _projector = new Simulator(new SimulatorOptions { User = ProjectorUser, Password = ProjectorPassword });
+            _projector = new Simulator(new SimulatorOptions { User = ProjectorUser, Password = ProjectorPassword, Model = ProjectorModel });
             _projector.Start();
             try
             {
-                startService(findBuildFolder());
+                string buildFolder = findBuildFolder();
+                // The model definitions the service reads at its start (test data, written here).
+                _pack = new DefinitionPack(buildFolder, Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
+                    "Lorvolin", "Advance Warning", "Definitions"));
+                _pack.Write(ProjectorModel);
+                startService(buildFolder);
                 Client.AddUser(Session, UserName, UserPassword, UserAuth.User);
             }
             catch
@@ -137,6 +144,7 @@ namespace Service.Tests
             finally
             {
                 stopService();
+                _pack?.Remove();
                 _projector?.Stop();
             }
         }

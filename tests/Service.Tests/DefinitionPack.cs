@@ -1,0 +1,117 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Privatra.Crypt;
+
+namespace Service.Tests
+{
+    /// <summary>
+    /// Test data: the smallest model-definition pack for the projector stand-in's model, written where
+    /// the service reads it before the service starts, and taken away afterwards. The command
+    /// definitions go beside the program (Definitions/CommandDefinition.csv, encrypted), the definition
+    /// set into the data folder's Definitions (a compressed, encrypted .def). The rows name the
+    /// commands that adding a projector sends (model name over NTCONTROL or PJLink, serial number,
+    /// then model name, projector name, power and self-diagnosis) and that a status poll reads.
+    /// </summary>
+    internal sealed class DefinitionPack
+    {
+        private const string HEADER = "Available,CommandID,InternalDataID,CommandClass,Option,UseSetProperty,SetProperty,SetValue,UseResProperty,ResponseProperty,ResponseIndex,Note";
+        private const string SET_FILE = "SVCTEST.def";
+        private const string MASTER_FILE = "DefinitionMaster.xml";
+
+        private readonly string _commandFile;
+        private readonly string _definitionsFolder;
+        private readonly List<string> _created = new List<string>();
+
+        public DefinitionPack(string buildFolder, string definitionsFolder)
+        {
+            _commandFile = Path.Combine(buildFolder, "Definitions", "CommandDefinition.csv");
+            _definitionsFolder = definitionsFolder;
+        }
+
+        public void Write(string model)
+        {
+            string work = Path.Combine(Path.GetTempPath(), "ServiceTests-pack-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(work);
+            try
+            {
+                string plain = Path.Combine(work, "CommandDefinition.plain.csv");
+                File.WriteAllLines(plain, new[]
+                {
+                    HEADER,
+                    "1,GetModelNameMis,ModelName,Privatra.Comm.Projector.NtControl.ModelInfoQuery,0,0,,,1,Model,0,",
+                    "1,GetModelName,ModelName,Privatra.Comm.Projector.PjLink.ModelInfoCommand,0,0,,,1,ModelName,0,",
+                    "1,GetSerialNo,ModelName,Privatra.Comm.Projector.NtControl.SerialNumberQuery,0,0,,,1,SerialNumber,0,",
+                    "1,NM_ModelName,ModelName,Privatra.Comm.Projector.NtControl.ModelInfoQuery,0,0,,,1,Model,0,",
+                    "1,NM_PjName,DeviceName,Privatra.Comm.Projector.NtControl.NameInfoQuery,0,0,,,1,Name,0,",
+                    "1,P_PowerState,Power,Privatra.Comm.Projector.PjLink.PowerInfoCommand,0,0,,,1,PowerState,0,",
+                    "1,NM_SelfDiag64,SelfDiag,Privatra.Comm.Projector.NtControl.SelfDiagnosisQuery,0,0,,,1,SelfDiagnoses,0,",
+                });
+                Directory.CreateDirectory(Path.GetDirectoryName(_commandFile));
+                Crypt.SaveEncryptFile(plain, _commandFile);
+                _created.Add(_commandFile);
+                File.Delete(plain);
+
+                string tag = "[" + model + "]";
+                write(work, "DefinitionFileVersion.csv", "1.0.2.0", "SetId,SVCTEST", "SetName,Service test set");
+                write(work, "PjIconDefinition.csv", "Header," + tag, "Category,1");
+                write(work, "PartsDefinition.csv", "PartsID,PartsType,ResetFlag,VariablePartsFlag,OverDetail,OverProc,PreDetail,PreProc," + tag);
+                write(work, Path.Combine("ThresholdConditions", "cond1.csv"), "COND1", "Threshold,WarningLevel", "1,1");
+                write(work, "InternalDataDefinition.csv", "PartsID,PartsType," + tag,
+                    ",,NM_ModelName", ",,NM_PjName", ",,P_PowerState", ",,NM_SelfDiag64");
+                write(work, Path.Combine("SelfCheckBitDefinition", "bits.csv"), tag, "Type,Bit,Description,Associated,ErrorType,Detail,Procedure,Command,Code");
+                write(work, Path.Combine("ErrorInfoDefinition", "info.csv"), tag, "Param,Value,Description,Unit,ErrorType,Detail,Procedure,Check,Code");
+                foreach (string culture in new[] { "en-US", "ja-JP" })
+                {
+                    write(work, Path.Combine(culture, "ResponseCode", "codes.csv"), tag, "Command,Response,Code");
+                    write(work, Path.Combine(culture, "procedureMessage_" + culture + ".csv"), "Id,Message");
+                    write(work, Path.Combine(culture, "detailMessage_" + culture + ".csv"), "Id,Message");
+                    write(work, Path.Combine(culture, "partsName_" + culture + ".csv"), "Id,Message");
+                }
+
+                Directory.CreateDirectory(_definitionsFolder);
+                string master = Path.Combine(_definitionsFolder, MASTER_FILE);
+                if (!File.Exists(master))
+                {
+                    // The service builds the master from the set at its start (and keeps a copy).
+                    _created.Add(master);
+                    _created.Add(master + ".bak");
+                }
+                string set = Path.Combine(_definitionsFolder, SET_FILE);
+                if (!Compress.CompressFolder(work, set, true))
+                {
+                    throw new IOException("The definition set could not be written: " + set);
+                }
+                _created.Add(set);
+            }
+            finally
+            {
+                Directory.Delete(work, true);
+            }
+        }
+
+        /// <summary>Deletes the files that Write made (and the master the service built from them).</summary>
+        public void Remove()
+        {
+            foreach (string file in _created)
+            {
+                if (File.Exists(file))
+                {
+                    File.Delete(file);
+                }
+            }
+            string commandFolder = Path.GetDirectoryName(_commandFile);
+            if (Directory.Exists(commandFolder) && Directory.GetFileSystemEntries(commandFolder).Length == 0)
+            {
+                Directory.Delete(commandFolder);
+            }
+        }
+
+        private static void write(string folder, string relativePath, params string[] lines)
+        {
+            string file = Path.Combine(folder, relativePath);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllLines(file, lines);
+        }
+    }
+}
