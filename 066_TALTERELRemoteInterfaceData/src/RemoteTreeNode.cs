@@ -6,12 +6,12 @@ using TALTEREL.ProjectorInformation;
 namespace TALTEREL.RemoteInterface.Data
 {
     /// <summary>
-    /// Flat copy of one tree node for the service; Sub_node starts empty and is filled elsewhere.
+    /// Flat copy of one tree node for the service; Sub_node starts empty (both constructors) and is filled elsewhere.
     /// </summary>
     [DataContract]
     public class RemoteTreeNode
     {
-        public RemoteTreeNode() { }
+        public RemoteTreeNode() { this.Sub_node = new List<RemoteTreeNode>(); }
         public RemoteTreeNode(TreeNodeBase node)
         {
             this.Id = node.Id;
