@@ -1158,8 +1158,9 @@ namespace BRIROREN
                 dataMng.SetBrirorenXmlFolderPath(this._pjmcOldFolderPath);
             }
 
-            // 初回起動：データフォルダを作り、ないデータファイルを実行フォルダのXmlからコピーする
+            // 初回起動：データフォルダ（と画像配信フォルダ）を作り、ないデータファイルを実行フォルダのXmlからコピーする
             Directory.CreateDirectory(this._pjmcFolderPath);
+            Directory.CreateDirectory(this._imgDistFolderPath);
             MakeBRIRORENXmlEnviroment(Path.Combine(this._executeFolderPath, "Xml"));
 
             // PCT機種情報保持クラスの設定
