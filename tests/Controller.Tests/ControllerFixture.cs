@@ -21,7 +21,7 @@ namespace Controller.Tests
         public ControllerFixture()
         {
             Directory.CreateDirectory(_templateFolder);
-            foreach (string template in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "en-US"), "*MailTemplate_en-US.txt"))
+            foreach (string template in Directory.GetFiles(Path.Combine(Path.GetDirectoryName(typeof(ControllerFixture).Assembly.Location), "en-US"), "*MailTemplate_en-US.txt"))
             {
                 File.Copy(template, Path.Combine(_templateFolder, Path.GetFileName(template)), true);
             }
