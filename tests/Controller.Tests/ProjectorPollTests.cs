@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
+using TALTEREL.Control;
 using System.Threading;
 using TALTEREL;
 using TALTEREL.Controller;
@@ -15,21 +19,33 @@ namespace Controller.Tests
     public class ProjectorPollTests : IClassFixture<StandInFixture>, IDisposable
     {
         private readonly ControllerFixture _fixture;
+        private readonly StandInFixture _standIns;
         private readonly AdvanceWarningInterface _aw = AdvanceWarningInterface.Instance;
 
         public ProjectorPollTests(ControllerFixture fixture, StandInFixture standIns)
         {
             _fixture = fixture;
+            _standIns = standIns;
             _fixture.ClearTree();
         }
 
         public void Dispose()
         {
+            _standIns.First.State.SetPower(false);
             _fixture.ClearTree();
         }
 
         /// <summary>Tests the connection to the address and adds the device it found under the root, as the remote server does.</summary>
         private DeviceInfoBase register(string ip)
+        {
+            TestConnectionFinishedEventArgs report = testConnection(ip, Guid.Empty);
+            Assert.Equal(ErrorId.OK, report.Result);
+            report.Projector.ClientType = ClientSoftwareType.Ixritec;
+            Assert.Equal(ErrorId.OK, _aw.AddProjecter(_aw.GetProjectorTree().Id, report.Projector));
+            return report.Projector;
+        }
+
+        private TestConnectionFinishedEventArgs testConnection(string ip, Guid deviceId)
         {
             var finished = new ManualResetEvent(false);
             TestConnectionFinishedEventArgs report = null;
@@ -38,17 +54,14 @@ namespace Controller.Tests
             try
             {
                 DeviceInfoBase found;
-                Assert.Equal(ErrorId.OK, _aw.TestConnection(ip, StandInFixture.User, StandInFixture.Password, string.Empty, out found));
+                Assert.Equal(ErrorId.OK, _aw.TestConnection(ip, StandInFixture.User, StandInFixture.Password, string.Empty, deviceId, out found));
                 Assert.True(finished.WaitOne(TimeSpan.FromSeconds(60)), "no connection test result for " + ip);
             }
             finally
             {
                 _aw.TestConnectionFinished -= handler;
             }
-            Assert.True(ErrorId.OK == report.Result, "connection test: " + (int)report.Result);
-            report.Projector.ClientType = ClientSoftwareType.Ixritec;
-            Assert.Equal(ErrorId.OK, _aw.AddProjecter(_aw.GetProjectorTree().Id, report.Projector));
-            return report.Projector;
+            return report;
         }
 
         private static void poll(DeviceInfoBase device)
@@ -77,6 +90,46 @@ namespace Controller.Tests
             // the cover error (one bit) from the second.
             Assert.Equal("0000000000000000", ((DeviceInfoBase)_aw.GetNode(first.Id)).SelfDiagDataString);
             Assert.Equal("0000000200000000", ((DeviceInfoBase)_aw.GetNode(second.Id)).SelfDiagDataString);
+        }
+
+        [Fact]
+        public void PowerOnControl_TurnsTheProjectorOn_IsReadBack_AndLogged()
+        {
+            DeviceInfoBase device = register("127.0.0.1");
+            var completed = new ManualResetEvent(false);
+            ControlResultDataList results = null;
+            DeviceControlCompletedEventHandler handler = (sender, e) => { results = e.Result; completed.Set(); };
+            // The communication log, where each control process is entered with its device and result.
+            var log = new StringWriter();
+            var listener = new TextWriterTraceListener(log);
+            Trace.Listeners.Add(listener);
+            _aw.DeviceControlCompleted += handler;
+            try
+            {
+                Guid requestId;
+                var request = new List<ControlRequestData> { new ControlRequestData(device.Id, device.Name, new List<string> { "PowerOn" }) };
+                Assert.Equal(ErrorId.NONE, _aw.RequestDeviceControl(request, out requestId));
+                Assert.True(completed.WaitOne(TimeSpan.FromSeconds(60)), "no control result");
+                Assert.Equal(requestId, results.RequestId);
+                // The process enters its end in the log after it has handed on its result.
+                for (int wait = 0; wait < 50 && !log.ToString().Contains("DeviceControlProcess Finished"); wait++)
+                {
+                    Thread.Sleep(100);
+                }
+            }
+            finally
+            {
+                _aw.DeviceControlCompleted -= handler;
+                Trace.Listeners.Remove(listener);
+            }
+            var operation = Assert.Single(Assert.Single(results.ResultList).OperationResultList);
+            Assert.Equal("PowerOn", operation.Control);
+            Assert.Equal(ErrorId.OK, operation.Result);
+            Assert.True(_standIns.First.State.PowerOn);
+            Assert.Contains("DeviceControlProcess Finished (Control) Device: " + device.Name + " [127.0.0.1] " + device.Id + " Result: " + ErrorId.OK, log.ToString());
+
+            // Read back as the program re-reads a registered device: a connection test under its id.
+            Assert.Equal(ProjectorPowerStatus.On, testConnection("127.0.0.1", device.Id).Projector.PowerStatus);
         }
     }
 }
