@@ -86,10 +86,15 @@ namespace Controller.Tests
                 Assert.Equal(ProjectorConnectStatus.Normal, polled.ConnectStatus);
                 Assert.Equal(ProjectorPowerStatus.Off, polled.PowerStatus);
             }
-            // The errors each stand-in reports come back in the self-diagnosis read: none from the first,
-            // the cover error (one bit) from the second.
-            Assert.Equal("0000000000000000", ((DeviceInfoBase)_aw.GetNode(first.Id)).SelfDiagDataString);
-            Assert.Equal("0000000200000000", ((DeviceInfoBase)_aw.GetNode(second.Id)).SelfDiagDataString);
+            // The errors each stand-in reports come back in the self-diagnosis read and, through the model's
+            // self-check bits, as error status: none from the first, the cover error (one bit) from the second.
+            var healthy = (DeviceInfoBase)_aw.GetNode(first.Id);
+            var failing = (DeviceInfoBase)_aw.GetNode(second.Id);
+            Assert.Equal("0000000000000000", healthy.SelfDiagDataString);
+            Assert.Equal("0000000200000000", failing.SelfDiagDataString);
+            Assert.False(healthy.IsExistError);
+            Assert.True(failing.IsExistError);
+            Assert.Equal(ErrorType.Error, Assert.Single(failing.Status.List).Type);
         }
 
         [Fact]
