@@ -131,8 +131,7 @@ namespace TALTEREL.Controller.Process
             {
                 // Type.GetType needs an assembly-qualified name unless the type is in the calling
                 // assembly or mscorlib. Failures are logged and give null.
-                // ClassName carries another version's namespace (PJAW.*): the operations stand beside DeviceControlOperation.
-                var type = Type.GetType(typeof(DeviceControlOperation).Namespace + className.ClassName.Substring(className.ClassName.LastIndexOf('.')));
+                var type = Type.GetType(className.ClassName);
                 var ary = new object?[] { device, className };
                 // The class needs a constructor that takes (DeviceInfoBase,
                 // ControlOperationClassName).

@@ -12,7 +12,7 @@ namespace TALTEREL.Control
         /// The trailing dot is required, because the control name is concatenated straight after
         /// this namespace.
         /// </summary>
-        private const string OPERATION_CLASS_NAMESPACE = "PJAW.Controller.Process.PjCommunicate.";
+        private const string OPERATION_CLASS_NAMESPACE = "TALTEREL.Controller.Process.PjCommunicate.";
         private const string OPERATION_CLASS_NAME = "ControlOperation";
 
         private String _control = String.Empty;
