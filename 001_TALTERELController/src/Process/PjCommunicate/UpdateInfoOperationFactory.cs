@@ -41,7 +41,7 @@ namespace TALTEREL.Controller.Process.PjCommunicate
         /// </summary>
         private static readonly List<InternalDataId> _powerStateIds = new List<InternalDataId>()
         {
-            InternalDataId.POWER_STATUS,
+            InternalDataId.PowerStatus,
         };
 
         /// <summary>
