@@ -12,10 +12,10 @@ namespace TALTEREL.Controller.Process.PjCommunicate
         /// </summary>
         private static readonly Dictionary<ErrorType,System.Type> _table_operation = new Dictionary<ErrorType, System.Type>()
         {
-            {ErrorType.Fan,    System.Type.GetType("PJAW.Controller.Process.PjCommunicate.UpdateErrorStatusFanOperation")},
-            {ErrorType.NoSignal,    System.Type.GetType("PJAW.Controller.Process.PjCommunicate.UpdateErrorStatusNoSignalOperation")},
-            {ErrorType.InputVoltage,    System.Type.GetType("PJAW.Controller.Process.PjCommunicate.UpdateErrorStatusInputVoltageOperation")},
-            {ErrorType.QpdlAlert1,    System.Type.GetType("PJAW.Controller.Process.PjCommunicate.UpdateErrorStatusQuadPixelDriveOperation")},
+            {ErrorType.Fan,    System.Type.GetType("TALTEREL.Controller.Process.PjCommunicate.UpdateErrorStatusFanOperation")},
+            {ErrorType.NoSignal,    System.Type.GetType("TALTEREL.Controller.Process.PjCommunicate.UpdateErrorStatusNoSignalOperation")},
+            {ErrorType.InputVoltage,    System.Type.GetType("TALTEREL.Controller.Process.PjCommunicate.UpdateErrorStatusInputVoltageOperation")},
+            {ErrorType.QpdlAlert1,    System.Type.GetType("TALTEREL.Controller.Process.PjCommunicate.UpdateErrorStatusQuadPixelDriveOperation")},
         };
 
         public static List<UpdateErrorStatusOperationBase> CreateList(ModelInfo model)
