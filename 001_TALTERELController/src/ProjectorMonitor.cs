@@ -403,6 +403,7 @@ namespace TALTEREL.Controller
                     // raises the finished event.
                     isAllComm = this._waitProcessList.Count == 0;
                 }
+                this.OnProjectorUpdateFinished(process.Projector.Id);
                 if (isAllComm)
                 {
                     this.OnAllProjectorUpdateFinished();
