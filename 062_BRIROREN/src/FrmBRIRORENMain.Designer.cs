@@ -514,6 +514,8 @@ namespace BRIROREN
             this.ContextMenu_LogData.Name = "ContextMenu_LogData";
             this.SubMenuItem_StatusBar.CheckOnClick = true;
             this.SubMenuItem_EWSMessage.CheckOnClick = true;
+            // Starts checked, as the setting it is loaded from defaults to shown (a change fires the handler, which reads the activation only loaded later in Load).
+            this.SubMenuItem_EWSMessage.Checked = true;
             this.TreeView_Main.ContextMenuStrip = this.ContextMenu_Tree;
             this.DataGridView_ProjectorInfo.ContextMenuStrip = this.ContextMenu_ProjInfo;
             this.DataGridView_ErrorProjector.ContextMenuStrip = this.ContextMenu_ErrorInfo;
