@@ -25,13 +25,42 @@ namespace IXRITECSchedulerMonitor
 
         protected override void Execute()
         {
-            if (Process.GetProcessesByName(Path.GetFileNameWithoutExtension(PROCESS_EXE_NAME)).Length != 0)
+            if (Process.GetProcessesByName(Path.GetFileNameWithoutExtension(PROCESS_EXE_NAME)).Length != 0 || IsRunningInMono())
             {
                 return;
             }
 
             EventLogger.Instance.WriteWarningTrace(Path.GetFileNameWithoutExtension(PROCESS_EXE_NAME) + " is not running.");
             ProcessStopped?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Mono runs a managed program as a process named "mono", which GetProcessesByName does not
+        /// find by the program's name; the program's file stands among that process's modules.
+        /// </summary>
+        private static bool IsRunningInMono()
+        {
+            foreach (Process process in Process.GetProcesses())
+            {
+                try
+                {
+                    if (process.ProcessName.StartsWith("mono", StringComparison.Ordinal))
+                    {
+                        foreach (ProcessModule module in process.Modules)
+                        {
+                            if (string.Equals(module.ModuleName, PROCESS_EXE_NAME, StringComparison.OrdinalIgnoreCase))
+                            {
+                                return true;
+                            }
+                        }
+                    }
+                }
+                catch
+                {
+                    // A process that ended or can't be read is not the one looked for.
+                }
+            }
+            return false;
         }
     }
 }
