@@ -2963,7 +2963,7 @@ namespace BRIROREN
                 // with at least a user or a password set. A fetch that fails adds nothing and is
                 // not retried here.
                 if (bPjmiUpdate || 
-					projInfo.CategoryStatus == (int)EnuCategoryStatus.Projector)
+					projInfo.CategoryStatus == (int)EnuCategoryStatus.PJMI)
                 {
                     //機種情報一覧に存在しない機種は実施しない
                     if (dataInfo.ConnectStatus == TALTEREL.ProjectorInformation.ProjectorConnectStatus.Connect &&

@@ -70,7 +70,12 @@ namespace BRIROREN
         RMIA_Computer = 8,
 
         /// <summary>99.その他</summary>
-        Other = 99
+        Other = 99,
+
+        /// <summary>Another version's category of projectors whose profile is fetched on every
+        /// poll; no device of this version carries it, so the fetch runs on a requested
+        /// refresh only (ClsBRIRORENThread.SaveDeviceInfo).</summary>
+        PJMI = -1
     }
 
     /// <summary>
