@@ -15,8 +15,6 @@ namespace TALTEREL.ModelInformation
         AVMuteStatus,
         AV_MUTE_STATE,
         AcInVolt,
-        BLANK_OFF,
-        BLANK_ON,
         BrightDeteriorationLogData,
         BrightnessControl,
         BrightnessDecreaseLog,
@@ -231,7 +229,6 @@ namespace TALTEREL.ModelInformation
         Fan1WarningRpm,
         FilterClogSensor,
         HorizontalClockNumber,
-        HotPlugControl,
         INSTALL_LAMP_NUMBER,
         InputInformation,
         InputVoltage,
@@ -343,9 +340,6 @@ namespace TALTEREL.ModelInformation
         PJ_Memo_INPUTSIGNAL_CH1,
         PJ_Memo_INPUTSIGNAL_CH2,
         PJ_Memo_INPUTSIGNAL_CH3,
-        POWER_OFF,
-        POWER_ON,
-        POWER_STATE,
         POWER_STATUS,
         PT_LIGHT1_TIME,
         PT_LIGHT2_TIME,
@@ -382,5 +376,14 @@ namespace TALTEREL.ModelInformation
         fan_modeSub,
         fan_rpm_1,
         fan_target_rpm_1,
+
+        // The ids of controls stand at 10000 and above: a poll reads only the ids below 10000
+        // (UpdateInfoOperationFactory), so it sends no control command.
+        BLANK_OFF = 10000,
+        BLANK_ON = 10001,
+        HotPlugControl = 10002,
+        POWER_OFF = 10003,
+        POWER_ON = 10004,
+        POWER_STATE = 10005,
     }
 }
