@@ -32,6 +32,7 @@ namespace Controller.Tests
         public void Dispose()
         {
             _standIns.First.State.SetPower(false);
+            _standIns.First.State.Errors = "000000";
             _fixture.ClearTree();
         }
 
@@ -76,6 +77,8 @@ namespace Controller.Tests
         {
             DeviceInfoBase first = register("127.0.0.1");
             DeviceInfoBase second = register("127.0.0.2");
+            // Registered while off; the first is turned on before the poll, which reads its power.
+            _standIns.First.State.SetPower(true);
             poll(first);
             poll(second);
 
@@ -84,8 +87,9 @@ namespace Controller.Tests
                 var polled = (DeviceInfoBase)_aw.GetNode(device.Id);
                 Assert.Equal(StandInFixture.Model, polled.ModelName);
                 Assert.Equal(ProjectorConnectStatus.Normal, polled.ConnectStatus);
-                Assert.Equal(ProjectorPowerStatus.Off, polled.PowerStatus);
             }
+            Assert.Equal(ProjectorPowerStatus.On, ((DeviceInfoBase)_aw.GetNode(first.Id)).PowerStatus);
+            Assert.Equal(ProjectorPowerStatus.Off, ((DeviceInfoBase)_aw.GetNode(second.Id)).PowerStatus);
             // The errors each stand-in reports come back in the self-diagnosis read and, through the model's
             // self-check bits, as error status: none from the first, the cover error (one bit) from the second.
             var healthy = (DeviceInfoBase)_aw.GetNode(first.Id);
@@ -95,6 +99,21 @@ namespace Controller.Tests
             Assert.False(healthy.IsExistError);
             Assert.True(failing.IsExistError);
             Assert.Equal(ErrorType.Error, Assert.Single(failing.Status.List).Type);
+        }
+
+        [Fact]
+        public void NoSignalError_ReadsAsTheDevicesNoSignalControl()
+        {
+            DeviceInfoBase device = register("127.0.0.1");
+            Assert.Equal(ErrorId.OK, _aw.ChangeDeviceSetting(device.Id, new DeviceSetting(SignalControlMode.PowerOFF)));
+            // The stand-in's cover warning sets self-check bit 32, which the model defines as a no-signal warning.
+            _standIns.First.State.Errors = "000100";
+            poll(device);
+
+            ErrorStatus noSignal = Assert.Single(((DeviceInfoBase)_aw.GetNode(device.Id)).Status.List);
+            Assert.Equal(ErrorType.NoSignalWarning, noSignal.Type);
+            Assert.Equal(ErrorStatus.NSC_POWEROFF_DETAIL_MSG_ID, noSignal.DetailMessageId);
+            Assert.Equal(new[] { ErrorStatus.NSC_POWEROFF_PROC_MSG_ID }, noSignal.ProcedureMessageId);
         }
 
         [Fact]
