@@ -80,7 +80,8 @@ namespace TALTEREL.RemoteInterface.Data {
 		Terminate = Failed,
 		Fail = Failed,
 		STOP = Failed,
-		// QueryState's answer for a request kind that no command serves.
+		// QueryState's answer for a request kind that no command serves, or for a request that was
+		// not queued (refused before queueing, or removed): the wait loops end on it.
 		NOT_ACCEPTED,
 		// The names the GUI (062) polls by: the state it starts from and waits on while the request is
 		// queued (a fresh QueryStateInfo's), and the one it waits on while the request is carried out.

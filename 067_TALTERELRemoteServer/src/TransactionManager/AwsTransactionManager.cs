@@ -44,8 +44,9 @@ namespace TALTEREL.RemoteServer.TransactionManager
             return ErrorId.OK;
         }
         /// <summary>
-        /// If no matching transaction is queued, the answer is NotYetStarted, the same as one
-        /// waiting to run.
+        /// A request is queued before its call returns, so no matching transaction means it was
+        /// not accepted (refused before queueing, or removed); the answer is then NOT_ACCEPTED,
+        /// which ends the callers' wait loops, not NotYetStarted, which they wait on.
         /// </summary>
         public InvokeState GetTransactionState(Guid session_id,Type commandType)
         {
@@ -64,7 +65,7 @@ namespace TALTEREL.RemoteServer.TransactionManager
             }
             else
             {
-                return InvokeState.NotYetStarted;
+                return InvokeState.NOT_ACCEPTED;
             }
         }
 
