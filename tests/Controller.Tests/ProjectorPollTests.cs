@@ -87,6 +87,7 @@ namespace Controller.Tests
                 var polled = (DeviceInfoBase)_aw.GetNode(device.Id);
                 Assert.Equal(StandInFixture.Model, polled.ModelName);
                 Assert.Equal(ProjectorConnectStatus.Normal, polled.ConnectStatus);
+                Assert.Equal(ProjectorAvMuteStatus.Off, polled.AvMuteStatus);
             }
             Assert.Equal(ProjectorPowerStatus.On, ((DeviceInfoBase)_aw.GetNode(first.Id)).PowerStatus);
             Assert.Equal(ProjectorPowerStatus.Off, ((DeviceInfoBase)_aw.GetNode(second.Id)).PowerStatus);

@@ -12,7 +12,7 @@ namespace Service.Tests
     /// set into the data folder's Definitions (a compressed, encrypted .def). The rows name the
     /// commands that adding a projector sends (model name over NTCONTROL or PJLink, serial number,
     /// then model name, projector name, power and self-diagnosis) and that a status poll reads (the light
-    /// source run time, with which a poll first checks the connection, the power status, and the self-check
+    /// source run time, with which a poll first checks the connection, the power and AV mute status, and the self-check
     /// bits it turns into error status), and the power-on control.
     /// </summary>
     internal sealed class DefinitionPack
@@ -48,6 +48,7 @@ namespace Service.Tests
                     "1,NM_PjName,DeviceName,Privatra.Comm.Projector.NtControl.NameInfoQuery,0,0,,,1,Name,0,",
                     "1,P_PowerState,Power,Privatra.Comm.Projector.PjLink.PowerInfoCommand,0,0,,,1,PowerState,0,",
                     "1,NM_PowerState,PowerStatus,Privatra.Comm.Projector.PjLink.PowerInfoCommand,0,0,,,1,PowerState,0,",
+                    "1,P_AvMuteState,AV_MUTE_STATE,Privatra.Comm.Projector.PjLink.AvMuteInfoCommand,0,0,,,1,AvMuteState,0,",
                     "1,NM_SelfDiag64,SelfDiag,Privatra.Comm.Projector.NtControl.SelfDiagnosisQuery,0,0,,,1,SelfDiagnoses,0,",
                     "1,NM_SelfDiag128,CAL_ERROR,Privatra.Comm.Projector.NtControl.SelfDiagnosisQuery,0,0,,,1,SelfDiagnoses,0,",
                     "1,NM_SelfDiag256,SelfDiagnosis,Privatra.Comm.Projector.NtControl.SelfDiagnosisQuery,0,0,,,1,SelfDiagnoses,0,",
@@ -65,7 +66,7 @@ namespace Service.Tests
                 write(work, "PartsDefinition.csv", "PartsID,PartsType,ResetFlag,VariablePartsFlag,OverDetail,OverProc,PreDetail,PreProc," + tag);
                 write(work, Path.Combine("ThresholdConditions", "cond1.csv"), "COND1", "Threshold,WarningLevel", "1,1");
                 write(work, "InternalDataDefinition.csv", "PartsID,PartsType," + tag,
-                    ",,NM_ModelName", ",,NM_PjName", ",,P_PowerState", ",,NM_SelfDiag64", ",,NM_Lamp1OpeTime", ",,NM_PowerOn", ",,NM_SelfDiag128", ",,NM_SelfDiag256", ",,NM_PowerState");
+                    ",,NM_ModelName", ",,NM_PjName", ",,P_PowerState", ",,NM_SelfDiag64", ",,NM_Lamp1OpeTime", ",,NM_PowerOn", ",,NM_SelfDiag128", ",,NM_SelfDiag256", ",,NM_PowerState", ",,P_AvMuteState");
                 // Two self-check bits: 33, which the stand-in sets for a cover error (its fourth PJLink error item), and 32,
                 // for a cover warning, here a no-signal warning; the self-check data item is made for CAL_ERROR and read by
                 // the SelfDiagnosis row.

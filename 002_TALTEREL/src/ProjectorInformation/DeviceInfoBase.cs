@@ -765,7 +765,7 @@ namespace TALTEREL.ProjectorInformation
             {
                 Status.PowerStatus = (ProjectorPowerStatus)power.Value;
             }
-            ProjectorInternalData avMute = GetData(InternalDataId.AVMuteStatus);
+            ProjectorInternalData avMute = GetData(InternalDataId.AV_MUTE_STATE);
             if (avMute != null && avMute.IsValueValid && avMute.Value is ProjectorAvMuteStatus)
             {
                 AvMuteStatus = (ProjectorAvMuteStatus)avMute.Value;
