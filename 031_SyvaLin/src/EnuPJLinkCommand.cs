@@ -86,7 +86,8 @@ namespace SyvaLin
        , FIRMWARE_UPDATE = 8001,
 
         // Names the GUI (062) uses for its schedule, log and control commands. The input
-        // channels are the PJLink input types; a schedule's power and action commands are the
+        // channels (and a schedule's input switches, in the order of its input list) are the
+        // PJLink input types; a schedule's power and action commands are the
         // numbers above, which its list, its executor and the scheduler (048, 2002) store and
         // read; the others are numbered from 9001.
         AVMUTE0_OFF = 9001,
@@ -114,11 +115,11 @@ namespace SyvaLin
         CmdFlatContentsDistribution = SEND_FLAT_CONTENTS,
         CmdImageDelete = IMAGE_DISTINATION_CLEAR,
         CmdImageDistribution = IMAGE_DISTINATION_SEND,
-        CmdInputSelect = 9026,
-        CmdInputSelect1 = 9027,
-        CmdInputSelect2 = 9028,
-        CmdInputSelect3 = 9029,
-        CmdInputSelect4 = 9030,
+        CmdInputSelect = INPUT_RGB,
+        CmdInputSelect1 = INPUT_VIDEO,
+        CmdInputSelect2 = INPUT_DIGITAL,
+        CmdInputSelect3 = INPUT_STORAGE,
+        CmdInputSelect4 = INPUT_NETWORK,
         CmdInputSelectDirect = 9031,
         CmdLightIDControl = LIGHTID_COMMAND,
         CmdNone = 9033,
@@ -144,11 +145,11 @@ namespace SyvaLin
         IMAGE_SEND = IMAGE_DISTINATION_SEND,
         IMAGE_SEND_CLEAR = IMAGE_DISTINATION_CLEAR,
         IMGDISTSET = CmdImageDistribution,
-        INPT_1 = 9056,
-        INPT_2 = 9057,
-        INPT_3 = 9058,
-        INPT_4 = 9059,
-        INPT_5 = 9060,
+        INPT_1 = INPUT_RGB,
+        INPT_2 = INPUT_VIDEO,
+        INPT_3 = INPUT_DIGITAL,
+        INPT_4 = INPUT_STORAGE,
+        INPT_5 = INPUT_NETWORK,
         INPUT_CH1 = INPUT_RGB,
         INPUT_CH2 = INPUT_VIDEO,
         INPUT_CH3 = INPUT_DIGITAL,
