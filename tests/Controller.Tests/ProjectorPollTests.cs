@@ -7,6 +7,7 @@ using System.Threading;
 using TALTEREL;
 using TALTEREL.Control;
 using TALTEREL.Controller;
+using TALTEREL.ModelInformation;
 using TALTEREL.ProjectorInformation;
 using TestConnectionFinishedEventArgs = TALTEREL.TestConnectionFinishedEventArgs;
 using TestConnectionFinishedEventHandler = TALTEREL.TestConnectionFinishedEventHandler;
@@ -115,6 +116,31 @@ namespace Controller.Tests
             Assert.Equal(ErrorType.NoSignalWarning, noSignal.Type);
             Assert.Equal(ErrorStatus.NSC_POWEROFF_DETAIL_MSG_ID, noSignal.DetailMessageId);
             Assert.Equal(new[] { ErrorStatus.NSC_POWEROFF_PROC_MSG_ID }, noSignal.ProcedureMessageId);
+        }
+
+        [Fact]
+        public void DeviceListUpload_MarksTheRunTimeSetting_OnlyWhereTheModelDefinesIt()
+        {
+            DeviceInfoBase device = register("127.0.0.1");
+            ModelInfo model = ((DeviceInfoBase)_aw.GetNode(device.Id)).ModelInformation;
+            // The device list the poll's end uploads to the database service (SystemManager: PJAWDBUpload.UploadDatabaseAll).
+            Func<int> supportedParts = () =>
+            {
+                var list = (IDictionary<Guid, PJAWDataList.DeviceInfo>)typeof(SystemManager).Assembly
+                    .GetType("TALTEREL.Controller.DBUpload.PJAWDBUploadData").GetMethod("GetDeviceList").Invoke(null, null);
+                return list[device.Id].DeviceBaseData.SupportPartsType;
+            };
+            Assert.Equal(0, supportedParts() & 0x0004);
+            var setRunTime = new InternalDataDefinition(InternalDataId.SetRunTime, CommandId.B_SetRunTime, new List<string>());
+            model.InternalDataList.List.Add(setRunTime);
+            try
+            {
+                Assert.Equal(0x0004, supportedParts() & 0x0004);
+            }
+            finally
+            {
+                model.InternalDataList.List.Remove(setRunTime);
+            }
         }
 
         [Fact]

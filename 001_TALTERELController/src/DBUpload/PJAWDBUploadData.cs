@@ -239,9 +239,9 @@ namespace TALTEREL.Controller.DBUpload
                 //ファン
                 if (0 < device.GetFanPartsData().Count) { result = result | 0x0002; }
                 //総使用時間減算 CE_DEF_D_SRT
-                if (null != device.ModelInformation.InternalDataList.List.Find(cmd => (int)InternalDataId.SetRunTime == (int)cmd.CommandId)) { result = result | 0x0004; }
+                if (null != device.ModelInformation.InternalDataList.List.Find(cmd => InternalDataId.SetRunTime == cmd.InternalDataId)) { result = result | 0x0004; }
                 //プロジェクター入力電圧、フラットパネルバッテリー電圧
-                if (null != device.ModelInformation.InternalDataList.List.Find(cmd => (int)InternalDataId.InputVoltage01 == (int)cmd.CommandId || (int)InternalDataId.InputVoltage02 == (int)cmd.CommandId || (int)InternalDataId.InputVoltage03 == (int)cmd.CommandId)) { result = result | 0x0008; }
+                if (null != device.ModelInformation.InternalDataList.List.Find(cmd => InternalDataId.InputVoltage01 == cmd.InternalDataId || InternalDataId.InputVoltage02 == cmd.InternalDataId || InternalDataId.InputVoltage03 == cmd.InternalDataId)) { result = result | 0x0008; }
             }    //フラットパネルの場合
             else
             {
@@ -250,7 +250,7 @@ namespace TALTEREL.Controller.DBUpload
                 //ファン
                 if (0 < device.GetFanPartsData().Count) { result = result | 0x0002; }
                 //入力電圧
-                if (null != device.ModelInformation.InternalDataList.List.Find(cmd => (int)InternalDataId.InputVoltage02 == (int)cmd.CommandId || (int)InternalDataId.InputVoltage03 == (int)cmd.CommandId)) { result = result | 0x0008; }
+                if (null != device.ModelInformation.InternalDataList.List.Find(cmd => InternalDataId.InputVoltage02 == cmd.InternalDataId || InternalDataId.InputVoltage03 == cmd.InternalDataId)) { result = result | 0x0008; }
             }
 
             return result;
