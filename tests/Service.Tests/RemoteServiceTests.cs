@@ -86,6 +86,14 @@ namespace Service.Tests
         }
 
         [Fact]
+        public void QueryState_OfAKindNeverRequested_ReadsNotAccepted()
+        {
+            // No request of this kind was queued for the session: the wait loops must end, not wait.
+            Assert.Equal(ErrorId.OK, _client.QueryState(Session, QueryStateRequestType.CHANGEDIGITALLINKSWITCHER, out QueryStateInfo info));
+            Assert.Equal(InvokeState.NOT_ACCEPTED, info.State);
+        }
+
+        [Fact]
         public void SmtpServerSetting_IsSaved_AndReadBack()
         {
             Assert.Equal(ErrorId.OK, _client.GetMailSetting(Session, out MailSetting before));
