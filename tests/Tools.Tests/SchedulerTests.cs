@@ -9,7 +9,6 @@ using System.Text;
 using System.Threading;
 using BRIROREN;
 using IXRITECScheduler;
-using NamedPipe.Client;
 using Service.Tests;
 using TALTEREL;
 using TALTEREL.DatabaseService;
@@ -32,18 +31,26 @@ namespace Tools.Tests
         [Fact]
         public void ScheduleSavedByPjmc_IsSentToTheProjectorAtItsMinute_AndLogged()
         {
-            // PJMC's data as it stands is kept aside; the run starts from PJMC's seed files (no device, no schedule).
+            // PJMC's data as it stands is kept aside; the run starts from PJMC's seed files (no device, no schedule),
+            // which PJMC's first start puts there.
             string kept = Path.Combine(Path.GetTempPath(), "ToolsTests-PJMC-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(kept);
+            Directory.CreateDirectory(DataFolder);
             foreach (string file in Directory.GetFiles(DataFolder))
             {
                 File.Copy(file, Path.Combine(kept, Path.GetFileName(file)));
             }
-            foreach (string name in new[] { "BRIRORENData", "Schedule" })
+            foreach (string seed in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Xml")))
             {
-                string seed = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Xml", name + ".xml");
-                File.Copy(seed, Path.Combine(DataFolder, name + ".xml"), true);
-                File.Copy(seed, Path.Combine(DataFolder, name + "_bak.xml"), true);
+                string name = Path.GetFileNameWithoutExtension(seed);
+                bool empty = name == "BRIRORENData" || name == "Schedule";
+                foreach (string target in new[] { name + ".xml", name + "_bak.xml" })
+                {
+                    if (empty || !File.Exists(Path.Combine(DataFolder, target)))
+                    {
+                        File.Copy(seed, Path.Combine(DataFolder, target), true);
+                    }
+                }
             }
             // PJMC's data control reads its model information base files beside the program: here beside the
             // test host, where they are put for the run.
@@ -94,8 +101,7 @@ namespace Tools.Tests
                     data.Schedule.AddScheduleInfo(schedule);
                     try
                     {
-                        new PipeClient(PipeClient.Name.MMCSSCHEDULER).SendData("ScheduleUpdated", out object[] reply);
-                        Assert.Equal(ErrorId.Success, (ErrorId)reply[0]);
+                        Assert.Equal(ErrorId.Success, TALTEREL.AppCommunicator.PJAWServiceSender.NotifySetCommandScheduleToIxritecScheduler());
 
                         ClsLogDataInfo entry = null;
                         var watch = Stopwatch.StartNew();
@@ -118,9 +124,17 @@ namespace Tools.Tests
                 }
                 finally
                 {
-                    foreach (string file in Directory.GetFiles(kept))
+                    foreach (string file in Directory.GetFiles(DataFolder))
                     {
-                        File.Copy(file, Path.Combine(DataFolder, Path.GetFileName(file)), true);
+                        string before = Path.Combine(kept, Path.GetFileName(file));
+                        if (File.Exists(before))
+                        {
+                            File.Copy(before, file, true);
+                        }
+                        else
+                        {
+                            File.Delete(file);
+                        }
                     }
                     Directory.Delete(kept, true);
                     placed.ForEach(File.Delete);
