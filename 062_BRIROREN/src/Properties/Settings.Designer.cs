@@ -209,28 +209,28 @@ namespace BRIROREN.Properties {
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("1024")]
         public string CommandControl_Port {
             get { return ((string)(this["CommandControl_Port"])); }
             set { this["CommandControl_Port"] = value; }
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("2000")]
         public string LimitStoredErrorLog {
             get { return ((string)(this["LimitStoredErrorLog"])); }
             set { this["LimitStoredErrorLog"] = value; }
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("1024")]
         public string StatusNotification_Port {
             get { return ((string)(this["StatusNotification_Port"])); }
             set { this["StatusNotification_Port"] = value; }
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
         public string UseStatusNotification {
             get { return ((string)(this["UseStatusNotification"])); }
             set { this["UseStatusNotification"] = value; }
