@@ -15,58 +15,38 @@ namespace TKMP.Net
         void Logon(MailKit.Net.Smtp.SmtpClient client);
     }
 
-    /// <summary>SMTP AUTH LOGIN.</summary>
-    public class AuthLogin : ISmtpLogon
+    /// <summary>SMTP AUTH with the SASL mechanism that the subclass names.</summary>
+    public abstract class SaslLogon : ISmtpLogon
     {
-        private readonly string _user;
-        private readonly string _password;
+        private readonly SaslMechanism _mechanism;
 
-        public AuthLogin(string user, string password)
+        protected SaslLogon(SaslMechanism mechanism)
         {
-            _user = user;
-            _password = password;
+            _mechanism = mechanism;
         }
 
         public void Logon(MailKit.Net.Smtp.SmtpClient client)
         {
-            client.Authenticate(new SaslMechanismLogin(_user, _password));
+            client.Authenticate(_mechanism);
         }
+    }
+
+    /// <summary>SMTP AUTH LOGIN.</summary>
+    public class AuthLogin : SaslLogon
+    {
+        public AuthLogin(string user, string password) : base(new SaslMechanismLogin(user, password)) { }
     }
 
     /// <summary>SMTP AUTH PLAIN.</summary>
-    public class AuthPlain : ISmtpLogon
+    public class AuthPlain : SaslLogon
     {
-        private readonly string _user;
-        private readonly string _password;
-
-        public AuthPlain(string user, string password)
-        {
-            _user = user;
-            _password = password;
-        }
-
-        public void Logon(MailKit.Net.Smtp.SmtpClient client)
-        {
-            client.Authenticate(new SaslMechanismPlain(_user, _password));
-        }
+        public AuthPlain(string user, string password) : base(new SaslMechanismPlain(user, password)) { }
     }
 
     /// <summary>SMTP AUTH CRAM-MD5.</summary>
-    public class AuthCramMd5 : ISmtpLogon
+    public class AuthCramMd5 : SaslLogon
     {
-        private readonly string _user;
-        private readonly string _password;
-
-        public AuthCramMd5(string user, string password)
-        {
-            _user = user;
-            _password = password;
-        }
-
-        public void Logon(MailKit.Net.Smtp.SmtpClient client)
-        {
-            client.Authenticate(new SaslMechanismCramMd5(_user, _password));
-        }
+        public AuthCramMd5(string user, string password) : base(new SaslMechanismCramMd5(user, password)) { }
     }
 
     /// <summary>POP before SMTP: logs on to the POP server, then leaves it, before the SMTP session opens.</summary>
