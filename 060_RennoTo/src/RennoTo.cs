@@ -44,7 +44,6 @@ namespace RennoTo
                 ConfigFileWatcher.Instance.ConfigFileChanged += _configWatcher_ConfigFileChanged;
                 ConfigFileWatcher.Instance.StartConfigFileWatch();
 
-                // "Log" as the log writers, the gateway data and VelraTro spell it (the case counts off Windows).
                 string rmLogPath = $"{ConfigManager.AppDataPath}\\Rm\\Log\\";
                 LogFileModifyHelper.RemoveNullCharFromLogFile(rmLogPath + "dataUploadLog", 30);
                 LogFileModifyHelper.RemoveNullCharFromLogFile(rmLogPath + "dataControlLog", 30);
