@@ -6,8 +6,8 @@ using TALTEREL;
 namespace TaskSchedulerController
 {
     /// <summary>
-    /// Registers and deletes the installer's task in the root Task Scheduler folder. Failures are
-    /// only logged, so the installer step calling these always goes on.
+    /// Registers and deletes the installer's task in the root Task Scheduler folder. Failures after
+    /// connecting to the Task Scheduler are only logged, so the installer step goes on.
     /// </summary>
     public static class Controller
     {
