@@ -72,18 +72,17 @@ namespace TALTEREL.Controller
 
             foreach (string fileName in info.BackupFileList)
             {
-                if (_stopServiceFlag || DownloadDataManager.Instance.StopServiceFlag)
+                if (_stopServiceFlag)
                 {
                     return ErrorId.SW_DCS_STOP_SERVICE;
                 }
 
-                // A name is taken as a file name only, so no path outside the backup folder is read.
-                string source = Path.Combine(backupPath, Path.GetFileName(fileName));
+                string source = Path.Combine(backupPath, fileName);
                 if (!File.Exists(source))
                 {
                     return ErrorId.SW_DCS_NO_DATA;
                 }
-                File.Copy(source, Path.Combine(_outputPath, Path.GetFileName(fileName)), true);
+                File.Copy(source, Path.Combine(_outputPath, fileName), true);
                 info.DoneNum++;
             }
 
