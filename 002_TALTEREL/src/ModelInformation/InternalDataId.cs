@@ -340,7 +340,6 @@ namespace TALTEREL.ModelInformation
         PJ_Memo_INPUTSIGNAL_CH1,
         PJ_Memo_INPUTSIGNAL_CH2,
         PJ_Memo_INPUTSIGNAL_CH3,
-        POWER_STATUS,
         PT_LIGHT1_TIME,
         PT_LIGHT2_TIME,
         PictureMode,
