@@ -1100,7 +1100,6 @@ namespace TALTEREL {
         ErrorIdFanInfoHistoryGetFailed = 30193,
         ErrorIdFanInfoHistorySaveFailed = 30194,
         ErrorIdFileAccessFailed = 30195,
-        ErrorIdNotificationBase = 30196,
         ErrorLicenseGetActivationInfoPlusFromFile = 30197,
         ErrorLicenseSite = 30198,
         ErrorMmccScheduleInformationNone = 30199,
