@@ -44,9 +44,8 @@ namespace TALTEREL.RemoteServer.TransactionManager
             return ErrorId.OK;
         }
         /// <summary>
-        /// A request is queued before its call returns, so no matching transaction means it was
-        /// not accepted (refused before queueing, or removed); the answer is then NOT_ACCEPTED,
-        /// which ends the callers' wait loops, not NotYetStarted, which they wait on.
+        /// If no matching transaction is queued (the request was refused before queueing, or
+        /// removed), the answer is NOT_ACCEPTED.
         /// </summary>
         public InvokeState GetTransactionState(Guid session_id,Type commandType)
         {
