@@ -19,9 +19,6 @@ namespace Privatra.Comm.Projector
         private readonly int _retryCount;
         private readonly int _timeoutRetryCount;
         private readonly int _retryIntervalSeconds;
-        private readonly string _modelName;
-        private readonly bool _sessionMaintenance;
-        private readonly bool _isSingle;
 
         private PjLinkCommunication _pjLink;
         private NtControlCommunication _ntControl;
@@ -50,9 +47,6 @@ namespace Privatra.Comm.Projector
             _retryCount = retryCount;
             _timeoutRetryCount = timeoutRetryCount;
             _retryIntervalSeconds = retryIntervalSeconds;
-            _modelName = modelName;
-            _sessionMaintenance = sessionMaintenance;
-            _isSingle = isSingle;
         }
 
         public CommResult SendCommands(List<CommandBase> commands)
