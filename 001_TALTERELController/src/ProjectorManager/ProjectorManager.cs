@@ -405,7 +405,6 @@ namespace TALTEREL.Controller
             }
             device.Status.ErrorAdded += relay.ErrorAdded;
             device.Status.ErrorRecovered += relay.ErrorRecovered;
-            device.PartsReset += device_PartsReset;
             device.UpdateFinished += device_UpdateFinished;
             device.ReplaceTreeRequest += device_ReplaceTreeRequest;
         }
@@ -427,7 +426,6 @@ namespace TALTEREL.Controller
                 device.Status.ErrorRecovered -= relay.ErrorRecovered;
                 relay.Detach();
             }
-            device.PartsReset -= device_PartsReset;
             device.UpdateFinished -= device_UpdateFinished;
             device.ReplaceTreeRequest -= device_ReplaceTreeRequest;
         }
@@ -514,11 +512,6 @@ namespace TALTEREL.Controller
                 executeNotification(e.Projector.Id);
                 Save();
             }
-        }
-
-        private void device_PartsReset(object sender, EventArgs e)
-        {
-            PartsReset?.Invoke(sender, e);
         }
 
         private void device_ReplaceTreeRequest(object sender, ReplaceTreeRequestEventArgs e)

@@ -31,8 +31,6 @@ namespace TALTEREL.ProjectorInformation
         public event SosRecoveredEventHandler SosRecovered;
         [field: NonSerialized]
         public event SignalControledEventHandler SignalControled;
-        [field: NonSerialized]
-        public event PartsResetEventHandler PartsReset;
 
         public void RaiseUpdateFinishedEvent(object sender)
         {
