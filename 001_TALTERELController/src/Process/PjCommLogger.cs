@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Text;
 using Privatra.Comm.Projector;
 using TALTEREL.Controller.Process.DigitalLinkCommunicate;
@@ -36,7 +35,7 @@ namespace TALTEREL.Controller.Process
                 {
                     builder.AppendFormat(" Result: {0}", process.Result);
                 }
-                write(builder.ToString());
+                SystemManager.Instance.DebugLog(builder.ToString());
             }
             catch
             {
@@ -57,7 +56,7 @@ namespace TALTEREL.Controller.Process
                 {
                     builder.AppendFormat(" Result: {0}", process.Result);
                 }
-                write(builder.ToString());
+                SystemManager.Instance.DebugLog(builder.ToString());
             }
             catch
             {
@@ -78,16 +77,11 @@ namespace TALTEREL.Controller.Process
                     builder.AppendLine();
                     builder.AppendFormat("  {0}", command != null ? command.GetType().Name : "(null)");
                 }
-                write(builder.ToString());
+                SystemManager.Instance.DebugLog(builder.ToString());
             }
             catch
             {
             }
-        }
-
-        private static void write(string message)
-        {
-            Trace.WriteLine(DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss ") + message);
         }
     }
 }
