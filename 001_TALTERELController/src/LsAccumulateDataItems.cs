@@ -63,11 +63,6 @@ namespace TALTEREL.Controller
         /// </summary>
         public static List<LsAccumulateDataItems> CreateEx(string lsStoragePath, int splitSize)
         {
-            if (splitSize < 1)
-            {
-                splitSize = 1;
-            }
-
             List<AccumulatedFile> files = new List<AccumulatedFile>();
             foreach (string folder in ACCUMULATE_FOLDERS)
             {
