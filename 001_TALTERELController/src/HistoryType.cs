@@ -5,7 +5,6 @@ namespace TALTEREL.Controller
     /// </summary>
     public enum HistoryType
     {
-        All = SystemManager.HISTRY_READ_ALL,
         Today = SystemManager.HISTRY_READ_TODAY,
         Past = SystemManager.HISTRY_READ_BEFORE,
     }
