@@ -1,43 +1,17 @@
-using System.Drawing;
-using System.Windows.Forms;
-using TALTEREL.Gui.Window;
-
 namespace BRIROREN
 {
     /// <summary>
     /// 終了中画面
     /// </summary>
     /// <remarks>
-    /// A small borderless window that the main form shows (owned by it) while it saves its data and ends, and
+    /// The start window with the end message: the main form shows it (owned by it) while it saves its data and ends, and
     /// closes when that is done.
     /// </remarks>
-    public class EndAppDlg : AdvanceWarningBaseForm
+    public class EndAppDlg : StartAppDlg
     {
-        private Label _lblMessage;
-
         public EndAppDlg()
+            : base("EndAppDlg")
         {
-            this._lblMessage = new Label();
-            this.SuspendLayout();
-            this._lblMessage.Dock = DockStyle.Fill;
-            this._lblMessage.ForeColor = Color.White;
-            this._lblMessage.Name = "_lblMessage";
-            this._lblMessage.TextAlign = ContentAlignment.MiddleCenter;
-            this._lblMessage.Text = ClsZendaRa.GetString("EndAppDlg.Message");
-            this.ClientSize = new Size(320, 80);
-            this.Controls.Add(this._lblMessage);
-            this.FormBorderStyle = FormBorderStyle.None;
-            this.Name = "EndAppDlg";
-            this.ShowInTaskbar = false;
-            this.Text = TALTEREL.ApplicationInfo.GetAppName();
-            this.ResumeLayout(false);
-        }
-
-        /// <summary>Painted at once: the owner keeps the UI thread busy while this is shown.</summary>
-        protected override void OnShown(System.EventArgs e)
-        {
-            base.OnShown(e);
-            this.Refresh();
         }
     }
 }

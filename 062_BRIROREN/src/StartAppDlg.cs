@@ -16,6 +16,12 @@ namespace BRIROREN
         private Label _lblMessage;
 
         public StartAppDlg()
+            : this("StartAppDlg")
+        {
+        }
+
+        /// <summary>Builds the window; its message is the string table's "name.Message".</summary>
+        protected StartAppDlg(string name)
         {
             this._lblMessage = new Label();
             this.SuspendLayout();
@@ -23,11 +29,11 @@ namespace BRIROREN
             this._lblMessage.ForeColor = Color.White;
             this._lblMessage.Name = "_lblMessage";
             this._lblMessage.TextAlign = ContentAlignment.MiddleCenter;
-            this._lblMessage.Text = ClsZendaRa.GetString("StartAppDlg.Message");
+            this._lblMessage.Text = ClsZendaRa.GetString(name + ".Message");
             this.ClientSize = new Size(320, 80);
             this.Controls.Add(this._lblMessage);
             this.FormBorderStyle = FormBorderStyle.None;
-            this.Name = "StartAppDlg";
+            this.Name = name;
             this.ShowInTaskbar = false;
             this.Text = TALTEREL.ApplicationInfo.GetAppName();
             this.ResumeLayout(false);
