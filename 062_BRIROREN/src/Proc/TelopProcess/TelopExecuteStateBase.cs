@@ -190,12 +190,6 @@ namespace BRIROREN.Proc.TelopProcess
                 if (!actor.Run(ref _exeActorData, out msg))
                 {
                     TelopExecuteStateBase next = failed(actor);
-                    // A failed send still logs out, so the controller's session is released.
-                    if (!(actor is TelopLogoutActor))
-                    {
-                        string logoutMsg;
-                        new TelopLogoutActor().Run(ref _exeActorData, out logoutMsg);
-                    }
                     _exeActorData.restoreStopedActorList();
                     return next;
                 }
