@@ -25,11 +25,7 @@ namespace BRIROREN
                 return;
             }
 
-            string parentIndex = GroupRootIndex;
-            if (selectedNode != null && ClsBRIRORENMisc.GetTreeKind((string)selectedNode.Tag) == EnuTreeKind.GROUP)
-            {
-                parentIndex = (string)selectedNode.Tag;
-            }
+            string parentIndex = GetParentGroupIndex(selectedNode);
 
             _brirorenDataControl.ProjectorInfo.GetGroupList();
             List<string> used = new List<string>();
