@@ -18,8 +18,6 @@ namespace BRIROREN
     {
         public delegate void AddPJLinkLogInvoke(string projName, string commandName, bool success, bool isSupport, string message);
 
-        private const int COL_NAME = 0;
-        private const int COL_IP = 1;
         private const int COL_RESULT = 2;
 
         private readonly List<ClsProjectorInfo> _projList = new List<ClsProjectorInfo>();
