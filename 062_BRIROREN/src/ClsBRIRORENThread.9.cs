@@ -7,6 +7,7 @@ using System.Net.NetworkInformation;
 using System.Threading;
 using System.Windows.Forms;
 
+using MaintenanceData;
 
 using BRIROREN.Common;
 using BRIROREN.Data;

@@ -1,6 +1,3 @@
-// MaintenanceDataGetter names MaintenanceDataSet without its namespace (its "using MaintenanceData;"
-// line was dropped while the namespace did not exist yet).
-global using MaintenanceData;
 using System;
 using System.Data;
 
