@@ -114,13 +114,18 @@ namespace BRIROREN
             {
                 return;
             }
+            NewWebControl(projInfo, "Web Control - ").Show();
+        }
+
+        private static FrmWebControl NewWebControl(ClsProjectorInfo projInfo, string titlePrefix)
+        {
             FrmWebControl frmWebControl = new FrmWebControl();
             frmWebControl.ProjectorInfo = projInfo;
-            frmWebControl.Title = "Web Control - " + projInfo.IPAddressStr;
+            frmWebControl.Title = titlePrefix + projInfo.IPAddressStr;
             frmWebControl.Url = "http://" + projInfo.IPAddressStr;
             frmWebControl.Username = projInfo.User;
             frmWebControl.Password = projInfo.Password;
-            frmWebControl.Show();
+            return frmWebControl;
         }
 
         /// <summary>
@@ -132,12 +137,7 @@ namespace BRIROREN
             {
                 return;
             }
-            FrmWebControl frmWebControl = new FrmWebControl();
-            frmWebControl.ProjectorInfo = projInfo;
-            frmWebControl.Title = "ECO Setting - " + projInfo.IPAddressStr;
-            frmWebControl.Url = "http://" + projInfo.IPAddressStr;
-            frmWebControl.Username = projInfo.User;
-            frmWebControl.Password = projInfo.Password;
+            FrmWebControl frmWebControl = NewWebControl(projInfo, "ECO Setting - ");
             if (isModal)
             {
                 frmWebControl.ShowDialog();
