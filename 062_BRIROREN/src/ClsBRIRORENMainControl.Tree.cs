@@ -26,7 +26,7 @@ namespace BRIROREN
             _brirorenDataControl.ProjectorInfo.GetGroupList();
             TreeNodeEx groupRoot = MakeRootNode(ClsZendaRa.GetString("ClsBRIRORENMainControl.GroupRoot"), GroupRootIndex, EnuTreeImageIndex.GROUP_ROOT);
             treeView.Nodes.Add(groupRoot);
-            AddGroupChildren(groupRoot, GroupRootIndex, true, true);
+            AddGroupChildren(groupRoot, GroupRootIndex, true);
 
             _brirorenDataControl.ProjectorInfo.GetKeywordList();
             TreeNodeEx keywordRoot = MakeRootNode(ClsZendaRa.GetString("ClsBRIRORENMainControl.KeywordRoot"), KeywordRootIndex, EnuTreeImageIndex.KEYWORD_ROOT);
@@ -61,7 +61,7 @@ namespace BRIROREN
             _brirorenDataControl.ProjectorInfo.GetGroupList();
             TreeNodeEx groupRoot = MakeRootNode(ClsZendaRa.GetString("ClsBRIRORENMainControl.GroupRoot"), GroupRootIndex, EnuTreeImageIndex.GROUP_ROOT);
             treeView.Nodes.Add(groupRoot);
-            AddGroupChildren(groupRoot, GroupRootIndex, true, true);
+            AddGroupChildren(groupRoot, GroupRootIndex, true);
             SortTreeView_Map(treeView);
             treeView.EndUpdate();
         }
@@ -97,7 +97,7 @@ namespace BRIROREN
             _brirorenDataControl.ProjectorInfo.GetGroupList();
             TreeNodeEx groupRoot = MakeRootNode(ClsZendaRa.GetString("ClsBRIRORENMainControl.GroupRoot"), GroupRootIndex, EnuTreeImageIndex.GROUP_ROOT);
             treeView.Nodes.Add(groupRoot);
-            AddGroupChildren(groupRoot, GroupRootIndex, false, true);
+            AddGroupChildren(groupRoot, GroupRootIndex, false);
             SortTreeView_Main(treeView);
             treeView.EndUpdate();
         }
@@ -120,7 +120,7 @@ namespace BRIROREN
         /// <summary>
         /// 親グループの直下のグループ(再帰)と機器をノードに加える
         /// </summary>
-        private void AddGroupChildren(TreeNode parentNode, string parentIndex, bool withCameras, bool withDevices)
+        private void AddGroupChildren(TreeNode parentNode, string parentIndex, bool withCameras)
         {
             foreach (ClsGroupInfo group in _brirorenDataControl.ProjectorInfo.GroupList)
             {
@@ -136,11 +136,7 @@ namespace BRIROREN
                 int imageIndex = isCamera ? GetCameraGroupImageIndex(GetCameraGroupState(group)) : (int)EnuTreeImageIndex.GROUP;
                 TreeNodeEx groupNode = MakeNode(group.Name, group.Index, imageIndex);
                 parentNode.Nodes.Add(groupNode);
-                AddGroupChildren(groupNode, group.Index, withCameras, withDevices);
-            }
-            if (!withDevices)
-            {
-                return;
+                AddGroupChildren(groupNode, group.Index, withCameras);
             }
             foreach (ClsProjectorInfo info in _brirorenDataControl.ProjectorInfo.ProjectorList)
             {
