@@ -111,18 +111,9 @@ namespace BRIROREN
         /// </summary>
         private static void CopyDirectory(string srcPath, string dstPath)
         {
-            if (!Directory.Exists(srcPath))
+            if (Directory.Exists(srcPath))
             {
-                return;
-            }
-            Directory.CreateDirectory(dstPath);
-            foreach (string file in Directory.GetFiles(srcPath))
-            {
-                File.Copy(file, Path.Combine(dstPath, Path.GetFileName(file)), true);
-            }
-            foreach (string directory in Directory.GetDirectories(srcPath))
-            {
-                CopyDirectory(directory, Path.Combine(dstPath, Path.GetFileName(directory)));
+                BRIROREN.Common.Utility.CopyFolder(srcPath, dstPath, true);
             }
         }
     }
