@@ -23,10 +23,10 @@ namespace BRIROREN.Window
             this.ucnNetworkDiag.SetProjectorListInfo(info);
         }
 
-        /// <summary>診断画面を表示し、閉じられるまで待つ</summary>
+        /// <summary>指定プロジェクタの診断情報を集める（画面は表示しない）</summary>
         public void GetNetworkDiag()
         {
-            this.ShowDialog();
+            this.ucnNetworkDiag.GetNetworkDiag();
         }
 
         /// <summary>診断結果（ローカル PC 情報、経路、CPU/メモリ使用率）を返す</summary>
