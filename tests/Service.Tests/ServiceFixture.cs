@@ -143,18 +143,20 @@ namespace Service.Tests
             }
             finally
             {
-                stopService();
+                bool ended = stopService();
                 _pack?.Remove();
                 _projector?.Stop();
+                // A transaction has run (a projector was added): its loop must not keep the service alive.
+                Assert.True(ended, "PJAWService did not end after its stop.");
             }
         }
 
-        /// <summary>SIGTERM to the pid in the lock file (mono-service runs OnStop), then waits for it to end.</summary>
-        private void stopService()
+        /// <summary>SIGTERM to the pid in the lock file (mono-service runs OnStop), then waits for it to end; false if it had to be killed.</summary>
+        private bool stopService()
         {
             if (!File.Exists(_lockFile) || !int.TryParse(File.ReadAllText(_lockFile).Trim(), out int pid))
             {
-                return;
+                return true;
             }
             signal("-TERM", pid);
             // Mono tells no exit of a process that is not its child: the pid is polled until it is gone.
@@ -164,11 +166,13 @@ namespace Service.Tests
                 if (watch.Elapsed > StartTimeout)
                 {
                     signal("-KILL", pid);
-                    break;
+                    File.Delete(_lockFile);
+                    return false;
                 }
                 Thread.Sleep(200);
             }
             File.Delete(_lockFile);
+            return true;
         }
 
         private static void signal(string name, int pid)

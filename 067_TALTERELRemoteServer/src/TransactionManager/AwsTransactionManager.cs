@@ -23,8 +23,7 @@ namespace TALTEREL.RemoteServer.TransactionManager
         {
             // スレッド起動
             _transaction_thread = new Thread(new ThreadStart(Execute));
-            // The loop thread is started from the static initializer and is a foreground thread
-            // that never exits, so it can keep the process running.
+            _transaction_thread.IsBackground = true;
             _transaction_thread.Start();
         }
 
