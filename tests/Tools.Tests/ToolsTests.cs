@@ -32,13 +32,16 @@ namespace Tools.Tests
         }
 
         [Fact]
-        public void WindowsFunctionEnabler_AsksDismForTheFeaturesOfTheOsVersion()
+        public void WindowsFunctionEnabler_AsksDismForTheFeaturesOfTheOsVersion_ThenAspNetRegIis()
         {
             string log = Path.GetTempFileName();
+            string regiisLog = Path.GetTempFileName();
             var env = new Dictionary<string, string>
             {
                 ["PATH"] = Path.Combine(MonoProgram.RepoRoot, "stubs", "dism") + ":" + Environment.GetEnvironmentVariable("PATH"),
                 ["DISM_STANDIN_LOG"] = log,
+                ["SystemRoot"] = Path.Combine(MonoProgram.RepoRoot, "stubs", "aspnet_regiis"),
+                ["ASPNET_REGIIS_STANDIN_LOG"] = regiisLog,
             };
 
             MonoProgram.Run("WindowsFunctionEnabler.exe", "", "", env);
@@ -52,6 +55,7 @@ namespace Tools.Tests
                     "WCF-HTTP-Activation", "WCF-NonHTTP-Activation" }.Select(f => " /featurename:" + f))
                 : "";
             Assert.Equal(new[] { expected }, File.ReadAllLines(log));
+            Assert.Equal(new[] { "-ir" }, File.ReadAllLines(regiisLog));
         }
 
         [Fact]
