@@ -47,6 +47,7 @@ namespace ProjectorSimulator
             }
 
             var simulator = new Simulator(options);
+            simulator.State.CommandReceived += command => Console.WriteLine("received: " + command);
             simulator.Start();
             Console.WriteLine("Projector simulator on {0}: PJLink {1}{2}, NTCONTROL {3}, HTTP {4}",
                 options.Address, simulator.PjLinkPort, options.PjLinkPassword.Length > 0 ? " (password)" : string.Empty,

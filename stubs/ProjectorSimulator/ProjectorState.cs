@@ -124,6 +124,9 @@ namespace ProjectorSimulator
 
         public string InputList { get { return string.Join(" ", INPUT_NAMES.Keys); } }
 
+        /// <summary>Raised with each text command received (over NTCONTROL or the web server), before it is answered.</summary>
+        public event Action<string> CommandReceived;
+
         // ---- text commands --------------------------------------------------------------
 
         /// <summary>
@@ -132,6 +135,7 @@ namespace ProjectorSimulator
         public string HandleMis(string command)
         {
             const string ERROR = "ER401";
+            CommandReceived?.Invoke(command);
             switch (command)
             {
                 case "QPW": return PowerOn ? "001" : "000";
