@@ -404,6 +404,14 @@ namespace TALTEREL.Controller
                     isAllComm = this._waitProcessList.Count == 0;
                 }
                 this.OnProjectorUpdateFinished(process.Projector.Id);
+                // 無信号なら機器の設定の無信号時制御を始める(同じ機器の制御は通信キューが一つにする)。
+                // 実行されずに終わった更新(待ち行列の中止)は状態を読んでいないので除く。
+                DeviceInfoBase device = process.Projector;
+                if (process.IsAlive && SignalControlMode.None != device.Setting.NoSignalControl
+                    && device.Status.List.Exists(item => ErrorType.NoSignalWarning == (item.Type & ErrorType.NoSignalWarning) || ErrorType.NoSignalError == (item.Type & ErrorType.NoSignalError)))
+                {
+                    PjCommunicateManager.Instance.EnQueue(new SignalControlProcess(device));
+                }
                 if (isAllComm)
                 {
                     this.OnAllProjectorUpdateFinished();

@@ -3,8 +3,10 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using TALTEREL;
+using TALTEREL.Activation;
 using TALTEREL.Control;
 using TALTEREL.Controller;
 using TALTEREL.ModelInformation;
@@ -116,6 +118,34 @@ namespace Controller.Tests
             Assert.Equal(ErrorType.NoSignalWarning, noSignal.Type);
             Assert.Equal(ErrorStatus.NSC_POWEROFF_DETAIL_MSG_ID, noSignal.DetailMessageId);
             Assert.Equal(new[] { ErrorStatus.NSC_POWEROFF_PROC_MSG_ID }, noSignal.ProcedureMessageId);
+        }
+
+        [Fact]
+        public void NoSignal_WithHotPlugControl_APollSendsTheModelsHotPlugCommand()
+        {
+            DeviceInfoBase device = register("127.0.0.1");
+            Assert.Equal(ErrorId.OK, _aw.ChangeDeviceSetting(device.Id, new DeviceSetting(SignalControlMode.HotPlug)));
+            _standIns.First.State.Errors = "000100";
+            var hotPlug = new ManualResetEvent(false);
+            // The model's hot-plug control row names NtControl.HotPlugCommand, which sends this text command.
+            Action<string> received = command => { if (command == "VXX:HPLI1") hotPlug.Set(); };
+            // The controller's poll monitor, which the test host doesn't start otherwise; it waits for the
+            // activation and licence information (here: none made) and then polls at its first tick.
+            object monitor = typeof(SystemManager).GetField("_projectorMonitor", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(SystemManager.Instance);
+            monitor.GetType().GetProperty("Activation").SetValue(monitor, new ActivationInfo(ActivateStatus.UnActivated, DateTime.Today.AddDays(-1),
+                ActivationGrade.Unknown, 0, ActivationInfo.NOT_ACTIVATION, string.Empty, new Version()));
+            monitor.GetType().GetProperty("License").SetValue(monitor, new LicenseInfo());
+            _standIns.First.State.CommandReceived += received;
+            monitor.GetType().GetMethod("Start").Invoke(monitor, null);
+            try
+            {
+                Assert.True(hotPlug.WaitOne(TimeSpan.FromSeconds(60)), "no hot-plug command after the poll");
+            }
+            finally
+            {
+                monitor.GetType().GetMethod("Stop").Invoke(monitor, null);
+                _standIns.First.State.CommandReceived -= received;
+            }
         }
 
         [Fact]

@@ -13,7 +13,7 @@ namespace Service.Tests
     /// commands that adding a projector sends (model name over NTCONTROL or PJLink, serial number,
     /// then model name, projector name, power and self-diagnosis) and that a status poll reads (the light
     /// source run time, with which a poll first checks the connection, the power and AV mute status, and the self-check
-    /// bits it turns into error status), and the power-on control.
+    /// bits it turns into error status), and the power-on and hot-plug controls.
     /// </summary>
     internal sealed class DefinitionPack
     {
@@ -53,6 +53,7 @@ namespace Service.Tests
                     "1,NM_SelfDiag128,CAL_ERROR,Privatra.Comm.Projector.NtControl.SelfDiagnosisQuery,0,0,,,1,SelfDiagnoses,0,",
                     "1,NM_SelfDiag256,SelfDiagnosis,Privatra.Comm.Projector.NtControl.SelfDiagnosisQuery,0,0,,,1,SelfDiagnoses,0,",
                     "1,NM_PowerOn,POWER_ON,Privatra.Comm.Projector.NtControl.PowerOnQuery,0,0,,,0,,0,",
+                    "1,NM_HotPlug,HotPlugControl,Privatra.Comm.Projector.NtControl.HotPlugCommand,0,0,,,0,,0,",
                     "1,NM_Lamp1OpeTime,LAMP1,Privatra.Comm.Projector.NtControl.LampOpeTime1Query,0,0,,,1,LightDevice1Runtime,0,",
                 });
                 Directory.CreateDirectory(Path.GetDirectoryName(_commandFile));
@@ -66,7 +67,7 @@ namespace Service.Tests
                 write(work, "PartsDefinition.csv", "PartsID,PartsType,ResetFlag,VariablePartsFlag,OverDetail,OverProc,PreDetail,PreProc," + tag);
                 write(work, Path.Combine("ThresholdConditions", "cond1.csv"), "COND1", "Threshold,WarningLevel", "1,1");
                 write(work, "InternalDataDefinition.csv", "PartsID,PartsType," + tag,
-                    ",,NM_ModelName", ",,NM_PjName", ",,P_PowerState", ",,NM_SelfDiag64", ",,NM_Lamp1OpeTime", ",,NM_PowerOn", ",,NM_SelfDiag128", ",,NM_SelfDiag256", ",,NM_PowerState", ",,P_AvMuteState");
+                    ",,NM_ModelName", ",,NM_PjName", ",,P_PowerState", ",,NM_SelfDiag64", ",,NM_Lamp1OpeTime", ",,NM_PowerOn", ",,NM_HotPlug", ",,NM_SelfDiag128", ",,NM_SelfDiag256", ",,NM_PowerState", ",,P_AvMuteState");
                 // Two self-check bits: 33, which the stand-in sets for a cover error (its fourth PJLink error item), and 32,
                 // for a cover warning, here a no-signal warning; the self-check data item is made for CAL_ERROR and read by
                 // the SelfDiagnosis row.

@@ -348,6 +348,7 @@ namespace TALTEREL.ModelInformation
         NM_FanTargetRpm7,
         NM_FanTargetRpm8,
         NM_FanTargetRpm9,
+        NM_HotPlug,
         NM_Lamp1OpeTime,
         NM_Lamp2OpeTime,
         NM_LampOpeTime_1,
