@@ -13,8 +13,9 @@ namespace TALTEREL {
 
         // The names the callers use. A device carries the bits of the clients that list it
         // (ADVANCE_WARNING, ADVANCE_WARNING_EX with the Ews bit); a caller that lists devices asks
-        // for the bits a device must carry, so the service's own clients ask for no bit (every
-        // device) and the Ews-side clients ask for the Ews bit.
+        // for the bits a device must carry, so the service's own clients and the database upload
+        // that PJMC reads (EasyWebStudio, whose device list takes every device) ask for no bit
+        // (every device) and the Ews-side clients ask for the Ews bit.
         None = Undefined,
         Unset = Undefined,
         ADVANCE_WARNING = Ixritec,
@@ -27,7 +28,7 @@ namespace TALTEREL {
         Analysis = Undefined,
         ClientUtility = Undefined,
         CSC = Undefined,
-        EasyWebStudio = Ews,
+        EasyWebStudio = Undefined,
         WebControl = Ews,
         Pjmc = Ews,
         PJ_ADVICE_WEB = Ews,

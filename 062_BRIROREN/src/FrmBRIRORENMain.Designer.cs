@@ -564,6 +564,12 @@ namespace BRIROREN
             this.TabControl_Main.Dock = System.Windows.Forms.DockStyle.Fill;
             this.ImageList_TabMain.Images.Add("EWS_Normal.png", global::BRIROREN.Properties.Resources.EWS);
             this.TabControl_Main.ImageList = this.ImageList_TabMain;
+            // The projector status images in EnuStatusImageIndex order, and the error status images: four errors,
+            // four warnings, then maintenance.
+            this.ImageList_ProjectorStatus.ImageSize = new System.Drawing.Size(24, 24);
+            this.ImageList_ProjectorStatus.Images.AddRange(new System.Drawing.Image[] { global::BRIROREN.Properties.Resources.Loading, global::BRIROREN.Properties.Resources.Network_Error, global::BRIROREN.Properties.Resources.Active, global::BRIROREN.Properties.Resources.Power_Off, global::BRIROREN.Properties.Resources.Power_Cooling, global::BRIROREN.Properties.Resources.Power_Warmup, global::BRIROREN.Properties.Resources.calm, global::BRIROREN.Properties.Resources.Mute_Audio, global::BRIROREN.Properties.Resources.Mute_Video, global::BRIROREN.Properties.Resources.Mute_AVBoth, global::BRIROREN.Properties.Resources.Check_Invalid, global::BRIROREN.Properties.Resources.EWS, global::BRIROREN.Properties.Resources.Warning, global::BRIROREN.Properties.Resources.Error, global::BRIROREN.Properties.Resources.Information, global::BRIROREN.Properties.Resources.Camera_NoImage, global::BRIROREN.Properties.Resources.Camera_NoImage, global::BRIROREN.Properties.Resources.preview_side_base, global::BRIROREN.Properties.Resources.preview_side_base, global::BRIROREN.Properties.Resources.EWS_RM, global::BRIROREN.Properties.Resources.warning1, global::BRIROREN.Properties.Resources.error1, global::BRIROREN.Properties.Resources.information1 });
+            this.ImageList_ErrorStatus.ImageSize = new System.Drawing.Size(24, 24);
+            this.ImageList_ErrorStatus.Images.AddRange(new System.Drawing.Image[] { global::BRIROREN.Properties.Resources.Error, global::BRIROREN.Properties.Resources.Error, global::BRIROREN.Properties.Resources.Error, global::BRIROREN.Properties.Resources.Error, global::BRIROREN.Properties.Resources.Warning, global::BRIROREN.Properties.Resources.Warning, global::BRIROREN.Properties.Resources.Warning, global::BRIROREN.Properties.Resources.Warning, global::BRIROREN.Properties.Resources.Information });
             this.tbxNewPassword.Name = "tbxNewPassword";
             this.tbxCurrentPassword.Name = "tbxCurrentPassword";
             this.tbxConfirmPassword.Name = "tbxConfirmPassword";
