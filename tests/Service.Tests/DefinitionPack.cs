@@ -54,6 +54,11 @@ namespace Service.Tests
                     "1,NM_SelfDiag256,SelfDiagnosis,Privatra.Comm.Projector.NtControl.SelfDiagnosisQuery,0,0,,,1,SelfDiagnoses,0,",
                     "1,NM_PowerOn,POWER_ON,Privatra.Comm.Projector.NtControl.PowerOnQuery,0,0,,,0,,0,",
                     "1,NM_HotPlug,HotPlugControl,Privatra.Comm.Projector.NtControl.HotPlugCommand,0,0,,,0,,0,",
+                    // The loader adds these two to every model's data list: without them the next start finds the master
+                    // set out of step with the command definitions and rebuilds it under new ids, which the registered
+                    // devices no longer find.
+                    "1,APTDEF_SETRUNTIME_V35,SHAPEDATA,Privatra.Comm.Projector.NtControl.SetRunTimeQuery,0,0,,,1,Time,0,",
+                    "1,APT_MODEL_NAME_HANDLE_INIT,MODEL_NAME,Privatra.Comm.Projector.NtControl.ModelNameQuery,0,0,,,1,ModelName,0,",
                     "1,NM_Lamp1OpeTime,LAMP1,Privatra.Comm.Projector.NtControl.LampOpeTime1Query,0,0,,,1,LightDevice1Runtime,0,",
                 });
                 Directory.CreateDirectory(Path.GetDirectoryName(_commandFile));

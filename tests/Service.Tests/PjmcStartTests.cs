@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.IO.Pipes;
 using System.Text;
 using System.Threading;
 using Xunit;
@@ -9,13 +10,16 @@ namespace Service.Tests
 {
     /// <summary>
     /// PJMC.exe started as the program runs (mono, MONO_IOMAP=all, the test host's X display) against
-    /// the fixture's PJAWService and MeldaNo (started here under mono-service). No activation is made,
-    /// so the start ends at the main form's activation check, after the service and database reads.
+    /// the fixture's PJAWService and MeldaNo (started here under mono-service), with the install-time
+    /// activation history placed in the data folder as the README's step places it. Its main form's Load
+    /// runs to its end (the push-notification pipe, which Load opens last, answers), and the program stays
+    /// up through its worker thread's first update.
     /// </summary>
     [Collection("Service")]
     public class PjmcStartTests
     {
-        private static readonly TimeSpan RunTimeout = TimeSpan.FromMinutes(3);
+        private static readonly TimeSpan StartTimeout = TimeSpan.FromMinutes(3);
+        private static readonly TimeSpan RunTime = TimeSpan.FromSeconds(30);
         private readonly string _buildFolder = Path.GetDirectoryName(typeof(PjmcStartTests).Assembly.Location);
 
         public PjmcStartTests(ServiceFixture fixture)
@@ -33,11 +37,14 @@ namespace Service.Tests
         }
 
         [Fact]
-        public void Pjmc_StartsAgainstTheServices_AndStopsAtTheActivationCheck()
+        public void Pjmc_StartsAgainstTheServices_AndItsMainWindowStaysUp()
         {
             // PJMC keeps its data under CommonApplicationData: the folder there is set aside for the run
             // (a first start) and put back after; its user settings go to a folder of the test's own.
-            string dataFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Lorvolin", "Advance Warning", "PJMC");
+            string advanceWarning = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Lorvolin", "Advance Warning");
+            string dataFolder = Path.Combine(advanceWarning, "PJMC");
+            string activationHistory = Path.Combine(advanceWarning, "PJAW.ac");
+            bool placed = !File.Exists(activationHistory);
             string setAside = dataFolder + ".tests." + Guid.NewGuid().ToString("N");
             string settings = Path.Combine(Path.GetTempPath(), "PjmcStartTests-" + Guid.NewGuid().ToString("N"));
             string meldaNoLock = Path.Combine(Path.GetTempPath(), "MeldaNo.tests." + Guid.NewGuid().ToString("N") + ".lock");
@@ -45,18 +52,45 @@ namespace Service.Tests
             {
                 Directory.Move(dataFolder, setAside);
             }
+            if (placed)
+            {
+                File.Copy(Path.Combine(_buildFolder, "PJAW.ac"), activationHistory);
+            }
+            var output = new StringBuilder();
+            Process pjmc = null;
             try
             {
                 startMeldaNo(meldaNoLock);
-                string output = runPjmc(settings);
+                pjmc = startPjmc(settings, output);
 
-                Assert.Contains("FAILED_LOAD_ACTIVATION_INFO_2", output);
-                Assert.Contains("FrmBRIRORENMain_Load", output);
-                Assert.DoesNotContain("CommunicationError", output);
+                var watch = Stopwatch.StartNew();
+                while (!pushReceiverAnswers())
+                {
+                    Assert.False(pjmc.HasExited, "PJMC.exe ended before its main window came up:" + Environment.NewLine + read(output));
+                    Assert.True(watch.Elapsed < StartTimeout, "PJMC.exe's main window did not come up within " + StartTimeout + ":" + Environment.NewLine + read(output));
+                    Thread.Sleep(1000);
+                }
+                Thread.Sleep(RunTime);
+
+                Assert.False(pjmc.HasExited, "PJMC.exe ended after its start:" + Environment.NewLine + read(output));
+                Assert.DoesNotContain("Unhandled Exception", read(output));
             }
             finally
             {
+                if (pjmc != null)
+                {
+                    if (!pjmc.HasExited)
+                    {
+                        pjmc.Kill();
+                    }
+                    pjmc.WaitForExit();
+                    pjmc.Dispose();
+                }
                 stopMeldaNo(meldaNoLock);
+                if (placed && File.Exists(activationHistory))
+                {
+                    File.Delete(activationHistory);
+                }
                 if (Directory.Exists(dataFolder))
                 {
                     Directory.Delete(dataFolder, true);
@@ -72,8 +106,8 @@ namespace Service.Tests
             }
         }
 
-        /// <summary>Runs PJMC.exe to its end and gives what it printed; killed and failed after the timeout.</summary>
-        private string runPjmc(string settingsFolder)
+        /// <summary>Starts PJMC.exe; what it prints is gathered in output.</summary>
+        private Process startPjmc(string settingsFolder, StringBuilder output)
         {
             var info = new ProcessStartInfo("mono", "PJMC.exe")
             {
@@ -84,28 +118,37 @@ namespace Service.Tests
             };
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
             info.EnvironmentVariables["XDG_DATA_HOME"] = settingsFolder;
-            var output = new StringBuilder();
-            using (Process process = new Process { StartInfo = info })
-            {
-                process.OutputDataReceived += (s, e) => { lock (output) { output.AppendLine(e.Data); } };
-                process.ErrorDataReceived += (s, e) => { lock (output) { output.AppendLine(e.Data); } };
-                process.Start();
-                process.BeginOutputReadLine();
-                process.BeginErrorReadLine();
-                if (!process.WaitForExit((int)RunTimeout.TotalMilliseconds))
-                {
-                    process.Kill();
-                    process.WaitForExit();
-                    lock (output)
-                    {
-                        Assert.Fail("PJMC.exe did not end within " + RunTimeout + ":" + Environment.NewLine + output);
-                    }
-                }
-                process.WaitForExit();
-            }
+            var process = new Process { StartInfo = info };
+            process.OutputDataReceived += (s, e) => { lock (output) { output.AppendLine(e.Data); } };
+            process.ErrorDataReceived += (s, e) => { lock (output) { output.AppendLine(e.Data); } };
+            process.Start();
+            process.BeginOutputReadLine();
+            process.BeginErrorReadLine();
+            return process;
+        }
+
+        private static string read(StringBuilder output)
+        {
             lock (output)
             {
                 return output.ToString();
+            }
+        }
+
+        /// <summary>True once PJMC's push-notification pipe (opened at the end of the main form's Load) takes a connection.</summary>
+        private static bool pushReceiverAnswers()
+        {
+            try
+            {
+                using (var client = new NamedPipeClientStream(".", "NamedPipeToIxritec1", PipeDirection.InOut))
+                {
+                    client.Connect(500);
+                    return true;
+                }
+            }
+            catch (Exception)
+            {
+                return false;
             }
         }
 

@@ -505,12 +505,16 @@ namespace TALTEREL.Controller
             return ErrorId.OK;
         }
 
-        /// <summary>機器の状態取得の完了を通知する(単体の状態取得分を記録、通知する)</summary>
+        /// <summary>
+        /// 機器の状態取得の完了を通知する(単体の状態取得分を記録、通知し、データベースへ上げる:
+        /// PJMC はそこから更新後の機器情報を読む)
+        /// </summary>
         public void NotifyProjectorUpdateinfoFinished()
         {
             if (!_isAllProjectorUpdateRunning)
             {
                 executeNotification(null);
+                DBUpload.PJAWDBUpload.UploadDatabaseAll();
             }
         }
 
