@@ -106,6 +106,20 @@ namespace Controller.Tests
         }
 
         [Fact]
+        public void AProjectorReadBackFromTheTreeFile_IsPolledAsBefore()
+        {
+            // As at a service start: the saved tree is loaded again, and its device is polled with its model's commands.
+            DeviceInfoBase device = register("127.0.0.1");
+            Assert.Equal(ErrorId.OK, ProjectorManager.Instance.Save());
+            Assert.Equal(ErrorId.OK, ProjectorManager.Instance.Load());
+            var loaded = (DeviceInfoBase)_aw.GetNode(device.Id);
+            Assert.NotSame(device, loaded);
+            poll(loaded);
+
+            Assert.Equal(ProjectorConnectStatus.Normal, ((DeviceInfoBase)_aw.GetNode(device.Id)).ConnectStatus);
+        }
+
+        [Fact]
         public void NoSignalError_ReadsAsTheDevicesNoSignalControl()
         {
             DeviceInfoBase device = register("127.0.0.1");

@@ -258,6 +258,10 @@ namespace TALTEREL.Controller
                     node.IsRegistered = true;
                     if (node is DeviceInfoBase)
                     {
+                        // A device read from the file holds its model's ids only: its model information
+                        // (with the command set the polls send) is taken again from the loaded definitions,
+                        // keeping the values it had.
+                        Definition.DefinitionManager.Instance.RefreshModelInfo((DeviceInfoBase)node);
                         attachDevice((DeviceInfoBase)node);
                     }
                 }
