@@ -82,6 +82,9 @@ namespace Controller.Tests
                 Assert.Equal(new[] { "admin@example.com" }, mail.To);
                 Assert.Contains("IP address : 127.0.0.5", mail.Data);
                 Assert.True(ProjectorManager.Instance.IsExistError);
+                // The mail is kept in the device's mail history.
+                Assert.Equal(ErrorId.Success, NotificationMailHistoryManager.Instance.GetTargetNotificationMailList(device, 0, 10, out List<NotificationMailContent> history));
+                Assert.Single(history);
             }
         }
 

@@ -30,6 +30,11 @@ namespace TALTEREL.ProjectorInformation
         /// 通常エラー
         /// 高温エラー
         /// </summary>
+        /// <remarks>
+        /// Its own XML type name: a document that holds a device and its error status list (a notification
+        /// mail's history) also holds the ErrorStatus class, whose name it would otherwise share.
+        /// </remarks>
+        [XmlType("InternalDataErrorStatus")]
         public enum ErrorStatus
         {
             Normal,
