@@ -946,6 +946,7 @@ namespace BRIROREN
             this.ContextMenu_ProjInfo_EcoSetting.Click += this.ContextMenu_ProjInfo_EcoSetting_Click;
             this.ContextMenu_ProjInfo_Geometry.Click += this.ContextMenu_ProjInfo_Geometry_Click;
             this.ContextMenu_ProjInfo_Property.Click += this.ContextMenu_ProjInfo_Property_Click;
+            this.ContextMenu_ProjInfo_Cloning.Click += this.ContextMenu_ProjInfo_GetDataCloning_Click;
             this.ContextMenu_ProjInfo_SignageScheduleDownload.Click += this.ContextMenu_ProjInfo_SignageScheduleDownload_Click;
             this.ContextMenu_ProjInfo_VideoWall.Click += this.ContextMenu_ProjInfo_VideoWall_Click;
             this.ContextMenu_ProjInfo_WebControl.Click += this.ContextMenu_ProjInfo_WebControl_Click;
@@ -960,6 +961,7 @@ namespace BRIROREN
             this.ContextMenu_Tree_CreateNewProjector_Manual.Click += this.ContextMenu_Tree_CreateNewProjector_Manual_Click;
             this.ContextMenu_Tree_Delete.Click += this.ContextMenu_Tree_Delete_Click;
             this.ContextMenu_Tree_ElectricPowerMonitor.Click += this.ContextMenu_Tree_ElectricPowerMonitor_Click;
+            this.ContextMenu_Tree_FPContents.Click += this.ContextMenu_FPContents_Click;
             this.ContextMenu_Tree_FirmwareUpdate.Click += this.ContextMenu_Tree_FirmwareUpdate_Click;
             this.ContextMenu_Tree_ImageDistClear.Click += this.ContextMenu_Tree_ImageDistClear_Click;
             this.ContextMenu_Tree_ImageDist.Click += this.ContextMenu_Tree_ImageDist_Click;
@@ -967,7 +969,10 @@ namespace BRIROREN
             this.ContextMenu_Tree_RenewProjector.Click += this.ContextMenu_Tree_RenewProjector_Click;
             this.ContextMenu_Tree_SaveMaintenanceLog.Click += this.ContextMenu_Tree_SaveMaintenanceLog_Click;
             this.ContextMenu_Tree_Schedule.Click += this.ContextMenu_Tree_Schedule_Click;
+            this.ContextMenu_Tree_SendContents.Click += this.ContextMenu_SendContents_Click;
             this.ContextMenu_Tree_SetDataCloning.Click += this.ContextMenu_Tree_SetDataCloning_Click;
+            this.ContextMenu_Tree_SignageUpload.Click += this.ContextMenu_SignageUpload_Click;
+            this.ContextMenu_Tree_TelopDelivery.Click += this.ContextMenu_Tree_TelopDelivery_Click;
             this.ContextMenu_Tree_TelopStop.Click += this.ContextMenu_Tree_TelopStop_Click;
             this.DataGridView_ErrorProjector.CellMouseClick += this.DataGridView_ErrorProjector_CellMouseClick;
             this.DataGridView_ErrorProjector.CellMouseDoubleClick += this.DataGridView_ErrorProjector_CellMouseDoubleClick;
