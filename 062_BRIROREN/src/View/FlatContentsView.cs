@@ -194,7 +194,15 @@ namespace BRIROREN.View
             _tooltip.ShowAlways = false;
 
             // PowerPointのインストール確認
-            Type powerPointType = Type.GetTypeFromProgID("Powerpoint.Application");
+            Type powerPointType = null;
+            try
+            {
+                powerPointType = Type.GetTypeFromProgID("Powerpoint.Application");
+            }
+            catch (NotImplementedException)
+            {
+                // Mono looks up no ProgID (no COM activation): PowerPoint counts as not installed.
+            }
             if (powerPointType != null)
             {
                 this._btnPPTNewList.Enabled = true;
@@ -2404,16 +2412,23 @@ namespace BRIROREN.View
                             }
                             i++;
                         }
-                        Type shell = Type.GetTypeFromProgID("Shell.Application");
-                        object folder = Activator.CreateInstance(shell);
-                        Shell32.Folder objFolder = (Shell32.Folder)shell.InvokeMember("NameSpace", BindingFlags.InvokeMethod, null, folder, new object[] { System.IO.Path.GetDirectoryName(fileName) });
-                        Shell32.FolderItem fi = objFolder.ParseName(System.IO.Path.GetFileName(fileName));
-                        string[] timeData = objFolder.GetDetailsOf(fi, 27).Split(':');
-
                         int timestmp = 0;
-                        if (3 == timeData.Length)
+                        try
                         {
-                            timestmp = int.Parse(timeData[0]) * 3600 + int.Parse(timeData[1]) * 60 + int.Parse(timeData[2]);
+                            Type shell = Type.GetTypeFromProgID("Shell.Application");
+                            object folder = Activator.CreateInstance(shell);
+                            Shell32.Folder objFolder = (Shell32.Folder)shell.InvokeMember("NameSpace", BindingFlags.InvokeMethod, null, folder, new object[] { System.IO.Path.GetDirectoryName(fileName) });
+                            Shell32.FolderItem fi = objFolder.ParseName(System.IO.Path.GetFileName(fileName));
+                            string[] timeData = objFolder.GetDetailsOf(fi, 27).Split(':');
+
+                            if (3 == timeData.Length)
+                            {
+                                timestmp = int.Parse(timeData[0]) * 3600 + int.Parse(timeData[1]) * 60 + int.Parse(timeData[2]);
+                            }
+                        }
+                        catch (NotImplementedException)
+                        {
+                            // Mono looks up no ProgID (no Shell.Application): the default play time applies.
                         }
 
                         FPContentListInfo filelist = new FPContentListInfo();
