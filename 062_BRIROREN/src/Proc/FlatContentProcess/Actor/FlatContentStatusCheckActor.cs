@@ -123,8 +123,9 @@ namespace BRIROREN.Proc.FlatContentProcess.Actor
 
             if (null != this._response.Xml)
             {
-                // Ready must be exactly "yes"; any other value is treated as no memory inserted.
-                if ("yes" == this._response.Xml.GetStatus.UsbInfo.Ready)
+                // The device answers "ready" or "noinsert"; any value but "ready" is treated as no
+                // memory inserted.
+                if ("ready" == this._response.Xml.GetStatus.UsbInfo.Ready)
                 {
                     // Remain is read as whole units of 1,000,000 bytes. For example, Remain "2"
                     // allows up to 2,000,000 bytes; 2,000,001 fails. A non-numeric Remain throws.
