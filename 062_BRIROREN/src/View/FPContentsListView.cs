@@ -1654,11 +1654,11 @@ namespace BRIROREN.View
             {
                 if (contents.ContentListBaseName == info.ContentListName)
                 {
-                    // Takes the file name after the last backslash and lower-cases it.
+                    // Takes the file name after the last directory separator and lower-cases it.
                     // "C:\media\Clip.AVI" gives pos 17, pos2 8 and len 9, so the result is
-                    // "clip.avi". A path with no backslash is used whole and not lower-cased.
+                    // "clip.avi". A path with no separator is used whole and not lower-cased.
                     pos = contents.FilePath.Length;
-                    pos2 = contents.FilePath.LastIndexOf('\\');
+                    pos2 = contents.FilePath.LastIndexOf(Path.DirectorySeparatorChar);
                     len = pos - pos2;
                     if (pos2 != -1)
                     {

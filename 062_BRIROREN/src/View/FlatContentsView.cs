@@ -2902,7 +2902,7 @@ namespace BRIROREN.View
                 if (idxList.ContentListBaseName == listindex)
                 {
                     count = idxList.FilePath.Length;
-                    idx = idxList.FilePath.LastIndexOf('\\');
+                    idx = idxList.FilePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
                     idx1 = (count - idx);
                     if (idx != -1)
                     {
