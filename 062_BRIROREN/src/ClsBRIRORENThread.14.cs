@@ -1127,7 +1127,7 @@ namespace BRIROREN
 
                     // 再生/無信号をローカル保存データに再現
                     string execData = Path.GetDirectoryName(fileName) + "\\" + Path.GetFileNameWithoutExtension(fileName) + "\\" + _DataFileName[1];
-                    string execBaseDir = Path.GetFullPath(tmpPath).TrimEnd('\\') + "\\";
+                    string execBaseDir = Path.GetFullPath(tmpPath).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
                     // The resolved target must stay inside the per-file folder; a name from the
                     // projector's list that climbs out with ".." makes the whole job fail through
                     // the catch instead of writing elsewhere.
