@@ -425,14 +425,10 @@ namespace BRIROREN
             string xmlString = string.Empty;
             StreamReader reader = null;
 
-            // When decrypting and the file is missing, true is returned with document left
-            // unchanged. Callers cannot tell that case from a successful read.
+            // A missing file is a failed read, as in the plain branch below.
             if (decrypt)
             {
-                if (File.Exists(filePath))
-                {
-                    retVal = ClsBRIRORENCrypt.LoadDecryptBRIRORENFile(filePath, ref document, _DataA, _DataB);
-                }
+                retVal = File.Exists(filePath) && ClsBRIRORENCrypt.LoadDecryptBRIRORENFile(filePath, ref document, _DataA, _DataB);
             }
             else
             {

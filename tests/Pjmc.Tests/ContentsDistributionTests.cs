@@ -1,5 +1,8 @@
 using System;
+using System.Drawing;
 using System.IO;
+using BRIROREN;
+using BRIROREN.Data;
 using BRIROREN.Proc.FlatContentProcess.Actor;
 using BRIROREN.Proc.FlatContentProcess.Data;
 using Contents.Tests;
@@ -9,7 +12,7 @@ using Xunit;
 namespace Pjmc.Tests
 {
     /// <summary>
-    /// The jobs behind the content screens (flat-panel contents list delivery) through PJMC's
+    /// The jobs behind the content screens (flat-panel contents list delivery, image distribution) through PJMC's
     /// own classes; the display stand-in as the device, in the test host under Mono with MONO_IOMAP=all.
     /// </summary>
     public class ContentsDistributionTests
@@ -37,6 +40,51 @@ namespace Pjmc.Tests
             {
                 File.Delete(file);
             }
+        }
+
+        [Fact]
+        public void ImageDistribution_BaseImagesSavedInTheDataFolder_AreReadBack()
+        {
+            // The data folder's path carries a Windows separator ("Lorvolin\Advance Warning").
+            string root = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            string folder = root + "\\PJMC";
+            Directory.CreateDirectory(folder);
+            try
+            {
+                var files = new ImageDistFileManager(folder);
+                using (var norm = new Bitmap(40, 30))
+                using (var wide = new Bitmap(64, 30))
+                {
+                    files.Save("Man", norm, wide);
+                }
+
+                Image normRead, wideRead;
+                files.Load("Man", out normRead, out wideRead);
+                Assert.NotNull(normRead);
+                Assert.NotNull(wideRead);
+                Assert.Equal(64, wideRead.Width);
+            }
+            finally
+            {
+                Directory.Delete(root, true);
+            }
+        }
+
+        [Fact]
+        public void ImageDistribution_FirstTime_WithNoSavedSetting_OpensWithTheDefaultSetting()
+        {
+            // The data control's file methods, without its start (which reads the installed data folder): its data
+            // folder path stays empty, so the last setting is looked for as "LastMan.xml" in the test's folder.
+            var dataControl = (ClsBRIRORENDataControl)Activator.CreateInstance(typeof(ClsBRIRORENDataControl), true);
+            Assert.False(File.Exists("LastMan.xml"));
+
+            ImageDistSetting setting;
+            Image norm, wide;
+            new ImageDistDataManager(dataControl).LoadManual(out setting, out norm, out wide);
+
+            Assert.NotNull(setting);
+            Assert.Null(norm);
+            Assert.Null(wide);
         }
     }
 }

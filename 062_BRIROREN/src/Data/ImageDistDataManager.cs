@@ -159,11 +159,17 @@ namespace BRIROREN.Data
             string normBaseImagePath = Path.Combine(_folder, string.Format("{0}_N.bmp", filename));
             string wideBaseImagePath = Path.Combine(_folder, string.Format("{0}_W.bmp", filename));
             if (normImage != null) {
-                normImage.Save(normBaseImagePath, System.Drawing.Imaging.ImageFormat.Bmp);
+                // Through a file stream, as Load reads: under Mono the GDI+ library opens a path itself,
+                // without the mapping of the data folder's backslash path.
+                using (FileStream file = File.Create(normBaseImagePath)) {
+                    normImage.Save(file, System.Drawing.Imaging.ImageFormat.Bmp);
+                }
                 ClsBRIRORENMisc.SetFileSecurityAllowEveryone(normBaseImagePath);
             }
             if (wideImage != null) {
-                wideImage.Save(wideBaseImagePath, System.Drawing.Imaging.ImageFormat.Bmp);
+                using (FileStream file = File.Create(wideBaseImagePath)) {
+                    wideImage.Save(file, System.Drawing.Imaging.ImageFormat.Bmp);
+                }
                 ClsBRIRORENMisc.SetFileSecurityAllowEveryone(wideBaseImagePath);
             }
         }

@@ -133,8 +133,10 @@ namespace BRIROREN.Proc
 
 			string normalImagePath = Path.Combine( imageFolderPath, NORMAL_BMP_FILENAME ); 
 			string wideImagePath = Path.Combine( imageFolderPath, WIDE_BMP_FILENAME ); 
-			executeData.NormalImage.Save( normalImagePath, ImageFormat.Bmp );
-			executeData.WideImage.Save( wideImagePath, ImageFormat.Bmp );
+			// Written through a file stream: under Mono the GDI+ library opens a path itself, without
+			// the mapping of the data folder's backslash path.
+			using ( FileStream file = File.Create( normalImagePath ) ) { executeData.NormalImage.Save( file, ImageFormat.Bmp ); }
+			using ( FileStream file = File.Create( wideImagePath ) ) { executeData.WideImage.Save( file, ImageFormat.Bmp ); }
 
 			string normalImageCvsFilePath = string.Empty; 
 			string wideImageCvsFilePath = string.Empty; 
