@@ -81,7 +81,10 @@ namespace DisplaySimulator
                 if (request.HttpMethod == "GET")
                 {
                     Content file = _contents.Values.Concat(_panelFiles.Values).FirstOrDefault(c => c.FileName == name && c.Data != null);
-                    return file == null ? null : new Reply() { Bytes = file.Data };
+                    if (file != null) return new Reply() { Bytes = file.Data };
+                    // A registered playlist, day, schedule, weekday or interrupt file is read back by its path.
+                    string info = _infos.Values.SelectMany(d => d).Where(kv => request.Url.AbsolutePath.EndsWith("/" + kv.Key)).Select(kv => kv.Value).FirstOrDefault();
+                    return info == null ? null : new Reply() { Xml = info };
                 }
                 FormData form = FormData.Read(request.ContentType, request.InputStream);
                 Cookie cookie = request.Cookies["FlatContentSessionId"];
@@ -455,7 +458,9 @@ namespace DisplaySimulator
             if (string.IsNullOrEmpty(xml)) return null;
             try
             {
-                return XElement.Parse(xml);
+                // The GUI's XML text starts with the byte order mark its serializer writes; an XML
+                // parser reading the bytes (as the device does) skips it.
+                return XElement.Parse(xml.TrimStart('\uFEFF'));
             }
             catch (System.Xml.XmlException)
             {

@@ -1,5 +1,6 @@
 // Stand-in for a display device (signage projector, flat panel, telop controller): serves the
-// device's web interfaces on 127.0.0.1 so that the communicators can be run without the device.
+// device's web interfaces on 127.0.0.1 (or the address given) so that the communicators can be run
+// without the device.
 using System;
 using System.Net;
 using System.Text;
@@ -9,23 +10,26 @@ namespace DisplaySimulator
     internal static class Program
     {
         /// <summary>
-        /// DisplaySimulator.exe port [user] [password]: listens on http://127.0.0.1:port/ until
-        /// Enter is pressed (or forever when there is no console input).
+        /// DisplaySimulator.exe port [user] [password] [address]: listens on http://address:port/
+        /// (address 127.0.0.1 when not given) until Enter is pressed (or forever when there is no
+        /// console input).
         /// </summary>
         private static int Main(string[] args)
         {
             int port;
             if (args.Length < 1 || !int.TryParse(args[0], out port))
             {
-                Console.Error.WriteLine("usage: DisplaySimulator.exe port [user] [password]");
+                Console.Error.WriteLine("usage: DisplaySimulator.exe port [user] [password] [address]");
                 return 1;
             }
             Display display = new Display(args.Length > 1 ? args[1] : "admin", args.Length > 2 ? args[2] : "admin");
 
+            string address = args.Length > 3 ? args[3] : "127.0.0.1";
+
             HttpListener listener = new HttpListener();
-            listener.Prefixes.Add(string.Format("http://127.0.0.1:{0}/", port));
+            listener.Prefixes.Add(string.Format("http://{0}:{1}/", address, port));
             listener.Start();
-            Console.WriteLine("display stand-in listening on http://127.0.0.1:{0}/", port);
+            Console.WriteLine("display stand-in listening on http://{0}:{1}/", address, port);
             listener.BeginGetContext(onContext, Tuple.Create(listener, display));
 
             if (Console.In.ReadLine() == null)
