@@ -1,8 +1,9 @@
-/* Stand-in for the two Win32 user32 message-queue calls that PJMC.exe imports (PeekMessage,
- * DispatchMessage; FrmBRIRORENMain's closing wait and FrmPropertyFileRegistration's repaint loop).
+/* Stand-in for the two Win32 user32 message-queue calls that PJMC.exe and Dorvitro.dll import (PeekMessage,
+ * DispatchMessage; FrmBRIRORENMain's closing wait, FrmPropertyFileRegistration's repaint loop and
+ * SimpleProgressForm.SetProgress's paint pass).
  * Under Mono on Linux the windows run on X11 and there is no Win32 message queue: PeekMessage
  * finds no message (returns 0 and leaves the MSG untouched), DispatchMessage has nothing to send.
- * PJMC.exe.config (062's App.config) maps these two entries of "user32" to build/libUser32.so. */
+ * PJMC.exe.config (062's App.config) and Dorvitro.dll.config map these two entries of "user32" to build/libUser32.so. */
 #define EXPORT __attribute__((visibility("default")))
 
 EXPORT int PeekMessage(void *msg, int hwnd, int filterMin, int filterMax, int removeMsg)
