@@ -154,7 +154,7 @@ namespace BRIROREN.View
             // 
             // _imageListElectricPowerEcoLevel
             // 
-            this._imageListElectricPowerEcoLevel.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("_imageListElectricPowerEcoLevel.ImageStream")));
+            this._imageListElectricPowerEcoLevel.Images.AddRange(new System.Drawing.Image[] { new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16) });
             this._imageListElectricPowerEcoLevel.TransparentColor = System.Drawing.Color.Transparent;
             this._imageListElectricPowerEcoLevel.Images.SetKeyName(0, "multi_pj_monitor_leaves_0.ico");
             this._imageListElectricPowerEcoLevel.Images.SetKeyName(1, "multi_pj_monitor_leaves_1.ico");
