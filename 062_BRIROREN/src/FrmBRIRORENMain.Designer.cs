@@ -1014,6 +1014,7 @@ namespace BRIROREN
             this.SubMenuItem_Version.Click += this.SubMenuItem_Version_Click;
             this.SubSubMenuItem_UpGradeKitImport.Click += this.SubSubMenuItem_UpGradeKitImport_Click;
             this.SubSubMenuItem_WiredManagerExport.Click += this.SubSubMenuItem_WiredManagerExport_Click;
+            this.SubSubMenuItem_ExportToSmartPJApp.Click += this.SubSubMenuItem_SmartPJControlExport_Click;
             this.Timer_Schedule.Tick += this.Timer_Schedule_Tick;
             this.Timer_SelfGetInfo.Tick += this.Timer_SelfGetInfo_Tick;
             this.ToolButton_Abort.Click += this.ToolButton_Abort_Click;
