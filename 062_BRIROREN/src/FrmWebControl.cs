@@ -228,6 +228,13 @@ namespace BRIROREN
         {
             bool isPreviewOpen = false;
 
+            // A Load that failed before its first page closes the form with no document loaded and no
+            // browser counted, so there is nothing to disconnect.
+            if (WebBrowser_ProjWebControl.Document == null)
+            {
+                return;
+            }
+
             // ブラウザの表示要素を取得
             System.Windows.Forms.HtmlElementCollection webDocEle = WebBrowser_ProjWebControl.Document.All;
 
