@@ -673,6 +673,7 @@ namespace BRIROREN
             this.tbxKeyVolume2.Name = "tbxKeyVolume2";
             this.tbxKeyVolume1.Name = "tbxKeyVolume1";
             this.tbxAdminUser.Name = "tbxAdminUser";
+            this.tbxAdminUser.Text = "Administrator";
             this.pbxEarlyWarning.Name = "pbxEarlyWarning";
             this.coloredTabPageEWS_Volume.Name = "coloredTabPageEWS_Volume";
             this.coloredTabPageEWS_Volume.Text = "coloredTabPageEWS_Volume";
@@ -832,7 +833,7 @@ namespace BRIROREN
             this.Flow_TabPage_EarlyWarning.Dock = System.Windows.Forms.DockStyle.Top;
             this.Flow_TabPage_EarlyWarning.AutoSize = true;
             this.Flow_TabPage_EarlyWarning.AutoScroll = true;
-            this.Flow_TabPage_EarlyWarning.Controls.AddRange(new System.Windows.Forms.Control[] { this.pbxEarlyWarning });
+            this.Flow_TabPage_EarlyWarning.Controls.AddRange(new System.Windows.Forms.Control[] { this.pbxEarlyWarning, this.lblRemotelyManagedServiceMessage });
             this.Flow_TabPage_LANPreview.Name = "Flow_TabPage_LANPreview";
             this.Flow_TabPage_LANPreview.Dock = System.Windows.Forms.DockStyle.Top;
             this.Flow_TabPage_LANPreview.AutoSize = true;
@@ -847,21 +848,25 @@ namespace BRIROREN
             this.Flow_TabPage_ProjectorControl.Dock = System.Windows.Forms.DockStyle.Top;
             this.Flow_TabPage_ProjectorControl.AutoSize = true;
             this.Flow_TabPage_ProjectorControl.AutoScroll = true;
-            this.Flow_TabPage_ProjectorControl.Controls.AddRange(new System.Windows.Forms.Control[] { this.lblInfoMessage, this.tbxAdminUser });
+            this.Flow_TabPage_ProjectorControl.Controls.AddRange(new System.Windows.Forms.Control[] { this.lblInfoMessage });
             this.Flow_coloredTabPageEWS_Activation.Name = "Flow_coloredTabPageEWS_Activation";
             this.Flow_coloredTabPageEWS_Activation.Dock = System.Windows.Forms.DockStyle.Fill;
             this.Flow_coloredTabPageEWS_Activation.AutoScroll = true;
-            this.Flow_coloredTabPageEWS_Activation.Controls.AddRange(new System.Windows.Forms.Control[] { this.lbl_RegisteredNumInfo, this.tbxLank, this.lblRemarks, this.lblRemotelyManagedServiceMessage, this.tbxRegisterCount, this.tbxNumber, this.tbxLimitDate, this.lblUserName, this.lblRegistNum, this.lblNumber, this.lblLimitDate, this.lblLank, this.lblActivationSelect, this.btnManualActivation, this.btnFileActivation });
+            // Each caption above its field, top down.
+            this.Flow_coloredTabPageEWS_Activation.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
+            this.Flow_coloredTabPageEWS_Activation.Controls.AddRange(new System.Windows.Forms.Control[] { this.lblNumber, this.tbxNumber, this.lblLank, this.tbxLank, this.lblRegistNum, this.tbxRegisterCount, this.lblLimitDate, this.tbxLimitDate, this.lbl_RegisteredNumInfo, this.lblActivationSelect, this.btnFileActivation, this.btnManualActivation });
             this.coloredTabPageEWS_Activation.Controls.Add(this.Flow_coloredTabPageEWS_Activation);
             this.Flow_coloredTabPageEWS_AdminPassword.Name = "Flow_coloredTabPageEWS_AdminPassword";
             this.Flow_coloredTabPageEWS_AdminPassword.Dock = System.Windows.Forms.DockStyle.Fill;
             this.Flow_coloredTabPageEWS_AdminPassword.AutoScroll = true;
-            this.Flow_coloredTabPageEWS_AdminPassword.Controls.AddRange(new System.Windows.Forms.Control[] { this.tbxNewPassword, this.tbxCurrentPassword, this.tbxConfirmPassword, this.btnZENNEZAPasswordSetting, this.lblCurrentPassword, this.tbxZENNEZAPassword, this.lblPasswordMessage, this.lblNewPassword, this.lblConfirmPassword, this.lblAdminPassSetting, this.btnPasswordSetting });
+            this.Flow_coloredTabPageEWS_AdminPassword.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
+            this.Flow_coloredTabPageEWS_AdminPassword.Controls.AddRange(new System.Windows.Forms.Control[] { this.lblAdminPassSetting, this.lblUserName, this.tbxAdminUser, this.lblCurrentPassword, this.tbxCurrentPassword, this.lblNewPassword, this.tbxNewPassword, this.lblConfirmPassword, this.tbxConfirmPassword, this.btnPasswordSetting, this.lblPasswordMessage });
             this.coloredTabPageEWS_AdminPassword.Controls.Add(this.Flow_coloredTabPageEWS_AdminPassword);
             this.Flow_coloredTabPageEWS_CUK.Name = "Flow_coloredTabPageEWS_CUK";
             this.Flow_coloredTabPageEWS_CUK.Dock = System.Windows.Forms.DockStyle.Fill;
             this.Flow_coloredTabPageEWS_CUK.AutoScroll = true;
-            this.Flow_coloredTabPageEWS_CUK.Controls.AddRange(new System.Windows.Forms.Control[] { this.btnCUKPasswordSetting, this.tbxCUKPassword, this.tbxCUKAdminUser, this.lblCUKUserName, this.lblCUKPassword, this.lblCUKAccountMessage });
+            this.Flow_coloredTabPageEWS_CUK.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
+            this.Flow_coloredTabPageEWS_CUK.Controls.AddRange(new System.Windows.Forms.Control[] { this.lblCUKAccountMessage, this.lblCUKUserName, this.tbxCUKAdminUser, this.lblCUKPassword, this.tbxCUKPassword, this.btnCUKPasswordSetting, this.tbxZENNEZAPassword, this.btnZENNEZAPasswordSetting });
             this.coloredTabPageEWS_CUK.Controls.Add(this.Flow_coloredTabPageEWS_CUK);
             this.Flow_coloredTabPageEWS_Others.Name = "Flow_coloredTabPageEWS_Others";
             this.Flow_coloredTabPageEWS_Others.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -884,7 +889,8 @@ namespace BRIROREN
             this.Flow_coloredTabPageEWS_Volume.Name = "Flow_coloredTabPageEWS_Volume";
             this.Flow_coloredTabPageEWS_Volume.Dock = System.Windows.Forms.DockStyle.Fill;
             this.Flow_coloredTabPageEWS_Volume.AutoScroll = true;
-            this.Flow_coloredTabPageEWS_Volume.Controls.AddRange(new System.Windows.Forms.Control[] { this.tbxSerial4, this.tbxSerial3, this.tbxSerial2, this.tbxSerial5, this.tbxSerial1, this.tbxKeyVolume4, this.tbxKeyVolume3, this.tbxKeyVolume2, this.tbxKeyVolume1, this.lblKeyVolumeSerial, this.lblKeyCode, this.btnKeyGenerete });
+            this.Flow_coloredTabPageEWS_Volume.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
+            this.Flow_coloredTabPageEWS_Volume.Controls.AddRange(new System.Windows.Forms.Control[] { this.lblKeyVolumeSerial, this.tbxKeyVolume1, this.tbxKeyVolume2, this.tbxKeyVolume3, this.tbxKeyVolume4, this.lblRemarks, this.lblKeyCode, this.tbxSerial1, this.tbxSerial2, this.tbxSerial3, this.tbxSerial4, this.tbxSerial5, this.btnKeyGenerete });
             this.coloredTabPageEWS_Volume.Controls.Add(this.Flow_coloredTabPageEWS_Volume);
             this.Flow_coloredTabPageRMPF_LS.Name = "Flow_coloredTabPageRMPF_LS";
             this.Flow_coloredTabPageRMPF_LS.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -1015,6 +1021,7 @@ namespace BRIROREN
             this.SubSubMenuItem_UpGradeKitImport.Click += this.SubSubMenuItem_UpGradeKitImport_Click;
             this.SubSubMenuItem_WiredManagerExport.Click += this.SubSubMenuItem_WiredManagerExport_Click;
             this.SubSubMenuItem_ExportToSmartPJApp.Click += this.SubSubMenuItem_SmartPJControlExport_Click;
+            this.coloredTabControl_EWS.SelectedIndexChanged += this.TabControl_EWS_SelectedIndexChanged;
             this.Timer_Schedule.Tick += this.Timer_Schedule_Tick;
             this.Timer_SelfGetInfo.Tick += this.Timer_SelfGetInfo_Tick;
             this.ToolButton_Abort.Click += this.ToolButton_Abort_Click;
