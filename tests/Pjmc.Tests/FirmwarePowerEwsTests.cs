@@ -1,0 +1,75 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using BRIROREN.Proc;
+using BRIROREN.View;
+using BRIROREN.Window;
+using Xunit;
+
+namespace Pjmc.Tests
+{
+    /// <summary>
+    /// PJMC's firmware and upgrade-kit, power-monitor and early-warning screens (issue 22, part 2), through the classes
+    /// behind them.
+    /// </summary>
+    public class FirmwarePowerEwsTests
+    {
+        [Fact]
+        public void UpgradeKit_ThatCannotBeRead_IsABrokenFile()
+        {
+            var importer = new UpGradeKitImporter(null);
+            string kit = Path.Combine(Path.GetTempPath(), "PjmcTests-" + Guid.NewGuid().ToString("N") + ".ugk");
+            File.WriteAllBytes(kit, new byte[] { 0x55, 0x47, 0x4B, 0x01, 0x02 });
+            try
+            {
+                Assert.Equal(UpGradeKitImporter.EnuUpGradeKitImportResult.FailDec, importer.ImportFile(kit, null, 10));
+                Assert.Empty(importer.GetImporterList);
+            }
+            finally
+            {
+                File.Delete(kit);
+            }
+            Assert.Equal(UpGradeKitImporter.EnuUpGradeKitImportResult.FileNotFound, importer.ImportFile(kit, null, 10));
+        }
+
+        [Fact]
+        public void PowerMonitorEcoLevel_DayReadRightAfterAReset_ShowsTheEmptyGauge()
+        {
+            var table = new DataTable();
+            table.Columns.Add("Date", typeof(string));
+            table.Columns.Add("IsValid", typeof(string));
+            table.Columns.Add("EcoLevel", typeof(int));
+            table.Columns.Add("UsedTime", typeof(int));
+            table.Rows.Add("2026/12/18", "True", 0, 0);
+            table.Rows.Add("2026/12/19", "False", 7, 3);
+            table.Rows.Add("2026/12/20", "True", 4, 5);
+
+            using (var view = new ElectricPowerEcoLevelView())
+            {
+                view.ElectricPowerLogDataView = table.DefaultView;
+            }
+
+            // The gauge's last image (of leaves 0 to 10 and the empty one) marks a day read right after a reset.
+            Assert.Equal(11, table.Rows[0]["EcoLevel"]);
+            Assert.Equal(-1, table.Rows[1]["EcoLevel"]);
+            Assert.Equal(4, table.Rows[2]["EcoLevel"]);
+        }
+
+        [Fact]
+        public void GatewaySettings_EveryMessage_HasItsText()
+        {
+            using (var form = new GwSettingForm())
+            {
+                // The form reads its messages through PJMC's own string table class (BRIROREN.ClsZendaRa).
+                MethodInfo getString = typeof(GwSettingForm).Assembly.GetType("BRIROREN.ClsZendaRa").GetMethod("GetString", BindingFlags.Public | BindingFlags.Static);
+                var keys = (string[])typeof(GwSettingForm).GetField("MSGID", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                Assert.NotEmpty(keys);
+                foreach (string key in keys)
+                {
+                    Assert.True(((string)getString.Invoke(null, new object[] { key })).Length > 0, key);
+                }
+            }
+        }
+    }
+}
