@@ -10,7 +10,7 @@ using Privatra.Crypt;
 namespace BRIROREN.Proc
 {
     /// <summary>
-    /// OutputFileInfo の変換項目を順に文字列にしてファイルへ書き出す（別スレッド）。
+    /// OutputFileInfo の変換項目を順に1行ずつファイルへ書き出す（別スレッド）。
     /// 暗号化指定のときは、パスワード（KeyPass）か AES 鍵（AseKey/AseIV）で暗号化して保存する。
     /// </summary>
     public class FileOutputer : IDisposable
@@ -61,7 +61,7 @@ namespace BRIROREN.Proc
                         {
                             break;
                         }
-                        sw.Write(list[i].Convert());
+                        sw.WriteLine(list[i].Convert());
                         ProgressChanged(this, new System.ComponentModel.ProgressChangedEventArgs((i + 1) * 100 / list.Length, null));
                     }
                 }
