@@ -2,6 +2,8 @@ using System;
 using System.Data;
 using System.IO;
 using System.Reflection;
+using System.Threading;
+using BRIROREN.Data;
 using BRIROREN.Proc;
 using BRIROREN.View;
 using BRIROREN.Window;
@@ -54,6 +56,29 @@ namespace Pjmc.Tests
             Assert.Equal(11, table.Rows[0]["EcoLevel"]);
             Assert.Equal(-1, table.Rows[1]["EcoLevel"]);
             Assert.Equal(4, table.Rows[2]["EcoLevel"]);
+        }
+
+        [Fact]
+        public void SavedInformation_HasOneLinePerItem()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "PjmcTests-" + Guid.NewGuid().ToString("N") + ".csv");
+            using (var done = new ManualResetEventSlim())
+            using (var outputer = new FileOutputer())
+            {
+                FileOutputCompletedEventArgs result = null;
+                outputer.FileOutputCompleted += (sender, e) => { result = e; done.Set(); };
+                Assert.True(outputer.Execute(new OutputFileInfo(path, new[] { "Name,Model", string.Empty, "PROJECTOR1,SIM-PJ100", "[EOF]" })));
+                Assert.True(done.Wait(TimeSpan.FromSeconds(30)));
+                Assert.Equal(FileOutputCompletedEventArgs.Results.Complete, result.Result);
+            }
+            try
+            {
+                Assert.Equal(new[] { "Name,Model", string.Empty, "PROJECTOR1,SIM-PJ100", "[EOF]" }, File.ReadAllLines(path));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
         }
 
         [Fact]
