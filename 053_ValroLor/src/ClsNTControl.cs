@@ -65,7 +65,7 @@ namespace ValroLor
                 }
 
                 // The model query also proves the login.
-                string reply = sendCommand(hashcode, MODEL_QUERY, false);
+                string reply = sendCommand(hashcode, frame(MODEL_QUERY, false));
                 int ret = ClsNTControlErrorCode.SUCCESS;
                 if (reply.StartsWith(AUTH_ERROR))
                 {
@@ -112,7 +112,7 @@ namespace ValroLor
             {
                 return ClsNTControlErrorCode.ERROR_ARGUMENT;
             }
-            return query(hashcode, command, binType, ref recvInfo);
+            return query(hashcode, frame(command, binType), ref recvInfo);
         }
 
         /// <summary>
@@ -121,7 +121,7 @@ namespace ValroLor
         public int SetNTControlInfo(string commandInfo, string hashcode, bool binType, int index)
         {
             string recvInfo = string.Empty;
-            int ret = query(hashcode, commandInfo, binType, ref recvInfo);
+            int ret = query(hashcode, frame(commandInfo, binType), ref recvInfo);
             if (ret == ClsNTControlErrorCode.SUCCESS && recvInfo.IndexOf(ClsNTControlErrorCode.ER_RESP) != -1)
             {
                 ret = ClsNTControlErrorCode.ERROR_PJERROR;
@@ -144,19 +144,20 @@ namespace ValroLor
         }
 
         /// <summary>
-        /// Sends a text command and gives back the whole reply.
+        /// Sends a command given as its whole frame (header, body and CR, as the GUI's order and command lists build
+        /// it) and gives back the whole reply.
         /// </summary>
         public int GetNTControlInfoString(string commandInfo, string hashcode, ref string recvInfo, int index)
         {
-            return query(hashcode, commandInfo, false, ref recvInfo);
+            return query(hashcode, commandInfo, ref recvInfo);
         }
 
         /// <summary>
-        /// Sends a log read command and gives back the whole reply.
+        /// Sends a log read command given as its whole frame and gives back the whole reply.
         /// </summary>
         public int GetNTControlLogInfoString(string commandInfo, string hashcode, ref string recvInfo, int index)
         {
-            return query(hashcode, commandInfo, false, ref recvInfo);
+            return query(hashcode, commandInfo, ref recvInfo);
         }
 
         public void Disconnect()
@@ -168,7 +169,7 @@ namespace ValroLor
             }
         }
 
-        private int query(string hashcode, string command, bool binType, ref string recvInfo)
+        private int query(string hashcode, string line, ref string recvInfo)
         {
             if (_tcp == null)
             {
@@ -176,7 +177,7 @@ namespace ValroLor
             }
             try
             {
-                string reply = sendCommand(hashcode, command, binType);
+                string reply = sendCommand(hashcode, line);
                 recvInfo = reply;
                 return reply.StartsWith(AUTH_ERROR) ? ClsNTControlErrorCode.ERROR_PASSWORD : ClsNTControlErrorCode.SUCCESS;
             }
@@ -187,10 +188,15 @@ namespace ValroLor
             }
         }
 
-        private string sendCommand(string hashcode, string command, bool binType)
+        private string sendCommand(string hashcode, string line)
         {
-            _tcp.Send((hashcode ?? string.Empty) + (binType ? BIN_HEADER : HEADER) + command + END);
+            _tcp.Send((hashcode ?? string.Empty) + line);
             return _tcp.ReceiveLine();
+        }
+
+        private static string frame(string command, bool binType)
+        {
+            return (binType ? BIN_HEADER : HEADER) + command + END;
         }
 
         /// <summary>

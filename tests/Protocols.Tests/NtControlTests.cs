@@ -111,7 +111,7 @@ namespace Protocols.Tests
                 Assert.StartsWith("01", input);
                 Assert.Equal("HDMI1", valroLor.BytesToString(System.Text.Encoding.Unicode.GetBytes(input), 10, 20));
                 Assert.Equal(ClsNTControlErrorCode.SUCCESS, valroLor.SetNTControlCommand(handle, hashcode, EnuNTControlCommand.POWER_ON, ref reply));
-                Assert.Equal(ClsNTControlErrorCode.SUCCESS, valroLor.GetNTControlInfoString(handle, hashcode, "QPW", ref power, 0));
+                Assert.Equal(ClsNTControlErrorCode.SUCCESS, valroLor.GetNTControlInfoString(handle, hashcode, "00QPW\r", ref power, 0));
                 Assert.Equal("00001", power);
                 valroLor.Disconnect(ref handle);
 
