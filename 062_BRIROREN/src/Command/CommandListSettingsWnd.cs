@@ -1510,7 +1510,10 @@ namespace BRIROREN.Command
                                      MessageBoxButtons.OK,
                                      MessageBoxIcon.Warning );
                 e.Cancel = true;
+                return;
             }
+            // The thread outlives the window: a later send must not report to this closed one.
+            _BRIRORENThread.UpdateCommandList -= new ClsBRIRORENThread.UpdateCommandListInvoke(_UpdateCommandListInvoke);
         }
 
         protected override void Dispose(bool disposing)
