@@ -780,8 +780,9 @@ namespace BRIROREN.Command
         }
 
         /// <summary>
-        /// Opens the preset editor modally. The preset buttons read TVChannelListInfo each time
-        /// they are clicked rather than a copy made at load.
+        /// Opens the preset editor modally. The editor only writes the presets to the settings
+        /// file, so they are read back into TVChannelListInfo, which the preset buttons read each
+        /// time they are clicked.
         /// </summary>
         private void bynChannelSetting_Click(object sender, EventArgs e)
         {
@@ -789,6 +790,7 @@ namespace BRIROREN.Command
             {
                 fc.ShowDialog();
             }
+            _DataControl.ProjectorInfo.GetTVChannelInfo();
         }
 
         /// <summary>
