@@ -553,6 +553,8 @@ namespace BRIROREN
             this.ListView_BRIRORENLog.View = System.Windows.Forms.View.Details;
             this.ListView_BRIRORENLog.FullRowSelect = true;
             this.ListView_BRIRORENLog.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.None;
+            // The log writes its entries in white (failures in orange) on a black ground.
+            this.ListView_BRIRORENLog.BackColor = System.Drawing.Color.Black;
             this.ListView_BRIRORENLog.Columns.Add(this.ColumnHeader_Log);
             this.btnCameraWEB.Name = "btnCameraWEB";
             this.btnCameraWEB.Text = "btnCameraWEB";
