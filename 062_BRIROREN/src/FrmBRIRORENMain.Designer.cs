@@ -46,6 +46,7 @@ namespace BRIROREN
             this.ContextMenu_ProjInfo_Separator3 = new System.Windows.Forms.ToolStripSeparator();
             this.ContextMenu_ProjInfo_Separator4 = new System.Windows.Forms.ToolStripSeparator();
             this.TabControl_Map = new System.Windows.Forms.TabControl();
+            this.TabPage_Map = new System.Windows.Forms.TabPage();
             this.dataGridView_MapDeviceInfo = new System.Windows.Forms.DataGridView();
             this.lblInfoMessage = new System.Windows.Forms.Label();
             this.TreeView_Map = new Privatra.Windows.Forms.TreeViewEx();
@@ -162,7 +163,7 @@ namespace BRIROREN
             this.SubMenuItem_StatusBar = new System.Windows.Forms.ToolStripMenuItem();
             this.StatusLabel_BRIRORENInfo = new System.Windows.Forms.ToolStripStatusLabel();
             this.SplitContainer_Info = new System.Windows.Forms.SplitContainer();
-            this.MapColumn_Status = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.MapColumn_Status = new System.Windows.Forms.DataGridViewImageColumn();
             this.FolderBrowserDialog_ImportSettings = new System.Windows.Forms.FolderBrowserDialog();
             this.FolderBrowserDialog_ExportSettings = new System.Windows.Forms.FolderBrowserDialog();
             this.ContextMenu_ErrorInfo_WebControl = new System.Windows.Forms.ToolStripMenuItem();
@@ -261,7 +262,7 @@ namespace BRIROREN
             this.MenuItem_About = new System.Windows.Forms.ToolStripMenuItem();
             this.MapColumn_ModelName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.MapColumn_IPAddress = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.MapColumn_DeviceSelect = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.MapColumn_DeviceSelect = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.MapColumn_DeviceName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.MainStrip_ToolMenu = new System.Windows.Forms.StatusStrip();
             this.LANPreviewColumn_Status = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -534,6 +535,14 @@ namespace BRIROREN
             this.DataGridView_ErrorProjector.Dock = System.Windows.Forms.DockStyle.Fill;
             this.TabControl_Map.Name = "TabControl_Map";
             this.TabControl_Map.Dock = System.Windows.Forms.DockStyle.Fill;
+            // The map's base page (index 0, no Tag: the root group's map); the groups' map pages follow it.
+            this.TabPage_Map.Name = "TabPage_Map";
+            this.TabPage_Map.Text = "TabPage_Map";
+            this.TabPage_Map.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
+            this.TabPage_Map.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.TabPage_Map.Padding = new System.Windows.Forms.Padding(3);
+            this.TabPage_Map.UseVisualStyleBackColor = true;
+            this.TabControl_Map.TabPages.Add(this.TabPage_Map);
             this.dataGridView_MapDeviceInfo.Name = "dataGridView_MapDeviceInfo";
             this.dataGridView_MapDeviceInfo.Dock = System.Windows.Forms.DockStyle.Fill;
             this.lblInfoMessage.Name = "lblInfoMessage";
@@ -822,7 +831,9 @@ namespace BRIROREN
             this.Column_ErrorStatus.HeaderText = "Column_ErrorStatus";
             this.Column_CheckedTime.Name = "Column_CheckedTime";
             this.Column_CheckedTime.HeaderText = "Column_CheckedTime";
-            this.dataGridView_MapDeviceInfo.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.MapColumn_Status, this.MapColumn_ModelName, this.MapColumn_IPAddress, this.MapColumn_DeviceSelect, this.MapColumn_DeviceName });
+            // The map's device list fills its cells by index: selected (check), name, status image, address, model.
+            this.dataGridView_MapDeviceInfo.AllowUserToAddRows = false;
+            this.dataGridView_MapDeviceInfo.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.MapColumn_DeviceSelect, this.MapColumn_DeviceName, this.MapColumn_Status, this.MapColumn_IPAddress, this.MapColumn_ModelName });
             this.DataGridView_ErrorProjector.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.Column_DetailInfo, this.Column_GroupName, this.Column_ErrorProjectorName, this.Column_SerialNo, this.Column_ModelName, this.Column_IPAddress, this.Column_ErrorStatus, this.Column_CheckedTime });
             this.dataGridView_LANPreview.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { this.LANPreviewColumn_Status, this.LANPreviewColumn_Name, this.LANPreviewColumn_Model, this.LANPreviewColumn_InputSignal, this.LANPreviewColumn_Input, this.LANPreviewColumn_IPAddress });
             this.Flow_TabPage_CameraMonitoring.Name = "Flow_TabPage_CameraMonitoring";
@@ -1018,6 +1029,13 @@ namespace BRIROREN
             this.SubSubMenuItem_WiredManagerExport.Click += this.SubSubMenuItem_WiredManagerExport_Click;
             this.Timer_Schedule.Tick += this.Timer_Schedule_Tick;
             this.Timer_SelfGetInfo.Tick += this.Timer_SelfGetInfo_Tick;
+            this.TabControl_Main.SelectedIndexChanged += this.TabControl_Main_SelectedIndexChanged;
+            this.TabControl_Map.Click += this.TabControl_Map_Click;
+            this.TabPage_Map.MouseDown += this.TabPage_Map_MouseDown;
+            this.TabPage_Map.MouseEnter += this.TabPage_Map_MouseEnter;
+            this.TabPage_Map.MouseHover += this.TabPage_Map_MouseHover;
+            this.TabPage_Map.MouseMove += this.TabPage_Map_MouseMove;
+            this.TabPage_Map.MouseUp += this.TabPage_Map_MouseUp;
             this.ToolButton_Abort.Click += this.ToolButton_Abort_Click;
             this.ToolButton_AllScheduleList.Click += this.ToolButton_AllScheduleList_Click;
             this.ToolButton_CreateNewGroup.Click += this.ToolButton_CreateNewGroup_Click;
@@ -1047,6 +1065,12 @@ namespace BRIROREN
             this.TreeView_Main.KeyUp += this.TreeView_Main_KeyUp;
             this.TreeView_Main.MouseDown += this.TreeView_Main_MouseDown;
             this.TreeView_Main.MouseUp += this.TreeView_Main_MouseUp;
+            this.TreeView_Map.AfterCollapse += this.TreeView_Map_AfterCollapse;
+            this.TreeView_Map.AfterExpand += this.TreeView_Map_AfterExpand;
+            this.TreeView_Map.AfterSelect += this.TreeView_Map_AfterSelect;
+            this.TreeView_Map.ItemDrag += this.TreeView_Map_ItemDrag;
+            this.TreeView_Map.MouseDown += this.TreeView_Map_MouseDown;
+            this.TreeView_Map.MouseMove += this.TreeView_Map_MouseMove;
             this.TreeView_Map.MouseUp += this.TreeView_Map_MouseUp;
             this.btnCUKPasswordSetting.Click += this.btnCUKPasswordSetting_Click;
             this.btnCameraViewDown.Click += this.btnCameraViewDown_Click;
@@ -1062,7 +1086,11 @@ namespace BRIROREN
             this.btnEWSSettingsUserMgr.Click += this.btnEWSSettingsUserMgr_Click;
             this.btnGWSettings.Click += this.btnGWSettings_Click;
             this.btnLinkToImageAdjust.Click += this.btnLinkToImageAdjust_Click;
+            this.btnMapSelectDeviceControl.Click += this.btnMapSelectDeviceControl_Click;
+            this.btnMapSelectDeviceSchedule.Click += this.btnMapSelectDeviceSchedule_Click;
+            this.btnMapSelectDiviceDelete.Click += this.btnMapSelectDiviceDelete_Click;
             this.btnMapUI_ImageClear.Click += this.btnMapUI_ImageClear_Click;
+            this.btnMapUI_ImageInput.Click += this.btnMapUI_ImageInput_Click;
             this.btnNormal.Click += this.btnNormal_Click;
             this.btnPasswordSetting.Click += this.btnPasswordSetting_Click;
             this.btnRMPFLocalStorageDownload.Click += this.btnRMPFLocalStorageDownload_Click;
@@ -1108,6 +1136,7 @@ namespace BRIROREN
         private System.Windows.Forms.FlowLayoutPanel Flow_coloredTabPageEWS_Volume;
         private System.Windows.Forms.FlowLayoutPanel Flow_coloredTabPageRMPF_LS;
         private System.Windows.Forms.TabControl TabControl_Map;
+        private System.Windows.Forms.TabPage TabPage_Map;
         private System.Windows.Forms.DataGridView dataGridView_MapDeviceInfo;
         private System.Windows.Forms.Label lblInfoMessage;
         private Privatra.Windows.Forms.TreeViewEx TreeView_Map;
@@ -1224,7 +1253,7 @@ namespace BRIROREN
         private System.Windows.Forms.ToolStripMenuItem SubMenuItem_StatusBar;
         private System.Windows.Forms.ToolStripStatusLabel StatusLabel_BRIRORENInfo;
         private System.Windows.Forms.SplitContainer SplitContainer_Info;
-        private System.Windows.Forms.DataGridViewTextBoxColumn MapColumn_Status;
+        private System.Windows.Forms.DataGridViewImageColumn MapColumn_Status;
         private System.Windows.Forms.FolderBrowserDialog FolderBrowserDialog_ImportSettings;
         private System.Windows.Forms.FolderBrowserDialog FolderBrowserDialog_ExportSettings;
         private System.Windows.Forms.ToolStripMenuItem ContextMenu_ErrorInfo_WebControl;
@@ -1323,7 +1352,7 @@ namespace BRIROREN
         private System.Windows.Forms.ToolStripMenuItem MenuItem_About;
         private System.Windows.Forms.DataGridViewTextBoxColumn MapColumn_ModelName;
         private System.Windows.Forms.DataGridViewTextBoxColumn MapColumn_IPAddress;
-        private System.Windows.Forms.DataGridViewTextBoxColumn MapColumn_DeviceSelect;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn MapColumn_DeviceSelect;
         private System.Windows.Forms.DataGridViewTextBoxColumn MapColumn_DeviceName;
         private System.Windows.Forms.StatusStrip MainStrip_ToolMenu;
         private System.Windows.Forms.DataGridViewTextBoxColumn LANPreviewColumn_Status;
