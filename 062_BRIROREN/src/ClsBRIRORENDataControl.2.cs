@@ -425,13 +425,17 @@ namespace BRIROREN
             string xmlString = string.Empty;
             StreamReader reader = null;
 
-            // When decrypting and the file is missing, true is returned with document left
-            // unchanged. Callers cannot tell that case from a successful read.
+            // When decrypting and the file is missing, false is returned with document left
+            // unchanged, so the caller takes its defaults.
             if (decrypt)
             {
                 if (File.Exists(filePath))
                 {
                     retVal = ClsBRIRORENCrypt.LoadDecryptBRIRORENFile(filePath, ref document, _DataA, _DataB);
+                }
+                else
+                {
+                    retVal = false;
                 }
             }
             else
