@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using BRIROREN;
+using BRIROREN.Data;
+using ProjectorSimulator;
+using ValroLor;
+using Xunit;
+
+namespace Pjmc.Tests
+{
+    /// <summary>
+    /// PJMC's control, schedule and model-information screens through the classes behind them: the command list's
+    /// NTCONTROL frames on the projector stand-in, the schedule window's saved image-distribution setting, the input
+    /// buttons of the model information base file.
+    /// </summary>
+    public class ControlScheduleTests
+    {
+        [Fact]
+        public void CommandList_PowerOffRow_AsTheWindowSendsIt_TurnsTheProjectorOff()
+        {
+            var sim = new Simulator(new SimulatorOptions
+            {
+                PjLinkPort = 0, NtControlPort = 0, HttpPort = 0, CloningPort = 0, User = "admin1", Password = "simpass", Model = "SIM-PJ100",
+            });
+            sim.Start();
+            try
+            {
+                sim.State.SetPower(true);
+                // The command list window's rows become NTCONTROL frames, which its sender hands to ValroLor as they are.
+                var setting = new OneCommandListSetting(new List<ClsCommandListInfo> { new ClsCommandListInfo { Command = "POF", Interval = "---" } });
+                new tcpcomm().PortNumber = sim.NtControlPort;
+                var valroLor = new ValroLor.ValroLor();
+                object handle = null;
+                string hashcode, errcount, reply = string.Empty;
+                var device = new ClsNTControlFPInfo { IPAddress = "127.0.0.1", User = "admin1", Password = "simpass", ModelName = "SIM-PJ100" };
+                Assert.Equal(ClsNTControlErrorCode.SUCCESS, valroLor.Connect(ref handle, device, true, out hashcode, out errcount));
+                Assert.Equal(ClsNTControlErrorCode.SUCCESS, valroLor.GetNTControlInfoString(handle, hashcode, setting.NTControlSendCommand[0].Command, ref reply, 0));
+                valroLor.Disconnect(ref handle);
+
+                Assert.Equal("00POF", reply);
+                Assert.False(sim.State.PowerOn);
+            }
+            finally
+            {
+                sim.Stop();
+            }
+        }
+
+        [Fact]
+        public void ScheduleWindow_NoSavedImageDistributionSetting_IsNotRead()
+        {
+            // The schedule window loads LastSch.xml when it opens; before any schedule saved one, the file is missing
+            // and the image distribution takes its defaults.
+            var data = (ClsBRIRORENDataControl)Activator.CreateInstance(typeof(ClsBRIRORENDataControl), true);
+            string document = string.Empty;
+            Assert.False(data.LoadBRIRORENFile(ref document, Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml"), true));
+            Assert.Equal(string.Empty, document);
+        }
+
+        [Fact]
+        public void ModelInformationBaseFile_GivesTheInputButtons_OfTheControlAndScheduleWindows()
+        {
+            ClsBRIRORENModelInfoGeneral general;
+            Assert.True(ModelInfoManager.ParseBRIRORENModelInfoTxtGeneral(
+                File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BRIRORENModelInfo8.txt")), out general));
+
+            // One button per group; a group's inputs open the sub-window, which names them from the defined inputs.
+            Assert.True(general.ChCtrlGroupButtonNo > 0);
+            Assert.Equal(general.ChCtrlGroupButtonNo, general.ChCtrlGroupButtonList.Count);
+            for (int i = 0; i < general.ChCtrlGroupButtonNo; i++)
+            {
+                string[] inputs = general.ChCtrlGroupSubButtonNameList[i].Split(',');
+                Assert.Equal(int.Parse(general.ChCtrlGroupButtonNumList[i]), inputs.Length);
+                Assert.All(inputs, input => Assert.Contains(input, general.ChCtrlGroupDefinedNameList));
+            }
+            Assert.True(general.ChCtrlGroupDefinedNameList.Count <= general.ChCtrlButtonNo);
+        }
+    }
+}
