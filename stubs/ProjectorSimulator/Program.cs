@@ -11,7 +11,7 @@ namespace ProjectorSimulator
             "ProjectorSimulator [--address 127.0.0.1] [--pjlink-port 4352] [--ntcontrol-port 1024] [--http-port 8080]\n" +
             "                   [--cloning-port 20001]\n" +
             "                   [--pjlink-password PW] [--user admin1] [--password simpass] [--model SIM-PJ100]\n" +
-            "                   [--name PROJECTOR1] [--lamp-hours 120] [--errors 000000]";
+            "                   [--name PROJECTOR1] [--serial SN0000001] [--lamp-hours 120] [--errors 000000]";
 
         public static int Main(string[] args)
         {
@@ -33,6 +33,7 @@ namespace ProjectorSimulator
                         case "--password": options.Password = value; break;
                         case "--model": options.Model = value; break;
                         case "--name": options.Name = value; break;
+                        case "--serial": options.Serial = value; break;
                         case "--lamp-hours": options.LampHours = int.Parse(value); break;
                         case "--errors": options.Errors = value; break;
                         default: Console.Error.WriteLine(USAGE); return 1;

@@ -127,6 +127,12 @@ namespace ProjectorSimulator
         /// <summary>Raised with each text command received (over NTCONTROL or the web server), before it is answered.</summary>
         public event Action<string> CommandReceived;
 
+        /// <summary>Tells a command received on another port (the device search).</summary>
+        public void Received(string command)
+        {
+            CommandReceived?.Invoke(command);
+        }
+
         // ---- text commands --------------------------------------------------------------
 
         /// <summary>

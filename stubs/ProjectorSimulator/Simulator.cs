@@ -1,5 +1,5 @@
-// Stand-in for a projector: starts its PJLink, NTCONTROL and web server ports on one address
-// over one shared state.
+// Stand-in for a projector: starts its PJLink, NTCONTROL and web server ports and its device-search
+// answer on one address over one shared state.
 using System.Net;
 
 namespace ProjectorSimulator
@@ -31,6 +31,7 @@ namespace ProjectorSimulator
         private readonly NtControlServer _ntControl;
         private readonly HttpServer _http;
         private readonly CloningServer _cloning;
+        private readonly SearchResponder _search;
 
         public ProjectorState State { get; private set; }
 
@@ -43,6 +44,7 @@ namespace ProjectorSimulator
             Cloning cloning = new Cloning(State);
             _http = new HttpServer(address, options.HttpPort, State, options.User, options.Password) { Cloning = cloning };
             _cloning = new CloningServer(address, options.CloningPort, cloning);
+            _search = new SearchResponder(address, State);
             _pjLink.Network = _ntControl.Network = _http.Network = State.Network;
         }
 
@@ -66,6 +68,14 @@ namespace ProjectorSimulator
             {
                 // Another simulator on this machine holds the cloning port; this one runs without.
             }
+            try
+            {
+                _search.Start();
+            }
+            catch (System.Net.Sockets.SocketException)
+            {
+                // Another simulator on this address answers the search.
+            }
         }
 
         public void Stop()
@@ -74,6 +84,7 @@ namespace ProjectorSimulator
             _ntControl.Stop();
             _http.Stop();
             _cloning.Stop();
+            _search.Stop();
         }
     }
 }
