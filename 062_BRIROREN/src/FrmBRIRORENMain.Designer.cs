@@ -298,7 +298,7 @@ namespace BRIROREN
             this.MenuItem_Control.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.SubMenuItem_Schedule, this.SubMenuItem_PJLink, this.SubMenuItem_UpdateInformation, this.SubMenuItem_Abort, this.toolStripSeparator8, this.toolStripSeparator11, this.SubMenuItem_Diag, this.SubMenuItem_TVTuner, this.SubMenuItem_AllScheduleList });
             this.ContextMenu_Tree_OtherApplication.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.ContextMenu_Tree_Application_Geo, this.ContextMenu_Tree_Application_GeoCUK, this.ContextMenu_Tree_Application_VideoWall });
             this.ContextMenu_Tree.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.ContextMenu_Tree_SignageUpload, this.ContextMenu_Tree_SendContents, this.ContextMenu_Tree_ImageDistClear, this.ContextMenu_Tree_ImageDist, this.ContextMenu_Tree_SetDataCloning, this.ContextMenu_Tree_Schedule, this.ContextMenu_Tree_FirmwareUpdate, this.ContextMenu_Tree_Property, this.ContextMenu_Tree_Delete, this.ContextMenu_Tree_ElectricPowerMonitor, this.ContextMenu_Tree_CreateNewProjector, this.ContextMenu_Tree_CreateNewGroup, this.ContextMenu_Tree_TelopStop, this.ContextMenu_Tree_TelopDelivery, this.ContextMenu_Tree_FPContents, this.ContextMenu_Tree_SaveMaintenanceLog, this.ContextMenu_Tree_RenewProjector, this.ContextMenu_Tree_Separator5, this.ContextMenu_Tree_Brightness, this.ContextMenu_Tree_OtherApplication });
-            this.SubMenuItem_CreateNewProjector.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.SubMenuItem_CreateNewProjector_Manual2, this.SubMenuItem_CreateNewProjector_File2, this.SubMenuItem_CreateNewProjector_Camera2, this.SubMenuItem_CreateNewProjector_Auto2, this.SubMenuItem_CreateNewProjector_RmiaPeripheral2, this.SubMenuItem_CreateNewProjector_Manual, this.SubMenuItem_CreateNewProjector_File, this.SubMenuItem_CreateNewProjector_Auto });
+            this.SubMenuItem_CreateNewProjector.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.SubMenuItem_CreateNewProjector_Manual2, this.SubMenuItem_CreateNewProjector_File2, this.SubMenuItem_CreateNewProjector_Camera2, this.SubMenuItem_CreateNewProjector_Auto2, this.SubMenuItem_CreateNewProjector_RmiaPeripheral2 });
             this.MainStrip_Status.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.StatusProgressBar_BRIRORENInfo, this.StripStatus_ErrorPopup, this.StatusLabel_BRIRORENInfo });
             this.MenuItem_Options.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.SubMenuItem_EWSMessage, this.SubMenuItem_Setting, this.SubMenuItem_View });
             this.MenuItem_File.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.SubMenuItem_SaveRegisteredProjectorInfomation, this.SubMenuItem_SaveMaintenanceLogFile, this.SubMenuItem_SaveErrorProjectorInformation, this.SubMenuItem_ImportSettings, this.SubMenuItem_ImportExtraSettingFile, this.SubMenuItem_ExportSettings, this.SubMenuItem_ExportExtraSettingFile, this.SubMenuItem_SaveMaintenanceInfomation, this.SubMenuItem_Exit });
@@ -956,6 +956,7 @@ namespace BRIROREN
             this.ContextMenu_Tree_CreateNewGroup.Click += this.ContextMenu_Tree_CreateNewGroup_Click;
             this.ContextMenu_Tree_CreateNewProjector_Auto.Click += this.ContextMenu_Tree_CreateNewProjector_Auto_Click;
             this.ContextMenu_Tree_CreateNewProjector.Click += this.ContextMenu_Tree_CreateNewProjector_Click;
+            this.ContextMenu_Tree_CreateNewProjector_Camera.Click += this.SubMenuItem_CreateNewProjector_Camera_Click;
             this.ContextMenu_Tree_CreateNewProjector_File.Click += this.ContextMenu_Tree_CreateNewProjector_File_Click;
             this.ContextMenu_Tree_CreateNewProjector_Manual.Click += this.ContextMenu_Tree_CreateNewProjector_Manual_Click;
             this.ContextMenu_Tree_Delete.Click += this.ContextMenu_Tree_Delete_Click;
@@ -986,16 +987,18 @@ namespace BRIROREN
             this.SizeChanged += this.FrmBRIRORENMain_SizeChanged;
             this.ListView_BRIRORENLog.ItemSelectionChanged += this.ListView_BRIRORENLog_ItemSelectionChanged;
             this.MenuItem_Control.DropDownOpening += this.MenuItem_Control_DropDownOpening;
+            this.MenuItem_DeviceRegist.DropDownOpening += this.MenuItem_File_DropDownOpening;
             this.MenuItem_File.DropDownOpening += this.MenuItem_File_DropDownOpening;
             this.SubMenuItem_Abort.Click += this.SubMenuItem_Abort_Click;
             this.SubMenuItem_AllScheduleList.Click += this.SubMenuItem_AllScheduleList_Click;
             this.SubMenuItem_CreateBrightnessControl.Click += this.SubMenuItem_CreateBrightnessControl_Click;
             this.SubMenuItem_CreateNewGroup.Click += this.SubMenuItem_CreateNewGroup_Click;
             this.SubMenuItem_CreateNewKeyword.Click += this.SubMenuItem_CreateNewKeyword_Click;
-            this.SubMenuItem_CreateNewProjector_Auto.Click += this.SubMenuItem_CreateNewProjector_Auto_Click;
+            this.SubMenuItem_CreateNewProjector_Auto2.Click += this.SubMenuItem_CreateNewProjector_Auto_Click;
             this.SubMenuItem_CreateNewProjector.Click += this.SubMenuItem_CreateNewProjector_Click;
-            this.SubMenuItem_CreateNewProjector_File.Click += this.SubMenuItem_CreateNewProjector_File_Click;
-            this.SubMenuItem_CreateNewProjector_Manual.Click += this.SubMenuItem_CreateNewProjector_Manual_Click;
+            this.SubMenuItem_CreateNewProjector_Camera2.Click += this.SubMenuItem_CreateNewProjector_Camera_Click;
+            this.SubMenuItem_CreateNewProjector_File2.Click += this.SubMenuItem_CreateNewProjector_File_Click;
+            this.SubMenuItem_CreateNewProjector_Manual2.Click += this.SubMenuItem_CreateNewProjector_Manual_Click;
             this.SubMenuItem_Delete.Click += this.SubMenuItem_Delete_Click;
             this.SubMenuItem_Diag.Click += this.SubMenuItem_Diag_Click;
             this.SubMenuItem_EWSMessage.CheckStateChanged += this.SubMenuItem_EWSMessage_CheckStateChanged;
