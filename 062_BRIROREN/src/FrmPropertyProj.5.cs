@@ -546,7 +546,7 @@ namespace BRIROREN
 
                         // EWS登録
                         TALTEREL.AppCommunicator.PJAWServiceSender.AddProjector(this._ewsRegistInfo.ParentID,
-                            this._TestProjInfo.EWSRigistSupport, this._TestProjInfo.IPAddressStr, this._TestProjInfo.User, this._TestProjInfo.Password,
+                            this.chkEWSRegist.Checked, this._TestProjInfo.IPAddressStr, this._TestProjInfo.User, this._TestProjInfo.Password,
                             this._TestProjInfo.PJLinkPassword, this._TestProjInfo.Memo, this._TestProjInfo.Memo2, remoteRegistInfo);
                         TALTEREL.RemoteInterface.Data.QueryStateInfo state = new TALTEREL.RemoteInterface.Data.QueryStateInfo();
                         state.State = TALTEREL.RemoteInterface.Data.InvokeState.Aborted;

@@ -1614,7 +1614,7 @@ namespace BRIROREN.Property
                 // by SearchFindDeviceList.
                 if ((bool)dataGridView_FindList[0, i].Value)
                 {
-                    _lstFindDevice[i].EWSRigistSupport = true;
+                    _lstFindDevice[i].EWSRigistSupport = (bool)dataGridView_FindList[3, i].Value;
                     infoList.Add(_lstFindDevice[i]);
                 }
             }
