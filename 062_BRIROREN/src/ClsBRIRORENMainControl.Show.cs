@@ -226,6 +226,7 @@ namespace BRIROREN
                 frmPropertyProj.ProjInfo = projInfo;
                 frmPropertyProj.ParentIndex = projInfo.ParentGroupIndex;
                 frmPropertyProj.AddProjErrInfo = new FrmPropertyProj.AddProjErrInfoInvoke(AddProjErrorInfo);
+                frmPropertyProj.Updated = new FrmPropertyProj.UpdateDelegate(UpdateBRIRORENProjName);
                 frmPropertyProj.PropertyMode = EnuPropertyMode.NORMAL;
                 frmPropertyProj.StartPageIndex = detail ? FrmPropertyProj.StartPage.DETAIL : FrmPropertyProj.StartPage.PROPERTY;
                 frmPropertyProj.SetEWSInfo(ewsRegistInfo);
@@ -296,6 +297,7 @@ namespace BRIROREN
                 frmPropertyProj.ProjInfo = projInfo;
                 frmPropertyProj.ParentIndex = projInfo.ParentGroupIndex;
                 frmPropertyProj.AddProjErrInfo = new FrmPropertyProj.AddProjErrInfoInvoke(AddProjErrorInfo);
+                frmPropertyProj.Updated = new FrmPropertyProj.UpdateDelegate(UpdateBRIRORENProjName);
                 frmPropertyProj.PropertyMode = EnuPropertyMode.RENEW;
                 frmPropertyProj.SetEWSInfo(ewsRegistInfo);
                 frmPropertyProj.SetEWSRegistMaxNumber(ewsMaxNum);
