@@ -99,8 +99,9 @@ namespace BRIROREN
         #region 削除
 
         /// <summary>
-        /// Deletes the data of the nodes (projectors, groups, keywords, brightness controls) and
-        /// takes them out of the device and map trees and the error list.
+        /// Deletes the nodes (projectors and groups also from the service, by their service ids) and
+        /// their data (projectors, groups, keywords, brightness controls), and takes them out of the
+        /// device and map trees and the error list.
         /// </summary>
         public void DeleteListSelectNode(TreeViewEx treeView_Main, ErrorInfoDataGridView errorGrid, TreeViewEx treeView_Map, List<TreeNode> deleteNodes, EWSRegistInfo ewsRegistInfo)
         {
@@ -114,6 +115,13 @@ namespace BRIROREN
                 if (string.IsNullOrEmpty(index))
                 {
                     continue;
+                }
+                ClsProjectorInfo projInfo = _brirorenDataControl.ProjectorInfo.GetProjInfo(index);
+                ClsGroupInfo groupInfo = _brirorenDataControl.ProjectorInfo.GetGroupInfo(index);
+                Guid serviceId;
+                if (Guid.TryParse(projInfo != null ? projInfo.EWSDeviceID : groupInfo != null ? groupInfo.EwsGroupId : null, out serviceId))
+                {
+                    TALTEREL.AppCommunicator.PJAWServiceSender.DeleteNode(serviceId);
                 }
                 _brirorenDataControl.DeleteBRIRORENData(index);
                 node.Remove();
