@@ -2478,7 +2478,7 @@ namespace BRIROREN
                         {
                             if (informationCode.IndexOf(ClsBRIRORENErrorCode.ERRA) == -1)
                             {
-                                pInfo.Name = informationCode;
+                                pInfo.Name = informationCode.Substring(informationCode.IndexOf('=') + 1);
                                 bIsGetSucceeded = true;
                             }
                             else
