@@ -939,8 +939,8 @@ namespace TALTEREL.RemoteServer
         public ErrorId AddGroup( Guid session_id, Guid parrent_id ,string name, string memo1, bool isCamera, out Guid guid )
         {
             Command.SyncAddGroup command = new Command.SyncAddGroup(parrent_id, name, memo1, isCamera);
-            guid = command.guid;
             ErrorId ret = command.Execute();
+            guid = command.guid;
             return ret;
         }
 
@@ -959,8 +959,8 @@ namespace TALTEREL.RemoteServer
         public ErrorId AddRmiaGroup( Guid session_id, Guid parrent_id, string name, string memo1, string ipAddress, RmiaPeripheralCategory category, out Guid guid )
         {
             Command.SyncAddGroup command = new Command.SyncAddGroup(parrent_id, name, memo1, ipAddress, (int)category);
-            guid = command.guid;
             ErrorId ret = command.Execute();
+            guid = command.guid;
             return ret;
         }
         /// <summary>
