@@ -175,16 +175,19 @@ namespace TALTEREL
 
         private void ProjectorManager_NodeAdded(object sender, TALTEREL.ProjectorInformation.NodeEventArgs e)
         {
+            UploadDatabaseSyncRegistrationData();
             OnTreeNodeAdded(new TreeNodeEventArgs(e.Node));
         }
 
         private void ProjectorManager_NodeRemoved(object sender, TALTEREL.ProjectorInformation.NodeEventArgs e)
         {
+            UploadDatabaseSyncRegistrationData();
             OnTreeNodeRemoved(new TreeNodeEventArgs(e.Node));
         }
 
         private void ProjectorManager_NodeMoved(object sender, TALTEREL.ProjectorInformation.NodeEventArgs e)
         {
+            UploadDatabaseSyncRegistrationData();
             OnTreeNodeMoved(new TreeNodeEventArgs(e.Node));
         }
 
