@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Privatra.Windows.Forms;
@@ -7,8 +8,8 @@ using BRIROREN.Resource;
 namespace BRIROREN
 {
     /// <summary>
-    /// New groups and keywords: the name is asked for, the entry is recorded with the data and a
-    /// node is added to the trees.
+    /// New groups and keywords: the name is asked for, the entry is recorded with the data (a group
+    /// also with the service, under its parent's service id) and a node is added to the trees.
     /// </summary>
     public partial class ClsBRIRORENMainControl
     {
@@ -39,7 +40,9 @@ namespace BRIROREN
             groupInfo.ParentGroupIndex = parentIndex;
             groupInfo.Memo = string.Empty;
             groupInfo.MapGroupImagePath = string.Empty;
-            groupInfo.EwsGroupId = string.Empty;
+            Guid ewsGroupId;
+            TALTEREL.AppCommunicator.PJAWServiceSender.AddGroup(parentIndex == GroupRootIndex ? new Guid("c481a02c-47bf-4581-8e29-60167a1a9d65") : new Guid(_brirorenDataControl.ProjectorInfo.GetGroupInfo(parentIndex).EwsGroupId), name, string.Empty, false, out ewsGroupId);
+            groupInfo.EwsGroupId = ewsGroupId.ToString();
             groupInfo.CategoryStatus = (int)EnuCategoryStatus.Projector;
             _brirorenDataControl.ProjectorInfo.CreateGroupInfo(groupInfo);
             _brirorenDataControl.ProjectorInfo.GetGroupList();
