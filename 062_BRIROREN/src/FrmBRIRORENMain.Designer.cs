@@ -528,6 +528,7 @@ namespace BRIROREN
             this.TreeView_Main.Name = "TreeView_Main";
             this.TreeView_Main.Dock = System.Windows.Forms.DockStyle.Fill;
             this.TreeView_Main.HideSelection = false;
+            this.TreeView_Main.AllowDrop = true;
             this.DataGridView_ProjectorInfo.Name = "DataGridView_ProjectorInfo";
             this.DataGridView_ProjectorInfo.Dock = System.Windows.Forms.DockStyle.Fill;
             this.DataGridView_ErrorProjector.Name = "DataGridView_ErrorProjector";
