@@ -80,7 +80,7 @@ namespace BRIROREN
 		{
 			_DataControl = ClsBRIRORENDataControl.GetInstance();
 
-			if (_PropertyMode == EnuPropertyMode.NORMAL)
+			if (_PropertyMode == EnuPropertyMode.CREATE)
 			{
 				this.Text = ZendaRa.GetString("FrmPropertyBrightnessControl.Title_Create"); // ブライトネスコントロールの管理/新規作成
 				_BrightnessControlInfo = new ClsBrightnessControlInfo();
@@ -101,7 +101,7 @@ namespace BRIROREN
 		{
 			this.TextBox_BrightnessControl.Text = this.TextBox_BrightnessControl.Text.Trim();
 
-			if (_PropertyMode == EnuPropertyMode.NORMAL)
+			if (_PropertyMode == EnuPropertyMode.CREATE)
 			{
 				if (CreateBrightnessControlInfo())
 				{
