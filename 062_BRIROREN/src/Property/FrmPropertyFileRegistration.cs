@@ -507,7 +507,7 @@ namespace BRIROREN.Property
                         ++selectCnt;
                         info.Select = true;
                         //EWS登録処理追加
-                        info.EWSRegistAllow = true;
+                        info.EWSRegistAllow = (bool)this.dataGridView_InputData[5, i].Value;
 
                         //IPアドレスの重複チェック
                         List<ProjectorListInfo> projList;
