@@ -88,10 +88,16 @@ namespace BRIROREN.Controls
 
         /// <summary>
         /// Rebuilds the columns from the monitored items (read from the settings the first time;
-        /// the setting screen changes the items' display indexes in place).
+        /// the setting screen changes the items' display indexes in place). Without reload (after a column's width
+        /// changed) the columns stay and only the rows are drawn again, the status image at its column's width.
         /// </summary>
         public void RestructProjMonitorInfoGrid(bool reload)
         {
+            if (!reload && Columns.Count != 0)
+            {
+                refreshRows();
+                return;
+            }
             if (_monitorDispList.Count == 0)
             {
                 loadMonitorDispList();
