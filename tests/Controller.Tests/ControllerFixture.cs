@@ -1,15 +1,18 @@
 using System;
 using System.IO;
+using System.Reflection;
 using TALTEREL;
 using TALTEREL.Configuration;
 using TALTEREL.Controller;
+using TALTEREL.DatabaseService;
 using TALTEREL.ProjectorInformation;
 using Xunit;
 
 namespace Controller.Tests
 {
     /// <summary>
-    /// The controller on an empty data folder, its settings and device tree loaded from their files.
+    /// The controller on an empty data folder, its settings and device tree loaded from their files, with the
+    /// database service it uploads to at the end of each poll (MeldaNo, started in the test host).
     /// No activation is loaded, so the tests register devices of the scheduler client (not counted
     /// against the web software's activation).
     /// </summary>
@@ -28,6 +31,9 @@ namespace Controller.Tests
             Utility.DeleteFile(ApplicationInfo.ProjectorTreeFile);
             Utility.DeleteFile(ApplicationInfo.ProjectorTreeFile + ".bak");
 
+            // What the service control manager calls once MeldaNo runs.
+            typeof(MeldaNo).GetMethod("OnStart", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(new MeldaNo(), new object[] { new string[0] });
             SystemManager.Instance.LoadAdvanceWarningConfig();
             SystemManager.Instance.LoadProjectorTree();
         }
