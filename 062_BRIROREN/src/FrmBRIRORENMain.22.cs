@@ -65,8 +65,9 @@ namespace BRIROREN
                     copyNode.Expand();
                 }
                 // The original node is removed only after the copy is in place, sorted, selected
-                // and expanded. The data updates above still read srcNode.Tag.
-                TreeView_Map.Nodes.Remove(srcNode);
+                // and expanded. The data updates above still read srcNode.Tag. It is removed from wherever it stands
+                // (Mono's Nodes.Remove removes only a node of the top level).
+                srcNode.Remove();
 
                 // The main tree is rebuilt from data after the map tree changes, so both views
                 // show the same grouping.

@@ -396,8 +396,9 @@ namespace BRIROREN
 					// ５.親が線ノードのものにセルを付加する。
 					_BRIRORENMainControl.ChangeParentGroupTreeImageDeleteNode((TreeNode)e.Item);
 					//セルをドラッグしていたのを中止しているので、
-					//ドラッグしていたノードを削除する。
-					TreeView_Main.Nodes.Remove((TreeNode)e.Item);
+					//ドラッグしていたノードを削除する。(from wherever it stands; Mono's Nodes.Remove
+					// removes only a node of the top level)
+					((TreeNode)e.Item).Remove();
 				}
 				// Camera registration is updated even when the drop was cancelled or refused.
 				UpdateCameraRegistInfo(TreeView_Main.SelectedNode, (TreeNode)e.Item);
