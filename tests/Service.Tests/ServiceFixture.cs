@@ -183,16 +183,18 @@ namespace Service.Tests
             }
         }
 
+        /// <summary>
+        /// Whether the process runs: an ended one that its new parent (init) has not reaped yet stands as a zombie
+        /// (state Z in /proc/PID/stat), which Mono's Process.GetProcessById still finds.
+        /// </summary>
         private static bool isRunning(int pid)
         {
             try
             {
-                using (Process.GetProcessById(pid))
-                {
-                    return true;
-                }
+                string stat = File.ReadAllText("/proc/" + pid + "/stat");
+                return stat[stat.LastIndexOf(')') + 2] != 'Z';
             }
-            catch (ArgumentException)
+            catch (IOException)
             {
                 return false;
             }
