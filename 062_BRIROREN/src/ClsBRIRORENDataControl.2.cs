@@ -1123,7 +1123,7 @@ namespace BRIROREN
         /// PJAWサービスとMMCS間で設定内容を移す
         /// </summary>
         /// <param name="type"></param>
-        private void SetConfigData(EnuConfigSettingType type)
+        public void SetConfigData(EnuConfigSettingType type)
         {
             string SessionID = ClsBRIRORENDefine.SPECIAL_SESSION_ID.ToString();
             if (type == EnuConfigSettingType.defaultType)

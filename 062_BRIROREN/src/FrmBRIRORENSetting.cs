@@ -180,15 +180,7 @@ namespace BRIROREN
             ClsAppConfig.SaveConfig();
             // The interval, the error-log limit and the ports are the service's general setting, which the main
             // window reads back every minute: the service gets the new values.
-            TALTEREL.RemoteInterface.Data.GeneralSetting current;
-            TALTEREL.AppCommunicator.PJAWServiceSender.GetGeneralSetting(out current);
-            TALTEREL.RemoteInterface.Data.GeneralSetting setting = new TALTEREL.RemoteInterface.Data.GeneralSetting();
-            setting.Interval = (uint)ClsAppConfig.CheckProjInfoIntervalTime;
-            setting.SaveLimit = uint.Parse(ClsAppConfig.LimitStoredErrorLog);
-            setting.NtControlPortNumber = uint.Parse(ClsAppConfig.CommandPortNo);
-            setting.SelfNotificationPortNumber = uint.Parse(ClsAppConfig.StatusNotificationPortNo);
-            setting.SelfNotificationEnabled = bool.Parse(ClsAppConfig.UseStatusNotification);
-            TALTEREL.AppCommunicator.PJAWServiceSender.SetGeneralSetting(current, setting);
+            ClsBRIRORENDataControl.GetInstance().SetConfigData(EnuConfigSettingType.IXRITECToPJAW);
 
             if (SetGetInfoTimer != null)
             {
