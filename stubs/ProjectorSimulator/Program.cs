@@ -11,11 +11,19 @@ namespace ProjectorSimulator
             "ProjectorSimulator [--address 127.0.0.1] [--pjlink-port 4352] [--ntcontrol-port 1024] [--http-port 8080]\n" +
             "                   [--cloning-port 20001]\n" +
             "                   [--pjlink-password PW] [--user admin1] [--password simpass] [--model SIM-PJ100]\n" +
-            "                   [--name PROJECTOR1] [--serial SN0000001] [--lamp-hours 120] [--errors 000000]";
+            "                   [--name PROJECTOR1] [--serial SN0000001] [--lamp-hours 120] [--errors 000000]\n" +
+            "ProjectorSimulator --write-definitions PROGRAM_FOLDER DATA_DEFINITIONS_FOLDER";
 
         public static int Main(string[] args)
         {
             var options = new SimulatorOptions();
+            if (args.Length == 3 && args[0] == "--write-definitions")
+            {
+                // The stand-in model's definitions, placed where the service reads them before it starts.
+                new DefinitionPack(args[1], args[2]).Write(options.Model);
+                Console.WriteLine("Definitions of {0} written to {1} and {2}", options.Model, args[1], args[2]);
+                return 0;
+            }
             try
             {
                 for (int i = 0; i < args.Length; i++)

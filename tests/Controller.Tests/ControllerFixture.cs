@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using TALTEREL;
 using TALTEREL.Configuration;
@@ -41,13 +42,21 @@ namespace Controller.Tests
         /// <summary>Removes every node the test added, so each test starts from an empty tree.</summary>
         public void ClearTree()
         {
-            // A group goes only once it is empty, so the tree is walked until nothing is left.
-            for (int round = 0; round < 10 && 0 < ProjectorManager.Instance.ProjectorTree.SubNodes.Count; round++)
+            // A group goes only once it is empty, and a device only once the poll or control a test started has
+            // ended (CannotDeleteInfoUpdateRunning): the tree is walked until nothing is left.
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            while (0 < ProjectorManager.Instance.ProjectorTree.SubNodes.Count)
             {
+                if (watch.Elapsed > TimeSpan.FromSeconds(120))
+                {
+                    throw new TimeoutException("The device tree is not empty after 120 s: " + string.Join(", ",
+                        ProjectorManager.Instance.ProjectorTree.GetAllNodeList().Select(node => node.Name)));
+                }
                 foreach (TreeNodeBase node in ProjectorManager.Instance.ProjectorTree.GetAllNodeList())
                 {
                     ProjectorManager.Instance.DeleteInfo(node.Id);
                 }
+                System.Threading.Thread.Sleep(100);
             }
         }
 

@@ -91,6 +91,8 @@ namespace Controller.Tests
                 Assert.Equal(StandInFixture.Model, polled.ModelName);
                 Assert.Equal(ProjectorConnectStatus.Normal, polled.ConnectStatus);
                 Assert.Equal(ProjectorAvMuteStatus.Off, polled.AvMuteStatus);
+                // Not under the names PJMC's main and property windows store as "21" (audio mute).
+                Assert.DoesNotContain(polled.AvMuteStatus, new[] { ProjectorAvMuteStatus.AudioCutOffVideoMuteOFF, ProjectorAvMuteStatus.AvMuteOff });
             }
             Assert.Equal(ProjectorPowerStatus.On, ((DeviceInfoBase)_aw.GetNode(first.Id)).PowerStatus);
             Assert.Equal(ProjectorPowerStatus.Off, ((DeviceInfoBase)_aw.GetNode(second.Id)).PowerStatus);

@@ -3,7 +3,6 @@ using System.IO;
 using System.Net.Sockets;
 using System.Threading;
 using ProjectorSimulator;
-using Service.Tests;
 using TALTEREL;
 using TALTEREL.Controller;
 

@@ -81,7 +81,15 @@ namespace Service.Tests
             }
             finally
             {
-                _client.DeleteNode(Session, added.DeviceId);
+                // A device still communicating (ERR_REMOVE_NEGATIVE) is refused, and would stay in the service's saved
+                // tree for the next run: asked again until it goes.
+                ErrorId deleted;
+                var watch = Stopwatch.StartNew();
+                while ((deleted = _client.DeleteNode(Session, added.DeviceId)) == ErrorId.ERR_REMOVE_NEGATIVE && watch.Elapsed < TimeSpan.FromSeconds(120))
+                {
+                    Thread.Sleep(500);
+                }
+                Assert.Equal(ErrorId.OK, deleted);
             }
         }
 

@@ -48,7 +48,7 @@ namespace Service.Tests
             try
             {
                 string buildFolder = findBuildFolder();
-                // The model definitions the service reads at its start (test data, written here).
+                // The model definitions the service reads at its start (the projector stand-in's, written here).
                 _pack = new DefinitionPack(buildFolder, Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
                     "Lorvolin", "Advance Warning", "Definitions"));
                 _pack.Write(ProjectorModel);

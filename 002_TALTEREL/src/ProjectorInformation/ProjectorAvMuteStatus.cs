@@ -30,10 +30,11 @@ namespace TALTEREL.ProjectorInformation
         /// </summary>
         NoInfo = 4,
 
-        // Names that other versions of the callers use for the same values.
-        SoundOff = Audio, AudioMute = Audio, AudioCutOffONVideoMuteON = Audio, ImageOff = Video, VideoMute = Video, AudioCutOffVideoMuteON = Video,
-        ImageAndSoundOff = AudioVideo, AvMute = AudioVideo, AudioCutONVideoMuteON = AudioVideo,
-        AvMuteOff = Off, AudioCutOffVideoMuteOFF = Off, Unknown = NoInfo,
+        // Names that other versions of the callers use for the same values; PJMC stores each under the PJLink
+        // code of its value ("21" Audio, "11" Video, "31" AudioVideo, "30" Off).
+        SoundOff = Audio, AvMuteOff = Audio, AudioCutOffVideoMuteOFF = Audio, ImageOff = Video, VideoMute = Video, AudioCutOffVideoMuteON = Video,
+        ImageAndSoundOff = AudioVideo, AudioMute = AudioVideo, AudioCutOffONVideoMuteON = AudioVideo,
+        AvMute = Off, AudioCutONVideoMuteON = Off, Unknown = NoInfo,
 
         /// <summary>
         /// AVミュート状態の取得に失敗した。

@@ -1,24 +1,26 @@
+// Stand-in data for a projector (a device): the model definitions of the stand-in's model, which an install
+// places for the models it knows. `ProjectorSimulator --write-definitions` writes them before the service starts;
+// the tests write them for their run and take them away after.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using Privatra.Crypt;
 
-namespace Service.Tests
+namespace ProjectorSimulator
 {
     /// <summary>
-    /// Test data: the smallest model-definition pack for the projector stand-in's model, written where
-    /// the service reads it before the service starts, and taken away afterwards. The command
-    /// definitions go beside the program (Definitions/CommandDefinition.csv, encrypted), the definition
+    /// The smallest model-definition pack for the projector stand-in's model, written where the service
+    /// reads it at its start. The command definitions go beside the program (Definitions/CommandDefinition.csv, encrypted), the definition
     /// set into the data folder's Definitions (a compressed, encrypted .def). The rows name the
     /// commands that adding a projector sends (model name over NTCONTROL or PJLink, serial number,
     /// then model name, projector name, power and self-diagnosis) and that a status poll reads (the light
     /// source run time, with which a poll first checks the connection, the power and AV mute status, and the self-check
     /// bits it turns into error status), and the power-on and hot-plug controls.
     /// </summary>
-    internal sealed class DefinitionPack
+    public sealed class DefinitionPack
     {
         private const string HEADER = "Available,CommandID,InternalDataID,CommandClass,Option,UseSetProperty,SetProperty,SetValue,UseResProperty,ResponseProperty,ResponseIndex,Note";
-        private const string SET_FILE = "SVCTEST.def";
+        private const string SET_FILE = "SIMPJ.def";
         private const string MASTER_FILE = "DefinitionMaster.xml";
 
         private readonly string _commandFile;
@@ -33,7 +35,7 @@ namespace Service.Tests
 
         public void Write(string model)
         {
-            string work = Path.Combine(Path.GetTempPath(), "ServiceTests-pack-" + Guid.NewGuid().ToString("N"));
+            string work = Path.Combine(Path.GetTempPath(), "ProjectorSimulator-pack-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(work);
             try
             {
@@ -67,7 +69,7 @@ namespace Service.Tests
                 File.Delete(plain);
 
                 string tag = "[" + model + "]";
-                write(work, "DefinitionFileVersion.csv", "1.0.2.0", "SetId,SVCTEST", "SetName,Service test set");
+                write(work, "DefinitionFileVersion.csv", "1.0.2.0", "SetId,SIMPJ", "SetName,Projector stand-in set");
                 write(work, "PjIconDefinition.csv", "Header," + tag, "Category,1");
                 write(work, "PartsDefinition.csv", "PartsID,PartsType,ResetFlag,VariablePartsFlag,OverDetail,OverProc,PreDetail,PreProc," + tag);
                 write(work, Path.Combine("ThresholdConditions", "cond1.csv"), "COND1", "Threshold,WarningLevel", "1,1");
