@@ -197,8 +197,11 @@ namespace Controller.Tests
             ControlResultDataList results = null;
             DeviceControlCompletedEventHandler handler = (sender, e) => { results = e.Result; completed.Set(); };
             // The communication log, where each control process is entered with its device and result.
+            // Controller threads write it while the test reads it: both go through the synchronized writer's lock.
             var log = new StringWriter();
-            var listener = new TextWriterTraceListener(log);
+            TextWriter synchronizedLog = TextWriter.Synchronized(log);
+            Func<string> logText = () => { lock (synchronizedLog) { return log.ToString(); } };
+            var listener = new TextWriterTraceListener(synchronizedLog);
             Trace.Listeners.Add(listener);
             _aw.DeviceControlCompleted += handler;
             try
@@ -209,7 +212,7 @@ namespace Controller.Tests
                 Assert.True(completed.WaitOne(TimeSpan.FromSeconds(60)), "no control result");
                 Assert.Equal(requestId, results.RequestId);
                 // The process enters its end in the log after it has handed on its result.
-                for (int wait = 0; wait < 50 && !log.ToString().Contains("DeviceControlProcess Finished"); wait++)
+                for (int wait = 0; wait < 50 && !logText().Contains("DeviceControlProcess Finished"); wait++)
                 {
                     Thread.Sleep(100);
                 }
@@ -223,7 +226,7 @@ namespace Controller.Tests
             Assert.Equal("PowerOn", operation.Control);
             Assert.Equal(ErrorId.OK, operation.Result);
             Assert.True(_standIns.First.State.PowerOn);
-            Assert.Contains("DeviceControlProcess Finished (Control) Device: " + device.Name + " [127.0.0.1] " + device.Id + " Result: " + ErrorId.OK, log.ToString());
+            Assert.Contains("DeviceControlProcess Finished (Control) Device: " + device.Name + " [127.0.0.1] " + device.Id + " Result: " + ErrorId.OK, logText());
 
             // Read back as the program re-reads a registered device: a connection test under its id.
             Assert.Equal(ProjectorPowerStatus.On, testConnection("127.0.0.1", device.Id).Projector.PowerStatus);
