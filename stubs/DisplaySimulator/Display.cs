@@ -47,6 +47,9 @@ namespace DisplaySimulator
         private int _counter;
         private bool _locked;
 
+        /// <summary>The flat panel's model whose profile /PJMI answers; none when null.</summary>
+        public string Model;
+
         public Display(string user, string password)
         {
             _user = user;
@@ -80,6 +83,7 @@ namespace DisplaySimulator
             {
                 if (request.HttpMethod == "GET")
                 {
+                    if (name == "PJMI" && Model != null) return new Reply() { Bytes = ProjectorSimulator.ModelProfile.Package(Model) };
                     Content file = _contents.Values.Concat(_panelFiles.Values).FirstOrDefault(c => c.FileName == name && c.Data != null);
                     if (file != null) return new Reply() { Bytes = file.Data };
                     // A registered playlist, day, schedule, weekday or interrupt file is read back by its path.

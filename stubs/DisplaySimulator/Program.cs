@@ -10,19 +10,20 @@ namespace DisplaySimulator
     internal static class Program
     {
         /// <summary>
-        /// DisplaySimulator.exe port [user] [password] [address]: listens on http://address:port/
+        /// DisplaySimulator.exe port [user] [password] [address] [model]: listens on http://address:port/
         /// (address 127.0.0.1 when not given) until Enter is pressed (or forever when there is no
-        /// console input).
+        /// console input); with a model, it also serves that flat panel's profile (/PJMI).
         /// </summary>
         private static int Main(string[] args)
         {
             int port;
             if (args.Length < 1 || !int.TryParse(args[0], out port))
             {
-                Console.Error.WriteLine("usage: DisplaySimulator.exe port [user] [password] [address]");
+                Console.Error.WriteLine("usage: DisplaySimulator.exe port [user] [password] [address] [model]");
                 return 1;
             }
             Display display = new Display(args.Length > 1 ? args[1] : "admin", args.Length > 2 ? args[2] : "admin");
+            display.Model = args.Length > 4 ? args[4] : null;
 
             string address = args.Length > 3 ? args[3] : "127.0.0.1";
 

@@ -20,7 +20,6 @@ namespace ProjectorSimulator
     public sealed class DefinitionPack
     {
         private const string HEADER = "Available,CommandID,InternalDataID,CommandClass,Option,UseSetProperty,SetProperty,SetValue,UseResProperty,ResponseProperty,ResponseIndex,Note";
-        private const string SET_FILE = "SIMPJ.def";
         private const string MASTER_FILE = "DefinitionMaster.xml";
 
         private readonly string _commandFile;
@@ -69,8 +68,11 @@ namespace ProjectorSimulator
                 File.Delete(plain);
 
                 string tag = "[" + model + "]";
-                write(work, "DefinitionFileVersion.csv", "1.0.2.0", "SetId,SIMPJ", "SetName,Projector stand-in set");
-                write(work, "PjIconDefinition.csv", "Header," + tag, "Category,1");
+                // A flat panel's category (1001 to 2000) makes the service keep it as a flat panel.
+                bool flatPanel = ModelProfile.IsFlatPanel(model);
+                string setId = flatPanel ? "SIMFP" : "SIMPJ";
+                write(work, "DefinitionFileVersion.csv", "1.0.2.0", "SetId," + setId, "SetName,Projector stand-in set");
+                write(work, "PjIconDefinition.csv", "Header," + tag, "Category," + (flatPanel ? "1001" : "1"));
                 write(work, "PartsDefinition.csv", "PartsID,PartsType,ResetFlag,VariablePartsFlag,OverDetail,OverProc,PreDetail,PreProc," + tag);
                 write(work, Path.Combine("ThresholdConditions", "cond1.csv"), "COND1", "Threshold,WarningLevel", "1,1");
                 write(work, "InternalDataDefinition.csv", "PartsID,PartsType," + tag,
@@ -97,7 +99,7 @@ namespace ProjectorSimulator
                     _created.Add(master);
                     _created.Add(master + ".bak");
                 }
-                string set = Path.Combine(_definitionsFolder, SET_FILE);
+                string set = Path.Combine(_definitionsFolder, setId + ".def");
                 if (!Compress.CompressFolder(work, set, true))
                 {
                     throw new IOException("The definition set could not be written: " + set);

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.IO.Compression;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -162,7 +161,7 @@ namespace ProjectorSimulator
                     body = html("OK");
                     break;
                 case "/PJMI":
-                    body = emptyZip();
+                    body = ModelProfile.Package(_state.Model);
                     contentType = "application/octet-stream";
                     break;
                 default:
@@ -255,18 +254,6 @@ namespace ProjectorSimulator
             {
                 g.Clear(_state.PowerOn ? Color.White : Color.Black);
                 bitmap.Save(ms, ImageFormat.Png);
-                return ms.ToArray();
-            }
-        }
-
-        /// <summary>A model information package with no entries.</summary>
-        private static byte[] emptyZip()
-        {
-            using (var ms = new MemoryStream())
-            {
-                using (new ZipArchive(ms, ZipArchiveMode.Create, true))
-                {
-                }
                 return ms.ToArray();
             }
         }

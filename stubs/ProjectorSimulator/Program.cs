@@ -19,9 +19,13 @@ namespace ProjectorSimulator
             var options = new SimulatorOptions();
             if (args.Length == 3 && args[0] == "--write-definitions")
             {
-                // The stand-in model's definitions, placed where the service reads them before it starts.
-                new DefinitionPack(args[1], args[2]).Write(options.Model);
-                Console.WriteLine("Definitions of {0} written to {1} and {2}", options.Model, args[1], args[2]);
+                // The stand-in models' definitions (the projector's and the flat panel's), placed where the service
+                // reads them before it starts.
+                foreach (string model in new[] { options.Model, ModelProfile.FlatPanelModel })
+                {
+                    new DefinitionPack(args[1], args[2]).Write(model);
+                    Console.WriteLine("Definitions of {0} written to {1} and {2}", model, args[1], args[2]);
+                }
                 return 0;
             }
             try

@@ -51,7 +51,7 @@ namespace ProjectorSimulator
         public string Model { get; set; }
         public string Name { get; set; }
         public string Serial { get; set; }
-        public string Manufacturer { get; set; } = "SIMULATOR";
+        public string Manufacturer { get; set; } = "Lorvolin";
 
         /// <summary>Ports, connections and push-notice target (network diagnosis pages).</summary>
         public NetworkInfo Network { get; } = new NetworkInfo();

@@ -1,6 +1,9 @@
 using System;
 using System.Linq;
 using System.Reflection;
+using BRIROREN;
+using BRIROREN.Data;
+using ProjectorSimulator;
 using Service.Tests;
 using TALTEREL;
 using TALTEREL.AppCommunicator;
@@ -12,7 +15,8 @@ namespace Pjmc.Tests
 {
     /// <summary>
     /// Registering groups (issue 21, part 1): what the service gives back for a group PJMC adds, and
-    /// the database tree PJMC reads after it (the service from build/ by Service.Tests' fixture).
+    /// the database tree PJMC reads after it (the service from build/ by Service.Tests' fixture); the
+    /// model profile that a registration reads from the device.
     /// </summary>
     public class RegistrationTests
     {
@@ -43,6 +47,41 @@ namespace Pjmc.Tests
                 RemoteTreeNode tree;
                 PJAWDatabaseSender.GetProjectorTree(out tree);
                 Assert.Contains(tree.Sub_node, node => node.Id == id);
+            }
+        }
+
+        [Fact]
+        public void Registration_ReadsTheProjectorsProfile_ItsModelAndWhatItSupports()
+        {
+            // The profile is read from the device's web server on port 80, here a loopback address of its own.
+            var sim = new Simulator(new SimulatorOptions { Address = "127.0.0.12", PjLinkPort = 0, NtControlPort = 0, HttpPort = 80, CloningPort = 0 });
+            sim.Start();
+            // The data control as it stands before its start (which reads the installed data folder).
+            FieldInfo instance = typeof(ClsBRIRORENDataControl).GetField("_myInstance", BindingFlags.NonPublic | BindingFlags.Static);
+            var data = (ClsBRIRORENDataControl)Activator.CreateInstance(typeof(ClsBRIRORENDataControl), true);
+            instance.SetValue(null, data);
+            try
+            {
+                var projector = new ClsProjectorInfo { IPAddress = System.Net.IPAddress.Parse("127.0.0.12"), User = "admin1", Password = "simpass" };
+                ClsProjectorProfile profile;
+                string[] names;
+                int response;
+                Assert.True(ClsBRIRORENCommand.GetInstance().GetProjectorProfile(projector, out profile, out names, out response));
+                data.ModelInfo.AddProjectorProfile(profile);
+
+                ClsBRIRORENModelInfo model = data.ModelInfo.GetModelInfo("SIM-PJ100");
+                Assert.Equal(EnuCategoryStatus.Projector, model.CategoryStatus);
+                Assert.Equal(1, model.CloningSupport);
+                Assert.Equal(EnuImageDistSupport.Supporting, model.ImageDistSupport);
+                Assert.Equal(0, model.ElectricPowerMonitor + model.SignageSupport + model.WebControlSupport);
+                // The self-check bit that the stand-in sets for a cover error reads by its name.
+                projector.SelfDiagnosis = "0000000200000000";
+                Assert.Equal("Cover error", ClsBRIRORENMisc.GetSelfDiagnosisStr(projector, model, data.ModelInfo.GetErrCodeInfo("SIM-PJ100"), string.Empty));
+            }
+            finally
+            {
+                instance.SetValue(null, null);
+                sim.Stop();
             }
         }
     }
