@@ -51,6 +51,7 @@ namespace ProjectorSimulator
         public string Model { get; set; }
         public string Name { get; set; }
         public string Serial { get; set; }
+        /// <summary>The maker's name (PJLink INF1), for which PJMC reads the device's model profile (/PJMI).</summary>
         public string Manufacturer { get; set; } = "Lorvolin";
 
         /// <summary>Ports, connections and push-notice target (network diagnosis pages).</summary>
