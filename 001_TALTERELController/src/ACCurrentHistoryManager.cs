@@ -65,9 +65,13 @@ namespace TALTEREL.Controller
             List<ACCurrentHistoryList> list = null;
             lock (_lockObj)
             {
-                // Copies the outer list under the lock so the file write can run without holding
-                // it. The inner lists are still shared objects.
-                list = new List<ACCurrentHistoryList>(_acCurrentHistoryList);
+                // Copies the outer and inner lists under the lock so the file write can run
+                // without holding it.
+                list = new List<ACCurrentHistoryList>();
+                foreach (ACCurrentHistoryList his in _acCurrentHistoryList)
+                {
+                    list.Add(copyHistory(his));
+                }
             }
             return _fileController.Save(list);
         }
@@ -76,7 +80,7 @@ namespace TALTEREL.Controller
             ACCurrentHistoryList list = null;
             lock (_lockObj)
             {
-                list = getTodayHistory(deviceId);
+                list = copyHistory(getTodayHistory(deviceId));
             }
             // A device with no readings today is not written, and this still counts as success.
             if (!list.IsExistsHistory)
@@ -326,6 +330,16 @@ namespace TALTEREL.Controller
             return err;
         }
         #region 非公開処理
+        private ACCurrentHistoryList copyHistory(ACCurrentHistoryList his)
+        {
+            if (his == null)
+            {
+                return null;
+            }
+            ACCurrentHistoryList copy = new ACCurrentHistoryList(his.DeviceId);
+            copy.ACCurrentList.AddRange(his.ACCurrentList);
+            return copy;
+        }
         /// <summary>
         /// Public despite the name, yet it takes no lock itself, so callers must hold _lockObj. A
         /// device not yet cached is loaded from file, or given an empty list. It is then cached, so
