@@ -122,7 +122,8 @@ namespace TALTEREL.Controller
 			{
 				// getTodayHistory may load the device's file and register an empty list, so it
 				// must run under the lock even for a read.
-				tmpACVoltageList = getTodayHistory(deviceId);
+				tmpACVoltageList = new ACVoltageHistoryList(deviceId);
+				tmpACVoltageList.ACVoltageList.AddRange(getTodayHistory(deviceId).ACVoltageList);
 			}
 			// A device with no readings today writes nothing and still reports success.
 			if (tmpACVoltageList.IsExistsHistory == false)
