@@ -92,16 +92,16 @@ namespace TALTEREL.Controller
             lock (_lockObj)
             {
                 history = getTodayHistory(deviceId);
-            }
 
-            // A device without any readings writes nothing, so an empty history never creates or
-            // overwrites a file.
-            if (!history.IsExistsHistory)
-            {
-                return ErrorId.None;
-            }
+                // A device without any readings writes nothing, so an empty history never creates or
+                // overwrites a file.
+                if (!history.IsExistsHistory)
+                {
+                    return ErrorId.None;
+                }
 
-            return _fileController.Save(history, saveDateTime);
+                return _fileController.Save(history, saveDateTime);
+            }
         }
 
         /// <summary>
@@ -244,7 +244,7 @@ namespace TALTEREL.Controller
             // 輝度データ
             if ((brightnessData == null) || 
                 ( brightnessData.Count <= 0) ||
-                !brightnessData.Find( ( item) => item.Id == ModelInformation.InternalDataId.PresetMemory156).IsValueValid)
+                !brightnessData.Exists( ( item) => item.Id == ModelInformation.InternalDataId.PresetMemory156 && item.IsValueValid))
             {
                 return ErrorId.InvalidBrightnessValue;
             }
