@@ -121,6 +121,7 @@ namespace TALTEREL.Controller
             {
                 return result;
             }
+            int loadedCount = 0;
             for (int f = 0; f < directory.Length; f++)
             {
                 bool flg = false;
@@ -155,11 +156,10 @@ namespace TALTEREL.Controller
                             continue;
                         }
                         result.Add(historyList);
-                        // iCount is compared against f + 1, the index of the folder in the whole
-                        // directory list, not against the number of files loaded, so skipped or
-                        // non-matching folders still count toward the limit. With iCount 3, only
-                        // the first three folders returned by GetDirectories are ever considered.
-                        if (iCount != 0 && f + 1 >= iCount)
+                        ++loadedCount;
+                        // iCount is compared against the number of files loaded, so skipped or
+                        // non-matching folders do not count toward the limit.
+                        if (iCount != 0 && loadedCount >= iCount)
                         {   // Number of times to read
                             break;
                         }
