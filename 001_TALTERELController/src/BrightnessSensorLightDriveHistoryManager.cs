@@ -93,15 +93,15 @@ namespace TALTEREL.Controller
 				// getTodayHistory never returns null, so the IsExistsHistory check below cannot
 				// fail on a missing device.
 				history = getTodayHistory(deviceId);
-			}
 
-			// A device with no readings yet writes nothing and still counts as success.
-			if (history.IsExistsHistory == false)
-			{
-				return ErrorId.SUCCESS;
-			}
+				// A device with no readings yet writes nothing and still counts as success.
+				if (history.IsExistsHistory == false)
+				{
+					return ErrorId.SUCCESS;
+				}
 
-			return _fileController.Save(history, saveDateTime);
+				return _fileController.Save(history, saveDateTime);
+			}
 		}
 
 
@@ -547,10 +547,15 @@ namespace TALTEREL.Controller
 						else
 						{
 							BrightnessSensorLightDriveHistory lastFirstHistory = list.GetLastHistory();
-							// The first reading of a new day drops the stored readings of the
-							// previous day instead of keeping them.
+							// The first reading of a new day moves the stored readings of the
+							// previous day to the past cache when that device is cached there.
 							if (lastFirstHistory.SaveDateTime.Date < saveDateTime.Date)
 							{
+								BrightnessSensorLightDriveHistoryList pastHistory = _pastHistoryList.Find(item => item.DeviceId.Equals(deviceInfo.Id));
+								if (pastHistory != null)
+								{
+									pastHistory.BrightnessSensorLightDriveList.AddRange(list.BrightnessSensorLightDriveList);
+								}
 								list.BrightnessSensorLightDriveList.Clear();
 								list.Add(newHistory);
 								list.SetLightColorName(deviceInfo);
