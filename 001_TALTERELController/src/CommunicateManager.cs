@@ -113,7 +113,10 @@ namespace TALTEREL.Controller
 				// next one.
 				process.Finished += new CommunicateProcessBase.ProcessFinishedEventHandler(process_Finished);
 				_queue.Remove(process);
-				_runningProcess.Add(process);
+				lock (_runningProcess)
+				{
+					_runningProcess.Add(process);
+				}
 				process.Start();
 			}
 		}
