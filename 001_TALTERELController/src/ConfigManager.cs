@@ -107,8 +107,8 @@ namespace TALTEREL.Controller
                 {
                     //復元
                     Logger.Instance.WriteInfoTrace("Recover PJAWconfig.xml.bak");
-                    _accessor = new DataAccesser.XmlFileAccess<TALTEREL.Configuration.AdvanceWarningConfig>(configbak, false, true);
-                    if (_accessor != null && _accessor.SetData(_config))
+                    var bakAccessor = new DataAccesser.XmlFileAccess<TALTEREL.Configuration.AdvanceWarningConfig>(configbak, false, true);
+                    if (bakAccessor != null && bakAccessor.SetData(_config))
                     {
                         ret++;
                     }
