@@ -772,6 +772,7 @@ namespace TALTEREL.Controller.DBUpload
 
                 // 戻し処理
                 errorInfo = returnStatus;
+                result = (!string.IsNullOrEmpty(returnStatus)) ? returnStatus : string.Empty;
             }
 
             return result;
@@ -1830,7 +1831,7 @@ namespace TALTEREL.Controller.DBUpload
                     }
                 case TALTEREL.ModelInformation.InternalDataId.LightDevice2MRuntime:
                     {
-                        return SetStringValue(proj.LightDevice1MRuntime, "---");
+                        return SetStringValue(proj.LightDevice2MRuntime, "---");
                     }
             }
 
