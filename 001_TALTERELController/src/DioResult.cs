@@ -37,10 +37,10 @@ namespace TALTEREL.Controller
             // DioSetting is cloned so later edits to the camera's setting do not change this
             // recorded result.
             _dioSetting = (networkCamera.DioSetting == null) ? null : networkCamera.DioSetting.Clone();
-            // This line reads networkCamera.DioSetting without the null check used just above, so
-            // a null DioSetting throws here. With PopupDet off the result is forced to 0;
+            // This line reads networkCamera.DioSetting with the same null check used just above.
+            // With no DioSetting or PopupDet off the result is forced to 0;
             // otherwise it keeps its field default, which is also 0.
-            _popDetResult = (networkCamera.DioSetting.PopupDet == false) ? 0 : _popDetResult;
+            _popDetResult = (networkCamera.DioSetting == null || networkCamera.DioSetting.PopupDet == false) ? 0 : _popDetResult;
             // Each result gets a fresh Id; only the private constructor and deserialization can
             // leave it Guid.Empty.
             _id = Guid.NewGuid();
