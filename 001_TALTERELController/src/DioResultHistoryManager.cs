@@ -268,6 +268,7 @@ namespace TALTEREL.Controller
         public void DeleteUnnecessaryHistory()
         {
             lock (_dioResultList)
+            lock (_dioPopupResultList)
             {
                 // 指定ディレクトリのファイル一覧を取得する
                 string[] fileList = Directory.GetDirectories(GetDioResultHistoryFolderPath(), "*", SearchOption.TopDirectoryOnly);
@@ -306,6 +307,12 @@ namespace TALTEREL.Controller
                             continue;
                         }
 
+                        DateTime popupTime;
+                        if (_dioPopupResultList.TryGetValue(resultId, out popupTime) && currentTime - popupTime <= deleteWaitTime)
+                        {
+                            continue;
+                        }
+
                         //DIO結果ファイルから対象ファイルを読み込む
                         using (XmlFileAccess<DioResult> access = new XmlFileAccess<DioResult>(GetDioResultHistoryResultFilePath(resultId), false, true))
                         {
@@ -328,6 +335,7 @@ namespace TALTEREL.Controller
         /// </summary>
         public void DeletePopupUnnecessaryHistory()
         {
+            lock (_dioResultList)
             lock (_dioPopupResultList)
             {
                 // 指定ディレクトリのファイル一覧を取得する
@@ -361,6 +369,12 @@ namespace TALTEREL.Controller
 
                         //Listに存在する場合は次に行く
                         if (_dioPopupResultList.ContainsKey(resultId))
+                        {
+                            continue;
+                        }
+
+                        DateTime resultTime;
+                        if (_dioResultList.TryGetValue(resultId, out resultTime) && currentTime - resultTime <= deleteWaitTime)
                         {
                             continue;
                         }
