@@ -172,21 +172,20 @@ namespace TALTEREL.Controller
                 DownloadFileInfo info;
                 if (_DownloadFiles.TryGetValue(keys[i], out info))
                 {
-                    // The result is the status of the last batch; a missing key stops the loop
+                    // The result is the first error among the batches; a missing key stops the loop
                     // with SW_DOWNLOADRESULT_NOT_EXIST.
                     switch (info.zipTask.Status)
                     {
                         case TaskStatus.RanToCompletion:
                             allProgress += 100;
-                            ret = info.zipTask.Result;
+                            if (ret == ErrorId.SUCCESS) ret = info.zipTask.Result;
                             break;
                         case TaskStatus.Faulted:
                             allProgress += 100;
-                            ret = ErrorId.SW_DATA_ACC_INTERNAL_ERROR;
+                            if (ret == ErrorId.SUCCESS) ret = ErrorId.SW_DATA_ACC_INTERNAL_ERROR;
                             break;
                         default:
                             allProgress += (info.Progress >= 100) ? 99 : info.Progress;
-                            ret = ErrorId.SUCCESS;
                             break;
 
                     }
@@ -253,11 +252,12 @@ namespace TALTEREL.Controller
                 // The stored data is split into batches of splitSize items, and each batch gets
                 // its own zip task and id.
                 dataItems = LsAccumulateDataItems.CreateEx(lsStoragePath, splitSize);
+                _itemsBySerial = dataItems.FirstOrDefault();
             }
             for (int n = 0; n < dataItems.Count; n++)
             {
                 // Each later batch overwrites this field while earlier tasks may still be running.
-                // Every task reads the field when it runs and sets it to null when done.
+                // Every task sets it to null when done.
                 _itemsBySerial = dataItems[n];
                 // 再計算した削除対象をキャッシュ
                 List<IDeletableItem> itemsToBeDelete = _itemsBySerial.GetItemsToBeDelete();
@@ -297,7 +297,7 @@ namespace TALTEREL.Controller
                     ErrorId innerRet = ErrorId.SUCCESS;
                     try
                     {
-                        innerRet = _itemsBySerial.ExportLsAccumulatedFiles(lsStoragePath, tempPath2, outputPath, downloadFileInfo);
+                        innerRet = downloadFileInfo.Items.ExportLsAccumulatedFiles(lsStoragePath, tempPath2, outputPath, downloadFileInfo);
                     }
                     catch
                     {
