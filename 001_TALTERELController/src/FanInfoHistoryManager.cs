@@ -129,13 +129,15 @@ namespace TALTEREL.Controller
         {
             // !!! この中で時間が掛かる重い処理はしない !!!
             FanInfoHistoryList deviceHistoryList = null;
-            // The entry is fetched under the lock, and the file is written outside it. The lock is
-            // held only long enough to find or create the device entry.
+            // The entry is copied under the lock, and the file is written outside it. The lock is
+            // held only long enough to find or create the device entry and copy its readings.
             lock (_lockObj)
             {
                 // 当日ではない場合があるけど、Load前に取ったFan情報かも知れないので
                 // 強制的に今日のデータに設定する
-                deviceHistoryList = getTodayHistory(deviceId);
+                FanInfoHistoryList todayHistory = getTodayHistory(deviceId);
+                deviceHistoryList = new FanInfoHistoryList(deviceId);
+                deviceHistoryList.FanInfoList.AddRange(todayHistory.FanInfoList);
             }
 
             // 保存対象がない場合
