@@ -159,8 +159,8 @@ namespace TALTEREL.Controller
                         else
                         {
                             // Converts the remaining time into minutes. For example, 1 h 20 min
-                            // left gives 20 + 60 = 80 minutes.
-                            SystemManager.Instance.DelayUpdateStatus(ts.Hours > 0 ? ts.Minutes + 60 : ts.Minutes, out scheduleDate);
+                            // left gives 80 minutes.
+                            SystemManager.Instance.DelayUpdateStatus((int)ts.TotalMinutes, out scheduleDate);
                         }
                     }
                     else
