@@ -355,8 +355,8 @@ namespace TALTEREL.Controller
                     }
                     else
                     {
-                        systemXml.Add(new XElement("UnlockPassword", string.Empty));
-                        ret.UnlockPassword = string.Empty;
+                        systemXml.Add(new XElement("InitialSendTime", DEFAULT_INITIALSEND_TIME));
+                        ret.InitialSendTime = DEFAULT_INITIALSEND_TIME;
                     }
                     
 
@@ -781,6 +781,7 @@ namespace TALTEREL.Controller
             }
             catch (Exception)
             {
+                ret = ErrorId.SAVE_SETTING_FAILED;
                 // 削除処理 エラーになってもスルー
                 if (File.Exists(fileTempPath)) File.Delete(fileTempPath);
                 if (File.Exists(fileSrcPath)) File.Delete(fileSrcPath);
