@@ -122,10 +122,10 @@ namespace TALTEREL.Controller
 
             // 検出時刻で逆順ソート、取得
             // 指定数に制限
-            notificationMailContentList = list.OrderByDescending(item => item.DetectionDateTime).Take(count).ToList();
+            notificationMailContentList = list.OrderByDescending(item => item.DetectionDateTime).Skip(startIndex).Take(count).ToList();
 
-            // Newest first; startIndex is accepted but never applied, so paging always begins at
-            // the newest entry. A negative count yields an empty list.
+            // Newest first; startIndex entries are skipped before count is applied.
+            // A negative count yields an empty list.
             return ErrorId.NoError;
         }
 
