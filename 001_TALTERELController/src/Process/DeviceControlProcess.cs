@@ -83,6 +83,8 @@ namespace TALTEREL.Controller.Process
                         }
                         // Stops at the first failure. Every operation is then reported with this
                         // shared error, including ones that already succeeded.
+                        if (o == null)
+                            continue;
                         _result = o.Start();
 
                         // 処理失敗なら復帰
