@@ -859,7 +859,7 @@ namespace TALTEREL.Controller.Process.FirmwareUpdate
                         else
                         {
                             // A status reply parameter has the form "code,value". A reply without
-                            // a comma is ignored and the poll repeats at once.
+                            // a comma is retried after 5 seconds, or ends polling if the pipe is lost.
                             String[] rcvWork = rcvStr.Split(',');
                             if (rcvWork.Length >= 2)
                             {
@@ -923,9 +923,19 @@ namespace TALTEREL.Controller.Process.FirmwareUpdate
                                     }
 
                                     // Polls every 5 seconds. Polling has no overall time limit and
-                                    // continues until the tool reports an end or NG.
+                                    // continues until the tool reports an end or NG, or the pipe is lost.
                                     System.Threading.Thread.Sleep(5000);
                                 }
+                            }
+                            else if (!_pipeClient.IsConnected)
+                            {
+                                loopFlag = false;
+                                ret = false;
+                                data.IsSuccess = false;
+                            }
+                            else
+                            {
+                                System.Threading.Thread.Sleep(5000);
                             }
                         }
                     }
@@ -1076,8 +1086,8 @@ namespace TALTEREL.Controller.Process.FirmwareUpdate
 
             PipeCommCommand_c pcmd = new PipeCommCommand_c();
 
-            // This read blocks until a complete <PPC>...</PPC> frame has arrived. It has no
-            // timeout of its own.
+            // This read blocks until a complete <PPC>...</PPC> frame has arrived or the pipe
+            // is closed. It has no timeout of its own.
             if (this.m_pipe.IsConnected)
             {
                 try
@@ -1088,6 +1098,7 @@ namespace TALTEREL.Controller.Process.FirmwareUpdate
                         // Replies may arrive in several pieces. The pieces are joined until the
                         // end tag is seen.
                         GetSize = this.m_pipe.Read(buf, 0, buf.Length);
+                        if (GetSize <= 0) break;
                         if ((GetSize > 0))
                         {
                             rcvStr += Encoding.UTF8.GetString(buf, 0, GetSize);
