@@ -95,11 +95,11 @@ namespace TALTEREL.Controller.Process
                         error, "Failed to download PJMI.");
                 }
 
-                // Recreate the device information if the model type is still unclassified.
+                // Recreate the device information if the model type is now classified.
                 bool isSupported;
                 // Asked again because the download may have supplied a definition for this model.
                 ModelDefinitionType modelType = DefinitionManager.Instance.GetModelType(_projector.ModelName, out isSupported);
-                if (ModelDefinitionType.Unknown == modelType)
+                if (ModelDefinitionType.Unknown != modelType)
                 {
                     _projector = DefinitionManager.Instance.CreateDeviceInfo(_projector);
                 }
