@@ -292,9 +292,9 @@ namespace TALTEREL.Controller.Process
                                 {
                                     systemLogOperation.Update(this._projector, commandList);
                                     // Only the first SystemLogData entry is assigned. Clear is
-                                    // then called on the SystemLog property that was just set.
-                                    this._projector.SystemLog = (SystemLogData)systemLogList[0];
+                                    // called on the previous SystemLog before it is replaced.
                                     this._projector.SystemLog?.Clear();
+                                    this._projector.SystemLog = (SystemLogData)systemLogList[0];
                                 }
                             }
                         }
@@ -365,9 +365,9 @@ namespace TALTEREL.Controller.Process
                     }
                     if (connectionResult != ErrorId.NO_ERROR)
                     {
-                        // Every connection failure in this branch is reported as DUPLICATE,
-                        // whatever the cause of the failure.
-                        this._result = ErrorId.DUPLICATE;
+                        // Every connection failure in this branch is reported with the
+                        // result of the connection attempt.
+                        this._result = connectionResult;
                         // A device that is not yet registered cannot be updated in place. It is
                         // marked so the tree node can be replaced after the lock is released.
                         if (!this._updatedInfo.IsRegistered)
