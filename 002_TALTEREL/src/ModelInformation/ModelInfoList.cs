@@ -347,50 +347,53 @@ namespace TALTEREL.ModelInformation
             // The PJLink model is always kept, even when the caller does not name it.
             usedModelSet.Add(PjLinkModel.ModelName);
 
-            // 1) 使用するモデルだけ残す
-            var keptModels = _modelInfos
-                .Where(m => usedModelSet.Contains(m.ModelName))
-                .ToList();
-
-            // 2) 残すモデルから、使われているIDを作成
-            var usedPartsIds = new HashSet<Guid>();
-            var usedSelfCheckIds = new HashSet<Guid>();
-            var usedInternalDataIds = new HashSet<Guid>();
-            var usedResponseIds = new HashSet<Guid>();
-            var usedErrorIds = new HashSet<Guid>();
-
-            foreach (var m in keptModels)
+            lock (this)
             {
-                // Guid.Empty references are not collected, so any definition whose own Id is
-                // Guid.Empty is removed below.
-                if (m.PartsDefinitionId != Guid.Empty)
-                    usedPartsIds.Add(m.PartsDefinitionId);
-                if (m.SelfCheckBitDefinitionId != Guid.Empty)
-                    usedSelfCheckIds.Add(m.SelfCheckBitDefinitionId);
-                if (m.InternalDataDefinitionListId != Guid.Empty)
-                    usedInternalDataIds.Add(m.InternalDataDefinitionListId);
-                if (m.ResponseCodeDefinitionId != Guid.Empty)
-                    usedResponseIds.Add(m.ResponseCodeDefinitionId);
-                if (m.ErrorInfoDefinitionId != Guid.Empty)
-                    usedErrorIds.Add(m.ErrorInfoDefinitionId);
+                // 1) 使用するモデルだけ残す
+                var keptModels = _modelInfos
+                    .Where(m => usedModelSet.Contains(m.ModelName))
+                    .ToList();
+
+                // 2) 残すモデルから、使われているIDを作成
+                var usedPartsIds = new HashSet<Guid>();
+                var usedSelfCheckIds = new HashSet<Guid>();
+                var usedInternalDataIds = new HashSet<Guid>();
+                var usedResponseIds = new HashSet<Guid>();
+                var usedErrorIds = new HashSet<Guid>();
+
+                foreach (var m in keptModels)
+                {
+                    // Guid.Empty references are not collected, so any definition whose own Id is
+                    // Guid.Empty is removed below.
+                    if (m.PartsDefinitionId != Guid.Empty)
+                        usedPartsIds.Add(m.PartsDefinitionId);
+                    if (m.SelfCheckBitDefinitionId != Guid.Empty)
+                        usedSelfCheckIds.Add(m.SelfCheckBitDefinitionId);
+                    if (m.InternalDataDefinitionListId != Guid.Empty)
+                        usedInternalDataIds.Add(m.InternalDataDefinitionListId);
+                    if (m.ResponseCodeDefinitionId != Guid.Empty)
+                        usedResponseIds.Add(m.ResponseCodeDefinitionId);
+                    if (m.ErrorInfoDefinitionId != Guid.Empty)
+                        usedErrorIds.Add(m.ErrorInfoDefinitionId);
+                }
+
+                // 3) 関連リストから使われていないものを削除
+                _modelInfos.RemoveAll(m => !usedModelSet.Contains(m.ModelName));
+                _partsList.RemoveAll(x => !usedPartsIds.Contains(x.Id));
+                _selfCheckBitList.RemoveAll(x => !usedSelfCheckIds.Contains(x.Id));
+                _internalDataList.RemoveAll(x => !usedInternalDataIds.Contains(x.Id));
+                _responseCodeList.RemoveAll(x => !usedResponseIds.Contains(x.Id));
+                _errorInfoList.RemoveAll(x => !usedErrorIds.Contains(x.Id));
+
+                // Releases the spare capacity left after large removals, so that memory can be
+                // reclaimed.
+                _modelInfos.TrimExcess();
+                _partsList.TrimExcess();
+                _selfCheckBitList.TrimExcess();
+                _internalDataList.TrimExcess();
+                _responseCodeList.TrimExcess();
+                _errorInfoList.TrimExcess();
             }
-
-            // 3) 関連リストから使われていないものを削除
-            _modelInfos.RemoveAll(m => !usedModelSet.Contains(m.ModelName));
-            _partsList.RemoveAll(x => !usedPartsIds.Contains(x.Id));
-            _selfCheckBitList.RemoveAll(x => !usedSelfCheckIds.Contains(x.Id));
-            _internalDataList.RemoveAll(x => !usedInternalDataIds.Contains(x.Id));
-            _responseCodeList.RemoveAll(x => !usedResponseIds.Contains(x.Id));
-            _errorInfoList.RemoveAll(x => !usedErrorIds.Contains(x.Id));
-
-            // Releases the spare capacity left after large removals, so that memory can be
-            // reclaimed.
-            _modelInfos.TrimExcess();
-            _partsList.TrimExcess();
-            _selfCheckBitList.TrimExcess();
-            _internalDataList.TrimExcess();
-            _responseCodeList.TrimExcess();
-            _errorInfoList.TrimExcess();
 
             // 4) GC によるヒープ解放を促す（短時間の大量の削除後に効果あり）
             Utility.ForceCollect(true);
