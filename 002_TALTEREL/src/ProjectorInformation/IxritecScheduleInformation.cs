@@ -220,7 +220,6 @@ namespace TALTEREL.ProjectorInformation
 		{
 			if (_commandList != null)
 			{
-				_commandList.Clear();
 				_commandList = null;
 			}
 		}
