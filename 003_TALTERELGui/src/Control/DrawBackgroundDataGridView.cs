@@ -224,7 +224,6 @@ namespace TALTEREL.Gui.Control
 			int width = (int)g.VisibleClipBounds.Width;
 			int height = (int)(((double)this._backImage.Height) * (((double)width) / ((double)this._backImage.Width)));
 			g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
-			using (Graphics graphics = Graphics.FromImage(this._backImage))
 			{
 				// The image is anchored to the bottom-right corner; if the scaled height exceeds
 				// the area, the top part falls outside and is cut off.
