@@ -298,6 +298,16 @@ namespace TALTEREL.Gui.Control
             _pnlProgress.Refresh();
         }
 
+        protected override void OnResize(System.EventArgs e)
+        {
+            base.OnResize(e);
+            // Recompute the bar width for the new size; skipped while the range is not yet set.
+            if (_maxmum != _minimum)
+            {
+                setValue(_value);
+            }
+        }
+
         /// <summary> 
         /// Clean up any resources being used.
         /// </summary>
@@ -352,9 +362,8 @@ namespace TALTEREL.Gui.Control
             // 
             // _pnlProgress
             // 
-            this._pnlProgress.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
-                        | System.Windows.Forms.AnchorStyles.Left)
-                        | System.Windows.Forms.AnchorStyles.Right)));
+            this._pnlProgress.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
+                        | System.Windows.Forms.AnchorStyles.Left)));
             this._pnlProgress.GradientEndColor = System.Drawing.Color.Lime;
             this._pnlProgress.GradientStartColor = System.Drawing.Color.Aqua;
             this._pnlProgress.Location = new System.Drawing.Point(3, 3);
