@@ -336,11 +336,15 @@ namespace TALTEREL.Gui.Control
       }
       // The main icon sits just left of the bounds given by OnDrawNode; with 16-pixel images it
       // starts 18 pixels to the left of rect.X.
-      Image treeIcon = ImageList.Images[node.ImageIndex];
+      Image treeIcon = (ImageList != null && node.ImageIndex >= 0 && node.ImageIndex < ImageList.Images.Count) ?
+        ImageList.Images[node.ImageIndex] : null;
       var iconLocation = new Point(
-        rect.X - (treeIcon.Size.Width + ICON_TEXT_SPACE), rect.Y);
-      iconLocation.Y += (rect.Height - treeIcon.Height) / 2;
-      g.DrawImage(treeIcon, iconLocation);
+        rect.X - (treeIcon != null ? treeIcon.Size.Width + ICON_TEXT_SPACE : 0), rect.Y);
+      if (treeIcon != null)
+      {
+        iconLocation.Y += (rect.Height - treeIcon.Height) / 2;
+        g.DrawImage(treeIcon, iconLocation);
+      }
       if (isTwoImageEnabled)
       {
         Image treeIcon2 = ImageList.Images[node.ImageIndex2];
