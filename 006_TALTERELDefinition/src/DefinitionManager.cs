@@ -77,7 +77,7 @@ namespace TALTEREL.Definition
         /// </summary>
         protected ModelInfoList ModelInfoList
         {
-            get { return _definitionSet.ModelInfoList; }
+            get { return _definitionSet?.ModelInfoList ?? new ModelInfoList { ModelInfos = new List<ModelInfo>() }; }
         }
 
         /// <summary>
@@ -383,7 +383,7 @@ namespace TALTEREL.Definition
                 {
                     using (var fileAccess = new XmlFileAccess<DefinitionSet>(_definitionSet.FilePath, autoCreate: false, useBackup: true))
                     {
-                        if (!fileAccess.SetData(_definitionSet))
+                        if (fileAccess.SetData(_definitionSet))
                         {
                             ++recovery_count;
                             _definitionSet.IsSaved = true;
