@@ -193,16 +193,16 @@ namespace DefinitionsFileImporter
                 // appear before any real work starts.
                 Thread.Sleep(500);//500ms
                 //進捗通知
-                ProgressChanged.Invoke(this,
+                onProgressChanged(this,
                     new ProgressChangedEventArgs(ImportStatus.StartWait, 10, 100));
                 Thread.Sleep(500);//500ms
                 //進捗通知
-                ProgressChanged.Invoke(this,
+                onProgressChanged(this,
                     new ProgressChangedEventArgs(ImportStatus.StartWait, 20, 100));
                 Thread.Sleep(500);//500ms
 
                 //進捗通知
-                ProgressChanged.Invoke(this,
+                onProgressChanged(this,
                     new ProgressChangedEventArgs(ImportStatus.StartWait, 30, 100));
                 Thread.Sleep(500);//500ms
 
@@ -237,7 +237,7 @@ namespace DefinitionsFileImporter
             _fm.DeviceProfileLibFile = deviceProfileLibFile;
 
             //進捗通知
-            ProgressChanged.Invoke(this,
+            onProgressChanged(this,
                 new ProgressChangedEventArgs(ImportStatus.Decompress, 40, 100));
             //DeviceProfileLib.defw内の各defsを所定のテンポラリフォルダに解凍 
             result = decompress();
@@ -247,7 +247,7 @@ namespace DefinitionsFileImporter
             }
 
             //進捗通知
-            ProgressChanged.Invoke(this,
+            onProgressChanged(this,
                 new ProgressChangedEventArgs(ImportStatus.CompareVersion, 50, 100));
             //バージョンを比較
             result = compareVersion();
@@ -257,7 +257,7 @@ namespace DefinitionsFileImporter
             }
 
             //進捗通知
-            ProgressChanged.Invoke(this,
+            onProgressChanged(this,
                 new ProgressChangedEventArgs(ImportStatus.ReadDefinitionsFile, 60, 100));
             //解凍済定義ファイルを読み込む
             result = readDefinitionsFile();
@@ -268,7 +268,7 @@ namespace DefinitionsFileImporter
 
             //PJAW_SERVICE停止
             //進捗通知
-            ProgressChanged.Invoke(this,
+            onProgressChanged(this,
                 new ProgressChangedEventArgs(ImportStatus.StopPJAWService, 70, 100));
             // The service must be stopped before the installed files are moved away, and a failure
             // here returns with the old files untouched.
@@ -281,25 +281,30 @@ namespace DefinitionsFileImporter
             result = backupDefinitionSetFiles();
             if (ErrorId.NoError != result)
             {
+                restoreBackupFile();
+                startPjawService();
                 return result;
             }
 
             //新しい定義ファイルのインストール
             result = copyNewDefinitionSetFiles();
-            // A failed copy returns without a rollback, and the service is left stopped.
+            // A failed copy rolls back to the old files and restarts the service.
             if (ErrorId.NoError != result)
             {
+                deleteCopiedDefinitionSetFiles();
+                restoreBackupFile();
+                startPjawService();
                 return result;
             }
 
             //進捗通知
-            ProgressChanged.Invoke(this,
+            onProgressChanged(this,
                 new ProgressChangedEventArgs(ImportStatus.StartPJAWServiceFirstTimes, 80, 100));
             //PJAW_SERVICE起動
             if (startPjawService())
             {
                 //進捗通知
-                ProgressChanged.Invoke(this,
+                onProgressChanged(this,
                     new ProgressChangedEventArgs(ImportStatus.Finish, 100, 100));
                 //成功
                 return ErrorId.NoError;
@@ -313,13 +318,13 @@ namespace DefinitionsFileImporter
             restoreBackupFile();
 
             //進捗通知
-            ProgressChanged.Invoke(this,
+            onProgressChanged(this,
                 new ProgressChangedEventArgs(ImportStatus.StartPJAWServiceSecondTimes, 90, 100));
             //PJAW_SERVICE起動
             bool isSuccess = startPjawService();
 
             //進捗通知
-            ProgressChanged.Invoke(this,
+            onProgressChanged(this,
                 new ProgressChangedEventArgs(ImportStatus.Finish, 100, 100));
 
             // Rollbacked means the old files are running again; the other outcome means the
