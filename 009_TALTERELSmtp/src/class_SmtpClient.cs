@@ -613,6 +613,7 @@ namespace TALTEREL.Smtp
 
             // Spooled messages are sent in the order they were added, and sending stops at the
             // first message whose retries all fail.
+            var sent_count = 0;
             foreach(var it in _spool)
             {
                 result = _mail_sender.Send(it);
@@ -620,11 +621,12 @@ namespace TALTEREL.Smtp
                 {
                     break;
                 }
+                sent_count++;
             }
 
-            // The spool is cleared even when a send failed, so messages after the failing one are
-            // dropped, and a later Flush does not retry them.
-            _spool.Clear();
+            // Only the messages that were sent are removed. The failing message and the ones after
+            // it stay spooled, so a later Flush sends them again.
+            _spool.RemoveRange(0, sent_count);
 
             return result;
         }
