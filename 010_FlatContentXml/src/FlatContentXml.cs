@@ -516,7 +516,7 @@ namespace FlatContentXml {
         InvalidBackMusicTag,
 
         /// <summary>背景音楽タグが存在しない</summary>
-        [XmlEnum("INVALID_BACKMUSIC_TAG")]
+        [XmlEnum("NOTEXIST_BACKMUSIC_TAG")]
         NotExistBackMusicTag,
 
         /// <summary>
