@@ -155,14 +155,12 @@ namespace FlatContentXml.Info
         /// <summary>
         /// アップロードファイル情報
         /// </summary>
-        [XmlElement("files")]
-        [XmlElement("file")]
         protected List<UploadFileInfo> _uploadContents = new List<UploadFileInfo>();
         /// <summary>
-        /// The XmlElement attributes are on the field, but the serializer reads them only from
-        /// public members, so this list is written as &lt;UploadContents&gt; with default item
-        /// names.
+        /// This list is written as &lt;files&gt; with one &lt;file&gt; element per entry.
         /// </summary>
+        [XmlArray("files")]
+        [XmlArrayItem("file")]
         public List<UploadFileInfo> UploadContents
         {
             get { return this._uploadContents; }
@@ -176,8 +174,8 @@ namespace FlatContentXml.Info
             /// <summary>
             /// ファイル名
             /// </summary>
-            [XmlElement("filename")]
             protected string _filename = string.Empty;
+            [XmlElement("filename")]
             public string FileName
             {
                 get { return this._filename; }
@@ -188,8 +186,8 @@ namespace FlatContentXml.Info
             /// <summary>
             /// ファイルサイズ
             /// </summary>
-            [XmlElement("size")]
             protected string _filesize = string.Empty;
+            [XmlElement("size")]
             public string FileSize
             {
                 get { return this._filesize; }
@@ -212,21 +210,20 @@ namespace FlatContentXml.Info
         /// </summary>
         protected string _filelist = "file list";
         /// <summary>
-        /// Param and OptionMode are auto-properties separate from the _filelist and _optionmode
-        /// fields, so they start out null.
+        /// Param reads and writes the _filelist field. OptionMode is an auto-property separate
+        /// from the _optionmode field, so it starts out null.
         /// </summary>
-        public string Param { get; set; }
+        public string Param { get { return this._filelist; } set { this._filelist = value; } }
 
-        [XmlElement("optionmode")]
         protected string _optionmode = string.Empty;
+        [XmlElement("optionmode")]
         public string OptionMode { get; set; }
 
         //アップロードファイルリスト（パス付き）の生成
         protected List<string> _uploadfilelist = new List<string>();
 
         /// <summary>
-        /// The files element holds a class whose only list is private, so it serializes with no
-        /// file names.
+        /// The files element holds a class that writes each file name as a filename element.
         /// </summary>
         [XmlElement("files")]
         public FlatContentFilelist2UploadXml FileName { get; set; }
@@ -248,8 +245,13 @@ namespace FlatContentXml.Info
         /// <summary>
         /// ファイル名（シングル）
         /// </summary>
-        [XmlElement("filename")]
         private List<string> _uploadFilelist = new List<string>();
+
+        [XmlElement("filename")]
+        public List<string> UploadFileNames
+        {
+            get { return this._uploadFilelist; }
+        }
 
         /// <summary>
         /// Each call appends one name and returns that list.
