@@ -1,6 +1,7 @@
 using Privatra.Crypt;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -20,6 +21,7 @@ namespace FlatContentXml
         Encoding _encoding = Encoding.UTF8;
         protected bool _userBackup = false;
         protected bool _useCrypt = false;
+        bool _readFailed = false;
 
         #region プロパティ
         
@@ -89,18 +91,31 @@ namespace FlatContentXml
             // The XML is read into a fresh instance of the same runtime type, and its values are
             // then copied onto this object.
             XmlSerializer xmlSerializer = new XmlSerializer(targetType);
+            _readFailed = false;
             try
             {
                 // A parse error or a wrong root element is swallowed, and this object keeps its
-                // current values, so the caller cannot tell a failed read from a successful one.
+                // current values; LoadFromFile reports such a failed read through its return value.
                 var ddd = (XmlBase)xmlSerializer.Deserialize(stream);
-                // Every public readable property is copied over, including Encoding, UserBackup
-                // and UseCrypt, which take the values of the freshly built instance.
+                // Every public readable property is copied over; Encoding, UserBackup, UseCrypt
+                // and the format settings keep the values this object already had.
+                ddd.Encoding = _encoding;
+                ddd.UserBackup = _userBackup;
+                ddd.UseCrypt = _useCrypt;
+                if (ddd is DateTimeXmlElement)
+                {
+                    ((DateTimeXmlElement)ddd).DateTimeFormat = ((DateTimeXmlElement)this).DateTimeFormat;
+                }
+                if (ddd is TimeSpanXmlElement)
+                {
+                    ((TimeSpanXmlElement)ddd).Format = ((TimeSpanXmlElement)this).Format;
+                }
                 ddd.CopyPropertyTo(this);
             }
             // 読み込みエラー
             catch (Exception)
             {
+                _readFailed = true;
             }
         }
 
@@ -110,8 +125,7 @@ namespace FlatContentXml
         /// <param name="filePath"></param>
         public bool SaveToFile(string filePath, bool isCrypt)
         {
-            // result is never set to true, so SaveToFile always returns false, even after a
-            // successful write.
+            // result becomes true only after the file has been written.
             bool result = false;
             Stream stream = null;
             FileStream fileStream = null;
@@ -149,6 +163,7 @@ namespace FlatContentXml
                     }
                     fileStream.Flush();
                 }
+                result = true;
             }
             // エラー
             finally
@@ -200,11 +215,10 @@ namespace FlatContentXml
                 // stream on the next line is needed, so this path needs a seekable stream.
                 streamReader.ReadToEnd();
                 streamReader.BaseStream.Position = 0;
-                // ReadStream swallows parse errors, so true here only means the file could be
-                // opened, not that it was parsed.
+                // ReadStream swallows parse errors, so its recorded outcome decides the result.
                 ReadStream(streamReader.BaseStream);
 
-                return true;
+                return !_readFailed;
             }
             // エラー
             finally
@@ -265,6 +279,10 @@ namespace FlatContentXml
         /// as a date.
         /// </summary>
         private DateTime? _content = new DateTime();
+        /// <summary>
+        /// Text that could not be parsed yet; it is parsed again when the format is set.
+        /// </summary>
+        private string _unparsedContent = null;
 
         #region プロパティ
         
@@ -281,6 +299,10 @@ namespace FlatContentXml
             set
             {
                 _dateTimeFormat = value;
+                if (!_content.HasValue && _unparsedContent != null)
+                {
+                    ContentString = _unparsedContent;
+                }
             }
         }
 
@@ -297,6 +319,7 @@ namespace FlatContentXml
             set
             {
                 _content = value;
+                _unparsedContent = null;
             }
         }
         
@@ -313,15 +336,17 @@ namespace FlatContentXml
             set
             {
                 DateTime dt;
-                // Parsing ignores _dateTimeFormat and uses the current culture, so text that fails
-                // to parse becomes null instead of throwing.
-                if (DateTime.TryParse(value, out dt))
+                // Parsing tries _dateTimeFormat first and then the current culture, so text that
+                // fails to parse becomes null instead of throwing.
+                _unparsedContent = null;
+                if ((!string.IsNullOrEmpty(_dateTimeFormat) && DateTime.TryParseExact(value, _dateTimeFormat, null, DateTimeStyles.None, out dt)) || DateTime.TryParse(value, out dt))
                 {
                     _content = dt;
                 }
                 else
                 {
                     _content = null;
+                    _unparsedContent = value;
                 }
             }
         }

@@ -49,8 +49,9 @@ namespace FlatContentXml.Info
         {
             get { return this._updateDateTime; }
             // The setter copies only Content into the existing element, so the fixed date format
-            // survives deserialization; a null value throws.
-            set { this._updateDateTime.Content = value.Content; }
+            // survives deserialization; the given element first reads its text in that format. A
+            // null value throws.
+            set { value.DateTimeFormat = this._updateDateTime.DateTimeFormat; this._updateDateTime.Content = value.Content; }
         }
 
         [XmlElement("label")]
