@@ -183,6 +183,10 @@ namespace FlatContentsDataManager.Data.SupportContents
 												return null;
 											}
 										}
+										if (isChecked && isOK)
+										{
+											return null;
+										}
 									}
 								}
 								else if (encoder.FormatDescription == "BMP")
