@@ -289,7 +289,7 @@ namespace FlatContentsDataManager
             _filename = System.IO.Path.GetFileName(filepath);
             var fileInfo = new System.IO.FileInfo(filepath);
             // Integer division truncates to whole kilobytes; for example 5000 bytes gives 4.
-            _filesize = (int)fileInfo.Length / 1024;
+            _filesize = (int)(fileInfo.Length / 1024);
         }
 
         //デフォルトの値
