@@ -292,14 +292,14 @@ namespace FlatContentCommunicator.comm
             {
                 // The handlers are attached per request and removed in finally, so a finished
                 // request never raises this client's events again.
-                addEventHandler(_comm);
-                return _comm.Execute();
+                addEventHandler(comm);
+                return comm.Execute();
             }
             finally
             {
                 // Runs even when Execute throws, so _comm never keeps pointing at a finished
                 // request.
-                removeEventHandler(_comm);
+                removeEventHandler(comm);
                 lock(_lockComm)
                 {
                     _comm = null;
