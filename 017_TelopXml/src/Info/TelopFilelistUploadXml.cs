@@ -18,12 +18,12 @@ namespace TelopXml.Info
         /// </summary>
         public string Param { get; set; }
 	
-		[XmlElement("optionmode")]
         protected string _optionmode = string.Empty;
 
         /// <summary>
         /// アップロード結果に出す場合
         /// </summary>
+        [XmlElement("optionmode")]
         public string OptionMode { get; set; }
 
         protected List<string> _uploadfilelist = new List<string>();
@@ -49,8 +49,13 @@ namespace TelopXml.Info
 
     public class TelopFilelist2UploadXml
     {
-        [XmlElement("filename")]
         List<string> _uploadFilelist = new List<string>();
+
+        /// <summary>
+        /// The file names written as "filename" elements.
+        /// </summary>
+        [XmlElement("filename")]
+        public List<string> FileNames { get { return _uploadFilelist; } }
 
         /// <summary>
         /// Appends to the list and returns it by reference. Calling it twice with the same name
