@@ -400,9 +400,11 @@ namespace TelopXml
             {
                 TimeSpan result;
 
-                // TimeSpan.TryParse rejects hours above 23, such as "26:00:00". The manual split
-                // below reads those back, so output from the getter round-trips.
-                if (TimeSpan.TryParse(value, out result))
+                // TimeSpan.TryParse does not read hours above 23, such as "26:00:00", as hours: it
+                // either fails or takes the first field as days. The manual split below reads
+                // those back as hours, so output from the getter round-trips.
+                if (TimeSpan.TryParse(value, out result)
+                    && (result.Days == 0 || value.IndexOf('.') >= 0 || value.Split(':').Length != 3))
                 {
                     _content = result;
                 }
