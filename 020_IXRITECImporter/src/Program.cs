@@ -10,6 +10,8 @@ namespace IXRITECImporter
     {
         static void Main(string[] args)
         {
+            int exitCode = 0;
+            ServiceController service = null;
             try
             {
                 String backup_dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), @"Lorvolin\Advance Warning");
@@ -28,30 +30,35 @@ namespace IXRITECImporter
 
                     if (File.Exists(srcFile))
                     {
-                        ServiceController service = new ServiceController("PJAWService");
+                        service = new ServiceController("PJAWService");
                         if (service.Status == ServiceControllerStatus.Running)
                         {
                             service.Stop();
                             service.WaitForStatus(ServiceControllerStatus.Stopped);
 
-                            copyFile(srcFile, dstFile);
-
-                            srcFile = source_dir + @"\PJAWconfig.xml";
-                            if (File.Exists(srcFile))
+                            try
                             {
-                                dstFile = new_dir + @"\PJAWconfig.xml";
                                 copyFile(srcFile, dstFile);
-                            }
 
-                            srcFile = source_dir + @"\PJAW_deviceidlist.xml";
-                            if (File.Exists(srcFile))
+                                srcFile = source_dir + @"\PJAWconfig.xml";
+                                if (File.Exists(srcFile))
+                                {
+                                    dstFile = new_dir + @"\PJAWconfig.xml";
+                                    copyFile(srcFile, dstFile);
+                                }
+
+                                srcFile = source_dir + @"\PJAW_deviceidlist.xml";
+                                if (File.Exists(srcFile))
+                                {
+                                    dstFile = new_dir + @"\PJAW_deviceidlist.xml";
+                                    copyFile(srcFile, dstFile);
+                                }
+                            }
+                            finally
                             {
-                                dstFile = new_dir + @"\PJAW_deviceidlist.xml";
-                                copyFile(srcFile, dstFile);
+                                service.Start();
+                                service.WaitForStatus(ServiceControllerStatus.Running);
                             }
-
-                            service.Start();
-                            service.WaitForStatus(ServiceControllerStatus.Running);
                         }
                         service.Dispose();
                     }
@@ -59,9 +66,17 @@ namespace IXRITECImporter
             }
             catch
             {
+                exitCode = 1;
+            }
+            finally
+            {
+                if (service != null)
+                {
+                    service.Dispose();
+                }
             }
 
-            Environment.Exit(0);
+            Environment.Exit(exitCode);
         }
 
         static void copyFile(String srcFile, String dstFile)
