@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Threading;
+using System.Collections.Generic;
 
 namespace BRIROREN.Common.DataAccesser
 {
@@ -23,6 +24,9 @@ namespace BRIROREN.Common.DataAccesser
         protected string _file;
 
         protected object _lockObj;
+
+        private static readonly Dictionary<string, int> _refCounts = new Dictionary<string, int>();
+        private bool _registered;
 
         public abstract bool GetData(out T data);
         public abstract bool SetData(T data);
@@ -59,15 +63,22 @@ namespace BRIROREN.Common.DataAccesser
 
             // The lock is keyed by the literal path, so different spellings of one file get
             // different locks.
-            _lockObj = Lock.Instance[_file];
+            lock (_refCounts)
+            {
+                _lockObj = Lock.Instance[_file];
+                int count;
+                _refCounts.TryGetValue(_file, out count);
+                _refCounts[_file] = count + 1;
+                _registered = true;
+            }
 
             // ディレクトリ作成
             Utility.CreateDirectory(Path.GetDirectoryName(_file));
         }
 
         /// <summary>
-        /// The finalizer also removes the shared key, so disposing or collecting one instance drops
-        /// the lock entry that other live instances for the same path still rely on.
+        /// The finalizer also releases this instance's hold on the shared key; the lock entry is
+        /// removed only when no other live instance for the same path uses it.
         /// </summary>
         ~FileAccessBase()
         {
@@ -76,7 +87,23 @@ namespace BRIROREN.Common.DataAccesser
 
         public void Dispose()
         {
-            Lock.Instance.Remove(_file);
+            lock (_refCounts)
+            {
+                if (!_registered)
+                {
+                    return;
+                }
+                _registered = false;
+                int count;
+                _refCounts.TryGetValue(_file, out count);
+                if (count > 1)
+                {
+                    _refCounts[_file] = count - 1;
+                    return;
+                }
+                _refCounts.Remove(_file);
+                Lock.Instance.Remove(_file);
+            }
             
         }
 
