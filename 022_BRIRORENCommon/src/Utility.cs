@@ -422,7 +422,10 @@ namespace BRIROREN.Common
             {
                 // File.Move on .NET Framework throws when the target exists, so it is deleted
                 // first. If the move then fails, the old destination is already gone.
-                DeleteFile(dstFile);
+                if (!isSamePath(srcFile, dstFile))
+                {
+                    DeleteFile(dstFile);
+                }
                 File.Move(srcFile, dstFile);
 
                 return true;
@@ -432,6 +435,19 @@ namespace BRIROREN.Common
                 return false;
             }
         }
+        private static bool isSamePath(string path1, string path2)
+        {
+            try
+            {
+                char[] separators = new char[] { Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar };
+                return string.Equals(Path.GetFullPath(path1).TrimEnd(separators), Path.GetFullPath(path2).TrimEnd(separators), StringComparison.OrdinalIgnoreCase);
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
         /// <summary>
         /// フォルダ移動
         /// </summary>
@@ -533,7 +549,7 @@ namespace BRIROREN.Common
         /// <returns>true:正常、false:変更失敗</returns>
         public static bool RenameFolder(string srcFolder, string dstFolder)
         {
-            if (Directory.Exists(dstFolder))
+            if (Directory.Exists(dstFolder) && !isSamePath(srcFolder, dstFolder))
             {
                 if (!DeleteFolder(dstFolder))
                 {
