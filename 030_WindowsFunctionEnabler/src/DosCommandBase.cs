@@ -76,7 +76,9 @@ namespace WindowsFunctionEnabler {
             if (!localProcess.HasExited) {
                 // Kill the process just to be sure.
                 localProcess.Kill();
+                localProcess.WaitForExit();
             }
+            _error = localProcess.ExitCode;
 
             // Do post process - it repair command_pool.
             repair_command_pool();
