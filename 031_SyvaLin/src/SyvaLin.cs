@@ -170,9 +170,9 @@ namespace SyvaLin
                 else if (RecvBuf.IndexOf(RECV_PASSWORD_OFF) != -1)// パスワードなし認証
                 {
                     // A configured password against a device that asks for none is reported as a
-                    // password mismatch rather than ignored. A null Password also differs from
-                    // string.Empty and so takes this path.
-                    if (projInfo.Password != string.Empty)
+                    // password mismatch rather than ignored. A null Password counts as no
+                    // password, the same as string.Empty.
+                    if (!string.IsNullOrEmpty(projInfo.Password))
                     {
                         // パスワードを持っている状態だったら、
                         // パスワードの不一致エラーを返す。
@@ -209,6 +209,11 @@ namespace SyvaLin
                     if (checkModel)
                     {
                         // 機種名取得確認
+                        if (strRecvCommand == string.Empty)
+                        {
+                            iRet = ClsPJLinkErrInfo.PJLINK_ERR_EXCEPTION;
+                            break;
+                        }
                         strRecvCommand = strRecvCommand.TrimEnd(new char[] { '\r' });
                         // Takes the text after the first "=", so "%1INF2=ABC" gives "ABC". If
                         // there is no "=", IndexOf returns -1 and the whole reply is kept.
@@ -323,8 +328,8 @@ namespace SyvaLin
 			{
 				return iRet;
 			}
-			// Lamp entries are appended to projInfo.LampInfo, not replaced, so calling this again
-			// on the same object adds more entries until the cap of eight.
+			// Lamp entries replace those stored in projInfo.LampInfo by any earlier call on the
+			// same object.
 			this.GetLampStatus(projInfo, strRecvInfo);
 
 			iRet = this.GetProjInfo(EnuPJLinkCommand.INPUT_LIST_INFO, ref strRecvInfo);
@@ -675,6 +680,7 @@ namespace SyvaLin
                 // Split() with no arguments splits on whitespace; the reply is read as pairs of
                 // hours and status, for example "120 1 300 0" gives two lamps.
                 string[] lampInfos = recvInfo.Split();
+                projInfo.LampInfo = new ClsPJLinkLampInfo();
 
                 // With an odd count, reading the last status throws, and the empty catch leaves
                 // the pairs already added in place.

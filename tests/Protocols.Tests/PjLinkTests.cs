@@ -89,5 +89,17 @@ namespace Protocols.Tests
                 Assert.Equal(ClsPJLinkErrInfo.PJLINK_ERR_PASSWORD, pjLink.Connect(ref other, projInfo("secret"), true, false));
             }
         }
+
+        [Fact]
+        public void Connect_WithPasswordNeverSet_ToDeviceWithoutPassword()
+        {
+            using (new RunningSimulator())
+            {
+                var pjLink = new SyvaLin.SyvaLin();
+                object handle = null;
+                Assert.Equal(ClsPJLinkErrInfo.PJLINK_OK, pjLink.Connect(ref handle, projInfo(null), true, false));
+                pjLink.Disconnect(ref handle);
+            }
+        }
     }
 }
