@@ -23,13 +23,13 @@ namespace TALTEREL.NotificationCommunicator.PipeServer
         NotifyMessage notifyMessage = new NotifyMessage();
 
         // 接続状態
-        private static NotificationResponse response = new NotificationResponse();
+        private NotificationResponse response = new NotificationResponse();
         /// <summary>
-        /// Static state is shared by every server instance in the process, including both
-        /// destinations, so their retry counters and responses interact.
+        /// State is held per server instance, so each destination keeps its own retry
+        /// counter and response.
         /// </summary>
-        private static int try_count = -1;
-        private static int connectionState = 0;
+        private int try_count = -1;
+        private int connectionState = 0;
         private bool _isConnected = false;
         PipeDstApp destination;
         public PipeNotificationServer(PipeDstApp dest)
@@ -168,7 +168,7 @@ namespace TALTEREL.NotificationCommunicator.PipeServer
 
         public void Close()
         {
-            cts?.Cancel();
+            try { cts?.Cancel(); } catch (ObjectDisposedException) { }
             // Blocks until the server loop has returned; this throws if Start was never called.
             serverTask.Wait();
         }
