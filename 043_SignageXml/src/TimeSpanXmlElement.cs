@@ -42,11 +42,11 @@ namespace SignageXml
                 else
                 {
                     int h = 0;
-                    // Above 24 total hours, the first field becomes whole days, not hours: 50h 30m
-                    // 0s gives 50 / 24 = 2, written as "02:30:00".
+                    // Above 24 total hours, the first field holds all whole hours: 50h 30m
+                    // 0s is written as "50:30:00".
                     if (_content.Value.TotalHours > 24)
                     {
-                        h = (int)_content.Value.TotalHours / 24;
+                        h = (int)_content.Value.TotalHours;
                     }
                     else
                     {
@@ -62,8 +62,8 @@ namespace SignageXml
             set
             {
                 // TimeSpan.TryParse reads "25:00:00" as 25 days, so hour values of 24 or more are
-                // taken as days.
-                if (TimeSpan.TryParse(value,out TimeSpan temp))
+                // built from the fields below instead.
+                if (TimeSpan.TryParse(value,out TimeSpan temp) && !(int.TryParse(value.Split(':')[0], out int firstField) && firstField >= 24))
                 {
                     _content = temp;
                 }
@@ -71,7 +71,7 @@ namespace SignageXml
                 {
                     try
                     {
-                        // Reached only when TryParse fails; three colon-separated integers build
+                        // Reached when TryParse fails or the hour field is 24 or more; three colon-separated integers build
                         // the span, and fewer parts, non-numbers or a null value give null.
                         string[] arry =  value.Split(':');
                         int h = int.Parse(arry[0]);
