@@ -55,15 +55,21 @@ namespace TALTEREL
         /// </summary>
         ~CsvWriter()
         {
-            Dispose();
+            Dispose(false);
         }
 
         public void Dispose()
         {
-            if (null != _writer)
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        private void Dispose(bool disposing)
+        {
+            if (disposing && null != _writer)
             {
                 _writer.Dispose();
-                // Clearing the field makes a second Dispose, including the finalizer's, do
+                // Clearing the field makes a second Dispose do
                 // nothing. Write after Dispose throws NullReferenceException.
                 _writer = null;
             }
