@@ -122,7 +122,7 @@ namespace TALTEREL.DataAccesser
             string backupFileName = originalFile + BACKUP_FILE_EXTENSION;
             string tempFile = originalFile + RESTORE_TEMP_FILE_EXTENSION;
 
-            if (!Crypt.IsFilledZeroFile(backupFileName) && Crypt.TryDecrypt(backupFileName))
+            if (!Crypt.IsFilledZeroFile(backupFileName) && (!this._useCrypt || Crypt.TryDecrypt(backupFileName)))
             {
                 try
                 {
