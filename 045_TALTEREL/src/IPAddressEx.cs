@@ -66,7 +66,7 @@ namespace TALTEREL
         public static bool TryParse(string ipString, out IPAddressEx address)
         {
             // Works on a copy, so the normalized text is not handed back to the caller.
-            string tmp = string.Copy(ipString);
+            string tmp = ipString != null ? string.Copy(ipString) : null;
             return TryParse(ref tmp, out address);
         }
       
