@@ -78,7 +78,7 @@ namespace TALTEREL
 
                         // Replaces every occurrence of the same macro at once. Later matches from
                         // the same scan then find nothing left to replace.
-                        replacedString = Regex.Replace(replacedString, macroString, replaceString);
+                        replacedString = Regex.Replace(replacedString, macroString, replaceString.Replace("$", "$$"));
                     }
                     catch
                     {
