@@ -770,7 +770,7 @@ namespace TALTEREL
             byte[] buf = Encoding.UTF8.GetBytes(str);
             byte[] retBuf = new byte[length];
 
-            Array.Copy(buf, 0, retBuf, 0, buf.Length);
+            Array.Copy(buf, 0, retBuf, 0, Math.Min(buf.Length, length));
 
             return retBuf;
         }
