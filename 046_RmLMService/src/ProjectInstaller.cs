@@ -78,7 +78,13 @@ namespace RmLMService
                 StopService();
 
                 //データフォルダの削除
-                DeleteDataFolderAtUninstall();
+                try
+                {
+                    DeleteDataFolderAtUninstall();
+                }
+                catch
+                {
+                }
 
                 base.Uninstall(savedState);
             }
