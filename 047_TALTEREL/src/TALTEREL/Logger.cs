@@ -69,10 +69,16 @@ public class Logger
             _tracer = new EventLog(EVENTLOG_LOGNAME);
 
             // The log size is only ever raised to 100 MB, never lowered.
-            if (_tracer.MaximumKilobytes < EVENTLOG_MAX_KB)
+            try
             {
-                _tracer.MaximumKilobytes
-                    = EVENTLOG_MAX_KB;
+                if (_tracer.MaximumKilobytes < EVENTLOG_MAX_KB)
+                {
+                    _tracer.MaximumKilobytes
+                        = EVENTLOG_MAX_KB;
+                }
+            }
+            catch
+            {
             }
         }
         catch
