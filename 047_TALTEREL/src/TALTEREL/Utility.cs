@@ -451,7 +451,7 @@ public class Utility
             DirectorySecurity ds = Directory.GetAccessControl(folder);
 
             //ルールを追加するとき、継承されたルールを防止して、現在受け継がれている権限を明示的に設定されたルールに変換する
-            ds.SetAccessRuleProtection(true, false);
+            ds.SetAccessRuleProtection(true, true);
 
             // Full control is granted to the named account and passed down to subfolders and
             // files.
@@ -656,6 +656,11 @@ public class Utility
     /// <returns>true if the folder name is changed correctly</returns>
     public static bool RenameFolder(string srcFolder, string dstFolder)
     {
+        if (srcFolder == dstFolder)
+        {
+            return false;
+        }
+
         // In case there are old files;
         if (Directory.Exists(dstFolder))
         {
