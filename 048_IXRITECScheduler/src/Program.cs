@@ -101,9 +101,9 @@ namespace IXRITECScheduler
         {
             try
             {
-                // Loaded from a path relative to the current directory. On failure the icon stays
-                // without an image, but the menu still works.
-                icon.Icon = new System.Drawing.Icon("IXRITEC-public_RM.ico");
+                // Loaded from the application's own folder. On failure the icon stays
+                // without an image and is not shown in the tray.
+                icon.Icon = new System.Drawing.Icon(Path.Combine(Application.StartupPath, "IXRITEC-public_RM.ico"));
             }
             catch(Exception ex)
             {
