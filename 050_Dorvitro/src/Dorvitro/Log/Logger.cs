@@ -85,9 +85,9 @@ namespace Dorvitro.Log {
         public void WriteTrace(string message, Exception ex) {
             try {
                 string messageEx = this.CreateExceptionMessage(message, ex);
-                // Error id -1 marks exception entries. The built text goes through the same
-                // string.Format as any message.
-                this.WriteTrace(EventLogEntryType.Error, -1, messageEx);
+                // Error id -1 marks exception entries. The built text is written as is,
+                // without string.Format.
+                this.WriteTrace(EventLogEntryType.Error, -1, messageEx, (object[])null);
             } catch {
             }
         }
