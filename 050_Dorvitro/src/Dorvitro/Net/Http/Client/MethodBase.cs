@@ -161,9 +161,11 @@ namespace Dorvitro.Net.Http.Client
 								// Takes the text between the first '=' and the first ';'. For
 								// "SignageSessionId=abc; path=/", first is 16 and last is 20,
 								// giving Substring(17, 3) = "abc". The key must be the first pair,
-								// and a value with no ';' makes the length negative and throws.
+								// and a value with no ';' runs to the end of the header value.
 								Int32 first = work[0].IndexOf("=");	// SessionIDの先頭位置
 								Int32 last = work[0].IndexOf(";");	// SessionIDの末尾位置
+								if (last == -1)
+									last = work[0].Length;
 								String sessionId = work[0].Substring(first + 1, (last - first) - 1);
 								result.SessionID = sessionId;
 								break;
@@ -232,6 +234,8 @@ namespace Dorvitro.Net.Http.Client
 							{
 								Int32 first = work[0].IndexOf("=");	// SessionIDの先頭位置
 								Int32 last = work[0].IndexOf(";");	// SessionIDの末尾位置
+								if (last == -1)
+									last = work[0].Length;
 								String sessionId = work[0].Substring(first + 1, (last - first) - 1);
 								result.SessionID = sessionId;
 								break;
@@ -285,10 +289,10 @@ namespace Dorvitro.Net.Http.Client
 			using (StreamReader reader = new StreamReader(stream))
 			{
 				// Size comes from a byte count but is used as a character count; a multi-byte body
-				// fills fewer characters and leaves trailing NULs.
+				// fills fewer characters, so only the characters actually read are kept.
 				Char[] charArray = new Char[size];
-				reader.ReadBlock(charArray, 0, (Int32) size);
-				result.Result = new String(charArray);
+				Int32 read = reader.ReadBlock(charArray, 0, (Int32) size);
+				result.Result = new String(charArray, 0, read);
 			}
 		}
 
@@ -318,6 +322,7 @@ namespace Dorvitro.Net.Http.Client
 			{
 				response.ErrorId = ErrorId.HttpError;
 				response.StatusCode = ((HttpWebResponse) ex.Response).StatusCode;
+				ex.Response.Close();
 			}
 			else
 			{
