@@ -164,12 +164,15 @@ namespace Dorvitro.Net.Http.Client {
             /// </summary>
             private void createPostDataStart(PostParam[] paramlist, Encoding encoding) {
                 this._postDataStart = new List<byte[]>();
+                bool afterFile = false;
 
                 // Cast throws InvalidCastException if any param is not a MultipartParam.
                 foreach (var param in paramlist.Cast<MultipartParam>()) {
                     if (this._isStop) break;
 
                     string str = this.createEncapsulatedPartHeader(param, encoding);
+                    if (afterFile) str = CRLF + str;
+                    afterFile = param.IsFilePath;
 
                     this._postDataStart.Add(encoding.GetBytes(str));
                 }
@@ -182,11 +185,14 @@ namespace Dorvitro.Net.Http.Client {
 
             private void createPostDataStart_FlatContent(PostParam[] paramlist, Encoding encoding) {
                 this._postDataStart = new List<byte[]>();
+                bool afterFile = false;
 
                 foreach (var param in paramlist.Cast<MultipartParam>()) {
                     if (this._isStop) break;
 
                     string str = this.createEncapsulatedPartHeader_FlatContent(param, encoding);
+                    if (afterFile) str = CRLF + str;
+                    afterFile = param.IsFilePath;
 
                     this._postDataStart.Add(encoding.GetBytes(str));
                 }
