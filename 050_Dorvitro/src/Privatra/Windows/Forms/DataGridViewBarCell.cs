@@ -69,7 +69,7 @@ namespace Privatra.Windows.Forms
 				string s = null;
 				// Value must be a boxed int, since the unboxing cast throws for any other type.
 				// Min and Max are both inclusive.
-				if (value == null || (int)value < owner.Min || owner.Max < (int)value)
+				if (value == null || value is System.DBNull || (int)value < owner.Min || owner.Max < (int)value)
 				{
 					s = owner.OutOfRangeText;
 					_ = cellStyle.ForeColor;
@@ -86,7 +86,7 @@ namespace Privatra.Windows.Forms
 					int y2 = ((base.DataGridView.FirstDisplayedScrollingRowIndex == rowIndex) ? (cellBounds.Y + 1) : cellBounds.Y);
 					// Example: Min 0, Max 100, value 25 in a 200-pixel cell gives a bar 50 wide;
 					// value equal to Max fills the cell.
-					int width = cellBounds.Width * ((int)value - owner.Min) / (owner.Max - owner.Min);
+					int width = owner.Max == owner.Min ? cellBounds.Width : cellBounds.Width * ((int)value - owner.Min) / (owner.Max - owner.Min);
 					Rectangle rect2 = new Rectangle(x2, y2, width, cellBounds.Height);
 					graphics.FillRectangle(owner.BarBrush, rect2);
 				}
