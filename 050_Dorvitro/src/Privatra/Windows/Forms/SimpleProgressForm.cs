@@ -35,10 +35,10 @@ namespace Privatra.Windows.Forms
 		static int WM_PAINT = 0x000F;
 		private struct MSG
 		{
-			public int HWnd;
+			public System.IntPtr HWnd;
 			public int Msg;
-			public int WParam;
-			public int LParam;
+			public System.IntPtr WParam;
+			public System.IntPtr LParam;
 			public int Time;
 			public POINTAPI Pt;
 		}
