@@ -139,7 +139,11 @@ namespace NamedPipe.Server
                 {
                     PipeSecurity permission = new PipeSecurity();
                     var sID = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
-                    permission.AddAccessRule(new PipeAccessRule(sID, PipeAccessRights.FullControl, AccessControlType.Allow));
+                    permission.AddAccessRule(new PipeAccessRule(sID, PipeAccessRights.ReadWrite, AccessControlType.Allow));
+                    if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                    {
+                        permission.AddAccessRule(new PipeAccessRule(WindowsIdentity.GetCurrent().User, PipeAccessRights.FullControl, AccessControlType.Allow));
+                    }
                     while (true)
                     {
                         using (NamedPipeServerStream pipeServer = new NamedPipeServerStream(
@@ -190,8 +194,11 @@ namespace NamedPipe.Server
         {
             Task.Run(() =>
             {
-                _senddata = reqData;
-                _tcs?.SetResult(true);
+                lock (_lock)
+                {
+                    _senddata = reqData;
+                    _tcs?.TrySetResult(true);
+                }
 
             });
 
@@ -205,7 +212,11 @@ namespace NamedPipe.Server
                 {
                     PipeSecurity permission = new PipeSecurity();
                     var sID = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
-                    permission.AddAccessRule(new PipeAccessRule(sID, PipeAccessRights.FullControl, AccessControlType.Allow));
+                    permission.AddAccessRule(new PipeAccessRule(sID, PipeAccessRights.ReadWrite, AccessControlType.Allow));
+                    if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                    {
+                        permission.AddAccessRule(new PipeAccessRule(WindowsIdentity.GetCurrent().User, PipeAccessRights.FullControl, AccessControlType.Allow));
+                    }
                     _retrydata = null;
                     while (true)
                     {
@@ -218,16 +229,34 @@ namespace NamedPipe.Server
                         {
                             await pipeServer.WaitForConnectionAsync(ct);
 
-                            if (_senddata == null)
+                            TaskCompletionSource<bool>? tcs = null;
+                            lock (_lock)
                             {
-                                _tcs = new TaskCompletionSource<bool>();
-                                await _tcs.Task;
+                                if (_senddata == null)
+                                {
+                                    _tcs = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
+                                    tcs = _tcs;
+                                }
+                            }
+                            if (tcs != null)
+                            {
+                                using (ct.Register(() => tcs.TrySetCanceled()))
+                                {
+                                    await tcs.Task;
+                                }
                             }
 
+                            var data = _senddata;
                             StreamString ss = new StreamString(pipeServer);
-                            var str = JsonConverter.SerializeSendData(_senddata);
+                            var str = JsonConverter.SerializeSendData(data);
                             ss.WriteString(str);
-                            _senddata = null;
+                            lock (_lock)
+                            {
+                                if (_senddata == data)
+                                {
+                                    _senddata = null;
+                                }
+                            }
 
                             _sendRetryCount = 0;
                             _retrydata = null;
