@@ -438,6 +438,7 @@ namespace SydaLin
                 }
                 catch
                 {
+                    throw;
                 }
             }
 
@@ -2255,7 +2256,7 @@ namespace SydaLin
                 case EnuHttpCommand.LAMP4_RUNTIME:
                     {
                         // LAMP4_RUNTIME
-                        httpProjInfo.Lamp3Hour = BytesToShortString(recvData, 14);
+                        httpProjInfo.Lamp4Hour = BytesToShortString(recvData, 14);
                         break;
                     }
 
@@ -2423,11 +2424,17 @@ namespace SydaLin
                         // LD1_LD2_USEDTIME（2bank）
                         strWork = BytesToShortString(recvData, 12);
 
-                        tempI = Convert.ToInt32(strWork.Substring(4, 4), 16);
-                        httpProjInfo.LD1UsedtimeInfo = tempI.ToString("X");
+                        try
+                        {
+                            tempI = Convert.ToInt32(strWork.Substring(4, 4), 16);
+                            httpProjInfo.LD1UsedtimeInfo = tempI.ToString("X");
 
-                        tempI = Convert.ToInt32(strWork.Substring(8, 4), 16);
-                        httpProjInfo.LD2UsedtimeInfo = tempI.ToString("X");
+                            tempI = Convert.ToInt32(strWork.Substring(8, 4), 16);
+                            httpProjInfo.LD2UsedtimeInfo = tempI.ToString("X");
+                        }
+                        catch
+                        {
+                        }
 
                         break;
                     }
@@ -2437,10 +2444,16 @@ namespace SydaLin
                         // LD1_USEDTIME（4bank）
                         strWork = BytesToShortString(recvData, 36);
 
-                        for (int i = 0; i < 4; i++)
+                        try
                         {
-                            tempI = Convert.ToInt32(strWork.Substring(i*8+4, 4), 16);
-                            httpProjInfo.SetLD1BankUsedtimeInfo(i,tempI.ToString("X"));
+                            for (int i = 0; i < 4; i++)
+                            {
+                                tempI = Convert.ToInt32(strWork.Substring(i*8+4, 4), 16);
+                                httpProjInfo.SetLD1BankUsedtimeInfo(i,tempI.ToString("X"));
+                            }
+                        }
+                        catch
+                        {
                         }
 
                         break;
@@ -2450,11 +2463,17 @@ namespace SydaLin
                         // LD2_USEDTIME（4bank）
                         strWork = BytesToShortString(recvData, 36);
 
-                        for (int i = 0; i < 4; i++)
+                        try
                         {
-                            tempI = Convert.ToInt32(strWork.Substring(i*8+4, 4), 16);
-                            httpProjInfo.SetLD2BankUsedtimeInfo(i,tempI.ToString("X"));
+                            for (int i = 0; i < 4; i++)
+                            {
+                                tempI = Convert.ToInt32(strWork.Substring(i*8+4, 4), 16);
+                                httpProjInfo.SetLD2BankUsedtimeInfo(i,tempI.ToString("X"));
 
+                            }
+                        }
+                        catch
+                        {
                         }
                         break;
                     }
