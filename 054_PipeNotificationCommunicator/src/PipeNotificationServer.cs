@@ -203,11 +203,19 @@ namespace PipeNotificationCommunicator
 		{
 			var pipeAccessRule = new PipeAccessRule(
 				new SecurityIdentifier(WellKnownSidType.WorldSid, null),
-				PipeAccessRights.FullControl,
+				PipeAccessRights.ReadWrite,
 				AccessControlType.Allow
 			);
 			var pipeSecurity = new PipeSecurity();
 			pipeSecurity.AddAccessRule(pipeAccessRule);
+			if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+			{
+				pipeSecurity.AddAccessRule(new PipeAccessRule(
+					WindowsIdentity.GetCurrent().User!,
+					PipeAccessRights.FullControl,
+					AccessControlType.Allow
+				));
+			}
 			return new NamedPipeServerStream(
 				PipeName!,
 				PipeDirection.InOut,
