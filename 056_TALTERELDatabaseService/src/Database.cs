@@ -247,7 +247,7 @@ namespace TALTEREL.DatabaseService
 
                 // Missing inputs or a non-string first element count as no filter, so the full set
                 // is returned.
-                string modelName = (inputs?[0]) as string;
+                string modelName = (inputs != null && inputs.Length > 0 ? inputs[0] : null) as string;
 
                 DefinitionSet filteredData;
 
