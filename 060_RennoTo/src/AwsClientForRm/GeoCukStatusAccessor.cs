@@ -269,6 +269,10 @@ namespace RennoTo.AwsClientForRm
         /// <returns>DefocusPJの情報を格納するクラス</returns>
         private DefocusPJList MakeDefocusPJ(GeoCukAdjustResult result)
         {
+            if (result?.DefocusPJ is null)
+            {
+                return null;
+            }
             var defocusPJ = new DefocusPJList();
             // Each entry is wrapped one-to-one, in the same order.
             result.DefocusPJ.ForEach(e => defocusPJ.Add(new DefocusPJ(e)));
