@@ -17,6 +17,9 @@ namespace RennoTo
         /// </summary>
         private static DateTime _planSendTime = GetLatestSendTime();
         private static bool _isProcessing = false;
+        private static int _planSendHour;
+        private static int _lastInstanceId = 0;
+        private readonly int _instanceId;
 
         /// <summary>
         /// 日次クラス
@@ -28,6 +31,7 @@ namespace RennoTo
         {
             // Creating any instance blocks the daily schedule until PostProcess or finalization
             // clears the flag.
+            _instanceId = System.Threading.Interlocked.Increment(ref _lastInstanceId);
             _isProcessing = true;
         }
 
@@ -38,7 +42,10 @@ namespace RennoTo
         {
             // This also clears the flag when an instance is collected without PostProcess ever
             // running.
-            _isProcessing = false;
+            if (_instanceId == _lastInstanceId)
+            {
+                _isProcessing = false;
+            }
         }
         /// <summary>
         /// 送信予定時間かを取得
@@ -68,7 +75,7 @@ namespace RennoTo
         {
             // Only the hour is compared, so the random minute never counts as a change.
             return Convert.ToInt32(SettingsCache.GetData().GatewayDataSendTime)
-                   != _planSendTime.Hour;
+                   != _planSendHour;
         }
 
         /// <summary>
@@ -85,16 +92,16 @@ namespace RennoTo
                     new UnsentDataForSending(fileInfo.DirectoryName);
                 if (result)
                 {
-                    datForSend.DeleteUnsentDataLog();
                     // On success the next send is tomorrow at the configured hour.
                     _planSendTime = GetNextSendTime();
+                    datForSend.DeleteUnsentDataLog();
                 }
                 else
                 {
-                    datForSend.SaveUnsentDataLog(this.GatewayData.ResendFiles);
                     // On failure the send is retried one hour later, and the files that still need
                     // sending are recorded.
                     _planSendTime = _planSendTime.AddHours(1.0);
+                    datForSend.SaveUnsentDataLog(this.GatewayData.ResendFiles);
                 }
             }
             catch (Exception e)
@@ -115,15 +122,18 @@ namespace RennoTo
         private static DateTime GetNextSendTime()
         {
             DateTime nextDay = DateTime.Today.AddDays(1);
+            int sendTime = SettingsCache.GetData().GatewayDataSendTime;
+            _planSendHour = sendTime;
             return new DateTime(
                 nextDay.Year, nextDay.Month, nextDay.Day,
-                SettingsCache.GetData().GatewayDataSendTime,
+                sendTime,
                 new Random().Next(0, 10), 0);
         }
         private static DateTime GetLatestSendTime()
         {
             DateTime today = DateTime.Today;
             int sendTime = SettingsCache.GetData().GatewayDataSendTime;
+            _planSendHour = sendTime;
             // The send moves to tomorrow only when the hour has already passed. If the hour is the
             // current one, the send is today and fires at once if the random minute is already
             // behind.
