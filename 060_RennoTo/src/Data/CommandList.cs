@@ -21,9 +21,9 @@ namespace RennoTo.Data
         /// <returns>一致する場合は True</returns>
         public override bool EqualsCore(CommandList data)
         {
-            // data is enumerated through its filtered enumerator while _list is not, so an invalid
-            // entry on this side makes the lists differ.
-            return _list.SequenceEqual(data);
+            // Both sides are enumerated through the filtered enumerator, so invalid entries are
+            // ignored on either side.
+            return this.SequenceEqual(data);
         }
 
         /// <summary>
