@@ -39,8 +39,8 @@ namespace RennoTo.Data
 
             // Except goes through the filtered enumerator and uses the value equality of
             // MenuSettings, so only valid entries not present in the last send remain, with
-            // duplicates removed. lastData must not be null here.
-            var diffData = latestData.Except(lastData);
+            // duplicates removed. A null lastData is treated as an empty last send.
+            var diffData = latestData.Except(lastData ?? Enumerable.Empty<MenuSettings>());
             // An empty difference is returned as null, not as an empty list.
             if (diffData.Count() == 0)
             {
