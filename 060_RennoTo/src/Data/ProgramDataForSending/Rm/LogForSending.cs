@@ -129,6 +129,10 @@ namespace RennoTo.Data.ProgramDataForSending.Rm
             //dataUploadLogフォルダ内の基準日を取得する
 
             var directoryInfo = new DirectoryInfo(Path.Combine(_targetDirPath, "dataUploadLog"));
+            if (!directoryInfo.Exists)
+            {
+                return new List<string>();
+            }
 
             //Logフォルダ内のファイル一覧を取得
             var fileInfoList = from file in directoryInfo.GetFiles("*.log")
