@@ -224,7 +224,9 @@ namespace RennoTo
 				// until the keep-alive path clears it.
 				this._isKeepAliveRequest = true;
 
-				this.sendKeepAlive(command);
+				Task.Run(() => this.sendKeepAlive(command));
+
+				command.Wait();
 			}
 			else
 			{
@@ -298,6 +300,11 @@ namespace RennoTo
 		{
 			lock (this._queue)
 			{
+				foreach (var queued in this._queue)
+				{
+					queued.SetSendResult(false);
+				}
+
 				this._queue.Clear();
 			}
 
@@ -768,6 +775,11 @@ namespace RennoTo
 											AppCommSender.Instance.SendConnectStatus(ret, ServerInfoCache.GetData().DestinationType);
 
 											OnLogDataSendCompleted(logCommand.Data, ret);
+
+											lock (this._logQueue)
+											{
+												this._nowProcessingLog = null;
+											}
 										}
                                     }
 
@@ -899,6 +911,8 @@ namespace RennoTo
                                     DataUploadLogger.WriteConnectionStatus(
                                         response.IsSuccessStatusCode, "DataSend_KeepAlive");
                                 }
+
+                                command.Result = ret;
                             }
 
                             break;
@@ -945,6 +959,8 @@ namespace RennoTo
                                 DataUploadLogger.WriteStorageCommandLog(ret, command.Command);
 
                                 AppCommSender.Instance.SendConnectStatus(ret, ServerInfoCache.GetData().DestinationType);
+
+                                command.Result = ret;
                             }
                         }
 
@@ -963,12 +979,9 @@ namespace RennoTo
             }
             finally
             {
-                lock (this._lockObj)
-                {
-                    this._isPolling = false;
-                }
-
                 this._isKeepAliveSend = false;
+
+                keepAlive_cmd?.SetSendResult(keepAlive_cmd.Result);
             }
         }
 
@@ -1151,7 +1164,7 @@ namespace RennoTo
 		{
 			if (this._serverInfo.LsTxtOrXml)
 			{
-				return ReadTextFile(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), @"Lorvolin\swa740\swa740.txt"));
+				return ReadTextFile(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), @"Lorvolin\swa740\swa740.txt")).Trim();
 			}
 			else
 			{
