@@ -407,9 +407,8 @@ namespace RennoTo
                 if ( okList.Contains( deviceId ) && ( result != TALTEREL.ErrorId.None ) )
                 {
                     okList.Remove( deviceId );
-                    // Written with ToString, which is a different format from the ID written by
-                    // GuidHelper elsewhere.
-                    ngList.Add( deviceId.ToString() );
+                    // Written with GuidHelper, the same format as the ID written elsewhere.
+                    ngList.Add( GuidHelper.ToRequestResponseString( deviceId ) );
                     ngReasonList.Add( $"{result}" );
                 }
             }
