@@ -13,6 +13,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
+using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 
@@ -99,7 +100,7 @@ namespace RennoTo
 
             FirmwareUpdateRequestResult result = new FirmwareUpdateRequestResult()
             {
-                RequestResult = ErrorId.FirmwareUpdateRequestSuccess
+                RequestResult = ErrorId.FirmwareUpdateRequestInnerFailured
             };
 
             // PJAWService으로 획득하기.
@@ -428,6 +429,10 @@ namespace RennoTo
                 {
                     ret = false;
                 }
+                if (!IsAuthenticodeTrusted(filepath))
+                {
+                    ret = false;
+                }
             }
             catch
             {
@@ -435,6 +440,67 @@ namespace RennoTo
             }
 
             return ret;
+        }
+
+        private static readonly Guid WINTRUST_ACTION_GENERIC_VERIFY_V2 = new Guid("00AAC56B-CD44-11d0-8CC2-00C04FC295EE");
+
+        [StructLayout(LayoutKind.Sequential)]
+        private struct WINTRUST_FILE_INFO
+        {
+            public uint cbStruct;
+            [MarshalAs(UnmanagedType.LPWStr)] public string pcwszFilePath;
+            public IntPtr hFile;
+            public IntPtr pgKnownSubject;
+        }
+
+        [StructLayout(LayoutKind.Sequential)]
+        private struct WINTRUST_DATA
+        {
+            public uint cbStruct;
+            public IntPtr pPolicyCallbackData;
+            public IntPtr pSIPClientData;
+            public uint dwUIChoice;
+            public uint fdwRevocationChecks;
+            public uint dwUnionChoice;
+            public IntPtr pFile;
+            public uint dwStateAction;
+            public IntPtr hWVTStateData;
+            public IntPtr pwszURLReference;
+            public uint dwProvFlags;
+            public uint dwUIContext;
+            public IntPtr pSignatureSettings;
+        }
+
+        [DllImport("wintrust.dll", ExactSpelling = true, CharSet = CharSet.Unicode)]
+        private static extern int WinVerifyTrust(IntPtr hwnd, [MarshalAs(UnmanagedType.LPStruct)] Guid pgActionID, ref WINTRUST_DATA pWVTData);
+
+        private static bool IsAuthenticodeTrusted(string filepath)
+        {
+            var fileInfo = new WINTRUST_FILE_INFO { cbStruct = (uint)Marshal.SizeOf(typeof(WINTRUST_FILE_INFO)), pcwszFilePath = filepath };
+            IntPtr pFile = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(WINTRUST_FILE_INFO)));
+            try
+            {
+                Marshal.StructureToPtr(fileInfo, pFile, false);
+                var data = new WINTRUST_DATA
+                {
+                    cbStruct = (uint)Marshal.SizeOf(typeof(WINTRUST_DATA)),
+                    dwUIChoice = 2,    // WTD_UI_NONE
+                    dwUnionChoice = 1, // WTD_CHOICE_FILE
+                    pFile = pFile
+                };
+                try
+                {
+                    return WinVerifyTrust(IntPtr.Zero, WINTRUST_ACTION_GENERIC_VERIFY_V2, ref data) == 0;
+                }
+                finally
+                {
+                    Marshal.DestroyStructure(pFile, typeof(WINTRUST_FILE_INFO));
+                }
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(pFile);
+            }
         }
         #endregion
 
