@@ -83,7 +83,7 @@ namespace RennoTo
       _clientForRm = clientForRm;
 
       // GWのサーバー情報が変わったら、GWのサーバー情報をキャッシュへ保存し、InitialSendから始める。
-      if (_serverInfo == null || ServerInfoCache.IsChangedServerInfo(_serverInfo))
+      if (_serverInfo == null || _monitorTimer == null || ServerInfoCache.IsChangedServerInfo(_serverInfo))
       {
         this.stopMonitoringTimer();
 

@@ -44,6 +44,43 @@ namespace RennoTo.Tests
         }
 
         [Fact]
+        public async Task Monitoring_StoppedForIncompleteSettings_ResumesWhenTheyAreCompleteAgain()
+        {
+            // The settings turn incomplete (monitoring stops), then complete again with the same server.
+            var client = new AwsRemoteClientForRm();
+            int sent = InitialSendCount();
+            MonitorController.Instance.StartMonitoring(client);
+            Assert.True(await WaitForMoreInitialSendsAsync(sent));
+            MonitorController.Instance.StopMonitoring();
+            sent = InitialSendCount();
+            try
+            {
+                MonitorController.Instance.ReStartMonitoring(client);
+
+                Assert.True(await WaitForMoreInitialSendsAsync(sent));
+            }
+            finally
+            {
+                MonitorController.Instance.StopMonitoring();
+            }
+        }
+
+        private int InitialSendCount() => _gateway.Server.Uploads.Count(u => u.Command == "InitialSend");
+
+        private async Task<bool> WaitForMoreInitialSendsAsync(int count)
+        {
+            for (int i = 0; i < 300; i++)
+            {
+                if (InitialSendCount() > count)
+                {
+                    return true;
+                }
+                await Task.Delay(200);
+            }
+            return false;
+        }
+
+        [Fact]
         public async Task PowerOnCommand_ReachesTheControllerAndIsAnswered()
         {
             WebSocketConnectionMonitor.Instance.Start(new AwsRemoteClientForRm());
