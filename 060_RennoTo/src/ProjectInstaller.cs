@@ -76,9 +76,9 @@ namespace RennoTo
             {
                 stopRennoTo();
                 DeleteDataFolderAtUninstall();
-                base.Uninstall(savedState);
             }
             catch { }
+            base.Uninstall(savedState);
         }
 
         /// <summary>
@@ -93,10 +93,9 @@ namespace RennoTo
 
                 var configMerge = ConfigMergeFactory.Create(_configFileName, "");
                 configMerge.Rollback();
-
-                base.Rollback(savedState);
             }
             catch { }
+            base.Rollback(savedState);
         }
 
         /// <summary>
