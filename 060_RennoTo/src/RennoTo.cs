@@ -63,11 +63,13 @@ namespace RennoTo
             {
                 EventLogger.Instance.WriteErrorTrace(e.Message);
                 OnStop();
+                throw;
             }
             catch (IxritecTimeoutException e)
             {
                 EventLogger.Instance.WriteErrorTrace(e.Message);
                 OnStop();
+                throw;
             }
             catch (Exception ex)
             {
