@@ -155,7 +155,14 @@ namespace RennoTo
             clTimer.Elapsed += async (s, ev) =>
             {
                 clTimer.Stop();
-                await callClose();
+                try
+                {
+                    await callClose();
+                }
+                catch (Exception e)
+                {
+                    EventLogger.Instance.WriteWarningTrace(e.Message);
+                }
             }; //Receiveが来なかったら後片付け
             return clTimer;
         }
@@ -183,7 +190,14 @@ namespace RennoTo
             connTimer.Elapsed += async (s, ev) =>
             {
                 connTimer.Stop();
-                await callClose();
+                try
+                {
+                    await callClose();
+                }
+                catch (Exception e)
+                {
+                    EventLogger.Instance.WriteWarningTrace(e.Message);
+                }
             }; //Receiveが来なかったら終了
             return connTimer;
         }
