@@ -72,7 +72,7 @@ namespace VelraTro
 
         /// <summary>
         /// The file name is recomputed on every read from the local date. Right after midnight it
-        /// points to the new day's file, which may not exist yet, so that check is skipped.
+        /// points to the new day's file, which may not exist yet, so the latest existing file is checked instead.
         /// </summary>
         private string UploadLogFilePath
         {
@@ -104,11 +104,20 @@ namespace VelraTro
             // The path is captured once here, so the read and the append below both use the same
             // day's file.
             string dataFilePath = this.UploadLogFilePath;
-            // No log file for today means there is nothing to judge, and the check passes without
-            // a restart request.
+            // With no log file for today, the latest existing UploadLog file is judged instead.
+            // If none exists, the check passes without a restart request.
             if (!File.Exists(dataFilePath))
             {
-                return;
+                string dataUploadLogDir = Path.GetDirectoryName(dataFilePath);
+                dataFilePath = Directory.Exists(dataUploadLogDir)
+                    ? Directory.GetFiles(dataUploadLogDir, "UploadLog_*.log")
+                               .OrderBy(p => p, StringComparer.OrdinalIgnoreCase)
+                               .LastOrDefault()
+                    : null;
+                if (dataFilePath == null)
+                {
+                    return;
+                }
             }
 
             try

@@ -48,6 +48,39 @@ namespace RennoTo.Tests
             }
         }
 
+        [Fact]
+        public void StaleLogOfAnEarlierDay_WithNoLogForToday_AsksARestart()
+        {
+            string configPath = Path.Combine(RmPath, @"Config\RennoToConfig.xml");
+            string todayPath = Path.Combine(RmPath, @"Log\dataUploadLog", $"UploadLog_{DateTime.Now:yyyyMMdd}.log");
+            string yesterdayPath = Path.Combine(RmPath, @"Log\dataUploadLog", $"UploadLog_{DateTime.Now.AddDays(-1):yyyyMMdd}.log");
+            byte[] oldConfig = File.Exists(configPath) ? File.ReadAllBytes(configPath) : null;
+            byte[] oldToday = File.Exists(todayPath) ? File.ReadAllBytes(todayPath) : null;
+            byte[] oldYesterday = File.Exists(yesterdayPath) ? File.ReadAllBytes(yesterdayPath) : null;
+            try
+            {
+                GatewayFixture.WriteConfig(configPath, 443);
+                Directory.CreateDirectory(Path.GetDirectoryName(yesterdayPath));
+                File.Delete(todayPath);
+                // Uploads stopped on the day before, and no upload has opened today's log.
+                DateTime last = DateTime.Today.AddHours(-2);
+                File.WriteAllText(yesterdayPath, $"{last:yyyy/MM/dd HH:mm:ss} [InitialSend: 200 OK]{Environment.NewLine}");
+
+                var watchdog = new Watchdog();
+                bool restartAsked = false;
+                watchdog.RmServiceAbnormalDetected += (s, e) => restartAsked = true;
+                watchdog.Run();
+
+                Assert.True(restartAsked);
+            }
+            finally
+            {
+                Restore(configPath, oldConfig);
+                Restore(todayPath, oldToday);
+                Restore(yesterdayPath, oldYesterday);
+            }
+        }
+
         private static void Restore(string path, byte[] content)
         {
             if (content == null)
