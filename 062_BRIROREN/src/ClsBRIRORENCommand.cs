@@ -207,6 +207,7 @@ namespace BRIROREN
                 {
                     projInfo.Developer = informationCode ?? "";
                 }
+                result = 0;
             }
             else if (result == -15)
             {
@@ -2146,6 +2147,7 @@ namespace BRIROREN
                 {
                     string informationCode = string.Empty;
                     informationCode = string.Empty;
+                    _valroLor.Disconnect(ref hNTControl);
                     result = connectNTControl(fpInfo, out hNTControl, out hashcode, checkModel, out errcount);
                     result = _valroLor.GetModelIDInfo(hNTControl, hashcode, ref informationCode);
                     var indexofER = informationCode.IndexOf(ClsBRIRORENErrorCode.ER_RESP);
@@ -2204,6 +2206,7 @@ namespace BRIROREN
                 {
                     string informationCode = string.Empty;
                     informationCode = string.Empty;
+                    _valroLor.Disconnect(ref hNTControl);
                     result = connectNTControl(fpInfo, out hNTControl, out hashcode, checkModel, out errcount);
                     result = _valroLor.GetModelIDInfo(hNTControl, hashcode, ref informationCode);
                     var indexofER = informationCode.IndexOf(ClsBRIRORENErrorCode.ER_RESP);
@@ -2244,7 +2247,7 @@ namespace BRIROREN
                         if (result == ClsNTControlErrorCode.SUCCESS
                             && (informationCode.IndexOf(ClsNTControlErrorCode.ER_RESP) == -1))
                         {
-                            if (informationCode[0] == '0' && informationCode[1] == '0')
+                            if (informationCode.Length >= 11 && informationCode[0] == '0' && informationCode[1] == '0')
                             {
                                 var dmyTemp = string.Empty;
                                 dmyTemp = informationCode.Substring(5, 6);
@@ -2415,6 +2418,7 @@ namespace BRIROREN
                                 var modelId = informationCode.Substring(2, retLen);
                                 if (checkModel && string.Empty != modelId && pInfo.ModelName != modelId)
                                 {
+                                    _valroLor.Disconnect(ref hNTControl);
                                     return ClsNTControlErrorCode.ERROR_MODEL_DIFFERENT;
                                 }
                                 else
