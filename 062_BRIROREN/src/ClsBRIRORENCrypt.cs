@@ -86,10 +86,15 @@ namespace BRIROREN
                     {
                         byte[] outbuffer = new byte[fs.Length];
                         // 復号化
-                        crStream.Read(outbuffer, 0, (int)fs.Length);
+                        int total = 0;
+                        int readCount;
+                        while ((readCount = crStream.Read(outbuffer, total, outbuffer.Length - total)) > 0)
+                        {
+                            total += readCount;
+                        }
 
                         // Encoding.Unicodeを使用することによって2byte文字等に対応
-                        document = Encoding.Unicode.GetString(outbuffer);
+                        document = Encoding.Unicode.GetString(outbuffer, 0, total);
                     }
                 }
             }
