@@ -1028,11 +1028,11 @@ namespace BRIROREN
             }
             else
             {//PJAW:項目数'0'
-                // The second test uses ||, so it is true whenever more than the base group exists,
-                // even if projectors are present.
+                // The second test is true only when the current local data holds no projectors
+                // and no group beyond the base group.
                 if (_projectorInfoOldDataManager.ProjectorList.Count > 0 || _projectorInfoOldDataManager.GroupList.Count > 1)
                 {
-                    if (_projectorInfoDataManager.ProjectorList.Count == 0 || _projectorInfoDataManager.GroupList.Count > 1)
+                    if (_projectorInfoDataManager.ProjectorList.Count == 0 && _projectorInfoDataManager.GroupList.Count <= 1)
                     {
                         SetConfigData(EnuConfigSettingType.IXRITECToPJAW);
                         deviceInfoCopyPJMCToPJAW();
