@@ -116,7 +116,7 @@ namespace BRIROREN
                 break;
               }
             }
-            if (parentguid != string.Empty)
+            if (parentguid != string.Empty && this.GetRemoteCurrentIDChildNode(parentguid, treeNode) != null)
             {
               // The parent's service node is looked up in the tree read just before the group is
               // added.
@@ -295,9 +295,10 @@ namespace BRIROREN
               }
               else
               {
-                // new Guid throws FormatException when EwsGroupId is not Guid text.
-                parentID = new Guid(groupInfo.EwsGroupId);
-                RemoteTreeNode Reg_node = this.GetRemoteCurrentIDChildNode(parentID.ToString(), treeNode);
+                // The group was added under the fixed root node, so it is searched among the
+                // root's children, by name as in the branch above.
+                parentID = rootIndex;
+                RemoteTreeNode Reg_node = treeAdd;
                 if (Reg_node != null)
                 {
                   bool check = false;
@@ -340,7 +341,7 @@ namespace BRIROREN
                         {
                           foreach (ClsGroupInfo ginfo in this._projectorInfoDataManager.GroupList)
                           {
-                            if (parentID.ToString() == ginfo.EwsGroupId)
+                            if (groupInfo.Name == ginfo.Name)
                             {
                               string compare = ginfo.EwsGroupId;
                               if (compare != Reg_node.Sub_node[j].Id.ToString())
@@ -393,7 +394,6 @@ namespace BRIROREN
                       Guid regChildnetworkguid = new Guid();
                       PJAWServiceSender.ChangeNetworkCameraInfo(regChildID, remoteAroundDeviceInfo.NetworkCameraInfo, false, out regChildnetworkguid);
                     }
-                    break;
                   }
                 }
               }
@@ -513,6 +513,13 @@ namespace BRIROREN
                   remoteNetworkCameraInfo.Password = projinfo.NetworkCameraPassword;
                   // TargetId is sent as the zero Guid.
                   remoteNetworkCameraInfo.TargetId = Guid.Empty;
+                  remoteNetworkCameraInfo.Use = true;
+                  RemoteProjectorInfo cameraDevice;
+                  PJAWDatabaseSender.GetProjector(new Guid(groupinfo.EwsGroupId), out cameraDevice);
+                  if (cameraDevice != null)
+                  {
+                    remoteNetworkCameraInfo.DioSetting = cameraDevice.AroundDeviceInfo.NetworkCameraInfo.DioSetting;
+                  }
 
                   Guid cameraGuid = Guid.Empty;
                   PJAWServiceSender.ChangeNetworkCameraInfo(new Guid(groupinfo.EwsGroupId), remoteNetworkCameraInfo, false, out cameraGuid);
@@ -679,14 +686,17 @@ namespace BRIROREN
           projectorInfo.EWSRigistSupport = true;
           RemoteAroundDeviceInfo aroundDeviceInfo = new RemoteAroundDeviceInfo();
           PJAWServiceSender.GetAroundDeviceInfo(treeNode.Id, out aroundDeviceInfo);
-          projectorInfo.ValidNetworkCamera = aroundDeviceInfo.NetworkCameraInfo.Use;
-          projectorInfo.NetworkCameraIP = aroundDeviceInfo.NetworkCameraInfo.IpAddr;
-          projectorInfo.NetworkCameraUserName = aroundDeviceInfo.NetworkCameraInfo.User;
-          projectorInfo.NetworkCameraPassword = aroundDeviceInfo.NetworkCameraInfo.Password;
-          projectorInfo.ValidDigitalLinkBox = aroundDeviceInfo.DigitalLinkSwitcherInfo.Use;
-          projectorInfo.DigitalLinkBoxIP = aroundDeviceInfo.DigitalLinkSwitcherInfo.IpAddr;
-          projectorInfo.DigitalLinkBoxUserName = aroundDeviceInfo.DigitalLinkSwitcherInfo.User;
-          projectorInfo.DigitalLinkBoxPassword = aroundDeviceInfo.DigitalLinkSwitcherInfo.Password;
+          if (aroundDeviceInfo != null)
+          {
+            projectorInfo.ValidNetworkCamera = aroundDeviceInfo.NetworkCameraInfo.Use;
+            projectorInfo.NetworkCameraIP = aroundDeviceInfo.NetworkCameraInfo.IpAddr;
+            projectorInfo.NetworkCameraUserName = aroundDeviceInfo.NetworkCameraInfo.User;
+            projectorInfo.NetworkCameraPassword = aroundDeviceInfo.NetworkCameraInfo.Password;
+            projectorInfo.ValidDigitalLinkBox = aroundDeviceInfo.DigitalLinkSwitcherInfo.Use;
+            projectorInfo.DigitalLinkBoxIP = aroundDeviceInfo.DigitalLinkSwitcherInfo.IpAddr;
+            projectorInfo.DigitalLinkBoxUserName = aroundDeviceInfo.DigitalLinkSwitcherInfo.User;
+            projectorInfo.DigitalLinkBoxPassword = aroundDeviceInfo.DigitalLinkSwitcherInfo.Password;
+          }
           projectorInfo.EWSRigistSupport = true;
           ProjectorInfo.ProjectorList.Add(projectorInfo);
           ProjectorInfo.CreateProjectorInfo(projectorInfo);
@@ -703,6 +713,7 @@ namespace BRIROREN
         {
           if (ParentTree[i].IsGroup)
           {
+            groupInfo = new ClsGroupInfo();
             groupInfo.Index = GetNewIndex();
             groupInfo.Name = ParentTree[i].Name;
             groupInfo.ParentGroupIndex = GROUP_ROOT_INDEX;
@@ -732,6 +743,7 @@ namespace BRIROREN
                     }
                   }
                 }
+                groupInfo = new ClsGroupInfo();
                 groupInfo.Index = GetNewIndex();
                 groupInfo.Name = ParentTree[i].Sub_node[j].Name;
                 groupInfo.ParentGroupIndex = compareIndexName;
@@ -764,6 +776,7 @@ namespace BRIROREN
                 }
                 RemoteProjectorInfo rinfo;
                 PJAWDatabaseSender.GetProjector(sub.Id, out rinfo);
+                projectorInfo = new ClsProjectorInfo();
                 projectorInfo.Index = ProjectorInfo.GetUnusedProjIndex();
                 projectorInfo.ParentGroupIndex = compareIndexName;
                 projectorInfo.IPAddress = IPAddress.Parse(rinfo.IpAddress);
@@ -805,6 +818,7 @@ namespace BRIROREN
           {
             RemoteProjectorInfo rinfo;
             PJAWDatabaseSender.GetProjector(ParentTree[i].Id, out rinfo);
+            projectorInfo = new ClsProjectorInfo();
             projectorInfo.Index = ProjectorInfo.GetUnusedProjIndex();
             projectorInfo.ParentGroupIndex = GROUP_ROOT_INDEX;
             projectorInfo.IPAddress = IPAddress.Parse(rinfo.IpAddress);
