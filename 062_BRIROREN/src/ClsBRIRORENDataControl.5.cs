@@ -53,6 +53,10 @@ namespace BRIROREN
                             if (null == GetRemoteCurrentIDChildNode(grInfo.EwsGroupId, parentNode))
                             {
                                 RemoteTreeNode parent_node = GetRemoteCurrentIDChildNode(insertGuid, parentNode);
+                                if (parent_node == null)
+                                {
+                                    continue;
+                                }
 
                                 bool valid_check = false;
                                 if ((null != grInfo.IPAddress) && (string.Empty != grInfo.IPAddress.ToString()))
@@ -425,6 +429,10 @@ namespace BRIROREN
                         {
                             // 検索対象の親ノードを取得
                             RemoteTreeNode parent_node = GetRemoteCurrentIDChildNode(insertGuid, parentNode);
+                            if (parent_node == null)
+                            {
+                                continue;
+                            }
 
                             bool valid_check = false;
                             if ((null != grInfo.IPAddress) && (string.Empty != grInfo.IPAddress.ToString()))
@@ -795,6 +803,10 @@ namespace BRIROREN
                             // The node is looked up by the group's stored service ID. The import
                             // below reads its Id.
                             RemoteTreeNode targetParentTreeNode = GetRemoteCurrentIDChildNode(currentGroupInfo.EwsGroupId, parentNode);
+                            if (null == targetParentTreeNode)
+                            {
+                                break;
+                            }
 
                             // Shares the license counter with root projectors, so the limit covers
                             // all projectors together in list order.
