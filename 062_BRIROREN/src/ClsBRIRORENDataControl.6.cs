@@ -77,6 +77,7 @@ namespace BRIROREN
                         // ProjectorInfo. After that, the group list of the data manager is fetched
                         // again, so later lookups see the new group.
                         ProjectorInfo.CreateGroupInfo(clsGroupInfo);
+                        clsGroupInfo = new ClsGroupInfo();
                         _projectorInfoDataManager.GetGroupList();
                     }
                 }
@@ -139,6 +140,7 @@ namespace BRIROREN
                         clsProjectorInfo.EWSRigistSupport = true;
                         ProjectorInfo.ProjectorList.Add(clsProjectorInfo);
                         ProjectorInfo.CreateProjectorInfo(clsProjectorInfo);
+                        clsProjectorInfo = new ClsProjectorInfo();
 
                         // そのデータをxmlファイルへと書き込み
                         ProjectorInfo.SaveBRIRORENData();
@@ -185,6 +187,7 @@ namespace BRIROREN
                             // parent lookup further down needs it to be in GroupList already.
                             ProjectorInfo.GroupList.Add(clsGroupInfo);
                             ProjectorInfo.CreateGroupInfo(clsGroupInfo);
+                            clsGroupInfo = new ClsGroupInfo();
                             _projectorInfoDataManager.GetGroupList();
                         }
 
@@ -237,6 +240,7 @@ namespace BRIROREN
                                     }
                                     ProjectorInfo.GroupList.Add(clsGroupInfo);
                                     ProjectorInfo.CreateGroupInfo(clsGroupInfo);
+                                    clsGroupInfo = new ClsGroupInfo();
 
 
                                     // The new subgroup is created before its own children are
@@ -321,6 +325,7 @@ namespace BRIROREN
 
                                     ProjectorInfo.ProjectorList.Add(clsProjectorInfo);
                                     ProjectorInfo.CreateProjectorInfo(clsProjectorInfo);
+                                    clsProjectorInfo = new ClsProjectorInfo();
 
                                     // そのデータをxmlファイルへと書き込み
                                     ProjectorInfo.SaveBRIRORENData();
@@ -381,6 +386,7 @@ namespace BRIROREN
                             clsProjectorInfo.EWSRigistSupport = true;
                             ProjectorInfo.ProjectorList.Add(clsProjectorInfo);
                             ProjectorInfo.CreateProjectorInfo(clsProjectorInfo);
+                            clsProjectorInfo = new ClsProjectorInfo();
 
                             // そのデータをxmlファイルへと書き込み
                             ProjectorInfo.SaveBRIRORENData();
