@@ -214,7 +214,6 @@ namespace BRIROREN
                                 childGroupList.Add(cGroupInfo.Index);
                             }
                         }
-                        if (childGroupList.Count > 0)
                         {
                             //グループ
                             if (pGroupInfo.EwsGroupId == string.Empty || pGroupInfo.EwsGroupId == "")
@@ -225,8 +224,12 @@ namespace BRIROREN
                                 {
 
                                     // This node is expected to exist. If the parent Guid is not in
-                                    // the tree, pTreeNode is null and the next line throws.
+                                    // the tree, this group is skipped.
                                     TALTEREL.RemoteInterface.Data.RemoteTreeNode pTreeNode = GetRemoteCurrentIDChildNode(sParentGID, pTree);
+                                    if (pTreeNode == null)
+                                    {
+                                        continue;
+                                    }
                                     bool camera = false;
                                     if (pGroupInfo.IPAddress != null && pGroupInfo.IPAddress.ToString() != string.Empty)
                                     {
@@ -320,7 +323,7 @@ namespace BRIROREN
                                     }
                                 }
                             }
-                            else
+                            else if (childGroupList.Count > 0)
                             {
                                 CreateChildNewGroup2(childGroupList, pGroupInfo.EwsGroupId);
                             }
@@ -869,8 +872,8 @@ namespace BRIROREN
             TALTEREL.RemoteInterface.Data.RemoteTreeNode rtnRemoteTreeNode = null;
 
             string parentName = string.Empty;
-            // A single groupWork instance is created before the loop and reused. Each group node
-            // changes and adds this same object again.
+            // A new groupWork instance is created for each group node before it is filled in and
+            // added.
             ClsGroupInfo groupWork = new ClsGroupInfo();
             foreach (TALTEREL.RemoteInterface.Data.RemoteTreeNode iRemoteTreeNode in treeNode.Sub_node)
             {
@@ -890,6 +893,7 @@ namespace BRIROREN
                             }
                         }
                     }
+                    groupWork = new ClsGroupInfo();
                     // GetNewIndex reads ProjectorInfo.GroupList, so the add on the next lines is
                     // what keeps indexes from repeating.
                     groupWork.Index = GetNewIndex();
