@@ -522,6 +522,7 @@ namespace BRIROREN
             {
                 string targetAppliName = string.Empty;
                 string targetComponentId = string.Empty;
+                installComponentPath = string.Empty;
 
                 /* アプリケーション名チェック */
                 if (appInfo.name.IndexOf(_geometryManagerProductName) >= 0 && appInfo.name.IndexOf(_geometryManager2AutoScreenProductName) < 0)
@@ -595,7 +596,7 @@ namespace BRIROREN
                     // product never replace a path that is already set.
                     if (_installedGeometryManagerProPath == string.Empty)
                     {
-                        if (version <= retVersion)
+                        if (version <= retVersion && installComponentPath != string.Empty)
                         {
                             _installedGeometryManagerProPath = installComponentPath + _geometryManagerExeName;
                         }
@@ -611,7 +612,7 @@ namespace BRIROREN
                     Version retVersion = new Version(appInfo.version);
                     if (_installedGeometryManagerPro2Path == string.Empty)
                     {
-                        if (version <= retVersion)
+                        if (version <= retVersion && installComponentPath != string.Empty)
                         {
                             // Pro 2 reuses the executable name of the first Geometry Manager,
                             // GeometryGUI.exe, not _geometryManager2ExeName.
@@ -629,7 +630,7 @@ namespace BRIROREN
                     Version retVersion = new Version(appInfo.version);
                     if (_installedVideoWallManagerPath == string.Empty)
                     {
-                        if (version <= retVersion)
+                        if (version <= retVersion && installComponentPath != string.Empty)
                         {
                             _installedVideoWallManagerPath = installComponentPath + _videoWallManagerExeName;
                         }
