@@ -517,11 +517,11 @@ namespace BRIROREN
             {
                 var projInfo = lstProjInfo[idxProj];
                 projNode = GetProjectorTreeNode(parentNode.Nodes, projInfo.Index);
-                // The first projector without a tree node ends the whole update. Later entries in
-                // the list are left as they were.
+                // A projector without a tree node is skipped. Later entries in the list are still
+                // updated.
                 if (projNode == null)
                 {
-                    return;
+                    continue;
                 }
 
                 // アイコン変更
