@@ -460,8 +460,10 @@ namespace BRIROREN
                                 // at each level is taken, so sibling groups that share a name
                                 // resolve to the first one listed. When the last part matches,
                                 // that remote group's Id becomes the parent for registration.
-                                while (treeNodeList.Count > 0)
+                                List<RemoteTreeNode> levelList = null;
+                                while (treeNodeList.Count > 0 && treeNodeList != levelList)
                                 {
+                                    levelList = treeNodeList;
                                     bool goNextTree = false;
 
                                     for (int j = 0; j < treeNodeList.Count; j++)
@@ -703,8 +705,10 @@ namespace BRIROREN
                             bool goNextTree = false;
 
                             List<RemoteTreeNode> treeNodeList = projectorTree.Sub_node;
-                            while (treeNodeList.Count > 0)
+                            List<RemoteTreeNode> levelList = null;
+                            while (treeNodeList.Count > 0 && treeNodeList != levelList)
                             {
+                                levelList = treeNodeList;
                                 for (int j = 0; j < treeNodeList.Count; j++)
                                 {
                                     if (treeNodeList[j].IsGroup)
@@ -893,8 +897,10 @@ namespace BRIROREN
                             bool goNextTree = false;
 
                             List<RemoteTreeNode> treeNodeList = projectorTree.Sub_node;
-                            while (treeNodeList.Count > 0)
+                            List<RemoteTreeNode> levelList = null;
+                            while (treeNodeList.Count > 0 && treeNodeList != levelList)
                             {
+                                levelList = treeNodeList;
                                 for (int j = 0; j < treeNodeList.Count; j++)
                                 {
                                     if (treeNodeList[j].IsGroup)
