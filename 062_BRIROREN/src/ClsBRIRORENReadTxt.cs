@@ -603,11 +603,9 @@ namespace BRIROREN
                 // 1.取得項目名(文字列)
                 strItemName = line.Substring(0, line.IndexOf("="));
                 // 2.取得項目値(数値)
-                if (!int.TryParse(line.Substring(line.IndexOf("=") + 1), out intItemVal))
-                {
-                    // 文字列時の値
-                    strItemVal = line.Substring(line.IndexOf("=") + 1);
-                }
+                int.TryParse(line.Substring(line.IndexOf("=") + 1), out intItemVal);
+                // 文字列時の値
+                strItemVal = line.Substring(line.IndexOf("=") + 1);
             }
             catch
             {
@@ -1019,11 +1017,9 @@ namespace BRIROREN
                 strItemName = line.Substring(0, line.IndexOf("="));
 
                 // 2.取得項目値(数値)
-                if (!int.TryParse(line.Substring(line.IndexOf("=") + 1), out intItemVal))
-                {
-                    // 文字列時の値
-                    strItemVal = line.Substring(line.IndexOf("=") + 1);
-                }
+                int.TryParse(line.Substring(line.IndexOf("=") + 1), out intItemVal);
+                // 文字列時の値
+                strItemVal = line.Substring(line.IndexOf("=") + 1);
             }
             catch
             {
