@@ -132,6 +132,11 @@ namespace BRIROREN
                 _cancelLoadSignageSchedule = false;
                 executeLoadSignageSchedule(dict);
             }
+            catch (Exception)
+            {
+                this._downloadedDayScheduleList = null;
+                this._downloadedWeekScheduleList = null;
+            }
             finally
             {
                 _isLoadSignageSchedule = false;
