@@ -247,6 +247,11 @@ namespace BRIROREN
         /// </summary>
         private static FirmwareUpdateExecuteProcess _firmwareUpdateExecutor = null;
 
+        /// <summary>
+        /// ファームウェアアップデート実行中フラグの確認と設定を排他する用のオブジェクト
+        /// </summary>
+        private static object _firmwareUpdateLock = new object();
+
         //*★*ここから追加 2020/10/06
         /// <summary>
         /// 日本語モード
@@ -455,11 +460,15 @@ namespace BRIROREN
             }
 
             Boolean isSuccessful = false;
-            // Checked again on the worker thread before the flag is set. The check and the set are
-            // not atomic, so two threads started close together can both pass.
-            if (true == _isFirmwareUpdateProcess)
+            // Checked again on the worker thread and set under a lock, so only one of two threads
+            // started close together can pass.
+            lock (_firmwareUpdateLock)
             {
-                return;
+                if (true == _isFirmwareUpdateProcess)
+                {
+                    return;
+                }
+                _isFirmwareUpdateProcess = true;
             }
 
             // AWDevChk2の情報更新処理を停止
