@@ -398,10 +398,12 @@ namespace BRIROREN
                         {
                             //イメージ読み込む
                             System.Drawing.Image img = null;
-                            // The Image is built from a stream that is closed when the using block
-                            // ends; a System.Drawing image loaded from a stream needs that stream
-                            // while it is in use.
-                            img = System.Drawing.Image.FromStream(fs);
+                            // The Image is a copy of the one decoded from the stream, so it does
+                            // not need the stream that is closed when the using block ends.
+                            using (System.Drawing.Image src = System.Drawing.Image.FromStream(fs))
+                            {
+                                img = new System.Drawing.Bitmap(src);
+                            }
                             //判定
                             info.ImageData = img;
                             if (img != null)
@@ -451,7 +453,10 @@ namespace BRIROREN
                             {
                                 //イメージ読み込む
                                 System.Drawing.Image img = null;
-                                img = System.Drawing.Image.FromStream(fs);
+                                using (System.Drawing.Image src = System.Drawing.Image.FromStream(fs))
+                                {
+                                    img = new System.Drawing.Bitmap(src);
+                                }
                                 //判定
                                 info.ImageData = img;
                                 if (img != null)
@@ -567,7 +572,10 @@ namespace BRIROREN
                                 {
                                     //イメージ読み込む
                                     System.Drawing.Image img = null;
-                                    img = System.Drawing.Image.FromStream(fs);
+                                    using (System.Drawing.Image src = System.Drawing.Image.FromStream(fs))
+                                    {
+                                        img = new System.Drawing.Bitmap(src);
+                                    }
                                     //判定
                                     info.LANPreviewImage = img;
                                     // A good image resets the failure count.
@@ -698,7 +706,10 @@ namespace BRIROREN
                                 {
                                     //イメージ読み込む
                                     System.Drawing.Image img = null;
-                                    img = System.Drawing.Image.FromStream(fs);
+                                    using (System.Drawing.Image src = System.Drawing.Image.FromStream(fs))
+                                    {
+                                        img = new System.Drawing.Bitmap(src);
+                                    }
                                     //判定
                                     info.LANPreviewImage = img;
                                     info.LANPreviewErrCount = 0;
@@ -859,7 +870,10 @@ namespace BRIROREN
                             {
                                 //イメージ読み込む
                                 System.Drawing.Image img = null;
-                                img = System.Drawing.Image.FromStream(fs);
+                                using (System.Drawing.Image src = System.Drawing.Image.FromStream(fs))
+                                {
+                                    img = new System.Drawing.Bitmap(src);
+                                }
                                 //判定
                                 info.ImageData = img;
                                 if (img != null)
@@ -904,7 +918,10 @@ namespace BRIROREN
                                 {
                                     //イメージ読み込む
                                     System.Drawing.Image img = null;
-                                    img = System.Drawing.Image.FromStream(fs);
+                                    using (System.Drawing.Image src = System.Drawing.Image.FromStream(fs))
+                                    {
+                                        img = new System.Drawing.Bitmap(src);
+                                    }
                                     //判定
                                     info.ImageData = img;
                                     if (img != null)
@@ -1107,9 +1124,9 @@ namespace BRIROREN
                 return;
             }
 
-            if (!_isPushNotifyProjInfoUpdate)
+            if (!_isPushNotifyProjInfoUpdate && !_isProjInfoUpdate)
             {
-                // Uses its own flag, so a push refresh can run at the same time as a full refresh.
+                // Not started while a push refresh or a full refresh is running.
                 _UpdatePushNotifyInfoControlThread = new Thread(UpdateEWSPushNotifyDeviceInfoControlThread);
                 _UpdatePushNotifyInfoControlThread.IsBackground = true;
                 _UpdatePushNotifyInfoControlThread.Start(lstNotifyList);
