@@ -307,7 +307,7 @@ namespace BRIROREN
                             {
                                 ClsProjectorInfo each_projector = _BRIRORENDataControl.ProjectorInfo.ProjectorList[k];
                                 // 機種情報検索
-                                if (each_projector.EWSDeviceID == proj.EWSDeviceID)
+                                if (ReferenceEquals(each_projector, proj))
                                 {
                                     newErrProj.SelfTest = each_projector.SelfDiagnosis;
                                     ClsBRIRORENModelInfo modelInfo = _BRIRORENDataControl.ModelInfo.GetModelInfo(each_projector.ModelName);
