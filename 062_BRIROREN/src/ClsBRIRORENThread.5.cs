@@ -461,7 +461,9 @@ namespace BRIROREN {
                                 for (Int32 iNum = 0; iNum < _BRIRORENDataControl.ProjectorInfo.ProjectorList.Count; iNum++) {
                                     if ((_BRIRORENDataControl.ProjectorInfo.ProjectorList[iNum].EWSDeviceID != string.Empty) &&
                                         (_BRIRORENDataControl.ProjectorInfo.ProjectorList[iNum].EWSDeviceID != ClsBRIRORENDefine.NEW_SESSION_ID.ToString())) {
-                                        if (Projector.EWSDeviceID == _BRIRORENDataControl.ProjectorInfo.ProjectorList[iNum].EWSDeviceID) {
+                                        if ((Projector.EWSDeviceID == _BRIRORENDataControl.ProjectorInfo.ProjectorList[iNum].EWSDeviceID) &&
+                                            ((Projector.EWSDeviceID != "99999999-9999-9999-9999-999999999999") ||
+                                             (Projector.IPAddressStr == _BRIRORENDataControl.ProjectorInfo.ProjectorList[iNum].IPAddressStr))) {
                                             _BRIRORENDataControl.ProjectorInfo.ProjectorList[iNum] = Projector;
                                             break;
                                         }
