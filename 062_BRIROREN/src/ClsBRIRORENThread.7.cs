@@ -108,9 +108,17 @@ namespace BRIROREN
 
             // The client binds local port 10000, which is also the destination port. A second
             // check running at the same moment, or another process holding that port, makes this
-            // constructor throw. That happens outside the try, so the exception reaches the caller
-            // instead of returning EXECUTE_ERROR.
-            using (UdpClient udpClient = new UdpClient(SEARCH_PORT))
+            // constructor throw. That case is caught here and the method returns EXECUTE_ERROR.
+            UdpClient udpClient;
+            try
+            {
+                udpClient = new UdpClient(SEARCH_PORT);
+            }
+            catch (SocketException)
+            {
+                return (ret);
+            }
+            using (udpClient)
             {
                 try
                 {
