@@ -807,10 +807,10 @@ namespace BRIROREN
 					{
 						try
 						{
-							// The name and IPv4 address that are looked up belong to the local
-							// host, not to the hop. They stay empty when the hop did not reply,
+							// The name and IPv4 address that are looked up belong to the hop
+							// that replied. They stay empty when the hop did not reply,
 							// and hostIP stays "---" when the host has no IPv4 address.
-							domainhost = Dns.GetHostEntry(Dns.GetHostName());
+							domainhost = Dns.GetHostEntry(reply.Address);
 							hostname = domainhost.HostName;
 
 							for (int n = 0; n < domainhost.AddressList.Length; n++)
