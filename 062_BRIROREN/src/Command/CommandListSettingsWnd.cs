@@ -376,8 +376,7 @@ namespace BRIROREN.Command
         #region 並び上げボタン
         /// <summary>
         /// The target row is the first selected row, or the current cell if none is selected. The
-        /// model entry moves up one, and all grid cells are rewritten from the model. Grid row n is
-        /// taken to be model entry n.
+        /// row swaps values with the one above, and the model is rebuilt from the grid.
         /// </summary>
         private void btnListUp_Click(object sender, EventArgs e)
         {
@@ -395,20 +394,16 @@ namespace BRIROREN.Command
                 }
                 if (DataGridView_CommandList.RowCount > 1)
                 {
-                    // Row 0 cannot move up. The row must also exist in the model.
-                    if ((1 <= nowcell) && (nowcell < _lstCommandListInfo.Count))
+                    // Row 0 cannot move up.
+                    if ((1 <= nowcell) && (nowcell < DataGridView_CommandList.Rows.Count))
                     {
-                        listInfo = _lstCommandListInfo[nowcell];
-                        _lstCommandListInfo.Remove(listInfo);
-                        _lstCommandListInfo.Insert(nowcell - 1, listInfo);
-
-                        int ii = 0;
-                        foreach (ClsCommandListInfo it in _lstCommandListInfo)
+                        for (int col = 0; col < 2; col++)
                         {
-                            DataGridView_CommandList[0, ii].Value = it.Command;
-                            DataGridView_CommandList[1, ii].Value = it.Interval;
-                            ii++;
+                            object value = DataGridView_CommandList[col, nowcell].Value;
+                            DataGridView_CommandList[col, nowcell].Value = DataGridView_CommandList[col, nowcell - 1].Value;
+                            DataGridView_CommandList[col, nowcell - 1].Value = value;
                         }
+                        DataGridView_CommandList_CellEndEdit(DataGridView_CommandList, null);
                         DataGridView_CommandList.Rows[nowcell - 1].Selected = true;
                     }
                 }
@@ -435,19 +430,15 @@ namespace BRIROREN.Command
                 if (DataGridView_CommandList.RowCount > 1)
                 {
                     // The last row cannot move down.
-                    if ((nowcell < DataGridView_CommandList.Rows.Count - 1) && ((nowcell + 1) < _lstCommandListInfo.Count))
+                    if ((0 <= nowcell) && (nowcell < DataGridView_CommandList.Rows.Count - 1))
                     {
-                        listInfo = _lstCommandListInfo[nowcell];
-                        _lstCommandListInfo.Remove(listInfo);
-                        _lstCommandListInfo.Insert(nowcell + 1, listInfo);
-
-                        int ii = 0;
-                        foreach (ClsCommandListInfo it in _lstCommandListInfo)
+                        for (int col = 0; col < 2; col++)
                         {
-                            DataGridView_CommandList[0, ii].Value = it.Command;
-                            DataGridView_CommandList[1, ii].Value = it.Interval;
-                            ii++;
+                            object value = DataGridView_CommandList[col, nowcell].Value;
+                            DataGridView_CommandList[col, nowcell].Value = DataGridView_CommandList[col, nowcell + 1].Value;
+                            DataGridView_CommandList[col, nowcell + 1].Value = value;
                         }
+                        DataGridView_CommandList_CellEndEdit(DataGridView_CommandList, null);
                         DataGridView_CommandList.Rows[nowcell + 1].Selected = true;
                     }
                 }
@@ -506,7 +497,7 @@ namespace BRIROREN.Command
 
         #region 選択行削除ボタン
         /// <summary>
-        /// Removes the grid row and the model entry at the same index.
+        /// Removes the grid row and rebuilds the model from the grid.
         /// </summary>
         private void btnSelectListDelete_Click(object sender, EventArgs e)
         {
@@ -520,12 +511,7 @@ namespace BRIROREN.Command
             {
                 DataGridView_CommandList.Rows.RemoveAt(nowcell);
             }
-            ClsCommandListInfo listInfo = new ClsCommandListInfo();
-            if (nowcell < _lstCommandListInfo.Count)
-            {
-                listInfo = _lstCommandListInfo[nowcell];
-                _lstCommandListInfo.Remove(listInfo);
-            }
+            DataGridView_CommandList_CellEndEdit(DataGridView_CommandList, null);
             if (DataGridView_CommandList.Rows.Count > 0)
             {
                 SetDeleteListButtonEnable(true);
