@@ -517,6 +517,7 @@ namespace BRIROREN.Command
         {
             // The handler is attached to the static timer each time a list loads.
             checkTimer.Tick += new EventHandler(OnTick_FormsTimer);
+            FormClosed += delegate { checkTimer.Tick -= new EventHandler(OnTick_FormsTimer); };
             checkTimer.Interval = 3000;
             checkTimer.Stop();
             checkTimer.Start();
