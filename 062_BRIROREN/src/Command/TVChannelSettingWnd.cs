@@ -156,8 +156,8 @@ namespace BRIROREN.Command
 								bool isAir = "Air" == (string)this.dataGridView_ChannelSetting[2, e.RowIndex].Value;
 								if (isAir)
 								{
-									int airNumber = int.Parse((string)this.dataGridView_ChannelSetting[3, e.RowIndex].Value);
-									bool isAirOutOfRange = airNumber < 2 || airNumber > 69;
+									int airNumber;
+									bool isAirOutOfRange = !int.TryParse((string)this.dataGridView_ChannelSetting[3, e.RowIndex].Value, out airNumber) || airNumber < 2 || airNumber > 69;
 									if (isAirOutOfRange)
 									{
 										IxritecMessageBox.Show(string.Format("Input number Error:(2-69)"), ApplicationInfo.GetAppName(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, FormStartPosition.CenterScreen);
@@ -166,8 +166,8 @@ namespace BRIROREN.Command
 								}
 								else
 								{
-									int cableNumber = int.Parse((string)this.dataGridView_ChannelSetting[3, e.RowIndex].Value);
-									bool isCableOutOfRange = cableNumber < 1 || cableNumber > 135;
+									int cableNumber;
+									bool isCableOutOfRange = !int.TryParse((string)this.dataGridView_ChannelSetting[3, e.RowIndex].Value, out cableNumber) || cableNumber < 1 || cableNumber > 135;
 									if (isCableOutOfRange)
 									{
 										IxritecMessageBox.Show(string.Format("Input number Error:(1-135)"), ApplicationInfo.GetAppName(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, FormStartPosition.CenterScreen);
@@ -177,8 +177,8 @@ namespace BRIROREN.Command
 							}
 							else
 							{
-								int majorNumber = int.Parse((string)this.dataGridView_ChannelSetting[3, e.RowIndex].Value);
-								bool isMajorOutOfRange = majorNumber < 0 || majorNumber > 65535;
+								int majorNumber;
+								bool isMajorOutOfRange = !int.TryParse((string)this.dataGridView_ChannelSetting[3, e.RowIndex].Value, out majorNumber) || majorNumber < 0 || majorNumber > 65535;
 								if (isMajorOutOfRange)
 								{
 									IxritecMessageBox.Show(string.Format("Input number Error:(0-65535)"), ApplicationInfo.GetAppName(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, FormStartPosition.CenterScreen);
@@ -196,8 +196,8 @@ namespace BRIROREN.Command
 								bool isDigital = "Digital" == (string)this.dataGridView_ChannelSetting[1, e.RowIndex].Value;
 								if (isDigital)
 								{
-									int minorNumber = int.Parse((string)this.dataGridView_ChannelSetting[4, e.RowIndex].Value);
-									bool isMinorOutOfRange = minorNumber < 1 || minorNumber > 9999;
+									int minorNumber;
+									bool isMinorOutOfRange = !int.TryParse((string)this.dataGridView_ChannelSetting[4, e.RowIndex].Value, out minorNumber) || minorNumber < 1 || minorNumber > 9999;
 									if (isMinorOutOfRange)
 									{
 										IxritecMessageBox.Show(string.Format("Input number Error:(1-9999)"), ApplicationInfo.GetAppName(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, FormStartPosition.CenterScreen);
