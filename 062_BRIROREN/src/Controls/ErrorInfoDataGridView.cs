@@ -281,7 +281,7 @@ namespace BRIROREN.Controls
                 return;
             }
 
-            foreach (System.Windows.Forms.DataGridViewRow targetRow in this.Rows)
+            foreach (System.Windows.Forms.DataGridViewRow targetRow in this.Rows.Cast<System.Windows.Forms.DataGridViewRow>().ToList())
             {
                 // Rows are matched by the ProjIndex stored in Tag by SetRowData, so every row for
                 // that projector is targeted.
