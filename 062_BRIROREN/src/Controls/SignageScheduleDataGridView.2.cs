@@ -52,6 +52,10 @@ namespace BRIROREN.Controls
         /// </summary>
         private void SignageDayScheduleDataGridView_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
+            if (e.RowIndex < 0)
+            {
+                return;
+            }
             DataGridViewRow row = ((DataGridView)sender).Rows[e.RowIndex];
 
             ScheduleInfoDateTime info = row.DataBoundItem as ScheduleInfoDateTime;
