@@ -235,8 +235,8 @@ namespace BRIROREN.Data
 
             foreach (XmlNode node in nodeList)
             {
-                // Unlike DeleteLightID, this removes every record with a matching IdSeries.
-                if (node.SelectSingleNode(ELEMENT_IDSERIES).InnerText == deleteNumber)
+                // Unlike DeleteLightID, this removes every record with a matching ManagedNumber.
+                if (node.SelectSingleNode(ELEMENT_MANAGEDNUMBER).InnerText == deleteNumber)
                 {
                     node.ParentNode.RemoveChild(node);
                     isExist = true;
