@@ -609,13 +609,11 @@ namespace BRIROREN
     public class ClsLampInfo
     {
         /// <summary>
-        /// The list is static, so every ClsLampInfo instance shares one list of at most eight
-        /// entries: Count, SetLampStatus, GetLampStatus and ClearLampStatus on any instance act on
-        /// the same data. ClearLampStatus before refilling is what keeps a new poll from being
-        /// refused once eight entries have been added. With threads able to reach these holders,
-        /// the shared list has no lock here.
+        /// The list is per instance, so each ClsLampInfo keeps its own list of at most eight
+        /// entries. ClearLampStatus before refilling is what keeps a new poll from being
+        /// refused once eight entries have been added.
         /// </summary>
-        private static List<ClsLampStatus> _LampList = new List<ClsLampStatus>(LAMP_MAX);
+        private List<ClsLampStatus> _LampList = new List<ClsLampStatus>(LAMP_MAX);
         private const int LAMP_MAX = 8;
 
         public int Count
@@ -668,7 +666,7 @@ namespace BRIROREN
     public class ClsLDRemainTime
     {
         /// <summary>
-        /// Unlike ClsLampInfo, this list is per instance, so each ClsLDRemainTime keeps its own
+        /// Like ClsLampInfo, this list is per instance, so each ClsLDRemainTime keeps its own
         /// eight-entry limit. There is no clear method, so a full instance must be replaced to take
         /// new data.
         /// </summary>
