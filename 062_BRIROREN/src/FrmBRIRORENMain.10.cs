@@ -501,9 +501,19 @@ namespace BRIROREN
                         }
 
                         Guid targetID = new Guid();
-                        // The third argument is false. The projector is re-read right after this
-                        // call to pick up the TargetId the service assigned.
-                        TALTEREL.AppCommunicator.PJAWServiceSender.ChangeNetworkCameraInfo(findProjListInfo.DeviceId, work.NetworkCameraInfo, false, out targetID);
+                        // The third argument is false. On success the projector is re-read right
+                        // after this call to pick up the TargetId the service assigned.
+                        TALTEREL.ErrorId changeErrorId = TALTEREL.AppCommunicator.PJAWServiceSender.ChangeNetworkCameraInfo(findProjListInfo.DeviceId, work.NetworkCameraInfo, false, out targetID);
+                        if (changeErrorId != TALTEREL.ErrorId.PJAW_ERR_NONE)
+                        {
+                            IxritecMessageBox.Show(
+                                Resource.ClsZendaRa.GetString("ErrorMessage." + changeErrorId.ToString()),
+                                TALTEREL.ApplicationInfo.GetAppName(),
+                                MessageBoxButtons.OK,
+                                MessageBoxIcon.Error
+                                );
+                            return true;
+                        }
                         TALTEREL.RemoteInterface.Data.RemoteProjectorInfo remoteProjectorInfo;
                         TALTEREL.AppCommunicator.PJAWDatabaseSender.GetProjector(findProjListInfo.DeviceId, out remoteProjectorInfo);
                         if (remoteProjectorInfo != null)
@@ -580,7 +590,7 @@ namespace BRIROREN
                 }
             }
 
-            // Every path that reaches the end returns true, as does the early return above.
+            // Every path that reaches the end returns true, as do the early returns above.
             return true;
         }
 
