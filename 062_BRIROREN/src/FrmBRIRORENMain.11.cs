@@ -409,14 +409,14 @@ namespace BRIROREN
                             else
                             {
                                 string result = string.Empty;
-                                if (ret.info.lastResult == "0"
-                                    || ret.info.lastResult == "3")
+                                if (ret.info != null && (ret.info.lastResult == "0"
+                                    || ret.info.lastResult == "3"))
                                 {
                                     result = "OK";
                                 }
                                 // プロジェクタ補正、電源OFFかリトライ中断(どのみちコアスでは処理を継続しないので異常で情報出力しない)
-                                else if (ret.info.lastResult == "4"
-                                        || ret.info.lastResult == "5")
+                                else if (ret.info != null && (ret.info.lastResult == "4"
+                                        || ret.info.lastResult == "5"))
                                 {
                                     result = "Interrupted";
                                 }
