@@ -742,15 +742,17 @@ namespace BRIROREN
                 _tempLogData[_saveLogData_Addr][_saveLogData_DataCount] = logDataInfo;
                 _saveLogData_DataCount++;
 
-                _BRIRORENMainControl.BRIRORENDataControl.LogDataInfo.LogDataList.Add(logDataInfo);
+                lock (_logDataStoreLock) {
+                    _BRIRORENMainControl.BRIRORENDataControl.LogDataInfo.LogDataList.Add(logDataInfo);
+                }
 
                 // Exceptions from starting the save thread or writing the file are swallowed, so
                 // the entry is still shown.
                 try {
                     if (thread) {
                         // Each full batch starts a new thread and the field keeps only the latest
-                        // one, so two batches filled in quick succession can be saving at the same
-                        // time.
+                        // one, so two batches filled in quick succession can each have a save
+                        // thread running; their saves take turns on a shared lock.
                         _saveLogDataThread      = new Thread(new ParameterizedThreadStart(SaveLogDataThreadMethod));
                         ClsLogDataListInfo cl   = new ClsLogDataListInfo();
                         cl.LogData              = _tempLogData[addr];
@@ -863,7 +865,9 @@ namespace BRIROREN
                 _tempLogData[_saveLogData_Addr][_saveLogData_DataCount] = logDataInfo;
                 _saveLogData_DataCount++;
 
-                _BRIRORENMainControl.BRIRORENDataControl.LogDataInfo.LogDataList.Add(logDataInfo);
+                lock (_logDataStoreLock) {
+                    _BRIRORENMainControl.BRIRORENDataControl.LogDataInfo.LogDataList.Add(logDataInfo);
+                }
 
                 if (thread) {
                     _saveLogDataThread          = new Thread(new ParameterizedThreadStart(SaveLogDataThreadMethod));
@@ -1097,6 +1101,8 @@ namespace BRIROREN
             ListView_BRIRORENLog.Refresh();
         }
 
+        private readonly object _logDataStoreLock = new object();
+
         /// <summary>
         /// Runs on a worker thread with one detached batch; Size is how many entries of LogData are
         /// filled. Any exception is swallowed, so a failed save drops that batch without a message.
@@ -1105,13 +1111,15 @@ namespace BRIROREN
             ClsLogDataListInfo cl = (ClsLogDataListInfo)obj;
             try {
                 // Clears the log store, loads only this batch, backs it up, then clears and
-                // reloads it. Saves running on two threads share this store, so their steps can
-                // interleave.
-                _BRIRORENMainControl.BRIRORENDataControl.LogDataInfo.DeleteAllLogData();
-                _BRIRORENMainControl.BRIRORENDataControl.LogDataInfo.CreateLogInfo(cl.LogData, cl.Size);
-                SaveLogFileBackup(cl.Size);
-                _BRIRORENMainControl.BRIRORENDataControl.LogDataInfo.DeleteAllLogData();
-                _BRIRORENMainControl.BRIRORENDataControl.LogDataInfo.GetLogDataInfoList();
+                // reloads it. Saves and additions to this store hold a shared lock, so their steps
+                // do not interleave.
+                lock (_logDataStoreLock) {
+                    _BRIRORENMainControl.BRIRORENDataControl.LogDataInfo.DeleteAllLogData();
+                    _BRIRORENMainControl.BRIRORENDataControl.LogDataInfo.CreateLogInfo(cl.LogData, cl.Size);
+                    SaveLogFileBackup(cl.Size);
+                    _BRIRORENMainControl.BRIRORENDataControl.LogDataInfo.DeleteAllLogData();
+                    _BRIRORENMainControl.BRIRORENDataControl.LogDataInfo.GetLogDataInfoList();
+                }
             } catch {
             }
         }
