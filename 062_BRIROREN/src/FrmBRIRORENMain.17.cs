@@ -60,7 +60,10 @@ namespace BRIROREN
 
                         try
                         {
-                            orgImg = Image.FromStream(st);
+                            using (Image srcImg = Image.FromStream(st))
+                            {
+                                orgImg = new Bitmap(srcImg);
+                            }
                             //とりあえず大きさチェックを入れる
                             if (orgImg.Width > 4096 || orgImg.Height > 4096)
                             {
@@ -714,10 +717,10 @@ namespace BRIROREN
                 // ページ数を再計算する。
                 if (0 < nDispNum)
                 {
-                    // The page count uses integer division, so 13 images on 6 tiles gives 2 pages.
+                    // The page count rounds up, so 13 images on 6 tiles gives 3 pages.
                     // When there are fewer images than tiles, the count is forced to 1 and the
                     // view restarts from the first image.
-                    _cameraViewPageTotal = lstCameraImage.Count / nDispNum;
+                    _cameraViewPageTotal = (lstCameraImage.Count + nDispNum - 1) / nDispNum;
                     // ページ数の調整
                     if (_cameraViewPageTotal == 0)
                     {
@@ -804,7 +807,7 @@ namespace BRIROREN
             {
                 // This guard stops overlapping runs while the window is open. When the form is
                 // closing, the guard is skipped so the final save always happens. The flag is
-                // cleared only on the success path.
+                // cleared when the save ends, whether or not it succeeds.
                 if (_bSaveSystemHistoryProcess) return;
             }
             _bSaveSystemHistoryProcess = true;
@@ -826,7 +829,7 @@ namespace BRIROREN
                     // Files are numbered from 1 with no gaps. The scan stops at the first missing
                     // number, and the last file found holds the newest stored history.
                     int nExistenceFileIndex = -1;
-                    for (int i = 0; i < 9; i++)
+                    for (int i = 0; i < 20; i++)
                     {
                         string strFilename = string.Format("ErrorInfoData_{0}.xml", i + 1);
                         if (File.Exists(Path.Combine(strXmlFolder, strFilename)) == false) break;
@@ -845,7 +848,19 @@ namespace BRIROREN
                         ClsErrorProjectorInfo[] targetProjList1 = _BRIRORENMainControl.BRIRORENDataControl.ErrorInfo.ErrTargetProjList.ToArray();
                         // The CheckedTime of the last record in the newest stored file becomes the
                         // lower bound. Only entries after it count as new in the filters below.
-                        checkDate = DateTime.Parse(targetProjList1[targetProjList1.Length - 1].CheckedTime);
+                        if (targetProjList1.Length > 0 && !DateTime.TryParse(targetProjList1[targetProjList1.Length - 1].CheckedTime, out checkDate))
+                        {
+                            foreach (string format in DateFormats)
+                            {
+                                if (DateTime.TryParseExact(targetProjList1[targetProjList1.Length - 1].CheckedTime, format,
+                                                        System.Globalization.CultureInfo.InvariantCulture,
+                                                        System.Globalization.DateTimeStyles.None,
+                                                        out checkDate))
+                                {
+                                    break;
+                                }
+                            }
+                        }
                     }
                 }
 
@@ -978,12 +993,12 @@ namespace BRIROREN
                                 strFilename = string.Format("ErrorInfoData_{0}.xml", i + 1);
                                 strXmlFilePath = Path.Combine(strXmlFolder, strFilename);
                                 if (false == File.Exists(strXmlFilePath)) break;
-                                // When the pass counter reaches 19, files 2 to 19 are each moved
+                                // When all twenty slots are in use, files 2 to 20 are each moved
                                 // down one number and file 1 is deleted, so the oldest history is
-                                // dropped. strXmlFilePath then still names the last slot checked.
-                                if (19 == n)//最大ファイル数を超えたら古いファイルから詰めて上書きする
+                                // dropped. strXmlFilePath then names the freed last slot.
+                                if (19 == i)//最大ファイル数を超えたら古いファイルから詰めて上書きする
                                 {
-                                    for (int j = 0; j < 19; j++)
+                                    for (int j = 0; j < 20; j++)
                                     {
                                         string strMoveFilename = string.Format("ErrorInfoData_{0}.xml", j + 1);
                                         string strMoveXmlFilePath = Path.Combine(strXmlFolder, strMoveFilename);
@@ -1031,7 +1046,7 @@ namespace BRIROREN
             }
             catch
             {
-
+                _bSaveSystemHistoryProcess = false;
             }
 
         }
