@@ -162,7 +162,7 @@ namespace BRIROREN
                                 // maps.
                                 foreach (MapImageView iconModel in this.lstMapSetting)
                                 {
-                                    if (iconModel.CategoryStatus != 3)
+                                    if (iconModel.Tag is ClsProjectorInfo)
                                     {
                                         ClsProjectorInfo iconInfo = (ClsProjectorInfo)iconModel.Tag;
                                         if (projectorModel.IPAddress != null && iconInfo.IPAddress != null)
@@ -317,8 +317,8 @@ namespace BRIROREN
                                 foreach (MapImageView g1 in this.lstMapSetting)
                                 {
                                     // Groups are duplicates by index only, and only against icons
-                                    // with CategoryStatus 3, whose Tag is always a ClsGroupInfo.
-                                    if (g1.CategoryStatus == 3 && ((ClsGroupInfo)g1.Tag).Index == groupModel.Index)
+                                    // with CategoryStatus 3 whose Tag is a ClsGroupInfo.
+                                    if (g1.CategoryStatus == 3 && g1.Tag is ClsGroupInfo && ((ClsGroupInfo)g1.Tag).Index == groupModel.Index)
                                     {
                                         isDupulcation = true;
                                         break;
