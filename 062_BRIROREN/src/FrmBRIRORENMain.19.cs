@@ -107,11 +107,12 @@ namespace BRIROREN
 							TabControl_Map.TabPages[iSelectTabPage].BackgroundImage = null;
 						}
 						// Image.FromStream expects its stream to stay open for the image's
-						// lifetime. Here the stream is closed as soon as the using block ends.
+						// lifetime, so the image is copied into a Bitmap before the using block
+						// closes the stream.
 						using (Stream reader = new FileStream(tagGroupInfo2.MapGroupImagePath, FileMode.Open, FileAccess.Read))
 						{
 							Image previewImg = null;
-							previewImg = Image.FromStream(reader);
+							using (Image srcImg = Image.FromStream(reader)) previewImg = new Bitmap(srcImg);
 							TabControl_Map.TabPages[iSelectTabPage].BackgroundImage = previewImg;
 							TabControl_Map.TabPages[iSelectTabPage].BackgroundImageLayout = ImageLayout.Zoom;
 						}
@@ -197,7 +198,7 @@ namespace BRIROREN
 							using (Stream reader = new FileStream(tagGroupInfo.MapGroupImagePath, FileMode.Open, FileAccess.Read))
 							{
 								Image previewImg = null;
-								previewImg = Image.FromStream(reader);
+								using (Image srcImg = Image.FromStream(reader)) previewImg = new Bitmap(srcImg);
 								TabControl_Map.TabPages[iSelectTabPage].BackgroundImage = previewImg;
 								TabControl_Map.TabPages[iSelectTabPage].BackgroundImageLayout = ImageLayout.Zoom;
 							}
