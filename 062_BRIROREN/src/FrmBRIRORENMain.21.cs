@@ -172,9 +172,8 @@ namespace BRIROREN
         {
             // MAP用設置グループを取得する
             int iMapGrpID = 20000;
-            // Unlike the other handlers, this check accepts an empty Tag, so int.Parse would throw
-            // on an empty string here.
-            if ((string)TabControl_Map.TabPages[targetIndex].Tag != null)
+            // As in the other handlers, a null or empty Tag falls back to the default group.
+            if ((string)TabControl_Map.TabPages[targetIndex].Tag != null && (string)TabControl_Map.TabPages[targetIndex].Tag != string.Empty)
             {
                 iMapGrpID = int.Parse((string)TabControl_Map.TabPages[targetIndex].Tag);
             }
@@ -202,6 +201,15 @@ namespace BRIROREN
                             removeIndex = 0;
                             for (int iDevice = 0; iDevice < lstMapSetting.Count; iDevice++)
                             {
+                                if (lstMapSetting[iDevice].CategoryStatus == 3)
+                                {
+                                    ClsGroupInfo tagGroupInfo = (ClsGroupInfo)(lstMapSetting[iDevice].Tag);
+                                    if (tagGroupInfo.MapGroupID != null && int.Parse(tagGroupInfo.MapGroupID) == iMapGrpID)
+                                    {
+                                        removeIndex++;
+                                    }
+                                    continue;
+                                }
                                 ClsProjectorInfo tagProjInfo = (ClsProjectorInfo)(lstMapSetting[iDevice].Tag);
 
 
@@ -915,11 +923,15 @@ namespace BRIROREN
                         if (tagProjInfo.Index == tagChangedProjInfo.Index)
                         {
                             lstMapSetting.RemoveAt(iDevice);
-                            // The control is searched on the selected tab. The loop casts without
-                            // a catch, so a control that is not a MapImageView throws here.
+                            // The control is searched on the selected tab. A control that is not
+                            // a MapImageView is skipped.
                             for (int iDevice2 = 0; iDevice2 < TabControl_Map.TabPages[TabControl_Map.SelectedIndex].Controls.Count; iDevice2++)
                             {
-                                MapImageView mapImageView = (MapImageView)TabControl_Map.TabPages[TabControl_Map.SelectedIndex].Controls[iDevice2];
+                                MapImageView mapImageView = TabControl_Map.TabPages[TabControl_Map.SelectedIndex].Controls[iDevice2] as MapImageView;
+                                if (mapImageView == null)
+                                {
+                                    continue;
+                                }
                                 //機器(機器整理モード)
                                 if (mapImageView.CategoryStatus != 3)
                                 {
@@ -983,7 +995,11 @@ namespace BRIROREN
                             lstMapSetting.RemoveAt(iDevice);
                             for (int iDevice2 = 0; iDevice2 < TabControl_Map.TabPages[TabControl_Map.SelectedIndex].Controls.Count; iDevice2++)
                             {
-                                MapImageView mapImageView = (MapImageView)TabControl_Map.TabPages[TabControl_Map.SelectedIndex].Controls[iDevice2];
+                                MapImageView mapImageView = TabControl_Map.TabPages[TabControl_Map.SelectedIndex].Controls[iDevice2] as MapImageView;
+                                if (mapImageView == null)
+                                {
+                                    continue;
+                                }
                                 //機器(機器整理モード)
                                 if (mapImageView.CategoryStatus == 3)
                                 {
