@@ -381,6 +381,11 @@ namespace BRIROREN
 		}
 		#region ネットワーク未接続時のスレッド処理
 		/// <summary>
+		/// 接続状況フィールドの排他用オブジェクト
+		/// </summary>
+		private readonly object _gatewayStatusLock = new object();
+
+		/// <summary>
 		/// 接続状況を変更する
 		/// </summary>
 		/// <param name="state"></param>
@@ -409,6 +414,8 @@ namespace BRIROREN
 				// form.
 				Task.Run(() =>
 					{
+						lock (_gatewayStatusLock)
+						{
 						_clientEws = new PipeClient(PipeClient.Name.EWS);
 						object[] arg = null;
 						_clientEws.SendData("GetGwServerInfo", out arg, null);
@@ -469,16 +476,16 @@ namespace BRIROREN
 								this._iPJAWServiceCommErrorCount = 5;
 							}
 						}
-					});
-				// These fields are read at the moment of posting, independent of the worker task
-				// started above.
-				this.BeginInvoke(new GatewayCommStatusDelegate(GatewayCommStatus), this._bStatusDispFlag, this._tgtServer, this._bConnectFlag);
-				if (this._bPJAWCommErrorDetect)
-				{
-					string errmsg = ClsZendaRa.GetString("Msg.General.FailedToStopPJAWService");
+						// These fields are read after the worker has set them, under the same lock.
+						this.BeginInvoke(new GatewayCommStatusDelegate(GatewayCommStatus), this._bStatusDispFlag, this._tgtServer, this._bConnectFlag);
+						if (this._bPJAWCommErrorDetect)
+						{
+							string errmsg = ClsZendaRa.GetString("Msg.General.FailedToStopPJAWService");
 
-					this.BeginInvoke(new PJAWCommErrorMessageDelegate(PJAWCommErrorMessage), errmsg);
-				}
+							this.BeginInvoke(new PJAWCommErrorMessageDelegate(PJAWCommErrorMessage), errmsg);
+						}
+						}
+					});
 			}
 			catch
 			{ }
