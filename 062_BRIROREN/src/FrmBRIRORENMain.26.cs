@@ -185,10 +185,10 @@ namespace BRIROREN
             if (language == "ja")
             {
                 // When ResultMessagees is null the message stays empty. When its JP text is null,
-                // the IndexOf below throws.
+                // it is treated as empty.
                 if (stateRes.info.ResultMessagees != null)
                 {
-                    message = stateRes.info.ResultMessagees.JP_Message;
+                    message = stateRes.info.ResultMessagees.JP_Message ?? string.Empty;
                     // The error code is appended only when the result text contains "Error ID",
                     // and it follows that text directly.
                     if (message.IndexOf("Error ID") >= 0)
@@ -330,7 +330,7 @@ namespace BRIROREN
                 {
                     if (stateRes.info.ResultMessagees != null)
                     {
-                        message = stateRes.info.ResultMessagees.CH_Message;
+                        message = stateRes.info.ResultMessagees.CH_Message ?? string.Empty;
                         if (message.IndexOf("Error ID") >= 0)
                         {
                             message += stateRes.info.errorCode;
@@ -470,7 +470,7 @@ namespace BRIROREN
                     // The fallback branch repeats the same steps with the EN texts.
                     if (stateRes.info.ResultMessagees != null)
                     {
-                        message = stateRes.info.ResultMessagees.EN_Message;
+                        message = stateRes.info.ResultMessagees.EN_Message ?? string.Empty;
                         if (message.IndexOf("Error ID") >= 0)
                         {
                             message += stateRes.info.errorCode;
@@ -756,7 +756,7 @@ namespace BRIROREN
             for (int i = 0; i < infos.Count; i++)
             {
                 // A schedule holding several command-list command infos adds one entry for each
-                // match, and every one of those entries is built from CommandInfos[0].
+                // match, and each of those entries is built from its own matching command info.
                 for (int j = 0; j < infos[i].CommandInfos.Length; j++)
                 {
                     if (infos[i].CommandInfos[j].CmdStr
@@ -850,11 +850,11 @@ namespace BRIROREN
 
                             // コマンド列リスト取得
                             CommandListSetting commandData =
-                                infos[i].CommandInfos[0].
+                                infos[i].CommandInfos[j].
                                 Data as CommandListSetting;
 
-                            // The command list is always read from CommandInfos[0], even when the
-                            // match was found at a later j. If that entry's Data is not a
+                            // The command list is read from the matching command info at j.
+                            // If that entry's Data is not a
                             // CommandListSetting, the "as" cast gives null and SettingList throws
                             // here.
                             for (int k = 0;
