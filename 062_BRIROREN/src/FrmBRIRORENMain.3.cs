@@ -110,6 +110,7 @@ namespace BRIROREN
                 // is removed and no error is raised.
                 _BRIRORENMainControl.BRIRORENDataControl.Schedule.ScheduleListChanged -= new EventHandler<ScheduleDataManager.ScheduleChangedEventArgs>(Schedule_ScheduleListChanged);
                 _BRIRORENMainControl.BRIRORENDataControl.Schedule.ScheduleInfoChanged -= new EventHandler<ScheduleDataManager.ScheduleInfoEventArgs>(Schedule_ScheduleInfoChanged);
+                _BRIRORENMainControl.BRIRORENDataControl.Schedule.ScheduleDeleteInfoChanged -= new EventHandler<ScheduleDataManager.ScheduleInfoEventArgs>(Schedule_ScheduleDeleteInfoChanged);
             }
 
             // This is skipped when addEventHandler never reached the GetInstance call, which
@@ -120,6 +121,8 @@ namespace BRIROREN
                 _BRIRORENThread.UpdateInfomationCompleted -= new EventHandler(_BRIRORENThread_UpdateInfomationCompleted);
                 _BRIRORENThread.UpdateFlatPanelInfomationCompleted -= new EventHandler(_BRIRORENThread_UpdateFlatPanelInfomationCompleted);
                 _BRIRORENThread.UpdateFlatPanelTelopInfomationCompleted -= new EventHandler(_BRIRORENThread_UpdateFlatPanelTelopInfomationCompleted);
+                _BRIRORENThread.UpdateGEODeviceInfomationCompleted -= new EventHandler(_BRIRORENThread_UpdateGEODeviceInfomationCompleted);
+                _BRIRORENThread.UpdateGEOCUKDeviceInfomationCompleted -= new EventHandler(_BRIRORENThread_UpdateGEOCUKDeviceInfomationCompleted);
                 _BRIRORENThread.ProcessStarted -= new EventHandler(_BRIRORENThread_ProcessStarted);
                 _BRIRORENThread.ProcessEnded -= new EventHandler(_BRIRORENThread_ProcessEnded);
                 _BRIRORENThread.SetStatusLabel -= new ClsBRIRORENThread.SetStatusLabelInvoke(_SetStatusLabelInvoke);
@@ -149,6 +152,9 @@ namespace BRIROREN
                 _BRIRORENThread.ProgressChangedGetDownloadedSchedule -= new SignageDataManager.SignageDataManager.ProgressChangedEventHandler(_BRIRORENThread_ProgressChangedGetDownloadedSchedule);
                 _BRIRORENThread.LoadSignageScheduleEnded -= new EventHandler(_BRIRORENThread_LoadSignageScheduleEnded);
                 _BRIRORENThread.CameraImageInfomationCompleted -= new EventHandler(CameraImageInfomationCompleted);
+                _BRIRORENThread.CameraImageCompleted -= new EventHandler(CameraImageCompleted);
+                _BRIRORENThread.LANPreviewImageInfomationCompleted -= new EventHandler(LANPreviewImageInfomationCompleted);
+                _BRIRORENThread.LANPreviewImageCompleted -= new EventHandler(LANPreviewImageCompleted);
 
                 // The gateway status handler is detached only when _BRIRORENThread is non-null. It is
                 // attached after _BRIRORENThread is assigned, so the two are paired in normal flow.
