@@ -571,7 +571,7 @@ namespace BRIROREN
 				}
 				else
 				{
-					StatusProgressBar_BRIRORENInfo.ProgressBar.Value = e.Value;
+					StatusProgressBar_BRIRORENInfo.ProgressBar.Value = e.Max;
 				}
 			});
 
