@@ -459,6 +459,8 @@ namespace BRIROREN
                     if (targetList[j].Index == subGroupList[i].ParentGroupIndex)
                     {
                         targetList.Insert(j + 1, subGroupList[i]);
+                        subGroupList.RemoveAt(i);
+                        i = -1;
                         break;
                     }
                 }
