@@ -563,7 +563,8 @@ namespace BRIROREN {
 						quitSchedule = null;
 						return;
 					}
-					dlg.SetSchedule(downloadedSchedule.List, quitSchedule.List);
+					dlg.SetSchedule(((downloadedSchedule != null) && (downloadedSchedule.List != null)) ? downloadedSchedule.List : new List<SignageDataManager.ScheduleInfo>(),
+						((quitSchedule != null) && (quitSchedule.List != null)) ? quitSchedule.List : new List<SignageDataManager.ScheduleInfo>());
 
 					DialogResult ret = dlg.ShowDialog();
 					if (DialogResult.OK == ret) {
