@@ -417,12 +417,11 @@ namespace BRIROREN
                                 pjInfoTemp.MapDeviceSelect = this.lstMapSetting[i].Selected;
                                 this.lstMapSetting[i].Tag = pjInfoTemp;
                             }
-                            // This grid loop runs even when the Index differs, so each
-                            // non-addressed icon copies pjInfoTemp's selection into its own grid
-                            // row.
+                            // Only the grid row of the icon whose Index matches takes pjInfoTemp's
+                            // selection.
                             for (int ia = 0; ia < this.dataGridView_MapDeviceInfo.Rows.Count; ia++)
                             {
-                                if (((ClsProjectorInfo)this.dataGridView_MapDeviceInfo[0, ia].Tag).Index == pjInfoForMap.Index)
+                                if (pjInfoTemp.Index == pjInfoForMap.Index && ((ClsProjectorInfo)this.dataGridView_MapDeviceInfo[0, ia].Tag).Index == pjInfoForMap.Index)
                                 {
                                     this.dataGridView_MapDeviceInfo[0, ia].Value = pjInfoTemp.MapDeviceSelect;
                                     break;
