@@ -581,10 +581,14 @@ namespace BRIROREN
 
                             PushNoticeSettingResponse pushNotifySetRes = FrmPropertyProj._BRIRORENCommand.requestPostPushNotifyCommand(pjInfo, setting);
                             if ( pushNotifySetRes != null ) {
-                                if ( pushNotifySetRes.ret.IndexOf("success") >= 0 ) {
-                                    iReturn = 0;
+                                if ( pushNotifySetRes.ret != null ) {
+                                    if ( pushNotifySetRes.ret.IndexOf("success") >= 0 ) {
+                                        iReturn = 0;
+                                    } else {
+                                        iReturn = 1;
+                                    }
                                 } else {
-                                    iReturn = 1;
+                                    iReturn = 2;
                                 }
                             }
                         } else {
