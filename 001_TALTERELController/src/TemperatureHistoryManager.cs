@@ -107,7 +107,8 @@ namespace TALTEREL.Controller
 
             lock (_lockObj)
             {
-                todayHistory = getTodayHistory(deviceId);
+                todayHistory = new TemperatureLog.TemperatureHistoryList(deviceId);
+                todayHistory.TemperatureList.AddRange(getTodayHistory(deviceId).TemperatureList);
             }
 
             // A device with no readings for today writes nothing and still reports success.
