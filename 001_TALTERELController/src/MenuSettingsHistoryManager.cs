@@ -103,8 +103,9 @@ namespace TALTEREL.Controller
             lock( this._lockObj )
             {
                 // getTodayHistory never returns null: it loads from file or creates an empty
-                // entry, so the IsExistsHistory check below is safe.
-                lastHistoryList = this.getTodayHistory( deviceId );
+                // entry. Its entries are copied so the file write runs on a list Add does not change.
+                lastHistoryList = new MenuSettingsHistoryList( deviceId );
+                lastHistoryList.MenuSettingsList.AddRange( this.getTodayHistory( deviceId ).MenuSettingsList );
             }
             // A device with no entries today writes nothing and still reports OK.
             if( !lastHistoryList.IsExistsHistory )
