@@ -292,10 +292,16 @@ namespace TALTEREL.Controller
                     else
                     {
                         ACCurrentHistory lastHistory = devHistory.GetLastHistory();
-                        // The first reading of a new day discards the cached readings of the
-                        // previous day and starts a fresh list.
+                        // The first reading of a new day moves the cached readings of the
+                        // previous day to the past cache when that device is cached there, and
+                        // starts a fresh list.
                         if (lastHistory.SaveDateTime.Date < saveDateTime.Date)
                         {//前日の履歴をクリア=>翌日から新たに
+                            ACCurrentHistoryList addPast = _pastHistoryList.Find(item => { return item.DeviceId.Equals(deviceInfo.Id); });
+                            if (addPast != null)
+                            {
+                                addPast.ACCurrentList.AddRange(devHistory.ACCurrentList);
+                            }
                             devHistory.ACCurrentList.Clear();
                             devHistory.Add(addData);
                             return ErrorId.Success;
