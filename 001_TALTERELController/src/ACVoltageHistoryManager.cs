@@ -422,6 +422,11 @@ namespace TALTEREL.Controller
 							{
 								if (crossDayCheck == true)
 								{
+									ACVoltageHistoryList find = _pastHistoryList.Find(item => item.DeviceId.Equals(deviceInfo.Id));
+									if (find != null)
+									{
+										find.ACVoltageList.AddRange(acvoltageHistoryList.ACVoltageList);
+									}
 									acvoltageHistoryList.ACVoltageList.Clear();
 								}
 								acvoltageHistoryList.Add(acvoltageHistory);
