@@ -415,14 +415,20 @@ namespace TALTEREL.Controller
                             BrightnessHistory last = deviceHistory.GetLastHistory();
                             // A reading from a later calendar day replaces the whole in-memory
                             // list, so this list only ever holds one day's entries. Readings from
-                            // earlier days are expected to be on file by this point. Before the
-                            // clear, the new entry takes its maximum brightness from the last
-                            // entry of the previous day.
+                            // earlier days go to the past cache when that device is cached there.
+                            // Before the clear, the new entry takes its maximum brightness from
+                            // the last entry of the previous day.
                             if (last.SaveDateTime.Date < saveDateTime.Date)
                             {
                                 // 日付が変わった場合は前回データから最大輝度を更新する
                                 int yMax = deviceInfo.MaximumBrightness.GetValueOrDefault();
                                 current.UpdateYMax(last);
+
+                                BrightnessHistoryList pastHistory = _pastHistoryList.Find(item => item.DeviceId.Equals(deviceInfo.Id));
+                                if (pastHistory != null)
+                                {
+                                    pastHistory.BrightnessList.AddRange(deviceHistory.BrightnessList);
+                                }
 
                                 // 古い日付エリアを全て消す
                                 deviceHistory.BrightnessList.Clear();
