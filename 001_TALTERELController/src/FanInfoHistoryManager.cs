@@ -463,6 +463,12 @@ namespace TALTEREL.Controller
                         if (lastSaveData.SaveDateTime.Date < saveDateTime.Date)
                         {
                             //(3) 日付をまたいだ場合、前回の情報をクリアして、新規に保存する
+                            FanInfoHistoryList pastHistory = _pastHistoryList.Find
+                                (item => item.DeviceId.Equals(deviceInfo.Id));
+                            if (pastHistory != null)
+                            {
+                                pastHistory.FanInfoList.AddRange(history.FanInfoList);
+                            }
                             history.FanInfoList.Clear();
                             history.Add(fanInfo);
                             return ErrorId.OK;
