@@ -370,9 +370,14 @@ namespace TALTEREL.Controller
                         {
                             MenuSettingsHistory savedLastItem = deviceSaveList.GetLastHistory();
                             // When the date has moved forward, today's list is restarted with just
-                            // the new entry; older entries are expected on file.
+                            // the new entry; older entries go to the past list when one is held.
                             if( savedLastItem.SaveDateTime.Date < saveDateTime.Date ) // 国際化UTC・時刻変更時対応 : 日付けまたぎの場合はリストを削除して新しく作成
                             {
+                                MenuSettingsHistoryList pastHistory = this._pastHistoryList.Find( item => item.DeviceId.Equals( deviceInfo.Id ) );
+                                if( pastHistory != null )
+                                {
+                                    pastHistory.MenuSettingsList.AddRange( deviceSaveList.MenuSettingsList );
+                                }
                                 deviceSaveList.MenuSettingsList.Clear();
                                 deviceSaveList.Add( clone );
                                 return ErrorId.OK;
