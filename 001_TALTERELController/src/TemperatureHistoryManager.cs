@@ -480,6 +480,11 @@ namespace TALTEREL.Controller
                             // Clear when cross-day check is performed.
                             if (crossDayCheck) 
                             {
+                                TemperatureLog.TemperatureHistoryList oldHistory = _pastHistoryList.Find(item => item.DeviceId.Equals(deviceInfo.Id));
+                                if (oldHistory != null)
+                                {
+                                    oldHistory.TemperatureList.AddRange(deviceHistory.TemperatureList);
+                                }
                                 deviceHistory.TemperatureList.Clear();
                             }
 
