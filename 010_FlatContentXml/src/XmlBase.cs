@@ -423,7 +423,10 @@ namespace FlatContentXml
             set
             {
                 TimeSpan ts;
-                if (TimeSpan.TryParse(value, out ts))
+                // TimeSpan.TryParse reads "26:03:04" as 26 days, so three fields with whole days
+                // and no day part are read by the fallback below.
+                if (TimeSpan.TryParse(value, out ts)
+                    && (ts.Days == 0 || value.IndexOf('.') >= 0 || value.Split(':').Length != 3))
                 {
                     _content = ts;
                 }
@@ -431,9 +434,9 @@ namespace FlatContentXml
                 {
                     try
                     {
-                        // This fallback catches text such as "26:03:04" that TimeSpan.TryParse
-                        // rejects because the hours are above 23. Missing parts or text that is
-                        // not a number become null.
+                        // This fallback reads text such as "26:03:04", written by the getter for
+                        // spans above 23 hours, as hours. Missing parts or text that is not a
+                        // number become null.
                         string[] values = value.Split(':');
                         int hours = int.Parse(values[0]);
                         int minutes = int.Parse(values[1]);
