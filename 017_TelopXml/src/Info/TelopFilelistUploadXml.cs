@@ -16,7 +16,7 @@ namespace TelopXml.Info
         /// <summary>
         /// アップロードで使うコマンド
         /// </summary>
-        public string Param { get; set; }
+        public string Param { get { return _filelist; } set { _filelist = value; } }
 	
         protected string _optionmode = string.Empty;
 
