@@ -398,8 +398,11 @@ namespace BRIROREN.Common
             {
                 // The destination is removed first because File.Copy without overwrite throws if
                 // the target exists; the delete result is ignored and any resulting failure shows
-                // up at the copy.
-                DeleteFile(dstFile);
+                // up at the copy. A copy onto the source itself keeps the source.
+                if (!isSamePath(srcFile, dstFile))
+                {
+                    DeleteFile(dstFile);
+                }
                 File.Copy(srcFile, dstFile);
 
                 return true;
