@@ -837,7 +837,7 @@ public class Utility
         byte[] dst = new byte[length];
 
         // The buffer initialization
-        Array.Copy(src, 0, dst, 0, src.Length);
+        Array.Copy(src, 0, dst, 0, Math.Min(src.Length, length));
 
         return dst;
     }
