@@ -415,7 +415,7 @@ namespace TALTEREL
                 DirectorySecurity dSecurity = Directory.GetAccessControl(folder);
 
                 //「継承されたアクセス許可」を削除し、「継承されたアクセス許可をこのオブジェクトからの明示的なアクセス許可に変換」
-                dSecurity.SetAccessRuleProtection(true, false);
+                dSecurity.SetAccessRuleProtection(true, true);
 
                 FileSystemAccessRule rule = new FileSystemAccessRule(
                     new NTAccount(user),
