@@ -599,6 +599,11 @@ namespace TALTEREL
         /// <returns></returns>
         public static bool RenameFolder(string srcFolder, string dstFolder)
         {
+            if (srcFolder == dstFolder)
+            {
+                return false;
+            }
+
             if (Directory.Exists(dstFolder))
             {
                 if (DeleteFolder(dstFolder) == false)
