@@ -27,8 +27,8 @@ namespace IXRITECScheduler
         private EventLog _tracer;
 
         /// <summary>
-        /// If opening or resizing the log fails, for example for lack of rights, _tracer stays null
-        /// and every later write does nothing instead of throwing.
+        /// If opening the log fails, _tracer stays null and every later write does nothing instead
+        /// of throwing. A failed resize, for example for lack of rights, keeps the tracer.
         /// </summary>
         private EventLogger()
         {
@@ -36,11 +36,17 @@ namespace IXRITECScheduler
             {
                 _tracer = new EventLog(EVENTLOG_LOGNAME);
                 //Change the maximum event log size.
-                if (_tracer.MaximumKilobytes < EVENTLOG_MAX_KB)
+                try
                 {
-                    // The limit is only raised, never lowered, so a limit already above 102400 KB
-                    // (100 MB) is left as it is.
-                    _tracer.MaximumKilobytes = EVENTLOG_MAX_KB;
+                    if (_tracer.MaximumKilobytes < EVENTLOG_MAX_KB)
+                    {
+                        // The limit is only raised, never lowered, so a limit already above 102400 KB
+                        // (100 MB) is left as it is.
+                        _tracer.MaximumKilobytes = EVENTLOG_MAX_KB;
+                    }
+                }
+                catch
+                {
                 }
             }
             catch
