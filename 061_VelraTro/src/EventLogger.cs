@@ -55,11 +55,17 @@ namespace VelraTro
                 _tracer = new EventLog(EVENTLOG_LOGNAME);
 
                 //ログの最大サイズを更新する
-                if (_tracer.MaximumKilobytes < EVENTLOG_MAX_KB)
+                try
                 {
-                    // The size is only ever raised, never lowered, so a larger limit set by an
-                    // administrator is kept. 102400 KB is 100 MB.
-                    _tracer.MaximumKilobytes = EVENTLOG_MAX_KB;
+                    if (_tracer.MaximumKilobytes < EVENTLOG_MAX_KB)
+                    {
+                        // The size is only ever raised, never lowered, so a larger limit set by an
+                        // administrator is kept. 102400 KB is 100 MB.
+                        _tracer.MaximumKilobytes = EVENTLOG_MAX_KB;
+                    }
+                }
+                catch
+                {
                 }
             }
             catch
