@@ -68,7 +68,7 @@ namespace Privatra.Windows.Forms
 				string s = null;
 				// Value must be a boxed int. With five images, 0 to 4 draw an icon and 5 shows
 				// text.
-				if (value == null || (int)value < 0 || owner.GaugeImageList.Images.Count <= (int)value)
+				if (value == null || value is System.DBNull || (int)value < 0 || owner.GaugeImageList.Images.Count <= (int)value)
 				{
 					s = owner.OutOfRangeText;
 					_ = cellStyle.ForeColor;
