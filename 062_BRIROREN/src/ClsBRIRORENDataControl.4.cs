@@ -226,6 +226,10 @@ namespace BRIROREN
 						}
 						//親ノードを取得
 						var remoteParentNode = GetRemoteCurrentIDChildNode(parentEwsGroupId, remoteProjectorTree);
+						if (remoteParentNode == null)
+						{
+							continue;
+						}
 						//ネットワークカメラ情報使用判定
 						bool networkCameraInfoUse = false;
 						if (gi.IPAddress != null && gi.IPAddress.ToString() != string.Empty)
@@ -234,8 +238,6 @@ namespace BRIROREN
 						}
 						//親グループIDに対して、リモートでグループを登録
 						Guid retGroupId = Guid.Empty;
-						// remoteParentNode is dereferenced without a null check, so a parent ID
-						// that is missing from the fetched tree would throw here.
 						TALTEREL.AppCommunicator.PJAWServiceSender.AddGroup(remoteParentNode.Id, gi.Name, gi.Memo, networkCameraInfoUse, out retGroupId);
 
 						//現在の最新のリモートツリーを取得する。
@@ -465,6 +467,10 @@ namespace BRIROREN
 							//新規登録したグループIDを取得しなければならない。
 							//EWSGroupIDを使用
 							TALTEREL.RemoteInterface.Data.RemoteTreeNode parentNode = GetRemoteCurrentIDChildNode(group.EwsGroupId, remoteProjectorTree);
+							if (parentNode == null)
+							{
+								break;
+							}
 
 							//ネットワークカメラ情報が設定されているグループがあるかチェック
 							bool validNetworkCamera = false;
@@ -642,6 +648,10 @@ namespace BRIROREN
 						{
 
 							var remoteParentNode = GetRemoteCurrentIDChildNode(parentEwsGroupId, remoteProjectorTree);
+							if (remoteParentNode == null)
+							{
+								continue;
+							}
 							//ネットワークカメラ情報使用判定
 							bool networkCameraInfoUse = false;
 
@@ -789,6 +799,10 @@ namespace BRIROREN
 						{
 
 							var remoteParentNode = GetRemoteCurrentIDChildNode(parentEwsGroupId, remoteProjectorTree);
+							if (remoteParentNode == null)
+							{
+								continue;
+							}
 							//ネットワークカメラ情報使用判定
 							bool networkCameraInfoUse = false;
 
@@ -953,6 +967,10 @@ namespace BRIROREN
 							// is skipped along with its subtree, which is not walked from here.
 							if ( GetRemoteCurrentIDChildNode(gi.EwsGroupId, remoteProjectorTree) != null ) continue;
 							var remoteParentNode = GetRemoteCurrentIDChildNode(parentEwsGroupId, remoteProjectorTree);
+							if (remoteParentNode == null)
+							{
+								continue;
+							}
 							//ネットワークカメラ情報使用判定
 							bool networkCameraInfoUse = false;
 
