@@ -666,7 +666,7 @@ namespace BRIROREN
                                 using (System.IO.Stream readresource = new System.IO.FileStream(LoopVarl.MapGroupImagePath, System.IO.FileMode.Open, System.IO.FileAccess.Read))
                                 {
                                     System.Drawing.Image img = null;
-                                    img = System.Drawing.Image.FromStream(readresource);
+                                    using (System.Drawing.Image srcImg = System.Drawing.Image.FromStream(readresource)) img = new System.Drawing.Bitmap(srcImg);
 
                                     this.TabControl_Map.TabPages[iSelectTabPage].BackgroundImage = img;
 
