@@ -760,7 +760,7 @@ namespace BRIROREN
                 // ページ数を再計算する。
                 if (0 < nDispNum)
                 {
-                    _lanPreviewPageTotal = lstLANPreviewImage.Count / nDispNum;
+                    _lanPreviewPageTotal = (lstLANPreviewImage.Count + nDispNum - 1) / nDispNum;
                     // ページ数の調整
                     if (_lanPreviewPageTotal == 0)
                     {
