@@ -34,9 +34,15 @@ namespace VelraTroStarter
                 _tracer = new EventLog(EVENTLOG_SOURCENAME);
                 // Raises the size limit to 102400 KB (100 MB) only when it is smaller; a larger
                 // limit is kept.
-                if (_tracer.MaximumKilobytes < EVENTLOG_MAX_KB)
+                try
                 {
-                    _tracer.MaximumKilobytes = EVENTLOG_MAX_KB;
+                    if (_tracer.MaximumKilobytes < EVENTLOG_MAX_KB)
+                    {
+                        _tracer.MaximumKilobytes = EVENTLOG_MAX_KB;
+                    }
+                }
+                catch
+                {
                 }
             }
             catch
