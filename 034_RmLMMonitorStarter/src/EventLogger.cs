@@ -16,8 +16,9 @@ namespace RmLMMonitorStarter
         private EventLog _tracer;
 
 		/// <summary>
-		/// Creating a source needs administrative rights. Any failure leaves _tracer null, and
-		/// every later write then fails inside WriteTrace's catch, so logging is silently off.
+		/// Creating a source needs administrative rights. Any failure but a failed resize leaves
+		/// _tracer null, and every later write then fails inside WriteTrace's catch, so logging is
+		/// silently off.
 		/// </summary>
 		private EventLogger()
 		{
@@ -30,9 +31,15 @@ namespace RmLMMonitorStarter
 
 				_tracer = new System.Diagnostics.EventLog(EVENTLOG_LOGNAME);
 				// Only raises the limit to 100 MB and never lowers a larger one.
-				if (_tracer.MaximumKilobytes < EVENTLOG_MAX_KB)
+				try
 				{
-					_tracer.MaximumKilobytes = EVENTLOG_MAX_KB;
+					if (_tracer.MaximumKilobytes < EVENTLOG_MAX_KB)
+					{
+						_tracer.MaximumKilobytes = EVENTLOG_MAX_KB;
+					}
+				}
+				catch
+				{
 				}
 			}
 			catch
