@@ -34,9 +34,15 @@ namespace IxvaNor
                 }
 
                 _tracer = new EventLog(EVENTLOG_LOGNAME);
-                if (_tracer.MaximumKilobytes < EVENTLOG_MAX_KB)
+                try
                 {
-                    _tracer.MaximumKilobytes = EVENTLOG_MAX_KB;
+                    if (_tracer.MaximumKilobytes < EVENTLOG_MAX_KB)
+                    {
+                        _tracer.MaximumKilobytes = EVENTLOG_MAX_KB;
+                    }
+                }
+                catch
+                {
                 }
             }
             catch
