@@ -6,8 +6,8 @@ using System.Threading;
 
 namespace RalraRa {
     /// <summary>
-    /// Singleton writer to a custom event log. If setup fails, _tracer stays null and every write
-    /// becomes a silent no-op, because WriteTrace swallows the resulting exception.
+    /// Singleton writer to a custom event log. If opening the log fails, _tracer stays null and
+    /// every write becomes a silent no-op, because WriteTrace swallows the resulting exception.
     /// </summary>
     public class EventLogger {
         private const string EVENTLOG_SOURCENAME = "TALTERELDatabase";
@@ -34,8 +34,11 @@ namespace RalraRa {
                 _tracer = new EventLog(EVENTLOG_LOGNAME);
 
                 // ログのファイルサイズを合わせる
-                if (_tracer.MaximumKilobytes < EVENTLOG_MAX_KB) {
-                    _tracer.MaximumKilobytes = EVENTLOG_MAX_KB;
+                try {
+                    if (_tracer.MaximumKilobytes < EVENTLOG_MAX_KB) {
+                        _tracer.MaximumKilobytes = EVENTLOG_MAX_KB;
+                    }
+                } catch {
                 }
             } catch {
                 this._tracer = null;
