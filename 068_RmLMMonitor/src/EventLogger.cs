@@ -27,7 +27,7 @@ namespace RmLMMonitor
 		private EventLogger()
 		{
 			try {
-				// If creating the source or any other setup step throws, _tracer stays null. Later
+				// If creating the source or opening the log throws, _tracer stays null. Later
 				// writes then fail inside WriteTrace's catch and nothing is logged.
 				if (!EventLog.SourceExists(EVENTLOG_SOURCENAME)) {
 					EventLog.CreateEventSource(EVENTLOG_SOURCENAME, EVENTLOG_LOGNAME);
@@ -36,8 +36,11 @@ namespace RmLMMonitor
 				this._tracer = new EventLog(EVENTLOG_LOGNAME);
 				// This only raises the size cap. A log already configured above 102400 KB keeps
 				// its larger size.
-				if (this._tracer.MaximumKilobytes < EVENTLOG_MAX_KB) {
-					this._tracer.MaximumKilobytes = EVENTLOG_MAX_KB;
+				try {
+					if (this._tracer.MaximumKilobytes < EVENTLOG_MAX_KB) {
+						this._tracer.MaximumKilobytes = EVENTLOG_MAX_KB;
+					}
+				} catch(Exception) {
 				}
 			} catch(Exception) {
 				this._tracer = null;
