@@ -363,9 +363,8 @@ namespace TelopDataManager
                 _filename = Path.GetFileName(filepath);
 
                 FileInfo info = new FileInfo(filepath);
-                // The cast happens before the division, so files of 2 GiB or more overflow the
-                // int. The size is in whole KiB, rounded down: 5000 bytes gives 4.
-                _filesize = (int)info.Length / 1024;
+                // The size is in whole KiB, rounded down: 5000 bytes gives 4.
+                _filesize = (int)(info.Length / 1024);
             }
             #endregion
         }
