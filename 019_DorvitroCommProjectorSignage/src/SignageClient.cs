@@ -271,12 +271,12 @@ namespace Dorvitro.Comm.Projector.Signage
 			{
 				// Handlers are attached before Execute so the started event is not missed, and
 				// detached in finally so a request never keeps this client alive.
-				addEventHandler(_comm);
-				return _comm.Execute();
+				addEventHandler(comm);
+				return comm.Execute();
 			}
 			finally
 			{
-				removeEventHandler(_comm);
+				removeEventHandler(comm);
 				lock (_lockComm)
 				{
 					_comm = null;
