@@ -250,12 +250,12 @@ namespace TelopCommunicator.comm {
 			try {
 				// The handlers must be attached before Execute so the start event is relayed from
 				// this client.
-				addEventHandler(_comm);
-				return _comm.Execute();
+				addEventHandler(comm);
+				return comm.Execute();
 			} finally {
 				// The handlers are removed and the reference cleared even when Execute throws, so
 				// Stop never reaches a finished request.
-				removeEventHandler(_comm);
+				removeEventHandler(comm);
 				lock (_lockComm) {
 					_comm = null;
 				}
