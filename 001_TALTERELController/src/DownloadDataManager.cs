@@ -419,7 +419,7 @@ namespace TALTEREL.Controller
 
             try
             {
-                path = ReadTextFile(filePath);
+                path = ReadTextFile(filePath).Trim();
             }
             catch
             {
