@@ -50,9 +50,15 @@ namespace BRIROREN.License
                                 _tracer = new EventLog(EVENTLOG_LOGNAME);
 
                                 // イベント容量が小さかったら引き上げる
-                                if (_tracer.MaximumKilobytes < EVENTLOG_MAX_KB)
+                                try
                                 {
-                                        _tracer.MaximumKilobytes = EVENTLOG_MAX_KB;
+                                        if (_tracer.MaximumKilobytes < EVENTLOG_MAX_KB)
+                                        {
+                                                _tracer.MaximumKilobytes = EVENTLOG_MAX_KB;
+                                        }
+                                }
+                                catch
+                                {
                                 }
                         }
                         catch
