@@ -260,10 +260,10 @@ namespace BRIROREN
         /// <summary>メッセージ処理用構造体</summary>
         private struct MSG
         {
-            public int HWnd;
+            public IntPtr HWnd;
             public int Msg;
-            public int WParam;
-            public int LParam;
+            public IntPtr WParam;
+            public IntPtr LParam;
             public int Time;
             public int PtX;
             public int PtY;
