@@ -47,10 +47,10 @@ namespace BRIROREN.Property
         /// </summary>
         private struct MSG
         {
-            public int HWnd;
+            public IntPtr HWnd;
             public int Msg;
-            public int WParam;
-            public int LParam;
+            public IntPtr WParam;
+            public IntPtr LParam;
             public int Time;
             public POINTAPI Pt;
         };
