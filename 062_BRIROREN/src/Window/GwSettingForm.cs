@@ -2374,7 +2374,7 @@ namespace BRIROREN.Window
                 string settingPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), LS_SETTING_FILE);
                 if (File.Exists(settingPath))
                 {
-                    Returned.DataSaveFolder = ReadTextFile(settingPath);
+                    Returned.DataSaveFolder = ReadTextFile(settingPath).Trim();
                 }
                 else
                 {
