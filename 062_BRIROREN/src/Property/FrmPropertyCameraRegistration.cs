@@ -904,10 +904,9 @@ namespace BRIROREN.Property
                             FileAccess.Read))
                             {
 
-                                // The Image is created from a stream that the using block closes.
-                                // GDI+ generally needs the stream to stay open for the image's
-                                // lifetime, so drawing it later may fail.
-                                tmpImage = Image.FromStream(stream);
+                                // The Image is a copy of the one decoded from the stream, so it
+                                // does not need the stream that the using block closes.
+                                using (Image srcImage = Image.FromStream(stream)) tmpImage = new Bitmap(srcImage);
                                 if (tmpImage != null)
                                 {
                                     bresult = true;
