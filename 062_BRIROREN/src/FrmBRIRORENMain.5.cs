@@ -446,7 +446,7 @@ namespace BRIROREN
 						ClsProjectorInfo currentList = (ClsProjectorInfo)dataGridView_MapDeviceInfo[0, setIndex].Tag;
 						foreach (MapImageView mapSetting in lstMapSetting)
 						{
-							if (mapSetting.CategoryStatus != 3)
+							if (mapSetting.Tag is ClsProjectorInfo)
 							{
 								if (((ClsProjectorInfo)mapSetting.Tag).Index == currentList.Index)
 								{
