@@ -26,10 +26,9 @@ namespace BRIROREN
 			//チェックされているMapをメモリ上でチェックされているのかどうか確認する
 			for (int i = 0; i < lstMapSetting.Count; i++)
 			{
-				// CategoryStatus 3 marks a group entry whose Tag is a ClsGroupInfo. Every other
-				// value is treated as a projector entry with a ClsProjectorInfo Tag, and the cast
-				// fails if that does not hold.
-				if (lstMapSetting[i].CategoryStatus != 3)
+				// An entry whose Tag is a ClsProjectorInfo is a device, even with CategoryStatus 3
+				// (a device with no model name); every other entry is a group with a ClsGroupInfo Tag.
+				if (lstMapSetting[i].Tag is ClsProjectorInfo)
 				{
 					ClsProjectorInfo clsProjectorInfo = (ClsProjectorInfo)lstMapSetting[i].Tag;
 					
