@@ -120,10 +120,9 @@ namespace BRIROREN
 				}
 				foreach (MapImageView m in lstMapSetting)
 				{
-					// CategoryStatus 3 marks a group icon whose Tag is a ClsGroupInfo. Any other
-					// value is a device icon tagged with a ClsProjectorInfo. A mismatched Tag
-					// throws InvalidCastException.
-					if (m.CategoryStatus != 3)
+					// An icon whose Tag is a ClsProjectorInfo is a device, even with CategoryStatus 3
+					// (a device with no model name); every other icon is a group with a ClsGroupInfo Tag.
+					if (m.Tag is ClsProjectorInfo)
 					{
 						ClsProjectorInfo projInfo = (ClsProjectorInfo)m.Tag;
 						string selectMapGrpID = "20000";
@@ -216,7 +215,7 @@ namespace BRIROREN
 					iTabRowCnt = 0;
 					foreach (MapImageView m in lstMapSetting)
 					{
-						if (m.CategoryStatus != 3)
+						if (m.Tag is ClsProjectorInfo)
 						{
 							ClsProjectorInfo projInfo = (ClsProjectorInfo)m.Tag;
 							string setMapGroupId = string.Empty;
@@ -349,7 +348,7 @@ namespace BRIROREN
 
 			List<MapImageView> mapList = new List<MapImageView>();
 			foreach (MapImageView mapImg in lstMapSetting) {
-				if (mapImg.CategoryStatus == 3) {
+				if (mapImg.CategoryStatus == 3 && mapImg.Tag is ClsGroupInfo) {
 					mapList.Add(mapImg);
 				}
 			}
