@@ -477,7 +477,7 @@ namespace BRIROREN
                 var vgl = new List<MapImageView>();
                 foreach (MapImageView LstCgl in lstMapSetting)
                 {
-                    if (LstCgl.CategoryStatus == 3)
+                    if (LstCgl.CategoryStatus == 3 && LstCgl.Tag is ClsGroupInfo)
                     {
                         vgl.Add(LstCgl);
                     }
@@ -682,7 +682,7 @@ namespace BRIROREN
                         foreach (BRIROREN.View.MapImageView LoopVarlmsl in lstMapSetting)
                         {
                             //プロジェクターの設置
-                            if (LoopVarlmsl.CategoryStatus != 3)
+                            if (LoopVarlmsl.Tag is ClsProjectorInfo)
                             {
                                 ClsProjectorInfo cntpj = (ClsProjectorInfo)LoopVarlmsl.Tag;
                                 // 選択している配置図タブ
@@ -878,7 +878,7 @@ namespace BRIROREN
                             //プロジェクターとグループが存在
 
                             //プロジェクターだったら
-                            if (lstm.CategoryStatus != 3)
+                            if (lstm.Tag is ClsProjectorInfo)
                             {
                                 // A device icon is highlighted when it is the current row's
                                 // device. A group icon is highlighted when that device is one of
