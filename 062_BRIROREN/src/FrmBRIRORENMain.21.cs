@@ -184,9 +184,9 @@ namespace BRIROREN
             int removeIndex = 0;
             for (int i = 0; i < lstMapSetting.Count; i++)
             {
-                // CategoryStatus 3 marks an entry whose Tag is a ClsGroupInfo. Every other value
-                // holds a ClsProjectorInfo, and every cast in this file depends on that split.
-                if (lstMapSetting[i].CategoryStatus != 3)
+                // An entry whose Tag is a ClsProjectorInfo is a device, even with CategoryStatus 3 (a
+                // device with no model name); every other entry holds a ClsGroupInfo.
+                if (lstMapSetting[i].Tag is ClsProjectorInfo)
                 {
                     ClsProjectorInfo orgProjInfo = (ClsProjectorInfo)lstMapSetting[i].Tag;
                     // The projector record is re-read by Index so the stored data is changed, not
@@ -201,7 +201,7 @@ namespace BRIROREN
                             removeIndex = 0;
                             for (int iDevice = 0; iDevice < lstMapSetting.Count; iDevice++)
                             {
-                                if (lstMapSetting[iDevice].CategoryStatus == 3)
+                                if (lstMapSetting[iDevice].CategoryStatus == 3 && lstMapSetting[iDevice].Tag is ClsGroupInfo)
                                 {
                                     ClsGroupInfo tagGroupInfo = (ClsGroupInfo)(lstMapSetting[iDevice].Tag);
                                     if (tagGroupInfo.MapGroupID != null && int.Parse(tagGroupInfo.MapGroupID) == iMapGrpID)
@@ -297,7 +297,7 @@ namespace BRIROREN
 
                             for (int iDevice = 0; iDevice < lstMapSetting.Count; iDevice++)
                             {
-                                if (lstMapSetting[iDevice].CategoryStatus != 3)
+                                if (lstMapSetting[iDevice].Tag is ClsProjectorInfo)
                                 {
                                     ClsProjectorInfo tagProjInfo = (ClsProjectorInfo)(lstMapSetting[iDevice].Tag);
                                     string strDevName = tagProjInfo.Name;
@@ -389,7 +389,7 @@ namespace BRIROREN
             for (int i = 0; i < lstMapSetting.Count; i++)
             {
                 //機器(機器整理モード)
-                if (lstMapSetting[i].CategoryStatus != 3)
+                if (lstMapSetting[i].Tag is ClsProjectorInfo)
                 {
                     ClsProjectorInfo orgProjInfo = (ClsProjectorInfo)lstMapSetting[i].Tag;
                     ClsProjectorInfo projInfo = _BRIRORENMainControl.BRIRORENDataControl.ProjectorInfo.GetProjInfo(orgProjInfo.Index);
@@ -403,7 +403,7 @@ namespace BRIROREN
 
                         for (int iDevice = 0; iDevice < lstMapSetting.Count; iDevice++)
                         {
-                            if (lstMapSetting[iDevice].CategoryStatus != 3)
+                            if (lstMapSetting[iDevice].Tag is ClsProjectorInfo)
                             {
                                 ClsProjectorInfo tagProjInfo = (ClsProjectorInfo)(lstMapSetting[iDevice].Tag);
 
@@ -477,7 +477,7 @@ namespace BRIROREN
                             {
                                 MapImageView mapImageView = (MapImageView)TabControl_Map.TabPages[iSelectTabPage].Controls[iDevice];
                                 //機器(機器整理モード)
-                                if (mapImageView.CategoryStatus != 3)
+                                if (mapImageView.Tag is ClsProjectorInfo)
                                 {
                                     ClsProjectorInfo tagProjInfo = (ClsProjectorInfo)(mapImageView.Tag);
 
@@ -530,7 +530,7 @@ namespace BRIROREN
 
                         for (int iDevice = 0; iDevice < lstMapSetting.Count; iDevice++)
                         {
-                            if (lstMapSetting[iDevice].CategoryStatus != 3)
+                            if (lstMapSetting[iDevice].Tag is ClsProjectorInfo)
                             {
                                 ClsProjectorInfo tagProjInfo = (ClsProjectorInfo)(lstMapSetting[iDevice].Tag);
                                 
@@ -569,7 +569,7 @@ namespace BRIROREN
                             {
                                 MapImageView mapImageView = (MapImageView)TabControl_Map.TabPages[iSelectTabPage].Controls[iDevice];
                                 //機器(機器整理モード)
-                                if (mapImageView.CategoryStatus != 3)
+                                if (mapImageView.Tag is ClsProjectorInfo)
                                 {
                                     ClsProjectorInfo tagProjInfo = (ClsProjectorInfo)(mapImageView.Tag);
 
@@ -693,7 +693,7 @@ namespace BRIROREN
 
             for (int iDevice = 0; iDevice < lstMapSetting.Count; iDevice++)
             {
-                if (lstMapSetting[iDevice].CategoryStatus != 3)
+                if (lstMapSetting[iDevice].Tag is ClsProjectorInfo)
                 {
                     ClsProjectorInfo projInfo = (ClsProjectorInfo)(lstMapSetting[iDevice].Tag);
                     if (projInfo.MapGroupID != null)
@@ -789,7 +789,7 @@ namespace BRIROREN
             List<ClsGroupInfo> groupInfoList = new List<ClsGroupInfo>();
             for (int iDevice = 0; iDevice < lstMapSetting.Count; iDevice++)
             {
-                if (lstMapSetting[iDevice].CategoryStatus != 3)
+                if (lstMapSetting[iDevice].Tag is ClsProjectorInfo)
                 {
                     ClsProjectorInfo projInfo = (ClsProjectorInfo)(lstMapSetting[iDevice].Tag);
 
@@ -847,7 +847,7 @@ namespace BRIROREN
                 //モデルファイルが共通なので、全タブに再作成要求を出す
                 foreach (MapImageView iv in lstMapSetting)
                 {
-                    if (iv.CategoryStatus != 3)
+                    if (iv.Tag is ClsProjectorInfo)
                     {
                         ClsProjectorInfo projInfo = (ClsProjectorInfo)(iv.Tag);
                         if (iMapGrpID == int.Parse(projInfo.ParentGroupIndex))
@@ -881,7 +881,7 @@ namespace BRIROREN
             DialogResult ret;
             // The prompt shows the item's name. "&" is doubled so the message box displays it
             // literally instead of treating it as a mnemonic prefix.
-            if (view.CategoryStatus != 3)
+            if (view.Tag is ClsProjectorInfo)
             {
                 ClsProjectorInfo tagProjInfo = (ClsProjectorInfo)(view.Tag);
                 if (tagProjInfo != null)
@@ -909,12 +909,12 @@ namespace BRIROREN
             }
             //削除対象を判別
             //機器(機器整理モード)
-            if (view.CategoryStatus != 3)
+            if (view.Tag is ClsProjectorInfo)
             {
                 ClsProjectorInfo tagProjInfo = (ClsProjectorInfo)(view.Tag);
                 for (int iDevice = 0; iDevice < lstMapSetting.Count; iDevice++)
                 {
-                    if (lstMapSetting[iDevice].CategoryStatus != 3)
+                    if (lstMapSetting[iDevice].Tag is ClsProjectorInfo)
                     {
                         ClsProjectorInfo tagChangedProjInfo = (ClsProjectorInfo)(lstMapSetting[iDevice].Tag);
 
@@ -933,7 +933,7 @@ namespace BRIROREN
                                     continue;
                                 }
                                 //機器(機器整理モード)
-                                if (mapImageView.CategoryStatus != 3)
+                                if (mapImageView.Tag is ClsProjectorInfo)
                                 {
                                     ClsProjectorInfo tagTabProjInfo = (ClsProjectorInfo)(mapImageView.Tag);
                                     if (tagTabProjInfo.Index == tagProjInfo.Index)
@@ -986,7 +986,7 @@ namespace BRIROREN
                 for (int iDevice = 0; iDevice < lstMapSetting.Count; iDevice++)
                 {
                     //機器(機器整理モード)
-                    if (lstMapSetting[iDevice].CategoryStatus == 3)
+                    if (lstMapSetting[iDevice].CategoryStatus == 3 && lstMapSetting[iDevice].Tag is ClsGroupInfo)
                     {
                         ClsGroupInfo tagChangedGroupInfo = (ClsGroupInfo)(lstMapSetting[iDevice].Tag);
 
@@ -1001,7 +1001,7 @@ namespace BRIROREN
                                     continue;
                                 }
                                 //機器(機器整理モード)
-                                if (mapImageView.CategoryStatus == 3)
+                                if (mapImageView.CategoryStatus == 3 && mapImageView.Tag is ClsGroupInfo)
                                 {
                                     ClsGroupInfo tagTabGroupInfo = (ClsGroupInfo)(mapImageView.Tag);
                                     if (tagTabGroupInfo.Index == tagGroupInfo.Index)
