@@ -93,9 +93,9 @@ namespace BRIROREN
                     // 単位場合
                     foreach (MapImageView items in this.lstMapSetting)
                     {
-                        // Category 3 items are groups, whose Tag is a group record; the others
-                        // hold a single projector record.
-                        if (items.CategoryStatus != 3)
+                        // Items whose Tag is a projector record are devices, even in category 3 (a
+                        // device with no model name); the others hold a group record.
+                        if (items.Tag is ClsProjectorInfo)
                         {
                             ClsProjectorInfo devInfo = (ClsProjectorInfo)items.Tag;
                             // 現在選択しているタブページと、今のアイテムが紐付いているタブページが同じか調べる
@@ -129,7 +129,7 @@ namespace BRIROREN
                         // このグループに現在選択しているタブページと、割り当てられたタブが等しいものか調べる
                         foreach (MapImageView items in this.lstMapSetting)
                         {
-                            if (items.CategoryStatus == 3)
+                            if (items.CategoryStatus == 3 && items.Tag is ClsGroupInfo)
                             {
                                 ClsGroupInfo groupInfo = (ClsGroupInfo)items.Tag;
                                 if (groupInfo.ParentGroupIndex.Equals((this.iSelectTabPage + 20000).ToString()))
