@@ -182,14 +182,14 @@ namespace BRIROREN
             {
                 miv.ActiveSelect(false);
             }
-            // CategoryStatus 3 marks a group icon, whose Tag is a ClsGroupInfo; every other icon's
-            // Tag is a ClsProjectorInfo, and each cast below depends on this.
-            if (mivClicked.CategoryStatus != 3)
+            // An icon whose Tag is a ClsProjectorInfo is a device, even with CategoryStatus 3 (a device
+            // with no model name); every other icon's Tag is a ClsGroupInfo.
+            if (mivClicked.Tag is ClsProjectorInfo)
             {
                 ClsProjectorInfo pjInfo = (ClsProjectorInfo)mivClicked.Tag;
                 foreach (MapImageView miv in this.lstMapSetting)
                 {
-                    if (miv.CategoryStatus != 3)
+                    if (miv.Tag is ClsProjectorInfo)
                     {
                         ClsProjectorInfo mPjInfo = (ClsProjectorInfo)miv.Tag;
                         // Projectors and groups are compared by Index alone, so the first icon of
@@ -216,7 +216,7 @@ namespace BRIROREN
                 ClsGroupInfo groupInfo = (ClsGroupInfo)mivClicked.Tag;
                 foreach (MapImageView miv in this.lstMapSetting)
                 {
-                    if (miv.CategoryStatus != 3)
+                    if (miv.Tag is ClsProjectorInfo)
                     {
                         ClsProjectorInfo mPjInfo = (ClsProjectorInfo)miv.Tag;
                         if (groupInfo.Index == mPjInfo.Index)
@@ -236,7 +236,7 @@ namespace BRIROREN
                     }
                 }
             }
-            if (mivClicked.CategoryStatus != 3)
+            if (mivClicked.Tag is ClsProjectorInfo)
             {
                 ClsProjectorInfo pjInfo = (ClsProjectorInfo)mivClicked.Tag;
                 for (int i = 0; i < this.dataGridView_MapDeviceInfo.Rows.Count; i++)
@@ -361,7 +361,7 @@ namespace BRIROREN
                 // A tab Tag that is not an integer makes Int32.Parse throw.
                 parentIndex = Int32.Parse(this.TabControl_Map.SelectedTab.Tag.ToString());
             }
-            if (mivClicked.CategoryStatus != 3)
+            if (mivClicked.Tag is ClsProjectorInfo)
             {
                 ClsProjectorInfo pjInfo = (ClsProjectorInfo)mivClicked.Tag;
                 ClsProjectorInfo pjInfoTemp = _BRIRORENMainControl.BRIRORENDataControl.ProjectorInfo.GetProjInfo(pjInfo.Index);
@@ -387,7 +387,7 @@ namespace BRIROREN
 #pragma warning restore CS0612 // Type or member is obsolete
                 for (int i = 0; i < this.lstMapSetting.Count; i++)
                 {
-                    if (this.lstMapSetting[i].CategoryStatus != 3)
+                    if (this.lstMapSetting[i].Tag is ClsProjectorInfo)
                     {
                         ClsProjectorInfo pjInfoForMap = (ClsProjectorInfo)this.lstMapSetting[i].Tag;
                         // Devices with addresses on both sides are matched by address string, so
@@ -470,7 +470,7 @@ namespace BRIROREN
 #pragma warning restore CS0612 // Type or member is obsolete
                 for (int i = 0; i < this.lstMapSetting.Count; i++)
                 {
-                    if (this.lstMapSetting[i].CategoryStatus != 3)
+                    if (this.lstMapSetting[i].Tag is ClsProjectorInfo)
                     {
                         ClsProjectorInfo pjInfoForMap = (ClsProjectorInfo)this.lstMapSetting[i].Tag;
                         if (groupInfoTemp.Index == pjInfoForMap.Index)
