@@ -40,8 +40,8 @@ namespace RennoTo
         /// </summary>
         ~DailySendProcedure()
         {
-            // This also clears the flag when an instance is collected without PostProcess ever
-            // running.
+            // This also clears the flag when the newest instance is collected without PostProcess
+            // ever running; an older instance leaves the flag to the newer one.
             if (_instanceId == _lastInstanceId)
             {
                 _isProcessing = false;
