@@ -416,74 +416,74 @@ namespace BRIROREN
 					{
 						lock (_gatewayStatusLock)
 						{
-						_clientEws = new PipeClient(PipeClient.Name.EWS);
-						object[] arg = null;
-						_clientEws.SendData("GetGwServerInfo", out arg, null);
-						if (arg != null)
-						{
-							// The server info is expected in the second slot of the reply array.
-							GwServerInfo retEws = (GwServerInfo)arg[1];
-							this._iPJAWServiceCommErrorCount = 0;
-							this._bPJAWCommErrorDetect = false;
-							if (retEws != null)
+							_clientEws = new PipeClient(PipeClient.Name.EWS);
+							object[] arg = null;
+							_clientEws.SendData("GetGwServerInfo", out arg, null);
+							if (arg != null)
 							{
-								// DestinationType "2" hides the gateway status. "0" is shown as
-								// Cloud Server; any other value is shown as Local Storage.
-								if (retEws.DestinationType != "2")
+								// The server info is expected in the second slot of the reply array.
+								GwServerInfo retEws = (GwServerInfo)arg[1];
+								this._iPJAWServiceCommErrorCount = 0;
+								this._bPJAWCommErrorDetect = false;
+								if (retEws != null)
 								{
-									DateTime uoninitializedDateTime = new DateTime();
-									// An unregistered licence (default start and end dates)
-									// suppresses the gateway status display.
-									if (this._lstLicenseStatusInfo.Count > 0 &&
-										this._lstLicenseStatusInfo[0].StartDate == uoninitializedDateTime &&
-										this._lstLicenseStatusInfo[0].EndDate == uoninitializedDateTime)
-									{//ライセンスが未登録の場合は、Gateway未稼働の旨のメッセージを表示把握しない
-										this._bStatusDispFlag = false;
-									}
-									else if (retEws.DestinationType != "2")
+									// DestinationType "2" hides the gateway status. "0" is shown as
+									// Cloud Server; any other value is shown as Local Storage.
+									if (retEws.DestinationType != "2")
 									{
-										this._bStatusDispFlag = true;
+										DateTime uoninitializedDateTime = new DateTime();
+										// An unregistered licence (default start and end dates)
+										// suppresses the gateway status display.
+										if (this._lstLicenseStatusInfo.Count > 0 &&
+											this._lstLicenseStatusInfo[0].StartDate == uoninitializedDateTime &&
+											this._lstLicenseStatusInfo[0].EndDate == uoninitializedDateTime)
+										{//ライセンスが未登録の場合は、Gateway未稼働の旨のメッセージを表示把握しない
+											this._bStatusDispFlag = false;
+										}
+										else if (retEws.DestinationType != "2")
+										{
+											this._bStatusDispFlag = true;
+										}
+										else
+										{
+											this._bStatusDispFlag = false;
+										}
+										this._tgtServer = retEws.DestinationType.Equals("0") ? "Cloud Server" : "Local Storage";
+										if (isConnected == true)
+										{
+											this._bConnectFlag = true;
+										}
+										else
+										{
+											this._bConnectFlag = false;
+										}
 									}
 									else
 									{
 										this._bStatusDispFlag = false;
 									}
-									this._tgtServer = retEws.DestinationType.Equals("0") ? "Cloud Server" : "Local Storage";
-									if (isConnected == true)
-									{
-										this._bConnectFlag = true;
-									}
-									else
-									{
-										this._bConnectFlag = false;
-									}
-								}
-								else
-								{
-									this._bStatusDispFlag = false;
 								}
 							}
-						}
-						else
-						{
-							// Consecutive failed replies are counted. After the sixth, the error
-							// flag is raised and the count is held at 5, so each further failure
-							// keeps the flag set.
-							this._iPJAWServiceCommErrorCount++;
-							if (this._iPJAWServiceCommErrorCount > 5)
+							else
 							{
-								this._bPJAWCommErrorDetect = true;
-								this._iPJAWServiceCommErrorCount = 5;
+								// Consecutive failed replies are counted. After the sixth, the error
+								// flag is raised and the count is held at 5, so each further failure
+								// keeps the flag set.
+								this._iPJAWServiceCommErrorCount++;
+								if (this._iPJAWServiceCommErrorCount > 5)
+								{
+									this._bPJAWCommErrorDetect = true;
+									this._iPJAWServiceCommErrorCount = 5;
+								}
 							}
-						}
-						// These fields are read after the worker has set them, under the same lock.
-						this.BeginInvoke(new GatewayCommStatusDelegate(GatewayCommStatus), this._bStatusDispFlag, this._tgtServer, this._bConnectFlag);
-						if (this._bPJAWCommErrorDetect)
-						{
-							string errmsg = ClsZendaRa.GetString("Msg.General.FailedToStopPJAWService");
+							// These fields are read after the worker has set them, under the same lock.
+							this.BeginInvoke(new GatewayCommStatusDelegate(GatewayCommStatus), this._bStatusDispFlag, this._tgtServer, this._bConnectFlag);
+							if (this._bPJAWCommErrorDetect)
+							{
+								string errmsg = ClsZendaRa.GetString("Msg.General.FailedToStopPJAWService");
 
-							this.BeginInvoke(new PJAWCommErrorMessageDelegate(PJAWCommErrorMessage), errmsg);
-						}
+								this.BeginInvoke(new PJAWCommErrorMessageDelegate(PJAWCommErrorMessage), errmsg);
+							}
 						}
 					});
 			}
