@@ -2561,7 +2561,7 @@ namespace BRIROREN
 
                         //Light Source Fan 1 - 10
                         case "FP-115184d8FP_R2131":
-                            fanstatus.Name = "Internal FAN1";
+                            fanstatus.Name = "Light Source FAN1";
                             if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
@@ -2575,7 +2575,7 @@ namespace BRIROREN
                             _ProjInfo.Set_FP_FanStatus(0x1E, fanstatus);
                             break;
                         case "FP-115184d8FP_R2132":
-                            fanstatus.Name = "Internal FAN2";
+                            fanstatus.Name = "Light Source FAN2";
                             if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
@@ -2587,7 +2587,7 @@ namespace BRIROREN
                             _ProjInfo.Set_FP_FanStatus(0x1F, fanstatus);
                             break;
                         case "FP-115184d8FP_R2133":
-                            fanstatus.Name = "Internal FAN3";
+                            fanstatus.Name = "Light Source FAN3";
                             if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
@@ -2599,7 +2599,7 @@ namespace BRIROREN
                             _ProjInfo.Set_FP_FanStatus(0x20, fanstatus);
                             break;
                         case "FP-115184d8FP_R2134":
-                            fanstatus.Name = "Internal FAN4";
+                            fanstatus.Name = "Light Source FAN4";
                             if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
@@ -2611,7 +2611,7 @@ namespace BRIROREN
                             _ProjInfo.Set_FP_FanStatus(0x21, fanstatus);
                             break;
                         case "FP-115184d8FP_R2135":
-                            fanstatus.Name = "Internal FAN5";
+                            fanstatus.Name = "Light Source FAN5";
                             if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
@@ -2623,7 +2623,7 @@ namespace BRIROREN
                             _ProjInfo.Set_FP_FanStatus(0x22, fanstatus);
                             break;
                         case "FP-115184d8FP_R2136":
-                            fanstatus.Name = "Internal FAN6";
+                            fanstatus.Name = "Light Source FAN6";
                             if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
@@ -2635,7 +2635,7 @@ namespace BRIROREN
                             _ProjInfo.Set_FP_FanStatus(0x23, fanstatus);
                             break;
                         case "FP-115184d8FP_R2137":
-                            fanstatus.Name = "Internal FAN7";
+                            fanstatus.Name = "Light Source FAN7";
                             if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
@@ -2647,7 +2647,7 @@ namespace BRIROREN
                             _ProjInfo.Set_FP_FanStatus(0x24, fanstatus);
                             break;
                         case "FP-115184d8FP_R2138":
-                            fanstatus.Name = "Internal FAN8";
+                            fanstatus.Name = "Light Source FAN8";
                             if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
@@ -2659,7 +2659,7 @@ namespace BRIROREN
                             _ProjInfo.Set_FP_FanStatus(0x25, fanstatus);
                             break;
                         case "FP-115184d8FP_R2139":
-                            fanstatus.Name = "Internal FAN9";
+                            fanstatus.Name = "Light Source FAN9";
                             if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
@@ -2671,7 +2671,7 @@ namespace BRIROREN
                             _ProjInfo.Set_FP_FanStatus(0x26, fanstatus);
                             break;
                         case "FP-115184d8FP_R2140":
-                            fanstatus.Name = "Internal FAN10";
+                            fanstatus.Name = "Light Source FAN10";
                             if (fanParts.Status == Library.Data.FanParts.FanStatus.Normal)
                             {
                                 fanstatus.Status = "OK";
