@@ -145,15 +145,17 @@ namespace BRIROREN
             if (this._ModelInfo != null)
             {
               if (string.Compare(displayInfo.DisplayString, fanStatus) == 0)
-                extraRowCount += this._ModelInfo.FanTargetNum;
+                extraRowCount += Math.Max(this._ModelInfo.FanTargetNum, 1);
+              else if (string.Compare(displayInfo.DisplayString, fanRegular) == 0)
+                extraRowCount += Math.Max(this._ModelInfo.FanRegularNum, 1);
               else if (string.Compare(displayInfo.DisplayString, boardTemp) == 0)
-                extraRowCount += this._ModelInfo.BoardTempNum;
+                extraRowCount += Math.Max(this._ModelInfo.BoardTempNum, 1);
               else if (string.Compare(displayInfo.DisplayString, exhaustTemp) == 0)
-                extraRowCount += this._ModelInfo.ExhaustTempNum;
+                extraRowCount += Math.Max(this._ModelInfo.ExhaustTempNum, 1);
               else if (string.Compare(displayInfo.DisplayString, intakeTemp) == 0)
-                extraRowCount += this._ModelInfo.IntakeTempNum;
+                extraRowCount += Math.Max(this._ModelInfo.IntakeTempNum, 1);
               else if (string.Compare(displayInfo.DisplayString, panelTemp) == 0)
-                extraRowCount += this._ModelInfo.PanelTempNum;
+                extraRowCount += Math.Max(this._ModelInfo.PanelTempNum, 1);
             }
           }
         }
