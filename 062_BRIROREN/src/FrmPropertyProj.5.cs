@@ -73,7 +73,7 @@ namespace BRIROREN
 		{
 			// An input that does not match clears the whole field rather than removing one
 			// character.
-			if (!System.Text.RegularExpressions.Regex.IsMatch(this.TextBox_Password.Text, "^[a-zA-Z0-9-+=:,_$; \\\\\"^./@()#%'`~{}<>?*]"))
+			if (!System.Text.RegularExpressions.Regex.IsMatch(this.TextBox_Password.Text, "^[a-zA-Z0-9-+=:,_$; \\\\\"^./@()#%'`~{}<>?*]*$"))
 			{
 				this.TextBox_Password.Text = string.Empty;
 			}
@@ -92,7 +92,7 @@ namespace BRIROREN
 
 		private void TextBox_PJLinkPassword_TextChanged(object sender, System.EventArgs e)
 		{
-			if (!System.Text.RegularExpressions.Regex.IsMatch(this.TextBox_PJLinkPassword.Text, "^[a-zA-Z0-9-+=:,_$; \\\\\"^./@()#%'`~{}<>?*]"))
+			if (!System.Text.RegularExpressions.Regex.IsMatch(this.TextBox_PJLinkPassword.Text, "^[a-zA-Z0-9-+=:,_$; \\\\\"^./@()#%'`~{}<>?*]*$"))
 			{
 				this.TextBox_PJLinkPassword.Text = string.Empty;
 			}
