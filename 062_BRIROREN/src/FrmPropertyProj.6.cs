@@ -520,7 +520,10 @@ namespace BRIROREN
 			int _nHttpResult = 0;
 			// The login result is discarded here. Its side effect is to copy the test credentials
 			// into _ProjInfo and fill in model and serial data.
-			GetAdminLoginStatus(_TestProjInfo, true, _bUpdVerCheck, out _nHttpResult);
+			if (_nRet == 0)
+			{
+				GetAdminLoginStatus(_TestProjInfo, true, _bUpdVerCheck, out _nHttpResult);
+			}
 
 			// Field values move from the test copy to _ProjInfo only on success. On -15 the whole
 			// renew flow runs instead; that flow replaces the stored record.
@@ -908,8 +911,20 @@ namespace BRIROREN
                 }
                 else
                 {
-                    // When the server rejects the renewal, the method returns here. Controls are
-                    // not re-enabled, and _ProjInfo keeps the new address.
+                    // When the server rejects the renewal, the saved values are put back, the
+                    // controls are re-enabled and the method returns here.
+                    _ProjInfo.IPAddress = _projInfoSaveForTempRenew.IPAddress;
+                    _ProjInfo.User = _projInfoSaveForTempRenew.User;
+                    _ProjInfo.Password = _projInfoSaveForTempRenew.Password;
+                    _ProjInfo.PJLinkPassword = _projInfoSaveForTempRenew.PJLinkPassword;
+                    _ProjInfo.Memo = _projInfoSaveForTempRenew.Memo;
+                    _ProjInfo.Memo2 = _projInfoSaveForTempRenew.Memo2;
+                    _ProjInfo.ValidDigitalLinkBox = _projInfoSaveForTempRenew.ValidDigitalLinkBox;
+                    _ProjInfo.DigitalLinkBoxIP = _projInfoSaveForTempRenew.DigitalLinkBoxIP;
+                    _ProjInfo.DigitalLinkBoxUserName = _projInfoSaveForTempRenew.DigitalLinkBoxUserName;
+                    _ProjInfo.DigitalLinkBoxPassword = _projInfoSaveForTempRenew.DigitalLinkBoxPassword;
+                    _SetEnableInvoke(true, _UpdateButtonEnable);
+                    _projInfoSaveForTempRenew.Dispose();
                     return;
                 }
 
