@@ -677,7 +677,7 @@ namespace BRIROREN
                 {
                     ComboBox_Status_Input.SelectedIndex = 0;
                     //Function index 0
-                    if (_directBtnPJLinkList[0] != null)
+                    if (_directBtnPJLinkList.Count > 0 && _directBtnPJLinkList[0] != null)
                     {
                         _directBtnPJLinkList[0].Checked = true;
                         _directBtnPJLinkList[0].Text = "RGB/COMPUTER1";
@@ -712,7 +712,7 @@ namespace BRIROREN
             {
                 ComboBox_Function_Input.SelectedIndex = 0;
                 //Function index 0
-                if (_directBtnPJLinkList[0] != null)
+                if (_directBtnPJLinkList.Count > 0 && _directBtnPJLinkList[0] != null)
                 {
                     _directBtnPJLinkList[0].Checked = true;
                 }
