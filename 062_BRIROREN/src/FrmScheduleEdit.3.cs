@@ -105,6 +105,8 @@ namespace BRIROREN {
 
                 }
 
+                Image img = null;
+                Image wideImg = null;
                 // V5.0 START 画像配信機能
                 if (ClsBRIRORENMisc.GetEnuPJLinkCommand(_scheduleInfo.CommandInfos[0].CmdStr) == EnuPJLinkCommand.ImageDist) {
                     // 画像配信
@@ -112,8 +114,8 @@ namespace BRIROREN {
                     ImageDistSetting dispSetting = _imageDistributionView.Setting;
                     // The normal and wide images are taken from the view once, so the same pair
                     // goes to both saves below.
-                    Image img = _imageDistributionView.NormBaseImage;
-                    Image wideImg = _imageDistributionView.WideBaseImage;
+                    img = _imageDistributionView.NormBaseImage;
+                    wideImg = _imageDistributionView.WideBaseImage;
 
                     // ImageDistFileManager.Save is keyed by ScheduleIndex, so for a new job the
                     // index assigned above must already be set.
@@ -242,6 +244,9 @@ namespace BRIROREN {
                             // own index; the device index replaces the tree index.
                             temp.ScheduleIndex = _brirorenDataControl.Schedule.GetNewIndex();
                             temp.SettingIndex = cData.Index;
+                            if (ClsBRIRORENMisc.GetEnuPJLinkCommand(temp.CommandInfos[0].CmdStr) == EnuPJLinkCommand.ImageDist) {
+                                _brirorenDataControl.Schedule.ImageDistFileManager.Save(temp.ScheduleIndex, img, wideImg);
+                            }
                             // _scheduleInfoMap was cleared above, so it lists only the copies made
                             // by this save.
                             _scheduleInfoMap.Add(temp);
@@ -272,6 +277,9 @@ namespace BRIROREN {
                             // the same way devices do.
                             temp.ScheduleIndex = _brirorenDataControl.Schedule.GetNewIndex();
                             temp.SettingIndex = cData.Index;
+                            if (ClsBRIRORENMisc.GetEnuPJLinkCommand(temp.CommandInfos[0].CmdStr) == EnuPJLinkCommand.ImageDist) {
+                                _brirorenDataControl.Schedule.ImageDistFileManager.Save(temp.ScheduleIndex, img, wideImg);
+                            }
                             _scheduleInfoMap.Add(temp);
                             _brirorenDataControl.Schedule.AddScheduleInfo(temp);
                         }
