@@ -1773,7 +1773,7 @@ namespace BRIROREN
                 // 毎週
                 else if (rbtnWeekSetting.Checked)
                 {
-                    if (scheduleInfo.RepeatIndex == "2")
+                    if (scheduleInfo.RepeatIndex == "2" || IsDateInShownRange(scheduleInfo))
                     {
                         add = true;
                     }
@@ -1827,10 +1827,10 @@ namespace BRIROREN
                     // Character i of Week being '1' puts the entry in column i + 1.
                     for (int i = 0; i < 7; i++)
                     {
-                        if (scheduleInfo.RepeatIndex == "2")
+                        if (scheduleInfo.RepeatIndex == "2" || IsDateInShownRange(scheduleInfo))
                         {
                             //曜日を指定して毎週スケジュール
-                            if (int.Parse(scheduleInfo.Week.Substring(i, 1)) == 1)
+                            if (IsShownOnWeekDay(scheduleInfo, i))
                             {
                                 string write = (string)dataGridView_ScheduleTimeLine[i + 1, 0].Value + set;
                                 dataGridView_ScheduleTimeLine[i + 1, 0].Value = write;
@@ -1884,7 +1884,7 @@ namespace BRIROREN
                 // 毎週
                 else if (rbtnWeekSetting.Checked)
                 {
-                    if (scheduleInfo.RepeatIndex == "2")
+                    if (scheduleInfo.RepeatIndex == "2" || IsDateInShownRange(scheduleInfo))
                     {
                         add = true;
                     }
@@ -1943,14 +1943,14 @@ namespace BRIROREN
                         string time = scheduleInfo.Time.ToString("HH:mm");
                         string set = string.Format("{0} {1}", time, setCommand[0]) + Environment.NewLine;
 
-                        // A null Week skips placement, so the row is created with only the device
-                        // name filled in.
-                        if (scheduleInfo.Week != null)
+                        // A weekly schedule with a null Week skips placement, so the row is
+                        // created with only the device name filled in.
+                        if (scheduleInfo.Week != null || scheduleInfo.RepeatIndex != "2")
                         {
                             for (int i = 0; i < 7; i++)
                             {
                                 //曜日を指定して毎週スケジュール
-                                if (int.Parse(scheduleInfo.Week.Substring(i, 1)) == 1)
+                                if (IsShownOnWeekDay(scheduleInfo, i))
                                 {
                                     string write = (string)dataGridView_ScheduleTimeLine[i + 1, countRow].Value + set;
 
@@ -1977,10 +1977,10 @@ namespace BRIROREN
                         // 時刻のセルに時刻と名称を加える
                         for (int i = 0; i < 7; i++)
                         {
-                            if (scheduleInfo.RepeatIndex == "2")
+                            if (scheduleInfo.RepeatIndex == "2" || IsDateInShownRange(scheduleInfo))
                             {
                                 //曜日を指定して毎週スケジュール
-                                if (int.Parse(scheduleInfo.Week.Substring(i, 1)) == 1)
+                                if (IsShownOnWeekDay(scheduleInfo, i))
                                 {
                                     // 時系列順に並べたscheduleListから文字列を作る
                                     List<ScheduleInfo> columnList = new List<ScheduleInfo>();
@@ -2042,6 +2042,30 @@ namespace BRIROREN
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// 日付が表示中の期間に含まれるか
+        /// </summary>
+        /// <param name="scheduleInfo">渡されたScheduleInfo</param>
+        private bool IsDateInShownRange(ScheduleInfo scheduleInfo)
+        {
+            DateTime tmpDate = System.DateTime.Parse(scheduleInfo.Date.ToString("yyyy/MM/dd"));
+            return _startDate.CompareTo(tmpDate) != 1 && _endDate.CompareTo(tmpDate) != -1;
+        }
+
+        /// <summary>
+        /// 指定した曜日の列に表示するか
+        /// </summary>
+        /// <param name="scheduleInfo">渡されたScheduleInfo</param>
+        /// <param name="day">曜日(0が日曜)</param>
+        private bool IsShownOnWeekDay(ScheduleInfo scheduleInfo, int day)
+        {
+            if (scheduleInfo.RepeatIndex == "2")
+            {
+                return int.Parse(scheduleInfo.Week.Substring(day, 1)) == 1;
+            }
+            return (int)System.DateTime.Parse(scheduleInfo.Date.ToString("yyyy/MM/dd")).DayOfWeek == day;
         }
 
         /// <summary>
