@@ -156,7 +156,7 @@ namespace BRIROREN
             WebBrowser_ProjWebControl.Dispose();
 
             _browserCount--;
-            if (_browserCount > 0)
+            if (_browserCount == 0)
             {
                 InternetSetOption(IntPtr.Zero, INTERNET_OPTION_END_BROWSER_SESSION,
                     IntPtr.Zero, 0);
