@@ -321,19 +321,27 @@ namespace BRIROREN
 
             if(useLogtoolV2)
             {
-                MaintenanceDataSet.MaintenanceLogDataRow row = _dataLogTable.NewMaintenanceLogDataRow();
+                byte[] logData = null;
 
                 if( this._modelInfo.CategoryStatus == EnuCategoryStatus.FlatPanel )
                 {
-                    row.LogTool_V2_Data = this.CreateFPLogData(this._pjInfo);
+                    logData = this.CreateFPLogData(this._pjInfo);
                 }
                 else if( this._modelInfo.CategoryStatus == EnuCategoryStatus.Projector )
                 {
-                    row.LogTool_V2_Data = this.CreateLogtoolData(this._pjInfo);
+                    logData = this.CreateLogtoolData(this._pjInfo);
                 }
 
-                getPJInfoLogFileWithoutLogs(row, this._pjInfo, this._modelInfo, this._errCode);
-                _dataLogTable.AddMaintenanceLogDataRow(row);
+                lock (_lockObj)
+                {
+                    MaintenanceDataSet.MaintenanceLogDataRow row = _dataLogTable.NewMaintenanceLogDataRow();
+                    if (logData != null)
+                    {
+                        row.LogTool_V2_Data = logData;
+                    }
+                    getPJInfoLogFileWithoutLogs(row, this._pjInfo, this._modelInfo, this._errCode);
+                    _dataLogTable.AddMaintenanceLogDataRow(row);
+                }
 
                 OnStepCompleted();
 
@@ -585,7 +593,7 @@ rtnDatas.Length - 11
             }
 
 
-            if (SystemInfoOffset > 0)
+            if (HeaderSize > 0)
             {
                 Byte[] bskipsHeaderSize = BitConverter.GetBytes(HeaderSize);
                 logToolDataHeader.HeaderSize = bskipsHeaderSize;
