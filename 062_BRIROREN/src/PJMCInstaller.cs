@@ -126,7 +126,8 @@ namespace BRIROREN
             try
             {
                 // 起動していれば停止
-                foreach (Process p in Process.GetProcessesByName(APP_STANDARD_EDITION.Replace(".exe","")))
+                foreach (string exeName in new[] { APP_STANDARD_EDITION, APP_LITE_EDITION })
+                foreach (Process p in Process.GetProcessesByName(exeName.Replace(".exe","")))
                 {
                     try
                     {
