@@ -81,7 +81,7 @@ namespace BRIROREN.Proc.CloningProcess
                 /// <summary>
                 /// Sends every file in ExecuteData.DataFilePath over one TCP connection to port
                 /// 20001. After each file it polls the status page until the first field of the
-                /// body reaches 100. The result reflects the last file handled, except that a
+                /// body reaches 100. The result is false if any file handled fails, and a
                 /// missing file stops the loop and returns false.
                 /// </summary>
                 private bool SendCloningData(CloningExecuteStateData data)
@@ -173,7 +173,6 @@ namespace BRIROREN.Proc.CloningProcess
                                                                                 else
                                                                                 {
                                                                                         readyFlg = false;
-                                                                                        bRet = true;
                                                                                 }
                                                                         }
                                                                         else
@@ -190,9 +189,10 @@ namespace BRIROREN.Proc.CloningProcess
 
                                                                 // Post-decrement: the check sees the value before it
                                                                 // is lowered. The loop ends once the count drops
-                                                                // below zero, leaving bRet as set by the last poll.
+                                                                // below zero, and an unfinished transfer counts as failure.
                                                                 if((retryCount-- < 0))
                                                                 {
+                                                                        bRet = bRet && !readyFlg;
                                                                         readyFlg = false;
                                                                 }
                                                         }
