@@ -200,19 +200,19 @@ namespace BRIROREN.Proc
 				}
 				else
 				{
-					// The status comes from the last getter in the list, not the worst one; a
-					// success after an error sets it back to PROCESS_COMPLETED.
+					// The status comes from the first getter in the list that reports an error;
+					// if none does, it stays PROCESS_COMPLETED.
 					foreach (ElectricPowerLogGetter logGetter in getterList)
 					{
 						if (logGetter.Data.Result == ElectricPowerLogGetterData.Results.ERR_CANNOT_CONNECT_PJ)
 						{
                             resultStatus = Results.PROCESS_UNEXECUTED;
-                            continue;
+                            break;
 						}
 						else if (logGetter.Data.Result == ElectricPowerLogGetterData.Results.ERR_COMMUNICATION_FAULT)
 						{
                             resultStatus = Results.PROCESS_INCOMPLATE;
-                            continue;
+                            break;
 						}
 
 						resultStatus = Results.PROCESS_COMPLETED;
