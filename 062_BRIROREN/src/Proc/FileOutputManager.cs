@@ -78,6 +78,9 @@ namespace BRIROREN.Proc
         /// <summary>プログレスバーを閉じたかどうか</summary>
         private bool _isExit;
 
+        /// <summary>終了処理とタイマー起動を排他するためのロックです</summary>
+        private readonly object _exitLock = new object();
+
         /// <summary>コンストラクタです</summary>
         public FileOutputManager()
         {
@@ -110,7 +113,11 @@ namespace BRIROREN.Proc
             {
                 // Arms the 10 minute failsafe; if it fires, abort marks the result TimeOut and
                 // closes the dialog.
-                _failSafeTimer.Change(FAILSAFE_THREAD_TIMEOUT, Timeout.Infinite);
+                lock (_exitLock)
+                {
+                    if (!_isExit)
+                        _failSafeTimer.Change(FAILSAFE_THREAD_TIMEOUT, Timeout.Infinite);
+                }
 
                 if (_progressForm == null)
                 {
@@ -121,8 +128,10 @@ namespace BRIROREN.Proc
                 else
                 {
                     // Blocks modally until exit closes the form from the completion handler or the
-                    // timer.
+                    // timer, or until the Shown handler closes it when exit already ran.
+                    _progressForm.Shown += _progressForm_Shown;
                     _progressForm.ShowDialog();
+                    _progressForm.Shown -= _progressForm_Shown;
                 }
             }
 
@@ -135,6 +144,13 @@ namespace BRIROREN.Proc
         public FileOutputResultInfo Execute(OutputFileInfo outputFileInfo)
         {
             return Execute(outputFileInfo, null);
+        }
+
+        /// <summary>プログレスフォームが表示された時に、終了済みであれば閉じます</summary>
+        private void _progressForm_Shown(object sender, EventArgs e)
+        {
+            if (_isExit)
+                _progressForm.Close();
         }
 
         /// <summary>出力を中止します</summary>
@@ -158,14 +174,17 @@ namespace BRIROREN.Proc
         private void exit()
         {
             // Completion and timeout can both call this; only the first call takes effect.
-            if (_isExit)
-                return;
+            lock (_exitLock)
+            {
+                if (_isExit)
+                    return;
 
-            _isExit = true;
+                _isExit = true;
 
-            // The timer and outputer are disposed here, so one manager instance serves a single
-            // run.
-            _failSafeTimer.Dispose();
+                // The timer and outputer are disposed here, so one manager instance serves a single
+                // run.
+                _failSafeTimer.Dispose();
+            }
             _fileOutputer.Dispose();
 
             if (_progressForm != null)
@@ -183,7 +202,8 @@ namespace BRIROREN.Proc
                     return;
                 }
 
-                _progressForm.Close();
+                if (_progressForm.IsHandleCreated)
+                    _progressForm.Close();
             }
         }
 
