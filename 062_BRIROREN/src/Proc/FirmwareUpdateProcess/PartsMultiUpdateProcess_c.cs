@@ -114,6 +114,12 @@ namespace BRIROREN.Proc.FirmwareUpdateProcess
                 catch
                 {
                     Console.WriteLine("Connection failed.:name=" + this.PipeName);
+                    m_pipeComm = null;
+                    if (m_pipe != null)
+                    {
+                        m_pipe.Dispose();
+                        m_pipe = null;
+                    }
                     res = -1;
                 }
             }
