@@ -1,8 +1,11 @@
 using System;
 using System.Data;
 using System.IO;
+using System.IO.Pipes;
 using System.Reflection;
+using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using BRIROREN.Data;
 using BRIROREN.Proc;
 using BRIROREN.View;
@@ -78,6 +81,28 @@ namespace Pjmc.Tests
             finally
             {
                 File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void FirmwareUpdateHelper_EndingBeforeItsReplyIsComplete_GivesNoReply()
+        {
+            string name = "PjmcTests-" + Guid.NewGuid().ToString("N");
+            using (var helper = new NamedPipeServerStream(name, PipeDirection.InOut))
+            using (var pipe = new NamedPipeClientStream(".", name, PipeDirection.InOut))
+            {
+                Task accepted = helper.WaitForConnectionAsync();
+                pipe.Connect(10000);
+                accepted.Wait();
+                byte[] part = Encoding.UTF8.GetBytes("<PPC><RES>OK</RES>");
+                helper.Write(part, 0, part.Length);
+                helper.Dispose();
+
+                string reply = null;
+                var receive = Task.Run(() => new BRIROREN.Proc.FirmwareUpdateProcess.PipeCommCliant_c(pipe).ReceiveCommand(out reply));
+                Assert.True(receive.Wait(TimeSpan.FromSeconds(10)));
+                Assert.Equal(-1, receive.Result);
+                Assert.Equal(string.Empty, reply);
             }
         }
 

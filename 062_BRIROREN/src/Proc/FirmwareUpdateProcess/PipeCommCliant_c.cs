@@ -31,8 +31,7 @@ namespace BRIROREN.Proc.FirmwareUpdateProcess
                 {
                     byte[] buf = new byte[1024];
                     // Keeps reading 1 KB chunks until a complete <PPC>...</PPC> frame has arrived.
-                    // Read returning 0 at end of stream does not break the loop, so a closed pipe
-                    // with no complete frame keeps it spinning.
+                    // Read returning 0 at end of stream ends the call with -1 and an empty parameter.
                     while (true)
                     {
                         rcv = m_pipe.Read(buf, 0, buf.Length);
@@ -46,6 +45,10 @@ namespace BRIROREN.Proc.FirmwareUpdateProcess
                             {
                                 break;
                             }
+                        }
+                        else
+                        {
+                            return -1;
                         }
                     }
                 }
