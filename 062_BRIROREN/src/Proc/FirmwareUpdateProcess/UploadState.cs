@@ -63,9 +63,9 @@ namespace BRIROREN.Proc.FirmwareUpdateProcess
         /// <returns>送信結果</returns>
         private bool SendFirmwareUpdateData(FirmwareUpdateExecuteStateData data,Process proc,NamedPipeClientStream pipeclient)
         {
-            // Starts true, so an unconnected pipe or a first reply that is not OK returns true and
-            // the caller still moves on to EndState.
-            bool ret = true;
+            // Starts false, so an unconnected pipe or a first reply that is not OK returns false and
+            // the caller moves on to ErrorState.
+            bool ret = false;
             // -1 can never equal a parsed percentage, so the first progress value received is
             // always shown.
             int iLastProgress = -1;
@@ -81,13 +81,14 @@ namespace BRIROREN.Proc.FirmwareUpdateProcess
                 // replies (-1) skip the loop entirely.
                 if (sender.ReceiveCommand(out stdout_str) == 0)
                 {
+                    ret = true;
                     //送信の後に3秒待ってから進捗を見る
                     System.Threading.Thread.Sleep(3000);
 
                     PipeCommCommand_c get_cmd = new PipeCommCommand_c(PipeCommCommand_c.CommandType_e.GetUpdateState, param);
                     bool bExit = true;
-                    // The loop only ends on an NG reply or a status of "3" or "2"; any other
-                    // reply, or one with fewer than two fields, polls again.
+                    // The loop only ends on an NG reply, a status of "3" or "2", or a lost pipe;
+                    // a reply with fewer than two fields is polled again after 5 seconds.
                     while (bExit)
                     {
                         param = string.Empty;
@@ -168,6 +169,15 @@ namespace BRIROREN.Proc.FirmwareUpdateProcess
                                     // waiting.
                                     System.Threading.Thread.Sleep(5000);
                                 }
+                            }
+                            else if (!_pipeClient.IsConnected)
+                            {
+                                bExit = false;
+                                ret = false;
+                            }
+                            else
+                            {
+                                System.Threading.Thread.Sleep(5000);
                             }
 
 
