@@ -116,6 +116,7 @@ namespace BRIROREN.Proc
 			}
 			catch ( Exception )
 			{
+				isSuccess = false;
 			}
 			finally
 			{
