@@ -74,31 +74,33 @@ namespace BRIROREN.Proc.SignageProcess
 			foreach (ScheduleFileInfo info in creator.GetScheduleFiles())
 			{
 				ExecuteUploadActorData actorData = new ExecuteUploadActorData(ip, userName, password);
-				List<FilePathInfo> files = creator.GetFiles(info);
+				List<FilePathInfo> files = new List<FilePathInfo>();
 
 				// Steps register content, then playlists, then days, then the schedule or weekday,
 				// so the items each step refers to are already on the projector.
 				actorData.ActorList.Add(new SignageGetProjectorInfoActor());
+				Exception loadError = null;
 				try
 				{
-					// Each group is caught on its own, so a bad file drops only that group's steps
-					// and the schedule is still sent without them.
+					// Each group is caught on its own, and a bad file's error is kept so the
+					// schedule is reported as failed instead of being sent without its steps.
+					files = creator.GetFiles(info);
 					actorData.ActorList.AddRange(getRegisterContentActor(creator, ref files));
 				}
-				catch (Exception)
-				{ }
+				catch (Exception ex)
+				{ loadError = ex; }
 				try
 				{
 					actorData.ActorList.AddRange(getRegisterPlaylistActor(ref files));
 				}
-				catch (Exception)
-				{ }
+				catch (Exception ex)
+				{ loadError = ex; }
 				try
 				{
 					actorData.ActorList.AddRange(getRegisterDayInfoActor(ref files));
 				}
-				catch (Exception)
-				{ }
+				catch (Exception ex)
+				{ loadError = ex; }
 				// Files of neither type add no final step, so only the content, playlist and day
 				// steps are sent.
 				if (info.Xml is ScheduleInfoXml)
@@ -108,6 +110,14 @@ namespace BRIROREN.Proc.SignageProcess
 				else if (info.Xml is WeekdayInfoXml)
 				{
 					actorData.ActorList.Add(new SignageRegisterWeekdayInfoActor((WeekdayInfoXml)info.Xml, getWeekdayCode(info.Path)));
+				}
+
+				// A schedule whose files failed to load sends nothing: its only step fails, so it
+				// ends as incomplete and the other schedules still go.
+				if (null != loadError)
+				{
+					actorData.ActorList.Clear();
+					actorData.ActorList.Add(new LoadErrorActor(loadError));
 				}
 
 				actorData.Info = info.Schedule;
@@ -176,6 +186,25 @@ namespace BRIROREN.Proc.SignageProcess
 			}
 			filePathList.RemoveAll(item => deleteList.Contains(item));
 			return actorList;
+		}
+
+		/// <summary>
+		/// Stands for the steps of a schedule whose files failed to load; its Init throws the load
+		/// error, so the schedule ends as incomplete without anything being sent.
+		/// </summary>
+		private class LoadErrorActor : SignageExecuteActorBase
+		{
+			private Exception _error;
+
+			public LoadErrorActor(Exception error)
+			{
+				_error = error;
+			}
+
+			public override bool Init()
+			{
+				throw _error;
+			}
 		}
 
 		public class UploadEventArgs : OneScheduleEventArgsBase
