@@ -721,11 +721,9 @@ namespace BRIROREN.Property
                     //投入が終わってのステートチェック
                     TALTEREL.RemoteInterface.Data.QueryStateInfo queryInfo = new TALTEREL.RemoteInterface.Data.QueryStateInfo();
                     queryInfo.State = TALTEREL.RemoteInterface.Data.InvokeState.Unknown;
-                    // queryInfo is newly built here and never filled by a QueryState call, so the
-                    // branch taken depends only on the default value of its Result field, not on
-                    // the outcome of ChangeNetworkCameraInfo; ewsError from that call is not
-                    // consulted.
-                    if (queryInfo.Result == TALTEREL.ErrorId.Success)
+                    // queryInfo is newly built here and never filled by a QueryState call; the
+                    // branch taken follows ewsError, the outcome of ChangeNetworkCameraInfo.
+                    if (ewsError == TALTEREL.ErrorId.Success)
                     {
                         /// < 登録が完了しました。
                         IxritecMessageBox.Show(ClsZendaRa.GetString("FrmPropertyAroundDeviceSettings.Regist_Success"),
@@ -796,6 +794,7 @@ namespace BRIROREN.Property
                         {
                             IxritecMessageBox.Show(ClsZendaRa.GetString("ErrorMessage." + ewsError.ToString()),
                                                 ApplicationInfo.GetAppName(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            return false;
                         }
                     }
                 }
@@ -921,6 +920,7 @@ namespace BRIROREN.Property
                         {
                             IxritecMessageBox.Show(ClsZendaRa.GetString("ErrorMessage." + ewsError.ToString()),
                                                 ApplicationInfo.GetAppName(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            return false;
                         }
                     }
                 }
@@ -1833,8 +1833,12 @@ namespace BRIROREN.Property
         {
             // Closing by any route runs the close-button logic, so the unsaved-change prompt and
             // the reload from the service also happen when the window is closed from its title
-            // bar. Cancelling the prompt here does not set e.Cancel, so the form still closes.
+            // bar. Cancelling the prompt leaves a change flag set, which keeps the form open.
             Button_Close_Click(sender, e);
+            if (bChangedNetworkCameraItemFlag || bChangedDigitalLinkBoxItemFlag)
+            {
+                e.Cancel = true;
+            }
         }
         #endregion
 
