@@ -103,7 +103,7 @@ namespace BRIROREN.Property
         private void DataGridView_NotSetPasswordList_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             // Column 1 is the WEB button column; clicks on the address column are ignored.
-            if (e.ColumnIndex == 1)
+            if (e.ColumnIndex == 1 && e.RowIndex >= 0)
             {
                 StringBuilder sbURL   = new StringBuilder();
                 StringBuilder sbTitle = new StringBuilder();
