@@ -584,10 +584,10 @@ namespace BRIROREN.Property
 
             try
             {
-                // The address is rebuilt from the four boxes, so it holds whatever text they
-                // contain; a blank box gives a string such as "192.168..5", which the ping step
-                // rejects as Error rather than throwing.
-                this._ipaddress = String.Format("{0}.{1}.{2}.{3}", this.tbxPeri_IP1.Text, this.tbxPeri_IP2.Text, this.tbxPeri_IP3.Text, this.tbxPeri_IP4.Text);
+                // The address is rebuilt from the four boxes, with numeric octets written in
+                // decimal without leading zeros; a blank box gives a string such as "192.168..5",
+                // which the ping step rejects as Error rather than throwing.
+                this._ipaddress = String.Format("{0}.{1}.{2}.{3}", NormalizeOctet(this.tbxPeri_IP1.Text), NormalizeOctet(this.tbxPeri_IP2.Text), NormalizeOctet(this.tbxPeri_IP3.Text), NormalizeOctet(this.tbxPeri_IP4.Text));
                 // An address counts as a duplicate only when it belongs to another entry; the
                 // entry being edited shares its own EwsGroupId, so keeping the same address on
                 // edit is not reported. Two entries whose EwsGroupId is still empty also compare
@@ -905,10 +905,13 @@ namespace BRIROREN.Property
             bool bRet = true;
 
             //Anubis検討会議にて割り当て範囲の修正(0～255.0～255.0～255.1～254)
-            if (int.Parse(tbxPeri_IP1.Text) < 0 || 255 < int.Parse(tbxPeri_IP1.Text) ||
-                int.Parse(tbxPeri_IP2.Text) < 0 || 255 < int.Parse(tbxPeri_IP2.Text) ||
-                int.Parse(tbxPeri_IP3.Text) < 0 || 255 < int.Parse(tbxPeri_IP3.Text) ||
-                int.Parse(tbxPeri_IP4.Text) < 1 || 254 < int.Parse(tbxPeri_IP4.Text))
+            int ip1, ip2, ip3, ip4;
+            if (!int.TryParse(tbxPeri_IP1.Text, out ip1) || !int.TryParse(tbxPeri_IP2.Text, out ip2) ||
+                !int.TryParse(tbxPeri_IP3.Text, out ip3) || !int.TryParse(tbxPeri_IP4.Text, out ip4) ||
+                ip1 < 0 || 255 < ip1 ||
+                ip2 < 0 || 255 < ip2 ||
+                ip3 < 0 || 255 < ip3 ||
+                ip4 < 1 || 254 < ip4)
             {
                 IxritecMessageBox.Show(ClsZendaRa.GetString("Msg.FrmPropertyRmiaPeripheralEquipmentRegistration.InvalidIPAddress"),
                     ClsZendaRa.GetString("Msg.Title"), MessageBoxButtons.OK, MessageBoxIcon.Information, FormStartPosition.CenterScreen);
@@ -916,7 +919,7 @@ namespace BRIROREN.Property
             }
 
             // Forms such as "010" are accepted by the range check.
-            _GroupInfo.IPAddress = IPAddress.Parse(string.Format("{0}.{1}.{2}.{3}", tbxPeri_IP1.Text, tbxPeri_IP2.Text, tbxPeri_IP3.Text, tbxPeri_IP4.Text));
+            _GroupInfo.IPAddress = IPAddress.Parse(string.Format("{0}.{1}.{2}.{3}", ip1, ip2, ip3, ip4));
 
             // This repeats the range check on the parsed address, so any failure shows the same
             // invalid-address message again.
@@ -980,6 +983,12 @@ namespace BRIROREN.Property
             }
 
             return bRet;
+        }
+
+        private string NormalizeOctet(string text)
+        {
+            int value;
+            return int.TryParse(text, out value) ? value.ToString() : text;
         }
 
         /// <summary>
