@@ -2413,7 +2413,7 @@ namespace BRIROREN.Property
                         ApplicationInfo.GetAppName(),
                         MessageBoxButtons.YesNo,
                         MessageBoxIcon.Information
-                        ) != DialogResult.OK) { return; }
+                        ) != DialogResult.Yes) { return; }
                 else
                 {
                     _abort = true;
@@ -2471,7 +2471,7 @@ namespace BRIROREN.Property
                         ApplicationInfo.GetAppName(),
                         MessageBoxButtons.YesNo,
                         MessageBoxIcon.Information
-                        ) != DialogResult.OK)
+                        ) != DialogResult.Yes)
                 {
                     _bWindowCloseCancelFlag = true;
                     return;
@@ -2752,11 +2752,11 @@ namespace BRIROREN.Property
                 pointY = (pbxP1.Location.Y - p3Y) * imageSize.Height / 300;
                 cutoutList.Add(new Point(pointX, pointY));
                 // 画像上のP2
-                pointX = (pbxP2.Location.X - p3X - _P2Limit.X) * imageSize.Width / (_P2Limit.X - _P1Limit.X) - 1;
+                pointX = (pbxP2.Location.X - p3X - _P1Limit.X) * imageSize.Width / (_P2Limit.X - _P1Limit.X) - 1;
                 pointY = (pbxP2.Location.Y - p3Y) * imageSize.Height / 300;
                 cutoutList.Add(new Point(pointX, pointY));
                 // 画像上のP3
-                pointX = (pbxP3.Location.X - p3X - _P3Limit.X) * imageSize.Width / (_P3Limit.X - _P4Limit.X) - 1;
+                pointX = (pbxP3.Location.X - p3X - _P4Limit.X) * imageSize.Width / (_P3Limit.X - _P4Limit.X) - 1;
                 pointY = (pbxP3.Location.Y - p3Y) * imageSize.Height / 300 - 1;
                 cutoutList.Add(new Point(pointX, pointY));
                 // 画像上のP4
@@ -3481,11 +3481,11 @@ namespace BRIROREN.Property
                 pointY = (pbxP1.Location.Y - p3Y) * image.Height / 300;
                 cutoutList.Add(new Point(pointX, pointY));
                 // 画像上のP2
-                pointX = (pbxP2.Location.X - p3X - _P2Limit.X) * image.Width / (_P2Limit.X - _P1Limit.X) - 1;
+                pointX = (pbxP2.Location.X - p3X - _P1Limit.X) * image.Width / (_P2Limit.X - _P1Limit.X) - 1;
                 pointY = (pbxP2.Location.Y - p3Y) * image.Height / 300;
                 cutoutList.Add(new Point(pointX, pointY));
                 // 画像上のP3
-                pointX = (pbxP3.Location.X - p3X - _P3Limit.X) * image.Width / (_P3Limit.X - _P4Limit.X) - 1;
+                pointX = (pbxP3.Location.X - p3X - _P4Limit.X) * image.Width / (_P3Limit.X - _P4Limit.X) - 1;
                 pointY = (pbxP3.Location.Y - p3Y) * image.Height / 300 - 1;
                 cutoutList.Add(new Point(pointX, pointY));
                 // 画像上のP4
@@ -4241,6 +4241,14 @@ namespace BRIROREN.Property
         }
 
         /// <summary>
+        /// Returns a private copy of the current snapshot for the worker thread, or null.
+        /// </summary>
+        private Image CloneImageData()
+        {
+            return (_imageData == null) ? null : (Image)_imageData.Clone();
+        }
+
+        /// <summary>
         /// 判定処理スレッド
         /// </summary>
         /// <param name="obj">BsLibListオブジェクト（List<BsLib2Wrapper.ClsBsLib2Info>）</param>
@@ -4263,13 +4271,14 @@ namespace BRIROREN.Property
                         new UpdateImageDataDelegate(UpdateImageData),
                         new object[] { _imageData, num, THREAD_MAX }
                         );
+                    Image snapshot = (Image)Invoke(new Func<Image>(CloneImageData));
 
                     // 画像取得成功時のみ判定する
 
-                    if (_imageData != null)
+                    if (snapshot != null)
                     {
                         // 比較元画像
-                        byte[] imgDatas = ImageToBinary(_imageData);
+                        byte[] imgDatas = ImageToBinary(snapshot);
 
                         // 現在画像を判定して、判定結果を取得する
                         int dataSize = Marshal.SizeOf(imgDatas[0]) * imgDatas.Length;
@@ -4323,7 +4332,7 @@ namespace BRIROREN.Property
                                 lstBsLib2Info[i].Image.Dispose();
                                 lstBsLib2Info[i].Image = null;
                             }
-                            lstBsLib2Info[i].Image = _imageData;
+                            lstBsLib2Info[i].Image = snapshot;
                         }
 
                         if (num >= 2) // 動画判定回数の場合（３回目以降）
@@ -4524,6 +4533,7 @@ namespace BRIROREN.Property
             while (_bAutoJudgeStartFlag)
             {
                 _abort = true;
+                Application.DoEvents();
                 Thread.Sleep(1000);
                 if ((n = n - 1) < 0)
                     break;
