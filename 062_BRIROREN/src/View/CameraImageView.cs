@@ -323,14 +323,15 @@ namespace BRIROREN.View
                     // イメージ情報
                     if (info.ImageData != null)
                     {
-                        // This disposes whatever image is shown, including one that
+                        // This disposes whatever other image is shown, including one that
                         // SetCameraStatus took from groupInfo.ImageData, so that object is
-                        // unusable afterwards.
-                        if (this.pbxCameraImage.BackgroundImage != null)
+                        // unusable afterwards. The image that is info.ImageData itself is kept.
+                        if (this.pbxCameraImage.BackgroundImage != null && this.pbxCameraImage.BackgroundImage != info.ImageData)
                         {
                             this.pbxCameraImage.BackgroundImage.Dispose();
                             this.pbxCameraImage.BackgroundImage = null;
                         }
+                        this.pbxCameraImage.BackgroundImage = info.ImageData;
                         this.pbxCameraImage.BackgroundImageLayout = ImageLayout.Zoom;
                     }
                     else
