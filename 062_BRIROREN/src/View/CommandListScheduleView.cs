@@ -487,8 +487,8 @@ namespace BRIROREN.View
             {
                 return;
             }
-            // Row 0 cannot move up. The index must also exist in the info list, which may be
-            // shorter than the grid.
+            RebuildCommandListInfoFromAllRows();
+            // Row 0 cannot move up. The index must also exist in the info list.
             if (0 < index && index < _lstCommandListInfo.Count)
             {
                 movetItem = _lstCommandListInfo[index];
@@ -536,6 +536,7 @@ namespace BRIROREN.View
             {
                 return;
             }
+            RebuildCommandListInfoFromAllRows();
             // The last row cannot move down, and the entry below must exist in the info list.
             if (DataGridView_CommandList.Rows.Count - 1 > index && index + 1 < _lstCommandListInfo.Count)
             {
@@ -553,6 +554,21 @@ namespace BRIROREN.View
                 }
 
                 DataGridView_CommandList.Rows[index + 1].Selected = true;
+            }
+        }
+
+        /// <summary>
+        /// Rebuilds the info list from every grid row, blank rows included, so list indexes match grid rows.
+        /// </summary>
+        private void RebuildCommandListInfoFromAllRows()
+        {
+            _lstCommandListInfo.Clear();
+            for (int i = 0; i < DataGridView_CommandList.Rows.Count; i++)
+            {
+                ClsCommandListInfo addInfo = new ClsCommandListInfo();
+                addInfo.Command = (string)(DataGridView_CommandList[0, i].Value);
+                addInfo.Interval = (string)(DataGridView_CommandList[1, i].Value);
+                _lstCommandListInfo.Add(addInfo);
             }
         }
 
@@ -1294,7 +1310,7 @@ namespace BRIROREN.View
                         break;
                     }
                 }
-                _lstCommandListInfo.Insert(0, commandList[i]);
+                _lstCommandListInfo.Add(commandList[i]);
                 _lstCommandListHistory.Insert(0, commandList[i].Command);
                 // Each command moves to item 1 of the drop-down, so the last command in the
                 // setting ends up nearest the top.
