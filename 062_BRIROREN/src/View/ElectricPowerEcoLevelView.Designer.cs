@@ -37,6 +37,12 @@ namespace BRIROREN.View
         {
             get { return _dgvElectricPowerEcoLevel.FirstDisplayedScrollingRowIndex; }
             set {
+                // With no rows, any index would be out of range.
+                if (_dgvElectricPowerEcoLevel.Rows.Count == 0)
+                {
+                    return;
+                }
+
                 if (value == 0)
                 {
                     _dgvElectricPowerEcoLevel.FirstDisplayedScrollingRowIndex = _dgvElectricPowerEcoLevel.Rows.Count-1;
