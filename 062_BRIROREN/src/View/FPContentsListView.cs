@@ -1299,6 +1299,7 @@ namespace BRIROREN.View
                                 {
                                     DataGridView_DeviceList[2, currentRowIndex].Value = Column_ContentList.Items[selectedIndex];
                                     string cname = string.Empty;
+                                    string oldContentListName = _FlatDeviceList[i].ContentListName;
                                     // The stored key is updated only from an entry whose changed
                                     // name matches the selection.
                                     foreach (var con in contentsList)
@@ -1338,7 +1339,7 @@ namespace BRIROREN.View
                                         if((string)DataGridView_DeviceList[2,currentRowIndex].Value != oldValueList[i])
                                         {
                                             DataGridView_DeviceList[2, currentRowIndex].Value = oldValueList[i];
-                                            _FlatDeviceList[i].ContentListName = oldValueList[i];
+                                            _FlatDeviceList[i].ContentListName = oldContentListName;
                                         }
                                         else
                                         {
