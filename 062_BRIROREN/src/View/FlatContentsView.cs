@@ -1389,9 +1389,9 @@ namespace BRIROREN.View
                     {
                         text = "";
                     }
-                    if (_fpCurrentContentList.Count > column)
+                    if (_fpCurrentContentList.Count > row)
                     {
-                        _fpCurrentContentList[column].LightIDNumber = text;
+                        _fpCurrentContentList[row].LightIDNumber = text;
                     }
                 }
                 else if (column == 4)
@@ -2254,7 +2254,7 @@ namespace BRIROREN.View
                 if(_fpCurrentContentList.Count == 0)
                 {
                     BRIROREN.Window.IxritecMessageBox.Show(string.Format(BRIROREN.Resource.ClsZendaRa.GetString("FPDeviceListSettingForm.ContentsNotExist"), 
-                                                    _fpContentListName[0].ContentListChangedName), BRIROREN.Resource.ClsZendaRa.GetString("Msg.Title"),
+                                                    _fpContentListName.Count > 0 ? _fpContentListName[0].ContentListChangedName : this._cbxContentList.Text), BRIROREN.Resource.ClsZendaRa.GetString("Msg.Title"),
                                                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return saveOK;
                 }
@@ -2935,6 +2935,10 @@ namespace BRIROREN.View
                                 {
                                     prembHex = "0" + PreambleHex;
                                 }
+                                else
+                                {
+                                    prembHex = PreambleHex;
+                                }
                                 string frameHEX = Convert.ToString(Int32.Parse(lidInfo.FrameSize), 16).ToUpper();
                                 filename1 = prembHex + frameHEX + lidInfo.LightIDNumHex.ToUpper();
                                 break;
@@ -3084,9 +3088,8 @@ namespace BRIROREN.View
             }
             catch
             {
-                // Any exception is swallowed here. ret then keeps its last value, which is true
-                // unless the copy had already run and returned false.
-                ;
+                // Any exception here means the files were not saved, so false is returned.
+                ret = false;
             }
             return ret;
         }
