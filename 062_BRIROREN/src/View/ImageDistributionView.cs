@@ -41,6 +41,7 @@ namespace BRIROREN.View
 
 
             _setting = new ImageDistSetting();
+            _setting.PropertyChanged += new EventHandler(_setting_PropertyChanged);
 
             // Both timers start stopped. Each Change call re-arms them as one-shot debouncers, so
             // only the last edit inside the wait window takes effect.
