@@ -827,7 +827,7 @@ namespace BRIROREN.View
                     lblPreShow.Visible = false;
                 }
                 // 先頭文字が2の場合
-                else if (lanPreviewCount[0] == '2')
+                else if ((lanPreviewCount[0] == '2') && (lanPreviewCount[1] != '1'))
                 {
                     pbxLANPreviewInformation.Enabled = true;
                     pbxLANPreviewInformation.Visible = true;
