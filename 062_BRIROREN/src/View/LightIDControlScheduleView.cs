@@ -141,7 +141,7 @@ namespace BRIROREN.View
                     this.btnLightIDInfo.ForeColor = Color.White;
 
                     if (ComboBox_LightIDNum.Items.Count > 0 &&
-                        ComboBox_LightIDNum.Items.Count - 1 >= scheduleSelectNo)
+                        _lstLightIDInformation.Count - 1 >= scheduleSelectNo)
                     {
                         // scheduleSelectNo is a position in the full stored list. Its managed
                         // number is then searched for among the offered items.
@@ -318,6 +318,15 @@ namespace BRIROREN.View
                         // format check.
                         string getLitghID = lightIDReader.ReadLine();
                         int ret = GetLightIDInfoTerm(getLitghID, out getInfo);
+                        if (ret == 0 && getInfo.ExpirationDate.IndexOf("T") != -1)
+                        {
+                            int zIndex = getInfo.ExpirationDate.IndexOf("Z");
+                            DateTime parsedExp;
+                            if (zIndex == -1 || !DateTime.TryParse(getInfo.ExpirationDate.Substring(0, zIndex).Replace('-', '/').Replace('T', ' '), out parsedExp))
+                            {
+                                ret = -1;
+                            }
+                        }
                         // A single bad row aborts the whole import. Nothing is written back,
                         // because the store is rewritten only after the loop finishes.
                         if (ret == -1)
