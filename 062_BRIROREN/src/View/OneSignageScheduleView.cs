@@ -161,6 +161,7 @@ namespace BRIROREN.View
 
         private void clearInvoke()
         {
+            _dgvSchedule.DataSource = null;
             _dgvSchedule.Rows.Clear();
             this.onCheckBoxCheckedChanged(EventArgs.Empty);
         }
@@ -178,7 +179,7 @@ namespace BRIROREN.View
         {
             this.Clear();
             this._scheduleList = datalist;
-            // On null or empty input the previous binding source stays attached, but its list was
+            // On null or empty input the grid stays unbound; the previous binding source's list was
             // just emptied by Clear.
             if (this._scheduleList == null || this._scheduleList.Count == 0)
             {
