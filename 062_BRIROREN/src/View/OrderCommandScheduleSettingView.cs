@@ -221,6 +221,10 @@ namespace BRIROREN.View
             // Assigning Checked raises the handler when the value changes. If all three loaded
             // entries are off, the box set last to off is turned back on, so at least one stays
             // checked.
+            _chkOrderCommand1.Checked = true;
+            _chkOrderCommand2.Checked = true;
+            _chkOrderCommand3.Checked = true;
+
             _chkOrderCommand1.Checked = setting.SettingList[0].IsValid;
             _txtOrderCommand1.Text = setting.SettingList[0].InputCommand;
 
