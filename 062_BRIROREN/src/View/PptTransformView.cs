@@ -306,8 +306,8 @@ namespace BRIROREN.View
                     Microsoft.Office.Core.MsoTriState.msoTrue);
                 //ApplicationにPPTファイルを開かせる　2019/12/19 ロードするときに表示するに変更
 
-                //PPTファイルのフォルダ名とファイル名を取得し、JPGファイルのイメージを作り、レイアウト画像に表示させる
-                string pptImgFilePath = this._pptFileFolder + "\\" + Path.GetFileNameWithoutExtension(this._pptFilePath) + ".jpg";
+                //一時フォルダにJPGファイルのイメージを作り、レイアウト画像に表示させる
+                string pptImgFilePath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".jpg");
                 // Slide size is in points and the cast drops fractions. The preview is exported
                 // with that number as its pixel size, so a 960 by 540 point slide gives a 960 by
                 // 540 pixel JPEG.
@@ -953,7 +953,7 @@ namespace BRIROREN.View
             bNewFileThreadStart = true;
             this._pptFilePath = this._pptNewFileName;
             // The folder is taken from the saved path, e.g. D:\Work\deck.pptx gives D:\Work. It is
-            // used for the preview file and for PPT_TEMP.
+            // used for PPT_TEMP.
             this._pptFileFolder = Path.GetDirectoryName(this._pptFilePath);
 
             this._txtPPTSelectList.Text = this._pptFilePath;
@@ -964,8 +964,8 @@ namespace BRIROREN.View
             try
             {
 
-                //PPTファイルのフォルダ名とファイル名を取得し、JPGファイルのイメージを作り、レイアウト画像に表示させる
-                String pptImgFilePath = this._pptFileFolder + "\\" + Path.GetFileNameWithoutExtension(this._pptFilePath) + ".jpg";
+                //一時フォルダにJPGファイルのイメージを作り、レイアウト画像に表示させる
+                String pptImgFilePath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".jpg");
                 int PPTwidth = (int)this._ppt.PageSetup.SlideWidth;
                 int PPTheight = (int)this._ppt.PageSetup.SlideHeight;
                 ((Slide)this._ppt.Slides[1]).Export(pptImgFilePath, "jpg", PPTwidth, PPTheight);
