@@ -169,7 +169,8 @@ namespace BRIROREN.View
 		/// <summary>
 		/// Checks every device first and returns false before anything in the store is deleted or
 		/// added, so one row without a valid content leaves all saved assignments as they were.
-		/// After the check the order is delete old entries, add current ones, then write files.
+		/// After the check the order is delete old entries, add current ones, then write files; a
+		/// file that cannot be written returns false.
 		/// </summary>
 		public bool SaveDeviceInfoList(bool bDelivery)
 		{
@@ -277,7 +278,10 @@ namespace BRIROREN.View
 
 			foreach (FPTelopDeviceInfo deviceInfo in _FlatDeviceList)
 			{
-				SaveDeliveryManagementFile(deviceInfo);
+				if (!SaveDeliveryManagementFile(deviceInfo))
+				{
+					return false;
+				}
 			}
 
 			return true;
@@ -606,13 +610,16 @@ namespace BRIROREN.View
 								{
 									this._dataGridView_TelopDeviceList[2, currentRow].Value = Column_TelopList.Items[idx];
 									string contentListName = string.Empty;
-									// The key is looked up by changed name only; when no content
-									// matches, ContentListName keeps its earlier value.
+									// The key is looked up by the shown name, the changed name or the key
+									// when none is set; when no content matches, ContentListName keeps its
+									// earlier value.
 									foreach (TelopInfo telopInfo in telopContentList)
 									{
-										if (telopInfo.ContentListChangedName == Column_TelopList.Items[idx].ToString())
+										contentListName = string.Format("Telop_{0}", (telopInfo.ContentNo + 1).ToString("D2"));
+										if (telopInfo.ContentListChangedName == Column_TelopList.Items[idx].ToString() ||
+											((telopInfo.ContentListChangedName == null || telopInfo.ContentListChangedName == string.Empty) &&
+											 contentListName == Column_TelopList.Items[idx].ToString()))
 										{
-											contentListName = string.Format("Telop_{0}", (telopInfo.ContentNo + 1).ToString("D2"));
 											this._FlatDeviceList[rowIndex].ContentListName = contentListName;
 											break;
 										}
@@ -632,10 +639,12 @@ namespace BRIROREN.View
 								foreach (TelopInfo telopinfo in telopContentList)
 								{
 									contentName = string.Format("Telop_{0}", (telopinfo.ContentNo + 1).ToString("D2"));
-									if (contentName == _FlatDeviceList[rowIndex].ContentListName &&
-										telopinfo.ContentListChangedName != null && telopinfo.ContentListChangedName != string.Empty)
+									if (contentName == _FlatDeviceList[rowIndex].ContentListName)
 									{
-										contentName = telopinfo.ContentListChangedName;
+										if (telopinfo.ContentListChangedName != null && telopinfo.ContentListChangedName != string.Empty)
+										{
+											contentName = telopinfo.ContentListChangedName;
+										}
 										this._dataGridView_TelopDeviceList[2, rowIndex].Value = contentName;
 										break;
 									}
@@ -809,7 +818,7 @@ namespace BRIROREN.View
 
 		#region telopMake
 
-		private void SaveDeliveryManagementFile(FPTelopDeviceInfo info)
+		private bool SaveDeliveryManagementFile(FPTelopDeviceInfo info)
 		{
 			byte[] outByteArray = new byte[0];
 			string strNo = string.Empty;
@@ -944,12 +953,14 @@ namespace BRIROREN.View
 				}
 
 				}
-				catch
+				catch (Exception ex)
 				{
+					IxritecMessageBox.Show(ex.Message, ClsZendaRa.GetString("Msg.Title"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					return false;
 				}
 
 			}
-
+			return true;
 		}
 
 		#endregion
