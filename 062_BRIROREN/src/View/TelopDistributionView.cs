@@ -187,6 +187,7 @@ namespace BRIROREN.View
                 // 取れなかったので、初期化しておく
                 TelopInfo content1 = new TelopInfo();
                 string listName = string.Format("Telop_{0}", (_selectedContentIndex + 1).ToString("D2"));
+                content1.ContentNo = _selectedContentIndex;
                 content1.ContentListBaseName = listName;
                 content1.ContentListChangedName = listName;
                 _telopInfo = content1;
@@ -234,7 +235,7 @@ namespace BRIROREN.View
                 if (_fpCurrentTelopList.Count == 0)
                 {
                     if (IxritecMessageBox.Show(
-                        string.Format(ClsZendaRa.GetString("TelopDistributionView.ContentsNotExistContinue"), _fpTelopListName[0].ContentListChangedName),
+                        string.Format(ClsZendaRa.GetString("TelopDistributionView.ContentsNotExistContinue"), (_fpTelopListName.Count > 0) ? _fpTelopListName[0].ContentListChangedName : _cbxTelopList.Text),
                         ClsZendaRa.GetString("Msg.Title"),
                         MessageBoxButtons.OKCancel,
                         MessageBoxIcon.Warning) == DialogResult.Cancel)
