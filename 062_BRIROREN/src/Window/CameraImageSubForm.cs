@@ -96,6 +96,7 @@ namespace BRIROREN.Window
     
     private void CameraImageSubForm_FormClosed(object sender, FormClosedEventArgs e)
     {
+      ImageAnimator.StopAnimate(this.pbxCameraLoading.BackgroundImage, new EventHandler(this.Image_FrameChanged));
     }
 
     private void CameraImageSubForm_Load(object sender, EventArgs e)
