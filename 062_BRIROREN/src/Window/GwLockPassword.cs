@@ -83,6 +83,7 @@ namespace BRIROREN.Window
             this.tbxConfirmPassword.Text = string.Empty;
             this.tbxCurrentPassword.Text = string.Empty;
             this.tbxInputPassword.Text = string.Empty;
+            this._bChangePasswordEnable = false;
             // Mode 0 shows only the input field and offers the change button to switch to mode 2.
             if (_mode == 0)
             {
