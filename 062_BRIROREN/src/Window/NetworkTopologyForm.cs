@@ -687,6 +687,7 @@ namespace BRIROREN.Window
             }
 
 
+            _lstNetworkDiagJson.Clear();
             int hostIndex = 0;
             for (int resultIndex = 0; resultIndex < _lstNetworkDiagInfo.Count; resultIndex++)
             {
