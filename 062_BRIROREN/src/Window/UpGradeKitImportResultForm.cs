@@ -414,10 +414,23 @@ namespace BRIROREN.Window
             {
                 UpGradeProcessCore();
             }
-            catch
+            catch (Exception ex)
             {
                 // 読込処理におけるエラーはここで処理する
                 BeginInvoke(new UpdateStatusDelegate(UpdateStatus), false, 0, 0);
+                BeginInvoke((MethodInvoker)delegate
+                {
+                    _ixritecMessage.StartPosition = FormStartPosition.CenterParent;
+                    IxritecMessageBox.Show(ClsZendaRa.GetString("Msg.ClsBRIRORENMainControl.Failed_Import") + ex.Message,
+                                        ApplicationInfo.GetAppName(),
+                                        System.Windows.Forms.MessageBoxButtons.OK,
+                                        System.Windows.Forms.MessageBoxIcon.Error);
+
+                    btnFileSelect.Enabled = true;
+                    btnFileSelect.BackColor = Color.Black;
+                    btnFileSelect.ForeColor = Color.White;
+                    _processing = false;
+                });
             }
         }
 
@@ -469,18 +482,21 @@ namespace BRIROREN.Window
                     return;
             }
 
-            _ixritecMessage.StartPosition = FormStartPosition.CenterParent;
-            IxritecMessageBox.Show(ClsZendaRa.GetString("Msg.ClsBRIRORENMainControl.Failed_Import") + errorMessage,
-                                ApplicationInfo.GetAppName(),
-                                System.Windows.Forms.MessageBoxButtons.OK,
-                                System.Windows.Forms.MessageBoxIcon.Error);
+            BeginInvoke((MethodInvoker)delegate
+            {
+                _ixritecMessage.StartPosition = FormStartPosition.CenterParent;
+                IxritecMessageBox.Show(ClsZendaRa.GetString("Msg.ClsBRIRORENMainControl.Failed_Import") + errorMessage,
+                                    ApplicationInfo.GetAppName(),
+                                    System.Windows.Forms.MessageBoxButtons.OK,
+                                    System.Windows.Forms.MessageBoxIcon.Error);
 
-            //読込出来なかったとき、ボタン操作を可能にする。
-            btnFileSelect.Enabled = true;
-            btnFileSelect.BackColor = Color.Black;
-            btnFileSelect.ForeColor = Color.White;
-            _processing = false;
-            BeginInvoke(new UpgradeKitStateLabelDelegate(UpgradeKitStateLabel), false, 0, 0);
+                //読込出来なかったとき、ボタン操作を可能にする。
+                btnFileSelect.Enabled = true;
+                btnFileSelect.BackColor = Color.Black;
+                btnFileSelect.ForeColor = Color.White;
+                _processing = false;
+                BeginInvoke(new UpgradeKitStateLabelDelegate(UpgradeKitStateLabel), false, 0, 0);
+            });
         }
 
 		private void UpGradeKitImportResultForm_FormClosing(object sender, FormClosingEventArgs e)
