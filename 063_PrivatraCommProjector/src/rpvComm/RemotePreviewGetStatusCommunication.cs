@@ -142,6 +142,7 @@ namespace Privatra.Comm.Projector.rpvComm
         else if (WebExceptionStatus.ProtocolError == ex.Status)
         {
           HttpStatusCode httpStatusCode = ((HttpWebResponse)ex.Response).StatusCode;
+          ex.Response.Close();
           int httpStatus = (int)httpStatusCode / 100;
           // A 401 gives status 9100 with PasswordError, while the same 9100 elsewhere means "in
           // progress" with Success.
