@@ -88,8 +88,8 @@ namespace TALTEREL.PushNotification
         {
             lock (lockobj)
             {
-                // Returns a deferred query, so the filter runs only when the caller enumerates it.
-                return Status.Where(s => s.NotifyStatus == NotifyStatus.WaitForUpdate);
+                // The result is materialized inside the lock, so callers get a snapshot of the list.
+                return Status.Where(s => s.NotifyStatus == NotifyStatus.WaitForUpdate).ToList();
             }
         }
         /// <summary>
