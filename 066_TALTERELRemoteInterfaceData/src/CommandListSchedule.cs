@@ -64,7 +64,6 @@ namespace TALTEREL.RemoteInterface.Data
         {
             if (_commandList != null)
             {
-                _commandList.Clear();
                 _commandList = null;
             }
         }
