@@ -560,6 +560,10 @@ namespace TALTEREL.RemoteServer
 
                 sw.Write(",{0}", this.getRemovedStringDecimalPoint(projector.AverageRuntimePerDayString, 2));
             }
+            else
+            {
+                sw.Write(",,");
+            }
 
             sw.Write(",{0}", this.getErrorTypeString(info.ErrorLog.Status));
             sw.Write(",\"{0}\"", info.ErrorLog.Detail);
