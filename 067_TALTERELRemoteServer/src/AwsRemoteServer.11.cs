@@ -53,7 +53,6 @@ namespace TALTEREL.RemoteServer
                         {
                             var daytime = new DayUsedTime();
                             daytime.Day = string.Format("{0:D4}/{1:D2}/{2:D2}", data_time.Year, data_time.Month, data_time.Day);
-                            var start = false;
                             if (used.DailyStart != null)//ここに未定義の可能性がある
                             {
                                 foreach (var item in used.DailyStart)
@@ -64,15 +63,13 @@ namespace TALTEREL.RemoteServer
                                     if (data_time == item.Key.Date)
                                     {
                                         base_time = item.Value;
-                                        start = true;
                                         break;
                                     }
                                 }
                             }
-                            // When DailyStart has no entry for this date, the day counts as 0
-                            // hours. The base_time carried from the previous day is not used in
-                            // that case.
-                            daytime.UsedTime = start ? (dict[data_time] - base_time) : 0.0;
+                            // When DailyStart has no entry for this date, the base_time carried
+                            // from the previous reading is used as the baseline.
+                            daytime.UsedTime = dict[data_time] - base_time;
                             // A day's usage is capped at 24 hours. For example, readings 100.0 and
                             // 130.0 give 30, which is reported as 24. A negative difference is not
                             // clamped.
