@@ -427,7 +427,11 @@ namespace TALTEREL.RemoteServer
                 }
             }
 
-            return GetMaintenanceInfo(session_id, proj_id);
+            MaintenanceInfoResponse resp = GetMaintenanceInfo(session_id, proj_id);
+            if (result != ErrorId.CLAW_SUCCESSFUL) {
+                resp.Result = result;
+            }
+            return resp;
         }
 
         /// <summary>
