@@ -505,7 +505,7 @@ namespace TALTEREL.RemoteServer
                     if (response.Result == ErrorId.SUCCESS)
                     {
                         filePath = "BrightnessCtrlData_" + device.IpAddress + "_" + device.Name;
-                        response.Result = createBrightnessCtrlDataFile(path, filePath, device);
+                        createBrightnessCtrlDataFile(path, filePath, device);
                     }
                 }
                 response.FileName = filename;
