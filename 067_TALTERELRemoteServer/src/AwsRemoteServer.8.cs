@@ -387,10 +387,15 @@ namespace TALTEREL.RemoteServer
                 }
             }
 
+            if (searchedInfo == null)
+            {
+                return returnInfo;
+            }
+
             //見つかったデジタルリンクスイッチャーの情報を返り値に入れる
             DigitalLinkStatus status = new DigitalLinkStatus();
             // From here on searchedInfo must be non-null. If the node is not a DeviceInfoBase,
-            // searchedInfo stays null and this line throws.
+            // searchedInfo stays null and the method has already returned above.
             status.Result       = toRemoteComStatus(searchedInfo.Status.Result);
             status.ModelName    = searchedInfo.Status.ModelName;
 
