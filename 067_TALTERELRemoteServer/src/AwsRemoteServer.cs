@@ -217,7 +217,7 @@ namespace TALTEREL.RemoteServer
                 {
                     if (info.UserName != "Administrator")
                     {
-                        list.Add(new TALTEREL.RemoteInterface.Data.UserInfo(info.UserName, info.Password, info.UserAuth));
+                        list.Add(new TALTEREL.RemoteInterface.Data.UserInfo(info.UserName, string.Empty, info.UserAuth));
                     }
                 }
             }

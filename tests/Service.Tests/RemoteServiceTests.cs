@@ -53,6 +53,14 @@ namespace Service.Tests
         }
 
         [Fact]
+        public void UserList_SendsNoPasswords()
+        {
+            Assert.Equal(ErrorId.ErrorNone, _client.GetUserList(Session, ServiceFixture.UserName, UserAuth.User, out List<UserInfo> list));
+            Assert.Contains(list, user => user.user == ServiceFixture.UserName);
+            Assert.All(list, user => Assert.Equal(string.Empty, user.password));
+        }
+
+        [Fact]
         public void AddedProjector_IsListed_StandsInTheTree_AndIsInTheAssetReport()
         {
             Assert.Equal(ErrorId.OK, _client.GetProjectorTree(Session, out RemoteTreeNode root));
