@@ -59,9 +59,9 @@ namespace SignageDataManager.FileListCreator
             }
             catch (Exception)
             {
-                // A failure discards the partial list, so an empty result can mean an error as
-                // well as nothing to package.
-                return new List<FilePathInfo>();
+                // A failure discards the partial list and is passed to the caller, so an empty
+                // result means only that there is nothing to package.
+                throw;
             }
         }
 
