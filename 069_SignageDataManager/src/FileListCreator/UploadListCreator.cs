@@ -69,7 +69,7 @@ namespace SignageDataManager.FileListCreator
             }
             catch (Exception)
             {
-                return new List<FilePathInfo>();
+                throw;
             }
         }
 
