@@ -475,6 +475,11 @@ namespace SignageDataManager.FileManager
                 return ErrorId.Failed;
             }
 
+            if (day_info_xml == null)
+            {
+                return ErrorId.Failed;
+            }
+
             return ErrorId.Success;
         }
 
@@ -709,6 +714,11 @@ namespace SignageDataManager.FileManager
         {
             foreach (ContentInfoXml info in content_xmls)
             {
+                if (info == null)
+                {
+                    continue;
+                }
+
                 switch (info.Type)
                 {
                     case ItemTypeAttribute.video:
