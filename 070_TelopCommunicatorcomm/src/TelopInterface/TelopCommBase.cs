@@ -93,9 +93,11 @@ namespace TelopCommunicator.comm.TelopInterface {
                 // removes them even on failure.
                 addEventHandler(_client);
                 var result = Communicate(_client, param);
-                // This reads result.SessionID before GetResponse checks for null, so a null result
-                // throws here instead of giving Undefined.
-                _sessionID = result.SessionID;
+                // The session id is kept only when a response arrived; a null result is left to
+                // GetResponse, which gives Undefined.
+                if (result != null) {
+                    _sessionID = result.SessionID;
+                }
                 return (GetResponse(result));
             } finally {
                 removeEventHandler(_client);
