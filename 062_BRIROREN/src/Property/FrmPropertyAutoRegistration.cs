@@ -930,9 +930,7 @@ namespace BRIROREN.Property
 
         private void textBox_Password_TextChanged(object sender, EventArgs e)
         {
-            // The pattern has no quantifier or end anchor, so only the first character is tested.
-            // An empty text also fails and is set to empty again.
-            if (!Regex.IsMatch(textBox_Password.Text, @"^[a-zA-Z0-9-+=:,_$; \\""^./@()#%'`~{}<>?*]"))
+            if (!Regex.IsMatch(textBox_Password.Text, @"^[a-zA-Z0-9-+=:,_$; \\""^./@()#%'`~{}<>?*]*$"))
             {
                 textBox_Password.Text = string.Empty;
             }
@@ -980,7 +978,7 @@ namespace BRIROREN.Property
         /// </summary>
         private void textBox_PJLinkPassword_TextChanged(object sender, EventArgs e)
         {
-            if (!Regex.IsMatch(textBox_PJLinkPassword.Text, @"^[a-zA-Z0-9-+=:,_$; \\""^./@()#%'`~{}<>?*]"))
+            if (!Regex.IsMatch(textBox_PJLinkPassword.Text, @"^[a-zA-Z0-9-+=:,_$; \\""^./@()#%'`~{}<>?*]*$"))
             {
                 textBox_PJLinkPassword.Text = string.Empty;
             }
