@@ -596,7 +596,7 @@ namespace BRIROREN {
                 }
 
                 //全て未チェックだったら
-                if (!IsChecked) {
+                if (!IsChecked && _directBtnPJLinkList.Count > 0) {
                     // When nothing is chosen, the first PJLink button becomes the default input.
                     if (_directBtnPJLinkList[0] != null) {
                         _directBtnPJLinkList[0].Checked = true;
