@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
 using BRIROREN;
 using BRIROREN.Data;
 using ProjectorSimulator;
@@ -83,6 +86,47 @@ namespace Pjmc.Tests
                 instance.SetValue(null, null);
                 sim.Stop();
             }
+        }
+
+        [Fact]
+        public void PropertyDetails_ModelWithThreeRegularFans_ListsEachFanAndTheRowsAfterThem()
+        {
+            // The property screen's detail tab (its grid only) for a device whose model reports three regular fans.
+            FieldInfo dataControl = typeof(FrmPropertyProj).GetField("_DataControl", BindingFlags.NonPublic | BindingFlags.Static);
+            object saved = dataControl.GetValue(null);
+            var data = (ClsBRIRORENDataControl)Activator.CreateInstance(typeof(ClsBRIRORENDataControl), true);
+            data.ModelInfo.AddModelInfo(new List<ClsBRIRORENModelInfo> { new ClsBRIRORENModelInfo { PJType = "SIM-FAN3", FanRegularNum = 3 } });
+            data.ProjDetailDispList = new List<ClsProjInfoDisplay>
+            {
+                new ClsProjInfoDisplay { DisplayIndex = 1, DisplayString = "Fan Regular [rpm]", ResourceString = "DetailInfo_Flat_FanRegularRpm" },
+                new ClsProjInfoDisplay { DisplayIndex = 2, DisplayString = "Model Name", ResourceString = "DetailInfo_Model_Name" },
+            };
+            dataControl.SetValue(null, data);
+            var form = (FrmPropertyProj)FormatterServices.GetUninitializedObject(typeof(FrmPropertyProj));
+            GC.SuppressFinalize(form);
+            try
+            {
+                var grid = new DataGridView { AllowUserToAddRows = false };
+                grid.Columns.Add("Item", "Item");
+                grid.Columns.Add("Value", "Value");
+                set(form, "DataGridView_DetailInfo", grid);
+                set(form, "_DispList", new List<ClsProjInfoDisplay>());
+                set(form, "_ProjInfo", new ClsProjectorInfo { ModelName = "SIM-FAN3" });
+
+                typeof(FrmPropertyProj).GetMethod("setProjectorDetailInfomation", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+
+                Assert.Equal(new[] { "Fan1 Regular [rpm]", "Fan2 Regular [rpm]", "Fan3 Regular [rpm]", "Model Name" },
+                    grid.Rows.Cast<DataGridViewRow>().Select(row => (string)row.Cells[0].Value));
+            }
+            finally
+            {
+                dataControl.SetValue(null, saved);
+            }
+        }
+
+        private static void set(object target, string field, object value)
+        {
+            target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value);
         }
     }
 }
