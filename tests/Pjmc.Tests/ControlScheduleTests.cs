@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
 using BRIROREN;
 using BRIROREN.Data;
 using ProjectorSimulator;
@@ -75,6 +78,33 @@ namespace Pjmc.Tests
                 Assert.All(inputs, input => Assert.Contains(input, general.ChCtrlGroupDefinedNameList));
             }
             Assert.True(general.ChCtrlGroupDefinedNameList.Count <= general.ChCtrlButtonNo);
+        }
+
+        [Fact]
+        public void ScheduleEdit_ModelWithoutProjectorInputButtons_InputFunctionBackToTheFirst_SetsTheFirstStatus()
+        {
+            // The schedule window's input step as its load leaves it for a model without projector input buttons
+            // (ChCtrlButtonNo 0): no buttons listed. The window's other parts are not built.
+            var form = (FrmScheduleEdit)FormatterServices.GetUninitializedObject(typeof(FrmScheduleEdit));
+            GC.SuppressFinalize(form);
+            var function = new ComboBox { Items = { "-", "Input" }, SelectedIndex = 1 };
+            var status = new ComboBox { Items = { "-", "Input" }, SelectedIndex = 1 };
+            set(form, "_directBtnPJLinkList", new List<Privatra.Windows.Forms.ColorCheckButton>());
+            set(form, "_directBtnDigitalLinkBoxList", new List<Privatra.Windows.Forms.ColorCheckButton>());
+            set(form, "bValidInputFlag", true);
+            set(form, "ComboBox_Function_Input", function);
+            set(form, "ComboBox_Status_Input", status);
+
+            function.SelectedIndex = 0;
+            typeof(FrmScheduleEdit).GetMethod("ComboBox_Function_Input_SelectedIndexChanged", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new object[] { function, EventArgs.Empty });
+
+            Assert.Equal(0, status.SelectedIndex);
+        }
+
+        private static void set(object target, string field, object value)
+        {
+            target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value);
         }
     }
 }
