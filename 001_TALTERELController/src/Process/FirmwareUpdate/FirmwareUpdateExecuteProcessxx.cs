@@ -797,7 +797,9 @@ namespace TALTEREL.Controller.Process.FirmwareUpdate
             FirmwareUpdateExecuteStateData data,
             System.Diagnostics.Process proc,NamedPipeClientStream pipeclient)
         {
-            bool ret = true;
+            // Starts false, so an unconnected pipe or a start reply that is not OK moves on to
+            // ErrorState.
+            bool ret = false;
             int backupValue = -1;
 
 
@@ -823,6 +825,7 @@ namespace TALTEREL.Controller.Process.FirmwareUpdate
                 // Only an OK reply to the update command (S004) starts status polling.
                 if (0 == objPipeClient.ReceiveCommand(out rcvStr))
                 {
+                    ret = true;
                     // This gives the tool 3 seconds to begin the update before its status is first
                     // queried.
                     System.Threading.Thread.Sleep(3000);
