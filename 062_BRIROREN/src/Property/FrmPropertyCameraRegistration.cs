@@ -817,10 +817,15 @@ namespace BRIROREN.Property
             {
                 //---ネットワークカメラ接続テスト ここから
                 this._ipaddress = string.Format("{0}.{1}.{2}.{3}",
-                                                 this.tbxCam_IP1.Text,
-                                                 this.tbxCam_IP2.Text,
-                                                 this.tbxCam_IP3.Text,
-                                                 this.tbxCam_IP4.Text);
+                                                 this.NormalizeOctet(this.tbxCam_IP1.Text),
+                                                 this.NormalizeOctet(this.tbxCam_IP2.Text),
+                                                 this.NormalizeOctet(this.tbxCam_IP3.Text),
+                                                 this.NormalizeOctet(this.tbxCam_IP4.Text));
+                IPAddress parsedAddress;
+                if (!IPAddress.TryParse(this._ipaddress, out parsedAddress))
+                {
+                    return RegistResponse.Error;
+                }
 
                 #region ::重複探し::
                 // An address counts as a duplicate only when another group (one with a different
@@ -1228,12 +1233,15 @@ namespace BRIROREN.Property
 
             #region ::IPアドレスの有効性チェック::
             // The first three octets must be 0..255 and the last 1..254, which rules out a network
-            // or broadcast host part in the last octet. int.Parse throws on an empty or
-            // non-numeric box, so callers must only invoke this once all four boxes hold digits.
-            if (int.Parse(this.tbxCam_IP1.Text) < 0 || 255 < int.Parse(this.tbxCam_IP1.Text)
-                || int.Parse(this.tbxCam_IP2.Text) < 0 || 255 < int.Parse(this.tbxCam_IP2.Text)
-                || int.Parse(this.tbxCam_IP3.Text) < 0 || 255 < int.Parse(this.tbxCam_IP3.Text)
-                || int.Parse(this.tbxCam_IP4.Text) < 1 || 254 < int.Parse(this.tbxCam_IP4.Text))
+            // or broadcast host part in the last octet. An empty or non-numeric box fails the
+            // check.
+            int ip1, ip2, ip3, ip4;
+            if (!int.TryParse(this.tbxCam_IP1.Text, out ip1) || !int.TryParse(this.tbxCam_IP2.Text, out ip2)
+                || !int.TryParse(this.tbxCam_IP3.Text, out ip3) || !int.TryParse(this.tbxCam_IP4.Text, out ip4)
+                || ip1 < 0 || 255 < ip1
+                || ip2 < 0 || 255 < ip2
+                || ip3 < 0 || 255 < ip3
+                || ip4 < 1 || 254 < ip4)
             {
                 BRIROREN.Window.IxritecMessageBox.Show(ClsZendaRa.GetString("Msg.FrmPropertyProj.InvalidIPAddress"),
                                                ClsZendaRa.GetString("Msg.Title"),
@@ -1246,8 +1254,7 @@ namespace BRIROREN.Property
             #region ::変数にIPアドレスをセット::
             // This writes into _GroupInfo while the user is still typing, so in update mode the
             // live object differs from _orgGroupInfo until a failed update restores it.
-            this._GroupInfo.IPAddress = IPAddress.Parse(string.Format("{0}.{1}.{2}.{3}",
-                this.tbxCam_IP1.Text, this.tbxCam_IP2.Text, this.tbxCam_IP3.Text, this.tbxCam_IP4.Text));
+            this._GroupInfo.IPAddress = IPAddress.Parse(string.Format("{0}.{1}.{2}.{3}", ip1, ip2, ip3, ip4));
             #endregion
 
             // This repeats the range check on the parsed address; it is reached only after the
@@ -1331,6 +1338,12 @@ namespace BRIROREN.Property
             #endregion
 
             return bresult;
+        }
+
+        private string NormalizeOctet(string text)
+        {
+            int value;
+            return int.TryParse(text, out value) ? value.ToString() : text;
         }
         #endregion
 
