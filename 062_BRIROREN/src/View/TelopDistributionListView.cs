@@ -696,7 +696,7 @@ namespace BRIROREN.View
 			// Column 3 is the position check button. The command depends on the model: flat panels
 			// that report recall support get the extended command, projectors get ID_ALL_CAMMAND,
 			// and an unknown model or other category gets the plain recall command.
-			if (e.ColumnIndex == 3)
+			if (e.ColumnIndex == 3 && e.RowIndex >= 0)
 			{
 				//リコールコマンド生成
 				string RecallCommand = this.RECALL_CAMMAND;
