@@ -1300,13 +1300,15 @@ namespace BRIROREN.View
                                     DataGridView_DeviceList[2, currentRowIndex].Value = Column_ContentList.Items[selectedIndex];
                                     string cname = string.Empty;
                                     string oldContentListName = _FlatDeviceList[i].ContentListName;
-                                    // The stored key is updated only from an entry whose changed
-                                    // name matches the selection.
+                                    // The stored key is updated from an entry whose changed name, or
+                                    // key when it has no changed name, matches the selection.
                                     foreach (var con in contentsList)
                                     {
-                                        if (con.ContentListChangedName == Column_ContentList.Items[selectedIndex].ToString())
+                                        cname = string.Format("Content_{0}", (con.ContentNo + 1).ToString("D2"));
+                                        if (con.ContentListChangedName == Column_ContentList.Items[selectedIndex].ToString() ||
+                                            ((con.ContentListChangedName == null || con.ContentListChangedName == string.Empty) &&
+                                             cname == Column_ContentList.Items[selectedIndex].ToString()))
                                         {
-                                            cname = string.Format("Content_{0}", (con.ContentNo + 1).ToString("D2"));
                                             _FlatDeviceList[i].ContentListName = cname;
                                             break;
                                         }
@@ -1359,15 +1361,18 @@ namespace BRIROREN.View
                             }
                             else
                             {
-                                // Other rows get their cell back only when their stored list has a
-                                // changed name. Otherwise the cell stays empty as cleared above.
+                                // Other rows get their cell back: the changed name of their stored
+                                // list, or its key when it has none.
                                 string convertedName = "";
                                 foreach (var info in contentsList)
                                 {
                                     convertedName = string.Format("Content_{0}", (info.ContentNo + 1).ToString("D2"));
-                                    if (convertedName == _FlatDeviceList[i].ContentListName && info.ContentListChangedName != null && info.ContentListChangedName != string.Empty)
+                                    if (convertedName == _FlatDeviceList[i].ContentListName)
                                     {
-                                        convertedName = info.ContentListChangedName;
+                                        if (info.ContentListChangedName != null && info.ContentListChangedName != string.Empty)
+                                        {
+                                            convertedName = info.ContentListChangedName;
+                                        }
                                         DataGridView_DeviceList[2, i].Value = convertedName;
                                         break;
                                     }
