@@ -121,6 +121,7 @@ namespace Privatra.Comm.Projector.rpvComm
             ret = CommResult.NetworkError;
             status = 9204;
           }
+          ex.Response.Close();
         }
         else
         {
