@@ -193,7 +193,6 @@ namespace Privatra.Comm.CameraCalibration
         {
             if (this._lstSchInfo != null)
             {
-                _lstSchInfo.Clear();
                 _lstSchInfo = null;
             }
         }
@@ -229,13 +228,12 @@ namespace Privatra.Comm.CameraCalibration
             _commandList = new List<CommandListInfo>();
         }
         /// <summary>
-        /// The finalizer empties the command list in the same way as CommandListScheduleInfo.
+        /// The finalizer drops its reference to the command list, as CommandListScheduleInfo does.
         /// </summary>
         ~CommandScheduleInfo()
         {
             if (this._commandList != null)
             {
-                _commandList.Clear();
                 _commandList = null;
             }
         }
