@@ -818,6 +818,10 @@ namespace TALTEREL.Controller
                 // The daily average is cut to two decimals, for example "3.14159" becomes "3.14".
                 sw.Write(",{0}", getRemovedStringDecimalPoint(item.AverageRuntimePerDayString, 2));
             }
+            else
+            {
+                sw.Write(",,");
+            }
 
             sw.Write(",{0}", getErrorTypeString(info.ErrorLog.Status));
             sw.Write(",\"{0}\"", info.ErrorLog.Detail);
@@ -1891,8 +1895,8 @@ namespace TALTEREL.Controller
                 string file_name = "LogData_" + info.IpAddress + "_" + info.Name;
                 ret = createLogDataFile(path, file_name, info, out outFilename);
                 // If there is no SL_<id>.bin, the newer pair SL_<id>.log and BL_<id>.log is tried
-                // instead. The brightness control result then becomes the return value, while
-                // outFilename still names the system log copy.
+                // instead. The system log result is the return value, and outFilename names its
+                // copy; a missing brightness control log does not fail the export.
                 if (ret != ErrorId.OK)
                 {
                     // For Test SystemLog10.5 onwards
@@ -1902,7 +1906,7 @@ namespace TALTEREL.Controller
                     {
                         // Brightness ControlLog
                         file_name = "BrightnessCtrlData_" + info.IpAddress + "_" + info.Name;
-                        ret = createBrightnessCtrlDataFile(path, file_name, info);
+                        createBrightnessCtrlDataFile(path, file_name, info);
                     }
                 }
             }
