@@ -682,7 +682,6 @@ namespace TALTEREL.Controller.DBUpload
                 }
 
 
-                bool isExistDaily = false;
                 DayUsed elm = new DayUsed();
 
                 // 日付文字列の生成
@@ -696,7 +695,6 @@ namespace TALTEREL.Controller.DBUpload
                         if (acc == iterDaily.Key.Date)
                         {
                             oldValue = iterDaily.Value;
-                            isExistDaily = true;
                             break;
                         }
                     }
@@ -704,9 +702,8 @@ namespace TALTEREL.Controller.DBUpload
 
                 // A day's usage is its cumulative hours minus that day's recorded start value.
                 // Example: 1250.5 cumulative against a 1242.0 start gives 8.5. With no start entry
-                // for the day, the value is 0. oldValue is only a baseline when a start entry
-                // overwrites it.
-                elm.UsedTime = (isExistDaily) ? (dicHistory[acc] - oldValue) : 0;
+                // for the day, the previous reading kept in oldValue is the baseline.
+                elm.UsedTime = dicHistory[acc] - oldValue;
 
                 // The cap keeps any single day at 24 hours or less. For example, 26.0 is reported
                 // as 24.
