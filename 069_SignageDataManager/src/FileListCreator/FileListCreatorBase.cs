@@ -220,8 +220,8 @@ namespace SignageDataManager.FileListCreator
 
             foreach (ContentInfoXml content_xml in content_xmls)
             {
-                // Content with a null or empty Url yields no file.
-                if (!String.IsNullOrEmpty(content_xml.Url))
+                // Content with a null or empty Url, or an item with no .info entry, yields no file.
+                if (content_xml != null && !String.IsNullOrEmpty(content_xml.Url))
                 {
                     files.Add(new FilePathInfo(content_xml.Url,
                                                getPath(index, null, content_xml.Type)));
