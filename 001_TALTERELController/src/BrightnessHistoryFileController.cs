@@ -552,7 +552,7 @@ namespace TALTEREL.Controller
             var result = ErrorId.NoError;
 
             setFolder();
-            (SystemManager.Instance as SystemManager).DebugLog(">>> BrightnessHistory Compress Start");
+            SystemManager.Instance.DebugLog(">>> BrightnessHistory Compress Start");
 
             var dayFolders = Directory.GetDirectories(_logFolderPath);
             if (dayFolders == null || dayFolders.Length == 0)
@@ -568,7 +568,7 @@ namespace TALTEREL.Controller
             {
                 if (StopServiceFlag == true)
                 {
-                    (SystemManager.Instance as SystemManager).DebugLog("=== BrightnessHistory Compress Stop");
+                    SystemManager.Instance.DebugLog("=== BrightnessHistory Compress Stop");
                     break;
                 }
 
@@ -586,7 +586,7 @@ namespace TALTEREL.Controller
                 {
                     if (StopServiceFlag == true)
                     {
-                        (SystemManager.Instance as SystemManager).DebugLog("=== BrightnessHistory Compress Stop");
+                        SystemManager.Instance.DebugLog("=== BrightnessHistory Compress Stop");
                         break;
                     }
 
@@ -637,7 +637,7 @@ namespace TALTEREL.Controller
                     break;
                 }
             }
-            (SystemManager.Instance as SystemManager).DebugLog("<<< BrightnessHistory Compress End");
+            SystemManager.Instance.DebugLog("<<< BrightnessHistory Compress End");
 
             return result;
         }

@@ -79,7 +79,7 @@ namespace TelopDataManager
             // Each call builds a new XML object, so Info is null until Create() has run.
             _content_info_xml = new TelopInfoXml();
 
-            ((InfoXmlBase)_content_info_xml).Version = CONTENTS_INFO_VERSION;
+            _content_info_xml.Version = CONTENTS_INFO_VERSION;
             _content_info_xml.UpdateDateTime.Content = System.DateTime.Now;
             _content_info_xml.Label = _filename;
             _content_info_xml.Id = "0001";

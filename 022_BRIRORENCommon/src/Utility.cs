@@ -109,7 +109,7 @@ namespace BRIROREN.Common
             using (MemoryStream stream = new MemoryStream())
             {
                 BinaryFormatter f = new BinaryFormatter();
-                f.Serialize(stream, (object)source);
+                f.Serialize(stream, source);
                 stream.Position = 0;
                 o = f.Deserialize(stream);
             }

@@ -1973,7 +1973,7 @@ namespace SydaLin
 
                     for (int i = 0; i < convert.Length; i++)
                     {
-                        convert[i] = (int)recvData[NUM + i];
+                        convert[i] = recvData[NUM + i];
                         if (1 <= convert[i] && 10 < convert[i])
                         {
                             convert = null;

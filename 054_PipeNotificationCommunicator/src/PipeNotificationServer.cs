@@ -219,11 +219,11 @@ namespace PipeNotificationCommunicator
 			return new NamedPipeServerStream(
 				PipeName!,
 				PipeDirection.InOut,
-				(int)PipeCommon.MAX_NUM_OF_SERVER_INSTANCE,
+				PipeCommon.MAX_NUM_OF_SERVER_INSTANCE,
 				PipeTransmissionMode.Byte,
 				PipeOptions.Asynchronous,
-				(int)PipeCommon.MAX_BUFFER_SIZE,
-				(int)PipeCommon.MAX_BUFFER_SIZE,
+				PipeCommon.MAX_BUFFER_SIZE,
+				PipeCommon.MAX_BUFFER_SIZE,
 				PipeNotificationUtility.GetPipeSecurity(pipeSecurity)
 				);
 		}

@@ -618,7 +618,7 @@ namespace BRIROREN
               if (projectorinfo.IPAddressStr == projectordetailinfo.IpAddress)
               {
                 // The device id is read through the tree-node view of the detail record.
-                if (PJAWServiceSender.ChangeDeviceAccountSetting((projectordetailinfo as RemoteTreeNode).Id, projectorinfo.User, projectorinfo.Password, projectorinfo.PJLinkPassword, "", "") == ErrorId.NoError)
+                if (PJAWServiceSender.ChangeDeviceAccountSetting(projectordetailinfo.Id, projectorinfo.User, projectorinfo.Password, projectorinfo.PJLinkPassword, "", "") == ErrorId.NoError)
                 {
                   projectorinfo.EWSRigistSupport = true;
                   this._projectorInfoDataManager.UpdateProjectorInfo(projectorinfo);
@@ -671,17 +671,17 @@ namespace BRIROREN
           // IPAddress.Parse throws FormatException if the service returns an empty or malformed
           // address.
           projectorInfo.IPAddress = IPAddress.Parse(rinfo.IpAddress);
-          projectorInfo.Name = (rinfo as RemoteTreeNode).Name;
+          projectorInfo.Name = rinfo.Name;
           projectorInfo.User = rinfo.UserName;
           projectorInfo.Password = rinfo.Password;
           projectorInfo.PJLinkPassword = rinfo.PJLinkPassword;
           projectorInfo.Memo = rinfo.Memo1;
           projectorInfo.Memo2 = rinfo.Memo2;
           projectorInfo.Developer = rinfo.Manufacturer;
-          projectorInfo.ModelName = (rinfo as RemoteTreeNode).ModelName;
+          projectorInfo.ModelName = rinfo.ModelName;
           projectorInfo.ErrorInfo = rinfo.ErrorInfo;
           projectorInfo.SerialNumber = rinfo.SerialNumber;
-          projectorInfo.EWSDeviceID = (rinfo as RemoteTreeNode).Id.ToString();
+          projectorInfo.EWSDeviceID = rinfo.Id.ToString();
           // The projector is marked as registered, since it came from the service.
           projectorInfo.EWSRigistSupport = true;
           RemoteAroundDeviceInfo aroundDeviceInfo = new RemoteAroundDeviceInfo();
@@ -780,20 +780,20 @@ namespace BRIROREN
                 projectorInfo.Index = ProjectorInfo.GetUnusedProjIndex();
                 projectorInfo.ParentGroupIndex = compareIndexName;
                 projectorInfo.IPAddress = IPAddress.Parse(rinfo.IpAddress);
-                projectorInfo.Name = (rinfo as RemoteTreeNode).Name;
+                projectorInfo.Name = rinfo.Name;
                 projectorInfo.User = rinfo.UserName;
                 projectorInfo.Password = rinfo.Password;
                 projectorInfo.PJLinkPassword = rinfo.PJLinkPassword;
                 projectorInfo.Memo = rinfo.Memo1;
                 projectorInfo.Memo2 = rinfo.Memo2;
                 projectorInfo.Developer = rinfo.Manufacturer;
-                projectorInfo.ModelName = (rinfo as RemoteTreeNode).ModelName;
+                projectorInfo.ModelName = rinfo.ModelName;
                 projectorInfo.ErrorInfo = rinfo.ErrorInfo;
                 projectorInfo.SerialNumber = rinfo.SerialNumber;
                 projectorInfo.EWSRigistSupport = true;
-                projectorInfo.EWSDeviceID = (rinfo as RemoteTreeNode).Id.ToString();
+                projectorInfo.EWSDeviceID = rinfo.Id.ToString();
                 RemoteAroundDeviceInfo aroundDeviceInfo = new RemoteAroundDeviceInfo();
-                PJAWServiceSender.GetAroundDeviceInfo((rinfo as RemoteTreeNode).Id, out aroundDeviceInfo);
+                PJAWServiceSender.GetAroundDeviceInfo(rinfo.Id, out aroundDeviceInfo);
                 // A missing peripheral record leaves the camera and link-box fields as they are.
                 if (aroundDeviceInfo != null)
                 {
@@ -822,20 +822,20 @@ namespace BRIROREN
             projectorInfo.Index = ProjectorInfo.GetUnusedProjIndex();
             projectorInfo.ParentGroupIndex = GROUP_ROOT_INDEX;
             projectorInfo.IPAddress = IPAddress.Parse(rinfo.IpAddress);
-            projectorInfo.Name = (rinfo as RemoteTreeNode).Name;
+            projectorInfo.Name = rinfo.Name;
             projectorInfo.User = rinfo.UserName;
             projectorInfo.Password = rinfo.Password;
             projectorInfo.PJLinkPassword = rinfo.PJLinkPassword;
             projectorInfo.Memo = rinfo.Memo1;
             projectorInfo.Memo2 = rinfo.Memo2;
             projectorInfo.Developer = rinfo.Manufacturer;
-            projectorInfo.ModelName = (rinfo as RemoteTreeNode).ModelName;
+            projectorInfo.ModelName = rinfo.ModelName;
             projectorInfo.ErrorInfo = rinfo.ErrorInfo;
             projectorInfo.SerialNumber = rinfo.SerialNumber;
             projectorInfo.EWSRigistSupport = true;
-            projectorInfo.EWSDeviceID = (rinfo as RemoteTreeNode).Id.ToString();
+            projectorInfo.EWSDeviceID = rinfo.Id.ToString();
             RemoteAroundDeviceInfo aroundDeviceInfo = new RemoteAroundDeviceInfo();
-            PJAWServiceSender.GetAroundDeviceInfo((rinfo as RemoteTreeNode).Id, out aroundDeviceInfo);
+            PJAWServiceSender.GetAroundDeviceInfo(rinfo.Id, out aroundDeviceInfo);
             if (aroundDeviceInfo != null)
             {
               projectorInfo.ValidNetworkCamera = aroundDeviceInfo.NetworkCameraInfo.Use;

@@ -693,7 +693,7 @@ namespace BRIROREN
                 }
                 else
                 {
-                    rtnRemoteTreeNode = GetRemoteChildNode(name, iRemoteTreeNode as TALTEREL.RemoteInterface.Data.RemoteTreeNode);
+                    rtnRemoteTreeNode = GetRemoteChildNode(name, iRemoteTreeNode);
                     if (rtnRemoteTreeNode != null)
                     {
                         break;
@@ -725,7 +725,7 @@ namespace BRIROREN
                 }
                 else
                 {
-                    rtnRemoteTreeNode = GetRemoteParentIDChildNode(parentId, iRemoteTreeNode as TALTEREL.RemoteInterface.Data.RemoteTreeNode);
+                    rtnRemoteTreeNode = GetRemoteParentIDChildNode(parentId, iRemoteTreeNode);
                     if (rtnRemoteTreeNode != null)
                     {
                         break;
@@ -757,7 +757,7 @@ namespace BRIROREN
                 }
                 else
                 {
-                    rtnRemoteTreeNode = GetRemoteCurrentIDChildNode(currentId, iRemoteTreeNode as TALTEREL.RemoteInterface.Data.RemoteTreeNode);
+                    rtnRemoteTreeNode = GetRemoteCurrentIDChildNode(currentId, iRemoteTreeNode);
                     if (rtnRemoteTreeNode != null)
                     {
                         break;
@@ -790,7 +790,7 @@ namespace BRIROREN
                 }
                 else
                 {
-                    rtnRemoteTreeNode = GetRemoteGroupNameChildNode(name, iRemoteTreeNode as TALTEREL.RemoteInterface.Data.RemoteTreeNode);
+                    rtnRemoteTreeNode = GetRemoteGroupNameChildNode(name, iRemoteTreeNode);
                     if (rtnRemoteTreeNode != null)
                     {
                         break;
@@ -821,7 +821,7 @@ namespace BRIROREN
                 }
                 else
                 {
-                    rtnRemoteTreeNode = GetRemoteGroupChildNode(bGroup, iRemoteTreeNode as TALTEREL.RemoteInterface.Data.RemoteTreeNode);
+                    rtnRemoteTreeNode = GetRemoteGroupChildNode(bGroup, iRemoteTreeNode);
                     if (rtnRemoteTreeNode != null)
                     {
                         break;
@@ -928,14 +928,14 @@ namespace BRIROREN
                     projectorWork.ParentGroupIndex = parentName;
                     // Parse throws if the service returns an address that is not a valid IP.
                     projectorWork.IPAddress = IPAddress.Parse(remoteInfo.IpAddress);
-                    projectorWork.Name = ((TALTEREL.RemoteInterface.Data.RemoteTreeNode)remoteInfo).Name;
+                    projectorWork.Name = remoteInfo.Name;
                     projectorWork.User = remoteInfo.UserName;
                     projectorWork.Password = remoteInfo.Password;
                     projectorWork.PJLinkPassword = remoteInfo.PJLinkPassword;
                     projectorWork.Memo = remoteInfo.Memo1;
                     projectorWork.Memo2 = remoteInfo.Memo2;
                     projectorWork.Developer = remoteInfo.Manufacturer;
-                    projectorWork.ModelName = ((TALTEREL.RemoteInterface.Data.RemoteTreeNode)remoteInfo).ModelName;
+                    projectorWork.ModelName = remoteInfo.ModelName;
                     projectorWork.ErrorInfo = remoteInfo.ErrorInfo;
                     projectorWork.SerialNumber = remoteInfo.SerialNumber;
                     projectorWork.EWSRigistSupport = true;

@@ -525,7 +525,7 @@ namespace BRIROREN
 
                     if (parentProjectorIndex == GroupRootIndex)
                     {
-                        TreeNodeEx rootNode = (TreeNodeEx)ClsBRIRORENMisc.GetRootNode(GroupRootIndex, treeView_Main);
+                        TreeNodeEx rootNode = ClsBRIRORENMisc.GetRootNode(GroupRootIndex, treeView_Main);
                         TreeNodeEx node = new TreeNodeEx(frmPropertyProj.ProjInfo.Name);
                         node.ToolTipText = node.Text;
                         node.ImageIndex = imageIndex;
@@ -537,7 +537,7 @@ namespace BRIROREN
                         ChangeParentGroupTreeImageMoveNode(node);
                         rootNode.Expand();
 
-                        TreeNodeEx rootMapNode = (TreeNodeEx)ClsBRIRORENMisc.GetRootNode(GroupRootIndex, treeView_Map);
+                        TreeNodeEx rootMapNode = ClsBRIRORENMisc.GetRootNode(GroupRootIndex, treeView_Map);
                         TreeNodeEx mapNode = new TreeNodeEx(frmPropertyProj.ProjInfo.Name);
                         // The map node reuses the main node's text as its tooltip. Both were built
                         // from the same projector name, so the two trees show identical text.
@@ -763,7 +763,7 @@ namespace BRIROREN
 
                         if (parentProjectorIndex == GroupRootIndex)
                         {
-                            TreeNodeEx rootNode = (TreeNodeEx)ClsBRIRORENMisc.GetRootNode(GroupRootIndex, treeView_Main);
+                            TreeNodeEx rootNode = ClsBRIRORENMisc.GetRootNode(GroupRootIndex, treeView_Main);
                             TreeNodeEx node = new TreeNodeEx(projInfo.Name);
                             node.ToolTipText = node.Text;
                             node.ImageIndex = imageIndex;
@@ -955,7 +955,7 @@ namespace BRIROREN
 
                         if (parentProjectorIndex == GroupRootIndex)
                         {
-                            TreeNodeEx rootNode = (TreeNodeEx)ClsBRIRORENMisc.GetRootNode(GroupRootIndex, treeView_Main);
+                            TreeNodeEx rootNode = ClsBRIRORENMisc.GetRootNode(GroupRootIndex, treeView_Main);
                             TreeNodeEx node = new TreeNodeEx(deviceFileInfo.ProjInfo.Name);
                             node.ToolTipText = node.Text;
                             node.ImageIndex = imageIndex;
@@ -967,7 +967,7 @@ namespace BRIROREN
 
                             // Unlike auto-registration, this path assumes the map root exists,
                             // relying on MakeTreeViewMap having run above.
-                            TreeNodeEx rootMapNode = (TreeNodeEx)ClsBRIRORENMisc.GetRootNode(GroupRootIndex, treeView_Map);
+                            TreeNodeEx rootMapNode = ClsBRIRORENMisc.GetRootNode(GroupRootIndex, treeView_Map);
                             TreeNodeEx mapNode = new TreeNodeEx(deviceFileInfo.ProjInfo.Name);
                             mapNode.ToolTipText = node.Text;
                             mapNode.ImageIndex = imageIndex;

@@ -90,7 +90,7 @@ namespace BRIROREN
         /// </summary>
         private int getRoundOffValue(double val)
         {
-            return (int)(((int)(val + 5.0)) / 10) * 10;
+            return ((int)(val + 5.0)) / 10 * 10;
         }
 
         /// <summary>

@@ -349,7 +349,7 @@ namespace BRIROREN
 				this._maintenanceProcessLock.Set();
 				ProcessStarted(this, new EventArgs());
 				ClsProjectorInfo projInfo;
-				projInfo = (ClsProjectorInfo)lstPassProjInfo[n];
+				projInfo = lstPassProjInfo[n];
 				ClsBRIRORENModelInfo modelInfo = _BRIRORENDataControl.ModelInfo.GetModelInfo(projInfo.ModelName);
 				ClsPMTErrCode errInfo = _BRIRORENDataControl.ModelInfo.GetErrCodeInfo(projInfo.ModelName);
 					MaintenanceDataGetter msg = new MaintenanceDataGetter(_BRIRORENCommand, _BRIRORENDataControl);

@@ -781,7 +781,7 @@ namespace BRIROREN
         {
             // GetRootNode is assumed to return the group root here. If that is null, nodeEx.Nodes
             // throws.
-            TreeNodeEx nodeEx = (TreeNodeEx)ClsBRIRORENMisc.GetRootNode(this._BRIRORENMainControl.GroupRootIndex, this.TreeView_Main);
+            TreeNodeEx nodeEx = ClsBRIRORENMisc.GetRootNode(this._BRIRORENMainControl.GroupRootIndex, this.TreeView_Main);
             TreeNode projNode = this._BRIRORENMainControl.GetProjectorTreeNode(nodeEx.Nodes, projInfo.Index);
 
             // A projector missing from the tree is not renamed there, but its name in the error
@@ -926,7 +926,7 @@ namespace BRIROREN
 
         private void _UpdateTreeImage(ClsProjectorInfo projInfo)
         {
-            TreeNodeEx nodeEx = (TreeNodeEx)ClsBRIRORENMisc.GetRootNode(this._BRIRORENMainControl.GroupRootIndex, this.TreeView_Main);
+            TreeNodeEx nodeEx = ClsBRIRORENMisc.GetRootNode(this._BRIRORENMainControl.GroupRootIndex, this.TreeView_Main);
             this._BRIRORENMainControl.UpdateProjectorTreeImage(nodeEx, projInfo);
             displayCurrentEWSRegisteredNum();
         }
@@ -945,7 +945,7 @@ namespace BRIROREN
 
         private void _UpdateTreeInfo(List<ClsProjectorInfo> lstProjInfo)
         {
-            TreeNodeEx nodeEx = (TreeNodeEx)ClsBRIRORENMisc.GetRootNode(this._BRIRORENMainControl.GroupRootIndex, this.TreeView_Main);
+            TreeNodeEx nodeEx = ClsBRIRORENMisc.GetRootNode(this._BRIRORENMainControl.GroupRootIndex, this.TreeView_Main);
             this._BRIRORENMainControl.UpdateProjectorTreeInfo(nodeEx, lstProjInfo);
             displayCurrentEWSRegisteredNum();
         }
@@ -992,7 +992,7 @@ namespace BRIROREN
                 tIndex = ClsBRIRORENMainControl.EnuTreeImageIndex.BRIGHTNESSCONTROL;
             }
 
-            TreeNodeEx nodeEx = (TreeNodeEx)ClsBRIRORENMisc.GetRootNode(this._BRIRORENMainControl.BrightnessControlRootIndex, this.TreeView_Main);
+            TreeNodeEx nodeEx = ClsBRIRORENMisc.GetRootNode(this._BRIRORENMainControl.BrightnessControlRootIndex, this.TreeView_Main);
             if (nodeEx != null)
             {
                 // A child is matched when its Tag text equals index. Only the first match is

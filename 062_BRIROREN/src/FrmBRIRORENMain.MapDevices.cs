@@ -1117,10 +1117,10 @@ namespace BRIROREN
         private void TreeView_Map_ItemDrag(object sender, ItemDragEventArgs e)
         {
             //開始ノード
-            mapSelectedNode = ((TreeViewEx)TreeView_Map).SelectedNode;
+            mapSelectedNode = TreeView_Map.SelectedNode;
             // The source node and its full path are kept for the drop handler. This throws if no
             // node is selected when the drag starts.
-            selectDragSrcPath = ((TreeViewEx)TreeView_Map).SelectedNode.FullPath;
+            selectDragSrcPath = TreeView_Map.SelectedNode.FullPath;
         }
         #endregion
 

@@ -16,14 +16,14 @@ namespace BRIROREN
     private string ConvertDoubleToString(double data)
     {
       string result = string.Empty;
-      result = data.ToString((IFormatProvider) new System.Globalization.CultureInfo("ja-JP"));
+      result = data.ToString(new System.Globalization.CultureInfo("ja-JP"));
       // If the text has exactly one comma, it is rebuilt with a dot in its place. Text with two or
       // more commas is returned unchanged.
       if (result.IndexOf(",") >= 0)
       {
         string[] parts = result.Split(',');
         if (parts.Length == 2)
-          result = string.Format("{0}.{1}", (object) parts[0], (object) parts[1]);
+          result = string.Format("{0}.{1}", parts[0], parts[1]);
       }
       return result;
     }
@@ -88,7 +88,7 @@ namespace BRIROREN
         // controls. The collect, wait, collect sequence then releases whatever the aborted thread
         // held, including objects that needed finalizing.
         this._GetInfoThread.Abort();
-        this._GetInfoThread = (Thread) null;
+        this._GetInfoThread = null;
         GC.Collect();
         GC.WaitForPendingFinalizers();
         GC.Collect();
@@ -205,8 +205,8 @@ namespace BRIROREN
                     // The running per-type indices keep the last index of every earlier type. Each
                     // new sensor row therefore lands below all rows written before it.
                     rowInstanceCount = fanStatusIndex + fanRegularIndex + boardTempIndex + exhaustTempIndex + intakeTempIndex + panelTempIndex;
-                    this.DataGridView_DetailInfo[0, position - rowOffset + rowInstanceCount].Value = (object) itemName;
-                    this.DataGridView_DetailInfo[1, position - rowOffset + rowInstanceCount].Value = (object) this.GetProjValue(displayInfo.ResourceString, ref warninginfo, sensorIndex);
+                    this.DataGridView_DetailInfo[0, position - rowOffset + rowInstanceCount].Value = itemName;
+                    this.DataGridView_DetailInfo[1, position - rowOffset + rowInstanceCount].Value = this.GetProjValue(displayInfo.ResourceString, ref warninginfo, sensorIndex);
                   }
                 }
                 else
@@ -214,8 +214,8 @@ namespace BRIROREN
                   // A model with no info, or with a sensor count of 0, shows the entry as a single
                   // row for sensor 0.
                   itemName = displayInfo.DisplayString;
-                  this.DataGridView_DetailInfo[0, position - rowOffset + rowInstanceCount].Value = (object) displayInfo.DisplayString;
-                  this.DataGridView_DetailInfo[1, position - rowOffset + rowInstanceCount].Value = (object) this.GetProjValue(displayInfo.ResourceString, ref warninginfo, 0);
+                  this.DataGridView_DetailInfo[0, position - rowOffset + rowInstanceCount].Value = displayInfo.DisplayString;
+                  this.DataGridView_DetailInfo[1, position - rowOffset + rowInstanceCount].Value = this.GetProjValue(displayInfo.ResourceString, ref warninginfo, 0);
                 }
               }
               else if (string.Compare(displayInfo.DisplayString, fanRegular) == 0)
@@ -227,15 +227,15 @@ namespace BRIROREN
                     itemName = displayInfo.DisplayString.Insert(3, (sensorIndex + 1).ToString());
                     fanRegularIndex = sensorIndex;
                     rowInstanceCount = fanStatusIndex + fanRegularIndex + boardTempIndex + exhaustTempIndex + intakeTempIndex + panelTempIndex;
-                    this.DataGridView_DetailInfo[0, position - rowOffset + rowInstanceCount].Value = (object) itemName;
-                    this.DataGridView_DetailInfo[1, position - rowOffset + rowInstanceCount].Value = (object) this.GetProjValue(displayInfo.ResourceString, ref warninginfo, sensorIndex);
+                    this.DataGridView_DetailInfo[0, position - rowOffset + rowInstanceCount].Value = itemName;
+                    this.DataGridView_DetailInfo[1, position - rowOffset + rowInstanceCount].Value = this.GetProjValue(displayInfo.ResourceString, ref warninginfo, sensorIndex);
                   }
                 }
                 else
                 {
                   itemName = displayInfo.DisplayString;
-                  this.DataGridView_DetailInfo[0, position - rowOffset + rowInstanceCount].Value = (object) displayInfo.DisplayString;
-                  this.DataGridView_DetailInfo[1, position - rowOffset + rowInstanceCount].Value = (object) this.GetProjValue(displayInfo.ResourceString, ref warninginfo, 0);
+                  this.DataGridView_DetailInfo[0, position - rowOffset + rowInstanceCount].Value = displayInfo.DisplayString;
+                  this.DataGridView_DetailInfo[1, position - rowOffset + rowInstanceCount].Value = this.GetProjValue(displayInfo.ResourceString, ref warninginfo, 0);
                 }
               }
               else if (string.Compare(displayInfo.DisplayString, boardTemp) == 0)
@@ -247,15 +247,15 @@ namespace BRIROREN
                     itemName = displayInfo.DisplayString.Insert(5, (sensorIndex + 1).ToString());
                     boardTempIndex = sensorIndex;
                     rowInstanceCount = fanStatusIndex + fanRegularIndex + boardTempIndex + exhaustTempIndex + intakeTempIndex + panelTempIndex;
-                    this.DataGridView_DetailInfo[0, position - rowOffset + rowInstanceCount].Value = (object) itemName;
-                    this.DataGridView_DetailInfo[1, position - rowOffset + rowInstanceCount].Value = (object) this.GetProjValue(displayInfo.ResourceString, ref warninginfo, sensorIndex);
+                    this.DataGridView_DetailInfo[0, position - rowOffset + rowInstanceCount].Value = itemName;
+                    this.DataGridView_DetailInfo[1, position - rowOffset + rowInstanceCount].Value = this.GetProjValue(displayInfo.ResourceString, ref warninginfo, sensorIndex);
                   }
                 }
                 else
                 {
                   itemName = displayInfo.DisplayString;
-                  this.DataGridView_DetailInfo[0, position - rowOffset + rowInstanceCount].Value = (object) displayInfo.DisplayString;
-                  this.DataGridView_DetailInfo[1, position - rowOffset + rowInstanceCount].Value = (object) this.GetProjValue(displayInfo.ResourceString, ref warninginfo, 0);
+                  this.DataGridView_DetailInfo[0, position - rowOffset + rowInstanceCount].Value = displayInfo.DisplayString;
+                  this.DataGridView_DetailInfo[1, position - rowOffset + rowInstanceCount].Value = this.GetProjValue(displayInfo.ResourceString, ref warninginfo, 0);
                 }
               }
               else if (string.Compare(displayInfo.DisplayString, exhaustTemp) == 0)
@@ -267,15 +267,15 @@ namespace BRIROREN
                     itemName = displayInfo.DisplayString.Insert(7, (sensorIndex + 1).ToString());
                     exhaustTempIndex = sensorIndex;
                     rowInstanceCount = fanStatusIndex + fanRegularIndex + boardTempIndex + exhaustTempIndex + intakeTempIndex + panelTempIndex;
-                    this.DataGridView_DetailInfo[0, position - rowOffset + rowInstanceCount].Value = (object) itemName;
-                    this.DataGridView_DetailInfo[1, position - rowOffset + rowInstanceCount].Value = (object) this.GetProjValue(displayInfo.ResourceString, ref warninginfo, sensorIndex);
+                    this.DataGridView_DetailInfo[0, position - rowOffset + rowInstanceCount].Value = itemName;
+                    this.DataGridView_DetailInfo[1, position - rowOffset + rowInstanceCount].Value = this.GetProjValue(displayInfo.ResourceString, ref warninginfo, sensorIndex);
                   }
                 }
                 else
                 {
                   itemName = displayInfo.DisplayString;
-                  this.DataGridView_DetailInfo[0, position - rowOffset + rowInstanceCount].Value = (object) displayInfo.DisplayString;
-                  this.DataGridView_DetailInfo[1, position - rowOffset + rowInstanceCount].Value = (object) this.GetProjValue(displayInfo.ResourceString, ref warninginfo, 0);
+                  this.DataGridView_DetailInfo[0, position - rowOffset + rowInstanceCount].Value = displayInfo.DisplayString;
+                  this.DataGridView_DetailInfo[1, position - rowOffset + rowInstanceCount].Value = this.GetProjValue(displayInfo.ResourceString, ref warninginfo, 0);
                 }
               }
               else if (string.Compare(displayInfo.DisplayString, intakeTemp) == 0)
@@ -287,15 +287,15 @@ namespace BRIROREN
                     itemName = displayInfo.DisplayString.Insert(6, (sensorIndex + 1).ToString());
                     intakeTempIndex = sensorIndex;
                     rowInstanceCount = fanStatusIndex + fanRegularIndex + boardTempIndex + exhaustTempIndex + intakeTempIndex + panelTempIndex;
-                    this.DataGridView_DetailInfo[0, position - rowOffset + rowInstanceCount].Value = (object) itemName;
-                    this.DataGridView_DetailInfo[1, position - rowOffset + rowInstanceCount].Value = (object) this.GetProjValue(displayInfo.ResourceString, ref warninginfo, sensorIndex);
+                    this.DataGridView_DetailInfo[0, position - rowOffset + rowInstanceCount].Value = itemName;
+                    this.DataGridView_DetailInfo[1, position - rowOffset + rowInstanceCount].Value = this.GetProjValue(displayInfo.ResourceString, ref warninginfo, sensorIndex);
                   }
                 }
                 else
                 {
                   itemName = displayInfo.DisplayString;
-                  this.DataGridView_DetailInfo[0, position - rowOffset + rowInstanceCount].Value = (object) displayInfo.DisplayString;
-                  this.DataGridView_DetailInfo[1, position - rowOffset + rowInstanceCount].Value = (object) this.GetProjValue(displayInfo.ResourceString, ref warninginfo, 0);
+                  this.DataGridView_DetailInfo[0, position - rowOffset + rowInstanceCount].Value = displayInfo.DisplayString;
+                  this.DataGridView_DetailInfo[1, position - rowOffset + rowInstanceCount].Value = this.GetProjValue(displayInfo.ResourceString, ref warninginfo, 0);
                 }
               }
               else if (string.Compare(displayInfo.DisplayString, panelTemp) == 0)
@@ -307,23 +307,23 @@ namespace BRIROREN
                     itemName = displayInfo.DisplayString.Insert(5, (sensorIndex + 1).ToString());
                     panelTempIndex = sensorIndex;
                     rowInstanceCount = fanStatusIndex + fanRegularIndex + boardTempIndex + exhaustTempIndex + intakeTempIndex + panelTempIndex;
-                    this.DataGridView_DetailInfo[0, position - rowOffset + rowInstanceCount].Value = (object) itemName;
-                    this.DataGridView_DetailInfo[1, position - rowOffset + rowInstanceCount].Value = (object) this.GetProjValue(displayInfo.ResourceString, ref warninginfo, sensorIndex);
+                    this.DataGridView_DetailInfo[0, position - rowOffset + rowInstanceCount].Value = itemName;
+                    this.DataGridView_DetailInfo[1, position - rowOffset + rowInstanceCount].Value = this.GetProjValue(displayInfo.ResourceString, ref warninginfo, sensorIndex);
                   }
                 }
                 else
                 {
                   itemName = displayInfo.DisplayString;
-                  this.DataGridView_DetailInfo[0, position - rowOffset + rowInstanceCount].Value = (object) displayInfo.DisplayString;
-                  this.DataGridView_DetailInfo[1, position - rowOffset + rowInstanceCount].Value = (object) this.GetProjValue(displayInfo.ResourceString, ref warninginfo, 0);
+                  this.DataGridView_DetailInfo[0, position - rowOffset + rowInstanceCount].Value = displayInfo.DisplayString;
+                  this.DataGridView_DetailInfo[1, position - rowOffset + rowInstanceCount].Value = this.GetProjValue(displayInfo.ResourceString, ref warninginfo, 0);
                 }
               }
             }
             else
             {
               itemName = displayInfo.DisplayString;
-              this.DataGridView_DetailInfo[0, position - rowOffset + rowInstanceCount].Value = (object) displayInfo.DisplayString;
-              this.DataGridView_DetailInfo[1, position - rowOffset + rowInstanceCount].Value = (object) this.GetProjValue(displayInfo.ResourceString, ref warninginfo, 0);
+              this.DataGridView_DetailInfo[0, position - rowOffset + rowInstanceCount].Value = displayInfo.DisplayString;
+              this.DataGridView_DetailInfo[1, position - rowOffset + rowInstanceCount].Value = this.GetProjValue(displayInfo.ResourceString, ref warninginfo, 0);
             }
             // Only the first entry with a matching DisplayIndex is written for each position.
             break;
@@ -487,7 +487,7 @@ namespace BRIROREN
       }
       else
       {
-        ClsProjectorProfile profile = (ClsProjectorProfile) null;
+        ClsProjectorProfile profile = null;
         string[] svgFont = new string[4];
         // The profile is fetched only when a user name or password is set.
         if ((projector.User != string.Empty || projector.Password != string.Empty) && FrmPropertyProj._BRIRORENCommand.GetProjectorProfile(projector, out profile, out svgFont, out httpResult))
@@ -552,7 +552,7 @@ namespace BRIROREN
     /// </summary>
     private void Button_Test_Click(object sender, EventArgs e)
     {
-      IPAddress address = (IPAddress) null;
+      IPAddress address = null;
       try
       {
         if (this.TextBox_IP1.Text != "" && this.TextBox_IP2.Text != "" && (this.TextBox_IP3.Text != "" && this.TextBox_IP4.Text != ""))
@@ -561,7 +561,7 @@ namespace BRIROREN
           int octet2 = int.Parse(this.TextBox_IP2.Text);
           int octet3 = int.Parse(this.TextBox_IP3.Text);
           int octet4 = int.Parse(this.TextBox_IP4.Text);
-          address = IPAddress.Parse(string.Format("{0}.{1}.{2}.{3}", (object) octet1, (object) octet2, (object) octet3, (object) octet4));
+          address = IPAddress.Parse(string.Format("{0}.{1}.{2}.{3}", octet1, octet2, octet3, octet4));
           foreach (IPAddress ipAddress in this.adrList)
           {
             string localAddress = ipAddress.ToString();
@@ -602,7 +602,7 @@ namespace BRIROREN
     {
       if (this._thread != null)
         return;
-      IPAddress ipAddress1 = (IPAddress) null;
+      IPAddress ipAddress1 = null;
       try
       {
         if (this.TextBox_IP1.Text != "" && this.TextBox_IP2.Text != "" && (this.TextBox_IP3.Text != "" && this.TextBox_IP4.Text != ""))
@@ -630,7 +630,7 @@ namespace BRIROREN
           int octet2 = int.Parse(this.TextBox_IP2.Text);
           int octet3 = int.Parse(this.TextBox_IP3.Text);
           int octet4 = int.Parse(this.TextBox_IP4.Text);
-          ipAddress1 = IPAddress.Parse(string.Format("{0}.{1}.{2}.{3}", (object) octet1, (object) octet2, (object) octet3, (object) octet4));
+          ipAddress1 = IPAddress.Parse(string.Format("{0}.{1}.{2}.{3}", octet1, octet2, octet3, octet4));
           foreach (IPAddress ipAddress2 in this.adrList)
           {
             string localAddress = ipAddress2.ToString();

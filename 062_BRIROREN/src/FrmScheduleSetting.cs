@@ -127,7 +127,7 @@ namespace BRIROREN
                 frmEdit.TreeIndex = _TreeIndex;
                 frmEdit.TreeView = _TreeView;
 
-                if (((Form)frmEdit).ShowDialog() == DialogResult.OK)
+                if (frmEdit.ShowDialog() == DialogResult.OK)
                 {
                     AddScheduleList(frmEdit.ScheduleInfo);
                     ClsBRIRORENMisc.SetAutoSizeColumnsMode(DataGridView_ScheduleSetting);
@@ -168,7 +168,7 @@ namespace BRIROREN
                 frmEdit.TreeIndex = scheduleInfo.SettingIndex;
                 frmEdit.TreeView = _TreeView;
 
-                if (((Form)frmEdit).ShowDialog() == DialogResult.OK)
+                if (frmEdit.ShowDialog() == DialogResult.OK)
                 {
                     UpdateScheduleList(frmEdit.ScheduleInfo);
                     ClsBRIRORENMisc.SetAutoSizeColumnsMode(DataGridView_ScheduleSetting);

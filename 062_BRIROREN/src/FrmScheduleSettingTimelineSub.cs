@@ -128,7 +128,7 @@ namespace BRIROREN
                 {
                     // Picking a row hands the schedule to the parent and closes the popup, so only
                     // one pick is made per opening.
-                    SchduleSelectedEvent((ScheduleInfo)_lstScheduleInfo[this.lstboxSchedule.SelectedIndex], e);
+                    SchduleSelectedEvent(_lstScheduleInfo[this.lstboxSchedule.SelectedIndex], e);
                     this.Close();
                 }
             }

@@ -182,7 +182,7 @@ namespace TALTEREL.RemoteInterface.Data
 			_isValueValid = data.IsValueValid;
 			// Three states: null when thresholds are unsupported, otherwise whether a threshold
 			// data ID is set.
-			_useThresholdData = supportThresholdData ? (bool?)(data.ThresholdDataId.HasValue) : null;
+			_useThresholdData = supportThresholdData ? data.ThresholdDataId.HasValue : null;
 			_value = (int)data.Threshold;
 		}
         

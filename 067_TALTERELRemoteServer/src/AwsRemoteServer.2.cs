@@ -541,7 +541,7 @@ namespace TALTEREL.RemoteServer
                         IsAvailableParts = checkChengedValue(oldPartsValue.IsAvailableParts, newPartsValue.IsAvailableParts, parts.IsAvailableParts),
                         IsValueValid = checkChengedValue(oldPartsValue.IsValueValid, newPartsValue.IsValueValid, parts.IsValueValid),
                         Threshold = checkChengedValue(oldPartsValue.Value, newPartsValue.Value, parts.Threshold),
-                        ThresholdDataId = newPartsValue.UseThresholdData == true ? info.ModelInformation.GetThresholdDataId(parts.PartsDefId) : (InternalDataId?)null
+                        ThresholdDataId = newPartsValue.UseThresholdData == true ? info.ModelInformation.GetThresholdDataId(parts.PartsDefId) : null
                     };
 
                     differencePartsList.Add(differenceSetting);

@@ -32,7 +32,7 @@ namespace TALTEREL.RemoteServer
                 response.Result = ErrorId.ERROR_NOT_FOUND;
                 return response;
             }
-            if (ProjectorConnectStatus.Invalid == ((DeviceInfoBase)target_node).ConnectStatus) {
+            if (ProjectorConnectStatus.Invalid == target_node.ConnectStatus) {
                 response.Result = ErrorId.ERROR_DEVICE_NOT_ON;
                 return response;
             }
@@ -83,9 +83,9 @@ namespace TALTEREL.RemoteServer
             var strFileData = new List<String>();
             strFileData.Add(Resource.ResourceManager.Instance.GetString("ACCurrentHistory.IPAddress") + "," + target_node.IpAddress);
             strFileData.Add(Resource.ResourceManager.Instance.GetString("ACCurrentHistory.ModelName") +     "," + target_node.ModelName);
-            strFileData.Add(Resource.ResourceManager.Instance.GetString("ACCurrentHistory.DeviceName") + "," + ((TreeNodeBase)target_node).Name);
+            strFileData.Add(Resource.ResourceManager.Instance.GetString("ACCurrentHistory.DeviceName") + "," + target_node.Name);
             strFileData.Add(Resource.ResourceManager.Instance.GetString("ACCurrentHistory.SerialNumber") + "," + target_node.SerialNumber);
-            strFileData.Add(Resource.ResourceManager.Instance.GetString("ACCurrentHistory.GroupName") + "," + ((TreeNodeBase)target_node).ParentName);
+            strFileData.Add(Resource.ResourceManager.Instance.GetString("ACCurrentHistory.GroupName") + "," + target_node.ParentName);
             strFileData.Add(Resource.ResourceManager.Instance.GetString("ACCurrentHistory.SetRuntime") + "," + target_node.SetRunTimeString);
             strFileData.Add(Resource.ResourceManager.Instance.GetString("ACCurrentHistory.OneDayAveTime") + "," + getRemovedStringDecimalPoint(target_node.AverageRuntimePerDayString, 2) );
             strFileData.Add("");
@@ -123,14 +123,14 @@ namespace TALTEREL.RemoteServer
             if (beAllInfos)
             {
                 // 対象装置一覧に表示されている情報全てが格納されたCSVファイルを作成
-                string fileName = "ACCurrent_" + target_node.IpAddress + "_" + ((TreeNodeBase)target_node).Name;
+                string fileName = "ACCurrent_" + target_node.IpAddress + "_" + target_node.Name;
                 string outFileName = "";
                 response.Result = createAllInfoHistoryFile(path, fileName, strFileData, out outFileName);
                 response.FileName = outFileName;
             }
             else
             {              
-                string fileName = "ACCurrent_" + AdvanceWarningInterface.Instance.GetServiceDateTime().ToString(_TEMPAC_FILENAME_DATE_FORMAT) + "_" + ((TreeNodeBase)target_node).Name;
+                string fileName = "ACCurrent_" + AdvanceWarningInterface.Instance.GetServiceDateTime().ToString(_TEMPAC_FILENAME_DATE_FORMAT) + "_" + target_node.Name;
                 string outFileName = "";
                 response.Result = createHistoryFile(path, fileName, strFileData, out outFileName);
                 response.FileName = outFileName;
@@ -209,9 +209,9 @@ namespace TALTEREL.RemoteServer
             List<String> strFileData = new List<string>();
             strFileData.Add(Resource.ResourceManager.Instance.GetString("TemperatureHistory.IPAddress") + "," + target_node.IpAddress);
             strFileData.Add(Resource.ResourceManager.Instance.GetString("TemperatureHistory.ModelName")+"," + target_node.ModelName);
-            strFileData.Add(Resource.ResourceManager.Instance.GetString("TemperatureHistory.DeviceName")+"," + ((TreeNodeBase)target_node).Name);
+            strFileData.Add(Resource.ResourceManager.Instance.GetString("TemperatureHistory.DeviceName")+"," + target_node.Name);
             strFileData.Add(Resource.ResourceManager.Instance.GetString("TemperatureHistory.SerialNumber")+"," + target_node.SerialNumber);
-            strFileData.Add(Resource.ResourceManager.Instance.GetString("TemperatureHistory.GroupName")+ "," + ((TreeNodeBase)target_node).ParentName);
+            strFileData.Add(Resource.ResourceManager.Instance.GetString("TemperatureHistory.GroupName")+ "," + target_node.ParentName);
             strFileData.Add(Resource.ResourceManager.Instance.GetString("TemperatureHistory.SetRuntime")+"," + target_node.SetRunTimeString);
             strFileData.Add(Resource.ResourceManager.Instance.GetString("TemperatureHistory.OneDayAveTime")+"," + getRemovedStringDecimalPoint(target_node.AverageRuntimePerDayString, 2) );
             strFileData.Add("");
@@ -330,14 +330,14 @@ namespace TALTEREL.RemoteServer
             if (beAllInfos)
             {
                 // 対象装置一覧に表示されている情報全てが格納されたCSVファイルを作成
-                string fileName = "Temperature_" + target_node.IpAddress + "_" + ((TreeNodeBase)target_node).Name;
+                string fileName = "Temperature_" + target_node.IpAddress + "_" + target_node.Name;
                 string outFileName = "";
                 response.Result = createAllInfoHistoryFile(path, fileName, strFileData, out outFileName);
                 response.FileName = outFileName;
             }
             else
             {
-                string fileName = "Temperature_" + AdvanceWarningInterface.Instance.GetServiceDateTime().ToString(_TEMPAC_FILENAME_DATE_FORMAT) + "_" + ((TreeNodeBase)target_node).Name;
+                string fileName = "Temperature_" + AdvanceWarningInterface.Instance.GetServiceDateTime().ToString(_TEMPAC_FILENAME_DATE_FORMAT) + "_" + target_node.Name;
                 string outFileName = "";
                 response.Result = createHistoryFile(path, fileName, strFileData, out outFileName);
                 response.FileName = outFileName;

@@ -32,7 +32,7 @@ namespace TALTEREL.RemoteServer
             ReportInfo info = base.GetReportInfo();
             // _data is cast to UpperLimitPartsData to read PartsId, so an entry built from any
             // other PreWarningPartsData subtype throws InvalidCastException here.
-            info.Parts = ResourceManager.Instance.GetPartsName(((TALTEREL.ProjectorInformation.UpperLimitPartsData)_data).PartsId);
+            info.Parts = ResourceManager.Instance.GetPartsName(_data.PartsId);
             // A negative remaining count means the limit is already passed; it is shown as 0 days
             // rather than a negative number.
             info.Value = string.Format(ResourceManager.Instance.GetString("ReportContent.RemainDays"), _data.RemainingDate < 0 ? 0 : _data.RemainingDate);
@@ -44,7 +44,7 @@ namespace TALTEREL.RemoteServer
         {
             // Only the four lamp-time ids count as lamp parts; the cast to ProjectorInternalData
             // throws if _data is not of that type.
-            return this._LampId.Contains(((TALTEREL.ProjectorInformation.ProjectorInternalData)_data).Id);
+            return this._LampId.Contains(_data.Id);
         }
         private List<PartsReportInfo> createLampUsedTime()
         {
@@ -69,7 +69,7 @@ namespace TALTEREL.RemoteServer
             {
                 PartsReportInfo item = new PartsReportInfo();
                 // Same cast rule as the header: each lamp's data must be UpperLimitPartsData.
-                item.PartsId = ((TALTEREL.ProjectorInformation.UpperLimitPartsData)data).PartsId;
+                item.PartsId = data.PartsId;
                 item.Name = ResourceManager.Instance.GetString(resouce_string);
                 item.Value = data.ResetTotalUseHour;
                 item.Valid = true;

@@ -404,7 +404,7 @@ namespace DisplaySimulator
                 return error("FILESIZE_OVER_CONTENT");
             }
             content.Data = joined;
-            content.Pending = joined.LongLength == size ? (long?)null : size;
+            content.Pending = joined.LongLength == size ? null : size;
             _history.Add("upload " + name);
             return ok();
         }

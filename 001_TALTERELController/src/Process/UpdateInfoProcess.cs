@@ -93,7 +93,7 @@ namespace TALTEREL.Controller.Process
                             return;
                         }
 
-                        this._updatedInfo.SerialNumber = (getSerialNumberOperation as GetSerialNumberOperation).SerialNumber;
+                        this._updatedInfo.SerialNumber = getSerialNumberOperation.SerialNumber;
                         // The serial number must be known before this check. A duplicate stops
                         // here and leaves the tree unchanged, apart from the error status.
                         if (ProjectorManager.Instance.IsExistsDuplicateModelAndSerial(this._updatedInfo))
@@ -268,13 +268,13 @@ namespace TALTEREL.Controller.Process
                         // システムログ問い合わせタイプの場合、型が違うのでコマンド作る前に一度入れ直す。
                         UpdateSystemLogOperation systemLogOperation = new UpdateSystemLogOperation(systemLogList);
 
-                        commandList = systemLogOperation.CreateCommand(this._projector as DeviceInfoBase);
+                        commandList = systemLogOperation.CreateCommand(this._projector);
                         // This request runs without retries. If it fails, the log stays unchanged
                         // and polling still counts as finished.
                         if (0 < commandList.Count &&
                             CommunicateProjector(ref commandList, false, this.SessionMaintenanceMode) == ErrorId.NO_ERROR)
                         {
-                            byte[] systemLog = systemLogOperation.GetSystemLog((DeviceInfoBase)_projector, commandList);
+                            byte[] systemLog = systemLogOperation.GetSystemLog(_projector, commandList);
                             if (null != systemLog)
                             {
                                 SystemLogManager.Instance.BackupSystemLog(this._projector, 0, systemLog);

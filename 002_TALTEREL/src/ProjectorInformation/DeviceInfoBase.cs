@@ -471,7 +471,7 @@ namespace TALTEREL.ProjectorInformation
         protected double? GetValueDouble(InternalDataId id)
         {
             ProjectorInternalData data = GetData(id);
-            return (data != null && data.IsValueValid) ? data.ToDoubleValue() : (double?)null;
+            return (data != null && data.IsValueValid) ? data.ToDoubleValue() : null;
         }
 
         public string MainMiconVersion
@@ -642,7 +642,7 @@ namespace TALTEREL.ProjectorInformation
         /// <summary>Shut-down time of a lamp: the upper threshold of its used time.</summary>
         private static double? shutTime(PreWarningPartsData lamp)
         {
-            return (lamp == null) ? (double?)null : lamp.Threshold;
+            return (lamp == null) ? null : lamp.Threshold;
         }
 
         public double? Lamp1ShutTime { get { return shutTime(Lamp1UsedTime); } }

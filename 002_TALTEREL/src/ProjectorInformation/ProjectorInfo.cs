@@ -61,7 +61,7 @@ namespace TALTEREL.ProjectorInformation
             get
             {
                 double? value = GetValueDouble(InternalDataId.ProjectorOperationLightOutputSetting);
-                return value.HasValue ? (int)value.Value : (int?)null;
+                return value.HasValue ? (int)value.Value : null;
             }
         }
 

@@ -120,7 +120,7 @@ namespace TelopDataManager.FileManager
                 {
                     // If the read fails, for example because the file is missing on first run,
                     // this returns new defaults instead of an error.
-                    if (!((FileAccessBase<LastInfo>)access).GetData(out li))
+                    if (!access.GetData(out li))
                         return new LastInfo();
                 }
                 return li;
@@ -136,7 +136,7 @@ namespace TelopDataManager.FileManager
             {
                 using (XmlFileAccess<LastInfo> access = new XmlFileAccess<LastInfo>(Path.Combine(_root_path, TELOP_LAST_INFO_FILE_NAME), false, _is_crypt))
                 {
-                    ((FileAccessBase<LastInfo>)access).SetData(info);
+                    access.SetData(info);
                 }
             }
         }

@@ -95,7 +95,7 @@ namespace BradeFen
                 {
                     System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.Black);
                     pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
-                    gra.DrawRectangle(pen, (point_text.X), rect.Y, (int)size.Width - 1, (int)rect.Height - 1);
+                    gra.DrawRectangle(pen, (point_text.X), rect.Y, size.Width - 1, rect.Height - 1);
                 }
                 text_brush = new System.Drawing.SolidBrush(System.Drawing.SystemColors.HighlightText);
             }

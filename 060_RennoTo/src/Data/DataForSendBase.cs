@@ -11,7 +11,7 @@ namespace RennoTo.Data
             // An object of any other record kind becomes null here, so it compares unequal without
             // reaching EqualsCore.
             T val = obj as T;
-            if (((DataForSendBase<T>)(object)val) != (DataForSendBase<T>)null)
+            if (((DataForSendBase<T>)(object)val) != null)
             {
                 return EqualsCore(val);
             }

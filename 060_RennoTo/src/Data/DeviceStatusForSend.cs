@@ -323,7 +323,7 @@ namespace RennoTo.Data
                     // snapshot keeps its full lists.
                     if (latest.DeviceId == last.DeviceId && latest != last)
                     {
-                        DeviceStatusForSend send = (DeviceStatusForSend)latest.DeepCopy();
+                        DeviceStatusForSend send = latest.DeepCopy();
                         // Only lamps and days that differ from the previous snapshot stay in the
                         // copy. For example, if only Lamp2's Time changed, just Lamp2 is sent.
                         send.LampStatus.RemoveAll(item => last.LampStatus.Contains(item));

@@ -86,7 +86,7 @@ namespace RennoTo.Data
 
             // The count is sent only when it changed; an unchanged count becomes null in the diff.
             var addGeoCukProjectCount =
-                latestData.GeoCukProjectCount == lastData.GeoCukProjectCount ? (int?)null : latestData.GeoCukProjectCount;
+                latestData.GeoCukProjectCount == lastData.GeoCukProjectCount ? null : latestData.GeoCukProjectCount;
             var diffGeoCukProjectList =
                 GeoCukProjectListForSend.GetDiffData(latestData.GeoCukProjectList, lastData.GeoCukProjectList);
 

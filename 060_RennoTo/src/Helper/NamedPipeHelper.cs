@@ -55,7 +55,7 @@ namespace RennoTo.Helper
                 // cut off, possibly mid-character.
                 if (len > UInt16.MaxValue)
                 {
-                    len = (int)UInt16.MaxValue;
+                    len = UInt16.MaxValue;
                 }
                 // Example: 300 bytes gives prefix bytes 1 and 44.
                 _ioStream.WriteByte((byte)(len / 256));

@@ -1248,8 +1248,8 @@ namespace BRIROREN.Command
 
             int textval = int.Parse(tbxChMajor.Text);
 
-            if (textval < (int)_chMajor_Min ||  //未満
-                textval > (int)_chMajor_Max)	//超過
+            if (textval < _chMajor_Min ||  //未満
+                textval > _chMajor_Max)	//超過
             {
                 // The warning here appears only when the minor box holds two or more characters.
                 // Otherwise, for example always in analog mode, an out-of-range major is caught
@@ -1275,8 +1275,8 @@ namespace BRIROREN.Command
 
             int textval = int.Parse(tbxChMinor.Text);
 
-            if (textval < (int)_chMinor_Min ||  //未満
-                textval > (int)_chMinor_Max)	//超過
+            if (textval < _chMinor_Min ||  //未満
+                textval > _chMinor_Max)	//超過
             {
                 IxritecMessageBox.Show(string.Format("Input Error:{0}-{1}", _chMinor_Min.ToString().ToString(), _chMinor_Max.ToString()), ApplicationInfo.GetAppName(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, FormStartPosition.CenterScreen);
                 tbxChMinor.Text = string.Empty;
@@ -1370,8 +1370,8 @@ namespace BRIROREN.Command
             }
 
             int textval = int.Parse(tbxChMajor.Text);
-            if (textval < (int)_chMajor_Min ||  //未満
-                textval > (int)_chMajor_Max)	//超過
+            if (textval < _chMajor_Min ||  //未満
+                textval > _chMajor_Max)	//超過
             {
                 IxritecMessageBox.Show(string.Format("Input Error:{0}-{1}", _chMajor_Min.ToString().ToString(), _chMajor_Max.ToString()), ApplicationInfo.GetAppName(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, FormStartPosition.CenterScreen);
                 tbxChMajor.Text = string.Empty;

@@ -565,7 +565,7 @@ namespace BRIROREN.Property
         private RmiaPeripheralCategory ConvertToCategoryPJAW(EnuCategoryStatus category)
         {
             // UnSupport is the fallback for any category other than the three RMIA values.
-            RmiaPeripheralCategory cat = (RmiaPeripheralCategory)RmiaPeripheralCategory.UnSupport;
+            RmiaPeripheralCategory cat = RmiaPeripheralCategory.UnSupport;
 
             switch(category)
             {

@@ -4348,7 +4348,7 @@ namespace BRIROREN.Property
                 // catch only sets _abort.
                 for (int i = 0; i < lstBsLib2Info.Count; ++i)
                 {
-                    BsLib2Wrapper.ClsBsLib2Info info = (BsLib2Wrapper.ClsBsLib2Info)lstBsLib2Info[i];
+                    BsLib2Wrapper.ClsBsLib2Info info = lstBsLib2Info[i];
 
                     _bsLib2Wrapper.ReleasePointer(info);
                 }

@@ -127,7 +127,7 @@ namespace BRIROREN.View
                     DataGridView_DeviceList.Rows.Add();
                     DataGridView_DeviceList[0, i].Value = targetlist[i].Name;
                     DataGridView_DeviceList[4, i].Value = "Single-Playback";
-                    DataGridView_DeviceList[5, i].Value = (bool)false;
+                    DataGridView_DeviceList[5, i].Value = false;
                     DataGridView_DeviceList[6, i].Value = "---";
 
                     FPDeviceInfo info = new FPDeviceInfo();
@@ -278,7 +278,7 @@ namespace BRIROREN.View
                             }
                             else
                             {
-                                DataGridView_DeviceList[5, i2].Value = (bool)false;
+                                DataGridView_DeviceList[5, i2].Value = false;
                                 temp.GroupParent = false;
                             }
                             if (temp.PlaybackGroup == null || temp.PlaybackGroup == string.Empty)
@@ -328,7 +328,7 @@ namespace BRIROREN.View
                             }
                             else
                             {
-                                DataGridView_DeviceList[5, i2].Value = (bool)false;
+                                DataGridView_DeviceList[5, i2].Value = false;
                                 temp.GroupParent = false;
                             }
                             if (temp.PlaybackGroup == null || temp.PlaybackGroup == string.Empty)
@@ -601,7 +601,7 @@ namespace BRIROREN.View
                             }
                             else
                             {
-                                DataGridView_DeviceList[5, i2].Value = (bool)false;
+                                DataGridView_DeviceList[5, i2].Value = false;
                                 temp.GroupParent = false;
                             }
                             if (temp.PlaybackGroup == null || temp.PlaybackGroup == string.Empty)
@@ -651,7 +651,7 @@ namespace BRIROREN.View
                             }
                             else
                             {
-                                DataGridView_DeviceList[5, i2].Value = (bool)false;
+                                DataGridView_DeviceList[5, i2].Value = false;
                                 temp.GroupParent = false;
                             }
                             if (temp.PlaybackGroup == null || temp.PlaybackGroup == string.Empty)
@@ -777,7 +777,7 @@ namespace BRIROREN.View
                         //再生モードがシングル再生だった場合、他のカラムを再設定
                         if (info.PlaybackMode == "Single-Playback")
                         {
-                            DataGridView_DeviceList[5, rowIndex].Value = (bool)false;
+                            DataGridView_DeviceList[5, rowIndex].Value = false;
                             DataGridView_DeviceList[6, rowIndex].Value = "---";
                             info.PlaybackGroup = "";
                             info.GroupParent = false;
@@ -789,7 +789,7 @@ namespace BRIROREN.View
                         if (info.PlaybackMode == "Single-Playback")
                         {
                             info.GroupParent = false;
-                            DataGridView_DeviceList[e.ColumnIndex, rowIndex].Value = (bool)false;
+                            DataGridView_DeviceList[e.ColumnIndex, rowIndex].Value = false;
                         }
                         else
                         {
@@ -866,7 +866,7 @@ namespace BRIROREN.View
                         //DataGridViewにはシングルを設定する。
                         if (((string)DataGridView_DeviceList[4, rowIndex].Value) == "Single-Playback")
                         {
-                            DataGridView_DeviceList[5, rowIndex].Value = (bool)false;
+                            DataGridView_DeviceList[5, rowIndex].Value = false;
                             DataGridView_DeviceList[6, rowIndex].Value = "---";
                             info.PlaybackMode = "Single-Playback";
                             info.PlaybackGroup = "";
@@ -910,7 +910,7 @@ namespace BRIROREN.View
                                 }
                                 if (!flag)
                                 {
-                                    DataGridView_DeviceList[5, rowIndex].Value = (bool)true;
+                                    DataGridView_DeviceList[5, rowIndex].Value = true;
                                 }
                                 info.PlaybackGroup = g;
                                 info.GroupParent = (bool)DataGridView_DeviceList[5, rowIndex].Value;
@@ -924,7 +924,7 @@ namespace BRIROREN.View
                                        MessageBoxButtons.OK,
                                        MessageBoxIcon.Warning);
                                 DataGridView_DeviceList[4, rowIndex].Value = "Single-Playback";
-                                DataGridView_DeviceList[5, rowIndex].Value = (bool)false;
+                                DataGridView_DeviceList[5, rowIndex].Value = false;
                                 DataGridView_DeviceList[6, rowIndex].Value = "---";
 
                                 info.PlaybackMode = "Single-Playback";
@@ -938,7 +938,7 @@ namespace BRIROREN.View
                     {
                         if (((string)DataGridView_DeviceList[4, rowIndex].Value) == "Single-Playback")
                         {
-                                DataGridView_DeviceList[5, rowIndex].Value = (bool)false;
+                                DataGridView_DeviceList[5, rowIndex].Value = false;
                         }
                         else
                         {
@@ -956,7 +956,7 @@ namespace BRIROREN.View
                                         {
                                             if ((string)DataGridView_DeviceList[6, i].Value == (string)DataGridView_DeviceList[6, rowIndex].Value)
                                             {
-                                                DataGridView_DeviceList[5, i].Value = (bool)false;
+                                                DataGridView_DeviceList[5, i].Value = false;
                                                 _FlatDeviceList[i].GroupParent = false;
                                                 break;
                                             }
@@ -985,7 +985,7 @@ namespace BRIROREN.View
                                 }
                                 if (!findFlag)
                                 {
-                                    DataGridView_DeviceList[5, rowIndex].Value = (bool)true;
+                                    DataGridView_DeviceList[5, rowIndex].Value = true;
                                 }
 
                             }
@@ -1045,11 +1045,11 @@ namespace BRIROREN.View
                             }
                             if (!findFlag)
                             {
-                                DataGridView_DeviceList[5, rowIndex].Value = (bool)true;
+                                DataGridView_DeviceList[5, rowIndex].Value = true;
                             }
                             else
                             {
-                                DataGridView_DeviceList[5, rowIndex].Value = (bool)false;
+                                DataGridView_DeviceList[5, rowIndex].Value = false;
                             }
                             info.GroupParent = (bool)DataGridView_DeviceList[5, rowIndex].Value;
                         }
@@ -1106,7 +1106,7 @@ namespace BRIROREN.View
                                 {
                                     if (item == (string)DataGridView_DeviceList[6, i].Value)
                                     {
-                                        DataGridView_DeviceList[5, i].Value = (bool)true;
+                                        DataGridView_DeviceList[5, i].Value = true;
                                         // _FlatDeviceList is indexed by grid row here, which
                                         // relies on both having the same order.
                                         _FlatDeviceList[i].GroupParent = true;
@@ -1154,7 +1154,7 @@ namespace BRIROREN.View
                 if ((colIndex == 4 || colIndex == 5 || colIndex == 6) &&
                     (string)DataGridView_DeviceList[4, rowIndex].Value == "Single-Playback")
                 {
-                    DataGridView_DeviceList[5, rowIndex].Value = (bool)false;
+                    DataGridView_DeviceList[5, rowIndex].Value = false;
                     DataGridView_DeviceList[6, rowIndex].Value = "---";
                     return;
                 }

@@ -264,7 +264,7 @@ namespace BRIROREN.View
         {
             // The one-shot re-arm happens before the label update, so the next tick is scheduled
             // even if the UI call is slow. Stopping needs only Change(Infinite, Infinite).
-            _processTimer.Change((int)PROGRESS_TIMER, Timeout.Infinite);
+            _processTimer.Change(PROGRESS_TIMER, Timeout.Infinite);
 
             if (this._bProgressInfoFlag)
             {
@@ -955,7 +955,7 @@ namespace BRIROREN.View
             this.btnNetworkDiag.Enabled = false;
             this.btnNetworkDiag.BackColor = SystemColors.Control;
             this.btnNetworkDiag.ForeColor = Color.DimGray;
-            this._processTimer.Change((int)PROGRESS_TIMER, Timeout.Infinite);
+            this._processTimer.Change(PROGRESS_TIMER, Timeout.Infinite);
             this._lstNetworkDiagInfo.Clear();
             this._lstNetworkDiagPJStatusInfo.Clear();
 
@@ -1009,7 +1009,7 @@ namespace BRIROREN.View
             this.btnNetworkDiag.ForeColor = Color.DimGray;
 
             this.SetProgressMessage(false);
-            this._processTimer.Change((int)PROGRESS_TIMER, Timeout.Infinite);
+            this._processTimer.Change(PROGRESS_TIMER, Timeout.Infinite);
 
             // Only the local PC is re-read on this path; projector tabs are not touched.
             this._pjDatathread = new Thread(new ThreadStart(CreateLocalPCDataInfoThread));
@@ -1056,7 +1056,7 @@ namespace BRIROREN.View
             }
             if (lstPJData.Count > 0)
             {
-                this._processTimer.Change((int)PROGRESS_TIMER, Timeout.Infinite);
+                this._processTimer.Change(PROGRESS_TIMER, Timeout.Infinite);
                 // A direct call is enough here because the click handler already runs on the UI
                 // thread.
                 this.SetButtonEnable(targetTab, false);
@@ -1325,7 +1325,7 @@ namespace BRIROREN.View
                         // At 10 hops and 1000 ms each, a projector whose route times out at every
                         // hop costs up to about 10 s here. Projectors are traced one after
                         // another, so the times add up.
-                        foreach (var Entry in Tracert(this._brirorenDataControl.ProjectorInfo.ProjectorList[j].IPAddressStr, 10, (int)PROGRESS_TIMER))
+                        foreach (var Entry in Tracert(this._brirorenDataControl.ProjectorInfo.ProjectorList[j].IPAddressStr, 10, PROGRESS_TIMER))
                         {
                             TracertEntry entry = new TracertEntry();
                             entry.Address = Entry.Address;
@@ -1601,7 +1601,7 @@ namespace BRIROREN.View
             // second read, after the 1 s sleep, gives the load over that second. This also makes
             // every refresh take at least one second.
             firstValue = cpuCounter.NextValue();
-            System.Threading.Thread.Sleep((int)PROGRESS_TIMER);
+            System.Threading.Thread.Sleep(PROGRESS_TIMER);
 
             firstValue = cpuCounter.NextValue();
             // The label truncates while _cpuUsage rounds up: 12.3 shows "12%" but stores 13.
@@ -2333,7 +2333,7 @@ namespace BRIROREN.View
                 }
 
                 // 全PJから応答が帰ってくるまで待つ
-                while (!this._waitFinish.WaitOne((int)FAILSAFE_THREAD_TIMEOUT, false) && this._multiThreading.IsDoing);
+                while (!this._waitFinish.WaitOne(FAILSAFE_THREAD_TIMEOUT, false) && this._multiThreading.IsDoing);
                 // On the initial load, this stops the animation and clears the busy flag before
                 // SetTabControl runs, which then does the same again.
                 this._processTimer.Change(Timeout.Infinite, Timeout.Infinite);

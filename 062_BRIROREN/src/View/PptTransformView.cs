@@ -317,7 +317,7 @@ namespace BRIROREN.View
                 // Slides is 1-based, so Slides[1] is the first slide. The count check keeps an
                 // empty presentation from being indexed.
                 if (this._ppt.Slides.Count != 0) {
-                    ((Slide)this._ppt.Slides[1]).Export(pptImgFilePath, "jpg", PPTwidth, PPTheight);
+                    this._ppt.Slides[1].Export(pptImgFilePath, "jpg", PPTwidth, PPTheight);
                     FPContentsBase content = FPSupportContents.CreateContents(pptImgFilePath);
                     using (Image img = content.CreateThumbnail())
                     {
@@ -682,7 +682,7 @@ namespace BRIROREN.View
                         string destImgFileName = dstPath + Path.GetFileNameWithoutExtension(this._pptFilePath) + i.ToString().PadLeft(3, '0') + ".jpg";
 
                         //ファイル保存
-                        ((Slide)this._ppt.Slides[i]).Export(destImgFileName, "jpg", wid, hei);
+                        this._ppt.Slides[i].Export(destImgFileName, "jpg", wid, hei);
 
                         //リストに追加
                         _lstConvertList.Add(destImgFileName);
@@ -968,7 +968,7 @@ namespace BRIROREN.View
                 String pptImgFilePath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".jpg");
                 int PPTwidth = (int)this._ppt.PageSetup.SlideWidth;
                 int PPTheight = (int)this._ppt.PageSetup.SlideHeight;
-                ((Slide)this._ppt.Slides[1]).Export(pptImgFilePath, "jpg", PPTwidth, PPTheight);
+                this._ppt.Slides[1].Export(pptImgFilePath, "jpg", PPTwidth, PPTheight);
                 FPContentsBase content = FPSupportContents.CreateContents(pptImgFilePath);
                 if (content != null)
                 {

@@ -449,7 +449,7 @@ namespace BRIROREN.Window
             this.btnConfirmPassOnOff.Click += new System.EventHandler(btnConfirmPassOnOff_Click);
             base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 12f);
             base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.BackColor = System.Drawing.Color.FromArgb((int)((byte)38), (int)((byte)38), (int)((byte)38));
+            this.BackColor = System.Drawing.Color.FromArgb((byte)38, (byte)38, (byte)38);
             this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
             base.ClientSize = new System.Drawing.Size(519, 232);
             base.Controls.Add(this.btnConfirmPassOnOff);

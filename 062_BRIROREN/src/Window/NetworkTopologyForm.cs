@@ -1686,7 +1686,7 @@ namespace BRIROREN.Window
                     if (devst != string.Empty)
                     {
                         msg += "\n";
-                        msg += (string)devst;
+                        msg += devst;
                     }
 
                     // Device and line messages share one bracket, device first, joined by ", ".

@@ -30,9 +30,9 @@ namespace Privatra.Comm.Projector.PjHttp
 		{
 			try
 			{
-				int high = (int)response[3];
-                int low1 = (int)((int)response[4]);
-                int low2 = (int)((int)response[5]);
+				int high = response[3];
+                int low1 = (int)response[4];
+                int low2 = (int)response[5];
 
 				// 16進数表示のバージョンを10進数に変換して表示する
 				_subMiconVersion = String.Format("{0}.{1}{2}", high, low1, low2);

@@ -29,8 +29,8 @@ namespace Privatra.Comm.Projector.PjHttp
 		{
 			try
 			{
-				int high = ((int)response[3] >> 4) * 10 + ((int)response[3] & 0x0f);
-                int low = ((int)response[4] >> 4) * 10 + ((int)response[4] & 0x0f);
+				int high = (response[3] >> 4) * 10 + (response[3] & 0x0f);
+                int low = (response[4] >> 4) * 10 + (response[4] & 0x0f);
 
 				// 16進数表示のバージョンを10進数に変換して表示する
 				_subMiconVersion = String.Format("{0}.{1:00}", high, low);

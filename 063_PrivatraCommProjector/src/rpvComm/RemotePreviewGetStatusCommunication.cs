@@ -80,7 +80,7 @@ namespace Privatra.Comm.Projector.rpvComm
         webReq.Credentials = new NetworkCredential(_userName, _password);
 
         // リクエストタイムアウトの設定
-        webReq.Timeout = (int)_timeOut;
+        webReq.Timeout = _timeOut;
 
         // プロキシ設定初期化
         webReq.Proxy = new WebProxy();

@@ -1143,7 +1143,7 @@ namespace TALTEREL.Controller.Process.FirmwareUpdate
 
                     // The whole UTF-8 encoded command goes out in one write. WaitForPipeDrain then
                     // blocks until the tool has read it.
-                    this.m_pipe.Write(buf, 0, (int)buf.Length);
+                    this.m_pipe.Write(buf, 0, buf.Length);
                     this.m_pipe.Flush();
                     this.m_pipe.WaitForPipeDrain();
                     // The value returned is the number of characters, not bytes. 0 means not

@@ -90,7 +90,7 @@ namespace TALTEREL.Controller.Process.PjCommunicate
 
             // A reply listing fewer lamps than number sets the value to null; a non-numeric Time
             // makes double.Parse throw.
-            data.Value = command.Status == null || command.Status.Length < number ? null : (object)double.Parse(command.Status[number - 1].Time);
+            data.Value = command.Status == null || command.Status.Length < number ? null : double.Parse(command.Status[number - 1].Time);
 
             data.IsValueValid = command.Valid;
         }

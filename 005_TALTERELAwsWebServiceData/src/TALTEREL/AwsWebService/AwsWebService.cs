@@ -2201,7 +2201,7 @@ namespace TALTEREL.AwsWebService
             {
                 DeviceInfoList = deviceInfoList
             };
-            ((ResponseBase)response).Result = errorId;
+            response.Result = errorId;
             return response;
         }
 

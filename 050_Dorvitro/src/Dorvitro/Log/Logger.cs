@@ -87,7 +87,7 @@ namespace Dorvitro.Log {
                 string messageEx = this.CreateExceptionMessage(message, ex);
                 // Error id -1 marks exception entries. The built text is written as is,
                 // without string.Format.
-                this.WriteTrace(EventLogEntryType.Error, -1, messageEx, (object[])null);
+                this.WriteTrace(EventLogEntryType.Error, -1, messageEx, null);
             } catch {
             }
         }

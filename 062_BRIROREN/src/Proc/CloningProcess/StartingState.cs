@@ -39,7 +39,7 @@ namespace BRIROREN.Proc.CloningProcess
             // second timeout.
             SendCloningToStatusLabel(iCount);
             //次の状態へ遷移
-            return CloningStartRequest(_data.ProjInfo) ? (CloningExecuteState)(new UploadState(_data)) : new ErrorState(_data);
+            return CloningStartRequest(_data.ProjInfo) ? new UploadState(_data) : new ErrorState(_data);
         }
 
         /// <summary>

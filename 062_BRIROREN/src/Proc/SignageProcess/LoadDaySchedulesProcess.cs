@@ -47,7 +47,7 @@ namespace BRIROREN.Proc.SignageProcess
             // date range passed to the schedule-list actor.
             var param = (SignageProcessManager.LoadDaySchedulesData.ParamDate)obj;
 
-            var result = new SignageExecuteData( (ClsProjectorInfo)pjInfo );
+            var result = new SignageExecuteData(pjInfo);
             result.ExeActorDataList = createExecuteActorData( result.IpAddress, result.UserId, result.Password, param.StartDate, param.EndDate );
             return result;
         }

@@ -43,7 +43,7 @@ namespace BRIROREN.Proc.SignageProcess
         /// <returns>投影機ごとのデータ</returns>
         protected override SignageExecuteData CreateExecuteData( ClsProjectorInfo pjInfo, object obj )
         {
-            var result = new SignageExecuteData( (ClsProjectorInfo)pjInfo );
+            var result = new SignageExecuteData(pjInfo);
             // No per-device parameter is used here; obj is ignored and every device reads its full
             // weekday list.
             result.ExeActorDataList = createExecuteActorData( result.IpAddress, result.UserId, result.Password );

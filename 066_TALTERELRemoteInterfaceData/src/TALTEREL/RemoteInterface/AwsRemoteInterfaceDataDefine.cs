@@ -38,7 +38,7 @@ namespace TALTEREL.RemoteInterface {
             // Every operation of the endpoint's contract is updated; WCF reads these settings when
             // the host or channel opens, so call this before Open.
             foreach (OperationDescription op in endpoint.Contract.Operations) {
-                var behavior = op.Behaviors.Find<DataContractSerializerOperationBehavior>() as DataContractSerializerOperationBehavior;
+                var behavior = op.Behaviors.Find<DataContractSerializerOperationBehavior>();
                 // Operations without a DataContractSerializerOperationBehavior are left as they
                 // are.
                 if (behavior != null) {

@@ -41,7 +41,7 @@ namespace BRIROREN.Proc.FlatContentProcess.Actor
         /// <returns></returns>
         public override bool Run(ref FlatContentExecuteActorDataBase exeActorData, out string msg)
         {
-            FlatContentResponse result = (FlatContentResponse)exeActorData.Client.Logout(exeActorData.SessionId, xmlString);
+            FlatContentResponse result = exeActorData.Client.Logout(exeActorData.SessionId, xmlString);
 
             // The response is wrapped with the logout response parser and tagged "logout" for
             // later reporting.

@@ -35,7 +35,7 @@ namespace BRIROREN.Proc.FlatContentProcess.Actor
         /// <returns></returns>
         public override bool Run(ref FlatContentExecuteActorDataBase exeActorData, out string msg)
         {
-            FlatContentResponse result = (FlatContentResponse)exeActorData.Client.FPComandIFInfo(exeActorData.SessionId, xmlString);
+            FlatContentResponse result = exeActorData.Client.FPComandIFInfo(exeActorData.SessionId, xmlString);
 
             this._response = new FlatContentResponseData(new FlatContentCommandIFResponseXml(), result);
             this._response.Command = "contents unlock";

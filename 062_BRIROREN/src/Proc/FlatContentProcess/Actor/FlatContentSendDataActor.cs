@@ -63,7 +63,7 @@ namespace BRIROREN.Proc.FlatContentProcess.Actor
         {
             // Kept so that Cancel can stop the client while the upload is in progress.
             this.actorData = exeActorData;
-            FlatContentResponse result = (FlatContentResponse)exeActorData.Client.FPSendDataIFInfo(exeActorData.SessionId, xmlString, this._separateFileName);
+            FlatContentResponse result = exeActorData.Client.FPSendDataIFInfo(exeActorData.SessionId, xmlString, this._separateFileName);
 
             this._response = new FlatContentResponseData(new FlatContentCommandIFResponseXml(), result);
             this._response.Command = "file upload";

@@ -51,7 +51,7 @@ namespace BRIROREN.Proc.FlatContentProcess.Actor
         {
             this.actorData = exeActorData;
 
-            FlatContentResponse result = (FlatContentResponse)exeActorData.Client.FPComandIFInfo(exeActorData.SessionId, xmlString);
+            FlatContentResponse result = exeActorData.Client.FPComandIFInfo(exeActorData.SessionId, xmlString);
 
             this._response = new FlatContentResponseData(new FlatContentCommandIFResponseXml(), result);
             this._response.Command = "file list";

@@ -54,7 +54,7 @@ namespace BRIROREN.Proc.FlatContentProcess.Actor
         /// <returns></returns>
         public override bool PrepareStart(ref FlatContentExecuteActorDataBase exeActorData, out string msg)
         {
-            FlatContentResponse result = (FlatContentResponse)exeActorData.Client.FPComandIFInfo(exeActorData.SessionId, xmlString);
+            FlatContentResponse result = exeActorData.Client.FPComandIFInfo(exeActorData.SessionId, xmlString);
 
             this._response = new FlatContentResponseData(new FlatContentStatusCheckIFResponseXml(), result);
             this._response.Command = "get status";
