@@ -15,7 +15,7 @@ using Xunit;
 namespace Pjmc.Tests
 {
     /// <summary>
-    /// PJMC's firmware and upgrade-kit, power-monitor and early-warning screens (issue 22, part 2), through the classes
+    /// PJMC's firmware and upgrade-kit, power-monitor and early-warning screens, through the classes
     /// behind them.
     /// </summary>
     public class FirmwarePowerEwsTests

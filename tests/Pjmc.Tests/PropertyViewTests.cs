@@ -16,7 +16,7 @@ using Xunit;
 namespace Pjmc.Tests
 {
     /// <summary>
-    /// PJMC's camera judgement area, command list and peripheral registration screens (issue 44), through the
+    /// PJMC's camera judgement area, command list and peripheral registration screens, through the
     /// classes behind them.
     /// </summary>
     public class PropertyViewTests

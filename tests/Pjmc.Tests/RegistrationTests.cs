@@ -17,7 +17,7 @@ using Xunit;
 namespace Pjmc.Tests
 {
     /// <summary>
-    /// Registering groups (issue 21, part 1): what the service gives back for a group PJMC adds, and
+    /// Registering groups: what the service gives back for a group PJMC adds, and
     /// the database tree PJMC reads after it (the service from build/ by Service.Tests' fixture); the
     /// model profile that a registration reads from the device.
     /// </summary>
