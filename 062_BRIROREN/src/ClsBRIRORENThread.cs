@@ -106,7 +106,7 @@ namespace BRIROREN
 		private ScheduleInfoList _downloadedDayScheduleList = null;
 		private ScheduleInfoList _downloadedWeekScheduleList = null;
 		// LoadSignageScheduleStarted, ProgressChangedGetDownloadedSchedule and
-		// LoadSignageScheduleEnded are declared in ClsBRIRORENThread.2.cs.
+		// LoadSignageScheduleEnded are declared in ClsBRIRORENThread.InfoUpdate.cs.
 		private Form _mainForm = null;
 
 
@@ -244,7 +244,8 @@ namespace BRIROREN
 		// 排他用共通オブジェクト
 		//----------------------------------------------------
 		// _AccessLock and the registration fields (_ewsRegistInfo, _lstTargetProjInfo,
-		// _lstMainteTargetProjInfo, _lstCloningTargetProjInfo) are declared in ClsBRIRORENThread.2.cs.
+		// _lstMainteTargetProjInfo, _lstCloningTargetProjInfo) are declared in
+		// ClsBRIRORENThread.InfoUpdate.cs.
 
 		//----------------------------------------------------
 		// 共通子メソッド
