@@ -701,28 +701,28 @@ namespace TALTEREL.RemoteServer
             createCUKAdjustFile(path);
 
             string ipAddress = "xxx.xxx.xxx.xxx";
-            string ipAddress2 = ipAddress;
-            string ipAddress3 = ipAddress;
+            string serverIpAddress = ipAddress;
+            string projectorIpAddress = ipAddress;
             List<DeviceIdInfo> devices = GetDeviceIdList(session_id, ClientSoftwareType.WebControl);
             if (0 >= devices.Count)
             {
-                ipAddress2 = System.Net.Dns.GetHostAddresses(System.Net.Dns.GetHostName()).ToList().Find(item => item.AddressFamily == AddressFamily.InterNetwork).ToString();
+                serverIpAddress = System.Net.Dns.GetHostAddresses(System.Net.Dns.GetHostName()).ToList().Find(item => item.AddressFamily == AddressFamily.InterNetwork).ToString();
             }
             else
             {
                 foreach (DeviceIdInfo device in devices)
                 {
                     // 機器のＩＰアドレスを取得する。
-                    ErrorId ret = GetDeviceIpAddress(session_id, device.DeviceId, out ipAddress3);
+                    ErrorId ret = GetDeviceIpAddress(session_id, device.DeviceId, out projectorIpAddress);
                     if (ret == ErrorId.SUCCESS)
                     {
                         break;
                     }
                 }
 
-                if (false == ipAddress3.Equals("..."))
+                if (false == projectorIpAddress.Equals("..."))
                 {
-                    byte[] projectorIpAddressArray = IPAddress.Parse(ipAddress3).GetAddressBytes();
+                    byte[] projectorIpAddressArray = IPAddress.Parse(projectorIpAddress).GetAddressBytes();
 
                     var allNetworkInterfaces = NetworkInterface.GetAllNetworkInterfaces();
                     foreach (var networkInterface in allNetworkInterfaces)
@@ -747,18 +747,18 @@ namespace TALTEREL.RemoteServer
                                         }
                                         if (i == machineIpAddressArray.Length - 1)
                                         {
-                                            ipAddress2 = unicastIPAddressInformation.Address.ToString();
+                                            serverIpAddress = unicastIPAddressInformation.Address.ToString();
                                         }
                                     }
 
-                                    if (ipAddress != ipAddress2)
+                                    if (ipAddress != serverIpAddress)
                                     {
                                         break;
                                     }
                                 }
                             }
 
-                            if (ipAddress != ipAddress2)
+                            if (ipAddress != serverIpAddress)
                             {
                                 break;
                             }
@@ -767,7 +767,7 @@ namespace TALTEREL.RemoteServer
                 }
             }
 
-            string zipFileName = string.Format("{0}_MaintenanceInformation_{1}", ipAddress2, AdvanceWarningInterface.Instance.GetServiceDateTime().ToString(_TEMPAC_FILENAME_DATE_FORMAT)) + ".zip";
+            string zipFileName = string.Format("{0}_MaintenanceInformation_{1}", serverIpAddress, AdvanceWarningInterface.Instance.GetServiceDateTime().ToString(_TEMPAC_FILENAME_DATE_FORMAT)) + ".zip";
 
             FileResponse tempZip = CreateMaintenanceInfoZipWithPassword(session_id, path, zipFileName);
 
