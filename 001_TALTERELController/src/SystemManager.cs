@@ -1701,7 +1701,7 @@ namespace TALTEREL.Controller
             bool ret = false;
             // proc follows HISTRY_READ_TODAY (1) and HISTRY_READ_BEFORE (2). Zero or any other
             // value accepts every date, as HISTRY_READ_ALL does.
-            if (proc == 1)
+            if (proc == HISTRY_READ_TODAY)
             {
                 // Only the date parts are compared, so any time on the separation day counts as on
                 // or after it. Mode 2 takes only strictly earlier days.
@@ -1710,7 +1710,7 @@ namespace TALTEREL.Controller
                     ret = true;
                 }
             }
-            else if (proc == 2)
+            else if (proc == HISTRY_READ_BEFORE)
             {
                 if (dtSeparationDate.Date > dtLogDate.Date)
                 {
