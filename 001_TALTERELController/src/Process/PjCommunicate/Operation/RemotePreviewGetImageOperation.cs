@@ -99,11 +99,11 @@ namespace TALTEREL.Controller.Process.PjCommunicate.Operation
                 }
 
                 // キャリブレーション画像が取得可能の場合に実行する。
-                Comm.Projector.CommResult result1 = new Comm.Projector.rpvComm.RemotePreviewGetStatusCommunication(_projector.IpAddress, _projector.UserName, _projector.Password, GET_STATUS_TIME_OUT).GetStatus(out status);
+                Comm.Projector.CommResult statusResult = new Comm.Projector.rpvComm.RemotePreviewGetStatusCommunication(_projector.IpAddress, _projector.UserName, _projector.Password, GET_STATUS_TIME_OUT).GetStatus(out status);
                 // Four-digit form, so status 1030 gives "1030" and processMode is its second
                 // digit, 0.
                 verbose = status.ToString("d4");
-                ret = PjCommUtility.CommResultToErrorId(result1);
+                ret = PjCommUtility.CommResultToErrorId(statusResult);
                 if (ret != 0)
                 {
                     return ret;
@@ -121,13 +121,13 @@ namespace TALTEREL.Controller.Process.PjCommunicate.Operation
 
                 Comm.Projector.rpvComm.RemotePreviewGetImageCommunication command = new Comm.Projector.rpvComm.RemotePreviewGetImageCommunication(_projector.IpAddress, _projector.UserName, _projector.Password, GET_IMAGE_TIME_OUT);
                 int calType = 0;
-                Comm.Projector.CommResult result2 = command.GetImage(out image, out calType);
+                Comm.Projector.CommResult imageResult = command.GetImage(out image, out calType);
                 // A non-zero calibration type returned with the image replaces status.
                 if (calType != 0)
                 {
                     status = calType;
                 }
-                ret = PjCommUtility.CommResultToErrorId(result2);
+                ret = PjCommUtility.CommResultToErrorId(imageResult);
                 if (ret != 0)
                 {
                     // On a failed image read any partial image is disposed so callers never get an
