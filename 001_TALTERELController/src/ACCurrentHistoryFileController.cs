@@ -124,9 +124,9 @@ namespace TALTEREL.Controller
 				string[] srcFiles = Directory.GetFiles(srcDirs[dirsIndex], filter);
 				if (srcFiles != null && srcFiles.Length != 0)
 				{
-					for (int files = 0; files < srcFiles.Length; files++)
+					for (int filesIndex = 0; filesIndex < srcFiles.Length; filesIndex++)
 					{
-						ACCurrentHistoryList loadDeviceHistory = loadOneFile(srcFiles[files]);
+						ACCurrentHistoryList loadDeviceHistory = loadOneFile(srcFiles[filesIndex]);
 						if (loadDeviceHistory != null)
 						{
 							// Day files for the same device are merged into one list per device,
