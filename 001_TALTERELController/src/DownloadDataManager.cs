@@ -356,7 +356,7 @@ namespace TALTEREL.Controller
                             {
                                 System.IO.Directory.CreateDirectory(outputDir);
                             }
-                            foreach (System.IO.FileInfo i2 in info.Files)
+                            foreach (System.IO.FileInfo file in info.Files)
                             {
                                 if (StopServiceFlag)
                                 {
@@ -367,7 +367,7 @@ namespace TALTEREL.Controller
                                 // CopyTo without overwrite throws if a backup of the same name
                                 // already exists; the catch then reports
                                 // SW_DOWNLOADRESULT_NOT_EXIST.
-                                i2.CopyTo(Path.Combine(outputDir, i2.Name));
+                                file.CopyTo(Path.Combine(outputDir, file.Name));
                             }
 
                             // download端からファイルをそのまま読んで(１年以上のファイルを除いたもの)、
