@@ -802,9 +802,9 @@ namespace TALTEREL.Controller
             // 2013/6/4 修正：外部仕様変更
             // メンテナンス情報取得ツール、情報取得機能「システム履歴」CSV デザインルール外部仕様書6.4.ﾄﾅ
             DeviceInfoBase item = devInfoBaseList.Find(
-                delegate(DeviceInfoBase item3)
+                delegate(DeviceInfoBase device)
                 {
-                    return item3.IpAddress.Equals(info.IpAddr);
+                    return device.IpAddress.Equals(info.IpAddr);
                 }
                 );
 
