@@ -191,15 +191,15 @@ namespace TALTEREL.RemoteInterface.Data.Data_API
         /// </summary>
         private DeviceSignalFreqParts.SignalFreqStatus getSignalFreqStatus(DeviceInfoBase pj) 
         {
-            ProjectorInternalData data = pj.GetData(InternalDataId.SignalErrHorSync);
-            ProjectorInternalData data2 = pj.GetData(InternalDataId.SignalErrVerSync);
+            ProjectorInternalData horSyncData = pj.GetData(InternalDataId.SignalErrHorSync);
+            ProjectorInternalData verSyncData = pj.GetData(InternalDataId.SignalErrVerSync);
 
-            if (data == null || data2 == null)
+            if (horSyncData == null || verSyncData == null)
             {
                 return DeviceSignalFreqParts.SignalFreqStatus.Normal;
             }
 
-            if (data.Status == ProjectorInternalData.ErrorStatus.OK && data2.Status == ProjectorInternalData.ErrorStatus.OK)
+            if (horSyncData.Status == ProjectorInternalData.ErrorStatus.OK && verSyncData.Status == ProjectorInternalData.ErrorStatus.OK)
             {
                 return DeviceSignalFreqParts.SignalFreqStatus.Normal;
             }
