@@ -51,7 +51,7 @@ namespace TALTEREL.Definition
                 if (definition.PartsDefIdList.Contains("__SETRUNTIME__"))
                 {
                     //同種のものが含まれてしまう可能性があるため、どちらか一方にしぼる
-                    if (885 == (int)definition.CommandId)
+                    if (CommandId.P_SetRunTimeLamp == definition.CommandId)
                     {
                         // Only command 885 gets the lamp variant; any other command with this
                         // marker gets the pre-warning variant, so one definition never yields
