@@ -328,11 +328,11 @@ namespace BRIROREN
 				// Each octet is parsed as an int first, so blank or non-numeric boxes throw here.
 				// Out-of-range values such as 256 or -1 produce a string that IPAddress.Parse
 				// rejects. Both cases land in the catch below.
-				int ipAddress = int.Parse(this.TextBox_IP1.Text);
-				int ipAddress2 = int.Parse(this.TextBox_IP2.Text);
-				int ipAddress3 = int.Parse(this.TextBox_IP3.Text);
-				int ipAddress4 = int.Parse(this.TextBox_IP4.Text);
-				ipaddress = IPAddress.Parse(string.Format("{0}.{1}.{2}.{3}", new object[] { ipAddress, ipAddress2, ipAddress3, ipAddress4 }));
+				int octet1 = int.Parse(this.TextBox_IP1.Text);
+				int octet2 = int.Parse(this.TextBox_IP2.Text);
+				int octet3 = int.Parse(this.TextBox_IP3.Text);
+				int octet4 = int.Parse(this.TextBox_IP4.Text);
+				ipaddress = IPAddress.Parse(string.Format("{0}.{1}.{2}.{3}", new object[] { octet1, octet2, octet3, octet4 }));
 			}
 			catch
 			{
