@@ -199,9 +199,9 @@ namespace BRIROREN
 				// Schedules are grouped by the command of their first entry only. Every schedule
 				// here is expected to have at least one CommandInfos entry.
 				List<ScheduleInfo> scheduleInfoListBySettingIndex = FrmPropertyProj._DataControl.Schedule.GetScheduleInfoListBySettingIndex(this._ProjInfo.Index);
-				List<ScheduleInfo> list = new List<ScheduleInfo>();
-				List<ScheduleInfo> list2 = new List<ScheduleInfo>();
-				List<ScheduleInfo> list3 = new List<ScheduleInfo>();
+				List<ScheduleInfo> imageDistScheduleList = new List<ScheduleInfo>();
+				List<ScheduleInfo> sendContentsScheduleList = new List<ScheduleInfo>();
+				List<ScheduleInfo> telopDistScheduleList = new List<ScheduleInfo>();
 				foreach (ScheduleInfo scheduleInfo in scheduleInfoListBySettingIndex)
 				{
 					// A schedule falls into at most one list, because the three command tests do
@@ -210,22 +210,22 @@ namespace BRIROREN
 					bool flag21 = enuPJLinkCommand == EnuPJLinkCommand.MLD_ON || enuPJLinkCommand == EnuPJLinkCommand.MLD_OFF;
 					if (flag21)
 					{
-						list.Add(scheduleInfo);
+						imageDistScheduleList.Add(scheduleInfo);
 					}
 					bool flag22 = 3001 == (int)enuPJLinkCommand;
 					if (flag22)
 					{
-						list2.Add(scheduleInfo);
+						sendContentsScheduleList.Add(scheduleInfo);
 					}
 					bool flag23 = 6001 == (int)enuPJLinkCommand || 6002 == (int)enuPJLinkCommand;
 					if (flag23)
 					{
-						list3.Add(scheduleInfo);
+						telopDistScheduleList.Add(scheduleInfo);
 					}
 				}
 				// A list is only marked for deletion when the new model lacks the matching
 				// feature. A null modelInfo2 counts as lacking every feature.
-				bool flag24 = 0 < list.Count;
+				bool flag24 = 0 < imageDistScheduleList.Count;
 				if (flag24)
 				{
 					bool flag25 = modelInfo2 == null || modelInfo2.ImageDistSupport == 0;
@@ -236,11 +236,11 @@ namespace BRIROREN
 						{
 							return;
 						}
-						this._deleteImageDistScheduleList = list;
+						this._deleteImageDistScheduleList = imageDistScheduleList;
 						this._isImageDistScheduleDelete = true;
 					}
 				}
-				bool flag27 = 0 < list2.Count;
+				bool flag27 = 0 < sendContentsScheduleList.Count;
 				if (flag27)
 				{
 					bool flag28 = modelInfo2 == null || modelInfo2.SignageSupport == 0;
@@ -251,11 +251,11 @@ namespace BRIROREN
 						{
 							return;
 						}
-						this._deleteSendContentsScheduleList = list2;
+						this._deleteSendContentsScheduleList = sendContentsScheduleList;
 						this._isSendContentsScheduleDelete = true;
 					}
 				}
-				bool flag30 = 0 < list3.Count;
+				bool flag30 = 0 < telopDistScheduleList.Count;
 				if (flag30)
 				{
 					bool flag31 = modelInfo2 == null || modelInfo2.TelopSupport == 0;
@@ -266,7 +266,7 @@ namespace BRIROREN
 						{
 							return;
 						}
-						this._deleteTelopDistScheduleList = list3;
+						this._deleteTelopDistScheduleList = telopDistScheduleList;
 						this._isTelopDistScheduleDelete = true;
 					}
 				}
