@@ -212,12 +212,12 @@ namespace BRIROREN
 					{
 						imageDistScheduleList.Add(scheduleInfo);
 					}
-					bool flag22 = 3001 == (int)enuPJLinkCommand;
+					bool flag22 = EnuPJLinkCommand.SEND_CONTENTS == enuPJLinkCommand;
 					if (flag22)
 					{
 						sendContentsScheduleList.Add(scheduleInfo);
 					}
-					bool flag23 = 6001 == (int)enuPJLinkCommand || 6002 == (int)enuPJLinkCommand;
+					bool flag23 = EnuPJLinkCommand.TELOP_COMMAND == enuPJLinkCommand || EnuPJLinkCommand.TELOP_COMMAND_CLEAR == enuPJLinkCommand;
 					if (flag23)
 					{
 						telopDistScheduleList.Add(scheduleInfo);
