@@ -132,14 +132,14 @@ namespace BRIROREN
 				TALTEREL.AppCommunicator.PJAWDatabaseSender.GetProjectorList(out list);
 				// This second count comes from the service database, not from the local list used
 				// for the label. Each listed device costs one GetProjector call.
-				int num2 = 0;
+				int serviceEWSDeviceCount = 0;
 				foreach (TALTEREL.RemoteInterface.Data.ProjectorListInfo current3 in list)
 				{
 					TALTEREL.RemoteInterface.Data.RemoteProjectorInfo remoteProjectorInfo;
 					TALTEREL.AppCommunicator.PJAWDatabaseSender.GetProjector(current3.DeviceId, out remoteProjectorInfo);
 					if (remoteProjectorInfo != null && remoteProjectorInfo.SupportEws)
 					{
-						num2++;
+						serviceEWSDeviceCount++;
 					}
 				}
 				if (this._bActivationValid)
@@ -149,7 +149,7 @@ namespace BRIROREN
 					this.chkEWSRegist.ForeColor = Color.White;
 					// Registration can be ticked by default only while the service-side count is
 					// under _iEWSRegistMax. At or above the limit, the box is cleared and locked.
-					if (num2 < this._iEWSRegistMax)
+					if (serviceEWSDeviceCount < this._iEWSRegistMax)
 					{
 						this._ProjInfo.EWSRigistSupport = true;
 					}
