@@ -450,8 +450,7 @@ namespace BRIROREN
                         string.Compare(listProjInfoDispTool[c].DataGridViewColumn.Name, "IntakeTemperature") == 0 ||
                         string.Compare(listProjInfoDispTool[c].DataGridViewColumn.Name, "PanelTemperature") == 0)
                     {
-                        string str1 = string.Empty;
-                        string str2 = string.Empty;
+                        string tooltipText = string.Empty;
                         // カーソルの位置取得
                         Point p = Cursor.Position;
                         Point p2 = this.PointToClient(p);
@@ -470,22 +469,22 @@ namespace BRIROREN
                                 {
                                     if (string.Compare(temp.LD1RemainTime, "---") != 0)
                                     {
-                                        str2 += "Light1:" + temp.LD1RemainTime + " h\n";
+                                        tooltipText += "Light1:" + temp.LD1RemainTime + " h\n";
                                     }
                                     else
                                     {
-                                        str2 += "Light1:--- h\n";
+                                        tooltipText += "Light1:--- h\n";
                                     }
                                     // Dual
                                     if (modeltemp.LampSelect != 0)
                                     {
                                         if (string.Compare(temp.LD2RemainTime, "---") != 0)
                                         {
-                                            str2 += "Light2:" + temp.LD2RemainTime + " h\n";
+                                            tooltipText += "Light2:" + temp.LD2RemainTime + " h\n";
                                         }
                                         else
                                         {
-                                            str2 += "Light2:--- h\n";
+                                            tooltipText += "Light2:--- h\n";
                                         }
                                     }
                                 }
@@ -494,19 +493,19 @@ namespace BRIROREN
                             {
                                 if (temp.Lamp1Status != null)
                                 {
-                                    str2 += "Lamp1: " + temp.Lamp1Status.UsedTime + " h\n";
+                                    tooltipText += "Lamp1: " + temp.Lamp1Status.UsedTime + " h\n";
                                 }
                                 if (temp.Lamp2Status != null)
                                 {
-                                    str2 += "Lamp2: " + temp.Lamp2Status.UsedTime + " h\n";
+                                    tooltipText += "Lamp2: " + temp.Lamp2Status.UsedTime + " h\n";
                                 }
                                 if (temp.Lamp3Status != null)
                                 {
-                                    str2 += "Lamp3: " + temp.Lamp3Status.UsedTime + " h\n";
+                                    tooltipText += "Lamp3: " + temp.Lamp3Status.UsedTime + " h\n";
                                 }
                                 if (temp.Lamp4Status != null)
                                 {
-                                    str2 += "Lamp4: " + temp.Lamp4Status.UsedTime + " h\n";
+                                    tooltipText += "Lamp4: " + temp.Lamp4Status.UsedTime + " h\n";
                                 }
                             }
                         }
@@ -514,7 +513,7 @@ namespace BRIROREN
                         {
                             for (int j = 0; j < temp.LDInfo.Count; j++)
                             {
-                                str2 = str2 + "LD" + ((j + 1).ToString()) + ": " + temp.LDInfo.GetLDStatus(j).UsedTime + " h\n";
+                                tooltipText = tooltipText + "LD" + ((j + 1).ToString()) + ": " + temp.LDInfo.GetLDStatus(j).UsedTime + " h\n";
                             }
                         }
                         else if (string.Compare(listProjInfoDispTool[c].DataGridViewColumn.Name, "FanTargetRotation") == 0)
@@ -527,7 +526,7 @@ namespace BRIROREN
                                 {
                                     break;
                                 }
-                                str2 = str2 + "Fan" + ((j + 1).ToString()) + ": " + temp.GetFanTargetRpm(j) + " rpm\n";
+                                tooltipText = tooltipText + "Fan" + ((j + 1).ToString()) + ": " + temp.GetFanTargetRpm(j) + " rpm\n";
                             }
                         }
                         else if (string.Compare(listProjInfoDispTool[c].DataGridViewColumn.Name, "FanRegularRotation") == 0)
@@ -538,7 +537,7 @@ namespace BRIROREN
                                 {
                                     break;
                                 }
-                                str2 = str2 + "Fan" + ((j + 1).ToString()) + ": " + temp.GetFanRegularRpm(j) + " rpm\n";
+                                tooltipText = tooltipText + "Fan" + ((j + 1).ToString()) + ": " + temp.GetFanRegularRpm(j) + " rpm\n";
                             }
                         }
                         else if (string.Compare(listProjInfoDispTool[c].DataGridViewColumn.Name, "BoardTemperature") == 0)
@@ -549,7 +548,7 @@ namespace BRIROREN
                                 {
                                     break;
                                 }
-                                str2 = str2 + "Board" + ((j + 1).ToString()) + ": " + temp.GetBoardTemp(j) + "\n";
+                                tooltipText = tooltipText + "Board" + ((j + 1).ToString()) + ": " + temp.GetBoardTemp(j) + "\n";
                             }
                         }
                         else if (string.Compare(listProjInfoDispTool[c].DataGridViewColumn.Name, "ExhaustTemperature") == 0)
@@ -560,7 +559,7 @@ namespace BRIROREN
                                 {
                                     break;
                                 }
-                                str2 = str2 + "Exhaust" + ((j + 1).ToString()) + ": " + temp.GetExhaustTemp(j) + "\n";
+                                tooltipText = tooltipText + "Exhaust" + ((j + 1).ToString()) + ": " + temp.GetExhaustTemp(j) + "\n";
                             }
                         }
                         else if (string.Compare(listProjInfoDispTool[c].DataGridViewColumn.Name, "IntakeTemperature") == 0)
@@ -571,7 +570,7 @@ namespace BRIROREN
                                 {
                                     break;
                                 }
-                                str2 = str2 + "Intake" + ((j + 1).ToString()) + ": " + temp.GetIntakeTemp(j) + "\n";
+                                tooltipText = tooltipText + "Intake" + ((j + 1).ToString()) + ": " + temp.GetIntakeTemp(j) + "\n";
                             }
                         }
                         else if (string.Compare(listProjInfoDispTool[c].DataGridViewColumn.Name, "PanelTemperature") == 0)
@@ -582,16 +581,15 @@ namespace BRIROREN
                                 {
                                     break;
                                 }
-                                str2 = str2 + "Panel" + ((j + 1).ToString()) + ": " + temp.GetPanelTemp(j) + "\n";
+                                tooltipText = tooltipText + "Panel" + ((j + 1).ToString()) + ": " + temp.GetPanelTemp(j) + "\n";
                             }
                         }
 
-                        str1 = str2;
                         // The tooltip is refreshed only when the client cursor position has
                         // changed since the last one shown.
                         if (x != cpOld.X || y != cpOld.Y)
                         {
-                            ToolTipFP1.Show(str1, this, x + 50, y + 80, 3000);
+                            ToolTipFP1.Show(tooltipText, this, x + 50, y + 80, 3000);
                             cpOld = p2;
                         }
                     }
