@@ -164,7 +164,7 @@ namespace BRIROREN
                                 out string filePath,
                                 out string folderPath)
         {
-            bool n;
+            bool result;
             filePath = string.Empty;
             // On cancel, folderPath falls back to the starting folder, so callers always get a
             // usable folder, and filePath is left empty.
@@ -180,15 +180,15 @@ namespace BRIROREN
             {
                 filePath = dialog.FileName;
                 folderPath = Path.GetDirectoryName(filePath);
-                n = true;
+                result = true;
             }
             else
             {
                 filePath = string.Empty;
                 folderPath = initFolderPath;
-                n = false;
+                result = false;
             }
-            return n;
+            return result;
         }
 
         #endregion fileDialog
