@@ -233,10 +233,9 @@ namespace BRIROREN
                                             {
                                                 arguments = arguments + " " + args;
                                             }
-                                            string arguments2 = arguments;
 
 
-                                            System.Diagnostics.Process.Start(cmdLine, arguments2);
+                                            System.Diagnostics.Process.Start(cmdLine, arguments);
 
                                         }
                                         else
