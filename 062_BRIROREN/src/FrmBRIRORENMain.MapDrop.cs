@@ -101,7 +101,7 @@ namespace BRIROREN
                         {
                             // CategoryStatus 3 marks a group; any other value takes the device
                             // path.
-                            if (this.mapDeviceInfo.CategoryStatus != 3)
+                            if (this.mapDeviceInfo.CategoryStatus != (int)EnuCategoryStatus.Group)
                             {
                                 MapImageView newIcon = new MapImageView();
                                 Image backgroundImage = null;
@@ -111,30 +111,30 @@ namespace BRIROREN
                                 // CategoryStatus written to the models below.
                                 if (this.mapDeviceInfo.ModelName != null)
                                 {
-                                    if (this.mapDeviceInfo.CategoryStatus == 0)
+                                    if (this.mapDeviceInfo.CategoryStatus == (int)EnuCategoryStatus.Projector)
                                     {
                                         backgroundImage = Resources.Projector_map;
                                     }
-                                    else if (this.mapDeviceInfo.CategoryStatus == 1)
+                                    else if (this.mapDeviceInfo.CategoryStatus == (int)EnuCategoryStatus.FlatPanel)
                                     {
                                         backgroundImage = Resources.FlatPanel_map;
                                     }
-                                    else if (this.mapDeviceInfo.CategoryStatus == 2)
+                                    else if (this.mapDeviceInfo.CategoryStatus == (int)EnuCategoryStatus.InfoLite)
                                     {
                                         backgroundImage = Resources.InfoLite_map;
                                     }
-                                    else if (this.mapDeviceInfo.CategoryStatus == 3)
+                                    else if (this.mapDeviceInfo.CategoryStatus == (int)EnuCategoryStatus.Group)
                                     {
                                         backgroundImage = Resources.Group_map;
                                     }
-                                    else if (this.mapDeviceInfo.CategoryStatus == 4)
+                                    else if (this.mapDeviceInfo.CategoryStatus == (int)EnuCategoryStatus.FlatPanel_Projector)
                                     {
                                         backgroundImage = Resources.FlatPanel_Projector_map;
                                     }
                                 }
                                 else
                                 {
-                                    this.mapDeviceInfo.CategoryStatus = 3;
+                                    this.mapDeviceInfo.CategoryStatus = (int)EnuCategoryStatus.Group;
                                     backgroundImage = Resources.Group_map;
                                 }
 
@@ -290,7 +290,7 @@ namespace BRIROREN
                                 MapImageView newIcon2 = new MapImageView();
                                 // Forces the group category even though backgroundImage is not
                                 // used afterwards.
-                                this.mapDeviceInfo.CategoryStatus = 3;
+                                this.mapDeviceInfo.CategoryStatus = (int)EnuCategoryStatus.Group;
                                 Image backgroundImage = Resources.Group_map;
                                 ClsGroupInfo groupModel = new ClsGroupInfo();
                                 int mapIndex2 = 20000;
@@ -318,7 +318,7 @@ namespace BRIROREN
                                 {
                                     // Groups are duplicates by index only, and only against icons
                                     // with CategoryStatus 3 whose Tag is a ClsGroupInfo.
-                                    if (g1.CategoryStatus == 3 && g1.Tag is ClsGroupInfo && ((ClsGroupInfo)g1.Tag).Index == groupModel.Index)
+                                    if (g1.CategoryStatus == (int)EnuCategoryStatus.Group && g1.Tag is ClsGroupInfo && ((ClsGroupInfo)g1.Tag).Index == groupModel.Index)
                                     {
                                         isDupulcation = true;
                                         break;
@@ -399,7 +399,7 @@ namespace BRIROREN
 
                                 // CategoryStatus is set on the icon so the duplicate loops can
                                 // tell it is a group and cast its Tag to ClsGroupInfo.
-                                newIcon2.CategoryStatus = 3;
+                                newIcon2.CategoryStatus = (int)EnuCategoryStatus.Group;
                                 newIcon2.Tag = g2;
                                 this.lstMapSetting.Add(newIcon2);
                                 this.iMapSetting++;
