@@ -61,7 +61,7 @@ namespace BRIROREN
                 {
                     // Only groups other than "20000" with category 0, 5 or 6 get their own tab.
                     // Every other group just adds another trash icon to page 0.
-                    if (LoopVar.Index != "20000" && (LoopVar.CategoryStatus == 0 || LoopVar.CategoryStatus == 5 || LoopVar.CategoryStatus == 6))//カテゴリ
+                    if (LoopVar.Index != "20000" && (LoopVar.CategoryStatus == (int)EnuCategoryStatus.Projector || LoopVar.CategoryStatus == (int)EnuCategoryStatus.Camera || LoopVar.CategoryStatus == (int)EnuCategoryStatus.RMIA_Camera))//カテゴリ
                     {
                         String tabName = LoopVar.Name;
                         Boolean bAddTabFlag = false;
@@ -258,7 +258,7 @@ namespace BRIROREN
                             iMapSetting++;
 
                             //凡例、レジェンドは除く
-                            if (projector.CategoryStatus != 3)
+                            if (projector.CategoryStatus != (int)EnuCategoryStatus.Group)
                             {
                                 // 選択されているGridViewコンテキストIndex取得
                                 List<ClsProjectorInfo> pj = _BRIRORENMainControl.BRIRORENDataControl.GetProjInfoList(LoopVar2.Index);
@@ -388,7 +388,7 @@ namespace BRIROREN
                             //プロジェクタポジションボタンtagはプロジェクタ要素クラスを保持しておく
                             group.Tag = LoopVar2;
                             //グループ用ボタンカテゴリ設定
-                            group.CategoryStatus = 3;
+                            group.CategoryStatus = (int)EnuCategoryStatus.Group;
                             //プロジェクタポジション用サイズ設定
                             group.Size = new Size(100, 50);
                             //プロジェクタポジションマウスイベント設定
@@ -402,7 +402,7 @@ namespace BRIROREN
                             iMapSetting++;
 
                             //選択状態チェック
-                            if (group.CategoryStatus == 3)
+                            if (group.CategoryStatus == (int)EnuCategoryStatus.Group)
                             {
                                 // 選択されているGridViewコンテキストIndex取得
                                 ClsGroupInfo glp = (ClsGroupInfo)group.Tag;
@@ -477,7 +477,7 @@ namespace BRIROREN
                 var vgl = new List<MapImageView>();
                 foreach (MapImageView LstCgl in lstMapSetting)
                 {
-                    if (LstCgl.CategoryStatus == 3 && LstCgl.Tag is ClsGroupInfo)
+                    if (LstCgl.CategoryStatus == (int)EnuCategoryStatus.Group && LstCgl.Tag is ClsGroupInfo)
                     {
                         vgl.Add(LstCgl);
                     }
