@@ -129,7 +129,7 @@ namespace BRIROREN
                         // このグループに現在選択しているタブページと、割り当てられたタブが等しいものか調べる
                         foreach (MapImageView items in this.lstMapSetting)
                         {
-                            if (items.CategoryStatus == 3 && items.Tag is ClsGroupInfo)
+                            if (items.CategoryStatus == (int)EnuCategoryStatus.Group && items.Tag is ClsGroupInfo)
                             {
                                 ClsGroupInfo groupInfo = (ClsGroupInfo)items.Tag;
                                 if (groupInfo.ParentGroupIndex.Equals((this.iSelectTabPage + 20000).ToString()))

@@ -201,7 +201,7 @@ namespace BRIROREN
                             removeIndex = 0;
                             for (int iDevice = 0; iDevice < lstMapSetting.Count; iDevice++)
                             {
-                                if (lstMapSetting[iDevice].CategoryStatus == 3 && lstMapSetting[iDevice].Tag is ClsGroupInfo)
+                                if (lstMapSetting[iDevice].CategoryStatus == (int)EnuCategoryStatus.Group && lstMapSetting[iDevice].Tag is ClsGroupInfo)
                                 {
                                     ClsGroupInfo tagGroupInfo = (ClsGroupInfo)(lstMapSetting[iDevice].Tag);
                                     if (tagGroupInfo.MapGroupID != null && int.Parse(tagGroupInfo.MapGroupID) == iMapGrpID)
@@ -986,7 +986,7 @@ namespace BRIROREN
                 for (int iDevice = 0; iDevice < lstMapSetting.Count; iDevice++)
                 {
                     //機器(機器整理モード)
-                    if (lstMapSetting[iDevice].CategoryStatus == 3 && lstMapSetting[iDevice].Tag is ClsGroupInfo)
+                    if (lstMapSetting[iDevice].CategoryStatus == (int)EnuCategoryStatus.Group && lstMapSetting[iDevice].Tag is ClsGroupInfo)
                     {
                         ClsGroupInfo tagChangedGroupInfo = (ClsGroupInfo)(lstMapSetting[iDevice].Tag);
 
@@ -1001,7 +1001,7 @@ namespace BRIROREN
                                     continue;
                                 }
                                 //機器(機器整理モード)
-                                if (mapImageView.CategoryStatus == 3 && mapImageView.Tag is ClsGroupInfo)
+                                if (mapImageView.CategoryStatus == (int)EnuCategoryStatus.Group && mapImageView.Tag is ClsGroupInfo)
                                 {
                                     ClsGroupInfo tagTabGroupInfo = (ClsGroupInfo)(mapImageView.Tag);
                                     if (tagTabGroupInfo.Index == tagGroupInfo.Index)

@@ -348,7 +348,7 @@ namespace BRIROREN
 
 			List<MapImageView> mapList = new List<MapImageView>();
 			foreach (MapImageView mapImg in lstMapSetting) {
-				if (mapImg.CategoryStatus == 3 && mapImg.Tag is ClsGroupInfo) {
+				if (mapImg.CategoryStatus == (int)EnuCategoryStatus.Group && mapImg.Tag is ClsGroupInfo) {
 					mapList.Add(mapImg);
 				}
 			}

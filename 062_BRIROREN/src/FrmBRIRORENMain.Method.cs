@@ -520,7 +520,7 @@ namespace BRIROREN
                                         // mode, so the map, the grid and the data all agree.
                                         foreach (MapImageView mapImage in this.lstMapSetting)
                                         {
-                                            if (mapImage.CategoryStatus != 3)
+                                            if (mapImage.CategoryStatus != (int)EnuCategoryStatus.Group)
                                             {
                                                 ClsProjectorInfo pjInfoForMap = (ClsProjectorInfo)mapImage.Tag;
                                                 if (pjInfoForGrid.Index == pjInfoForMap.Index)

@@ -421,7 +421,7 @@ namespace BRIROREN
 						// CategoryStatus 3 marks a group item whose Tag is a ClsGroupInfo. Every
 						// other item holds a ClsProjectorInfo, so the cast is valid only outside
 						// 3.
-						if (mapSetting.CategoryStatus != 3)
+						if (mapSetting.CategoryStatus != (int)EnuCategoryStatus.Group)
 						{
 							ClsProjectorInfo projectorTag = (ClsProjectorInfo)mapSetting.Tag;
 							if (nRootGroupIndex == int.Parse(projectorTag.ParentGroupIndex))
