@@ -244,7 +244,7 @@ namespace BRIROREN
                 //сѓФсЃАсЃЕ тЪ║Тюгжџјт▒ц
                 if (target.IPAddress != null &&
                     target.IPAddress.ToString() != string.Empty &&
-                    target.CategoryStatus == 5)
+                    target.CategoryStatus == (int)EnuCategoryStatus.Camera)
                 {
                     COUNT++;
                     CameraImageView cameraPreview = new CameraImageView();

@@ -298,7 +298,7 @@ namespace BRIROREN
 						bool flag_enabled = false;
 						for (int i = 0; i < _BRIRORENMainControl.SelectedProjInfoList.Count; i++)
 						{
-							if ((_BRIRORENMainControl.SelectedProjInfoList[i].CategoryStatus == 0)
+							if ((_BRIRORENMainControl.SelectedProjInfoList[i].CategoryStatus == (int)EnuCategoryStatus.Projector)
 							&&	(_BRIRORENMainControl.SelectedProjInfoList[i].InfoStatus == EnuInfoStatus.OK))
 							{
 								flag_enabled = true;
