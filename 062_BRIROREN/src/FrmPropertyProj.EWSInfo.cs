@@ -3347,7 +3347,7 @@ namespace BRIROREN
                             _ProjInfo.SourceSignal = "---";
                         }
                     }
-                    else if (_ProjInfo.CategoryStatus == 1)
+                    else if (_ProjInfo.CategoryStatus == (int)EnuCategoryStatus.FlatPanel)
                     {
                         // That second test reads _ProjInfo.CategoryStatus, which this method does
                         // not assign, so it reflects the stored record and not the model entry.
@@ -3760,7 +3760,7 @@ namespace BRIROREN
                 // whose model entry has CategoryStatus 0. In every other case GeometoryStatus
                 // keeps its previous value.
                 if (((info.ConnectStatus == TALTEREL.ProjectorInformation.ProjectorConnectStatus.OK) &&
-                    (model != null)) && (model.CategoryStatus == 0))
+                    (model != null)) && (model.CategoryStatus == EnuCategoryStatus.Projector))
                 {
                     // A separate ClsProjectorInfo carries only the address, credentials and model
                     // name into the query. The result is read back from checkGeo.GeometoryStatus,

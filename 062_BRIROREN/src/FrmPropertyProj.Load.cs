@@ -567,7 +567,7 @@ namespace BRIROREN
 			this.brirorenSignagePassword_eye.Visible = false;
 			if (this._ProjInfo != null)
 			{
-				if (this._ProjInfo.CategoryStatus == 1)
+				if (this._ProjInfo.CategoryStatus == (int)EnuCategoryStatus.FlatPanel)
 				{
 					this.TabPage_EWSStatus.Text = ClsZendaRa.GetString("FrmBRIRORENMain.EarlyWarning_OtherSetting");
 					this.btnEWSStatus.Visible = false;
