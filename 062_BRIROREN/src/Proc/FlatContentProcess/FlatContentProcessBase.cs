@@ -308,7 +308,7 @@ namespace BRIROREN.Proc.FlatContentProcess
                 ulong fileSize = (ulong)fi.Length;
                 ulong maxSize = SEPARATE_FILESIZE;
                 // Category 0 uses the PJ part size; both constants are currently equal.
-                if (deviceinfo.PJInfo.CategoryStatus == 0)
+                if (deviceinfo.PJInfo.CategoryStatus == (int)EnuCategoryStatus.Projector)
                 {
                     maxSize = SEPARATE_FILESIZE_PJ;  //QA 12686
                 }
