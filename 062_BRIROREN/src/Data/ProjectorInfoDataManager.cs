@@ -4562,7 +4562,7 @@ namespace BRIROREN.Data
                 else
                 {
                     // Projectors without a stored category get 4, while groups default to 0.
-                    projInfo.CategoryStatus = 4;
+                    projInfo.CategoryStatus = (int)EnuCategoryStatus.FlatPanel_Projector;
                 }
 
                 checkVal = getNodeInnerText(projNode, ELEMENT_EWS_HOTPLUG_CONTROL);
@@ -4712,7 +4712,7 @@ namespace BRIROREN.Data
                 }
                 else
                 {
-                    groupInfo.CategoryStatus = 0;
+                    groupInfo.CategoryStatus = (int)EnuCategoryStatus.Projector;
                 }
                 _groupList.Add(groupInfo);
             }
