@@ -333,7 +333,7 @@ namespace BRIROREN
                 {
                     // Eligibility for stopping uses ContentListSupport == 1 rather than the
                     // caption support flag used for delivery.
-                    if (modelInfo.ContentListSupport == 1)
+                    if (modelInfo.ContentListSupport == (int)EnuContentListSupport.Supporting)
                     {
                         //制作物配布可能なプロジェクタだけ追加する
                         pjInfoArray[i].CategoryStatus = (int)modelInfo.CategoryStatus;

@@ -707,7 +707,7 @@ namespace BRIROREN
                         for (int i = 0; i < listAll.Count; i++)
                         {
                             ClsBRIRORENModelInfo model = _BRIRORENMainControl.BRIRORENDataControl.ModelInfo.GetModelInfo(listAll[i].ModelName);
-                            if (model != null && model.ContentListSupport == 1)
+                            if (model != null && model.ContentListSupport == (int)EnuContentListSupport.Supporting)
                             {
                                 bool exists = false;
                                 foreach (var item in listSupport)
@@ -759,7 +759,7 @@ namespace BRIROREN
                             for (int i = 0; i < pjList.Length; i++)
                             {
                                 ClsBRIRORENModelInfo model = _BRIRORENMainControl.BRIRORENDataControl.ModelInfo.GetModelInfo(pjList[i].ModelName);
-                                if (model != null && model.ContentListSupport == 0)
+                                if (model != null && model.ContentListSupport == (int)EnuContentListSupport.NotSupporting)
                                 {
                                     // ログ書き込み
                                     this._AddBRIRORENLog(pjList[i].Name, "DELIVERING CONTENTS LIST", false, false, String.Empty);

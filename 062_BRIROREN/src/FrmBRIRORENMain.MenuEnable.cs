@@ -224,7 +224,7 @@ namespace BRIROREN {
 						bool pwrMonitor = (modelInfo != null) && modelInfo.ElectricPowerMonitor != 0 && (projInfo != null) && !(EnuInfoStatus.MODEL_DIFFERENT == projInfo.InfoStatus);
 						ContextMenu_Tree_ElectricPowerMonitor.Enabled = pwrMonitor;
 
-						ContextMenu_Tree_FPContents.Enabled		     = ( projInfo != null ) && ( modelInfo.ContentListSupport == 1 );
+						ContextMenu_Tree_FPContents.Enabled		     = ( projInfo != null ) && ( modelInfo.ContentListSupport == (int)EnuContentListSupport.Supporting );
 						// The maintenance log needs status OK and either support flag equal to 1;
 						// any other value, including 2 or higher, counts as unsupported.
 						ContextMenu_Tree_SaveMaintenanceLog.Enabled	= ( projInfo != null ) && ( projInfo.InfoStatus == EnuInfoStatus.OK ) && ( ( modelInfo.PassSupportLevel == 1 ) || ( modelInfo.LogtoolV2Support == 1 ) );
