@@ -365,11 +365,11 @@ namespace BRIROREN
                             ClsBRIRORENModelInfo modelInfo = _BRIRORENDataControl.ModelInfo.GetModelInfo(proj.ModelName);
                             if (modelInfo is not null)
                             {
-                                if (modelInfo.ContentListSupport == 1 && proj.FP_UsbInfo != "ERROR")
+                                if (modelInfo.ContentListSupport == (int)EnuContentListSupport.Supporting && proj.FP_UsbInfo != "ERROR")
                                 {
                                     FPContentsListProjectorList.Add(proj);
                                 }
-                                else if (modelInfo.ContentListSupport == 1 && proj.FP_UsbInfo == "ERROR")
+                                else if (modelInfo.ContentListSupport == (int)EnuContentListSupport.Supporting && proj.FP_UsbInfo == "ERROR")
                                 {
                                     FPContentsListProjectorList_err.Add(proj);
                                 }
@@ -472,7 +472,7 @@ namespace BRIROREN
                             {
                                 // Models with no content-list support get a failure log entry and
                                 // no delivery.
-                                if (modelInfo.ContentListSupport == 0)
+                                if (modelInfo.ContentListSupport == (int)EnuContentListSupport.NotSupporting)
                                 {
                                     AddPJLinkLog(proj.Name, "DELIVERING CONTENTS LIST", false, false, string.Empty);
                                 }

@@ -159,7 +159,7 @@ namespace BRIROREN.Proc.FlatContentProcess
                         BeforeChecked(this, new BeforeCheckedEventArgs(pjinfo.PJInfo, FPProcessResults.Error_UnknownProjector));
                     }
                     // FlatContentサポート以外のPJを除外
-                    else if (modelInfo.ContentListSupport == 0)
+                    else if (modelInfo.ContentListSupport == (int)EnuContentListSupport.NotSupporting)
                     {
                         BeforeChecked(this, new BeforeCheckedEventArgs(pjinfo.PJInfo, FPProcessResults.Error_SignageNotSupport));
                     }
