@@ -1171,7 +1171,7 @@ namespace BRIROREN
                 projInfo.WirelessSetting = GetWirelessSetting(projInfo, modelInfo);
             }
 
-            if (modelInfo.SignageSupport == 1)
+            if (modelInfo.SignageSupport == (int)EnuSignageSupport.Supporting)
             {
                 projInfo.SignageSetting = "---";
                 execError = ClsHttpErrorCode.SUCCESS;
