@@ -1025,7 +1025,7 @@ namespace BRIROREN
 
             // Signage settings are enabled only when the model is known and its SignageSupport is
             // nonzero.
-            var err = (modelInfo == null || modelInfo.SignageSupport == 0) ? 1 : 0;
+            var err = (modelInfo == null || modelInfo.SignageSupport == (int)EnuSignageSupport.NotSupporting) ? 1 : 0;
             setEnabledSignageSettingInvoke(err == 0);
         }
         #endregion

@@ -243,7 +243,7 @@ namespace BRIROREN
 				bool flag27 = 0 < sendContentsScheduleList.Count;
 				if (flag27)
 				{
-					bool flag28 = modelInfo2 == null || modelInfo2.SignageSupport == 0;
+					bool flag28 = modelInfo2 == null || modelInfo2.SignageSupport == (int)EnuSignageSupport.NotSupporting;
 					if (flag28)
 					{
 						bool flag29 = ClsBRIRORENMisc.ShowMessage("Msg.FrmPropertyProj.Ask_ReleaseSendContents", "Msg.Title", MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Cancel;

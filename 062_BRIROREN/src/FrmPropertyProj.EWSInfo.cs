@@ -3604,7 +3604,7 @@ namespace BRIROREN
                         
                         
                         // サイネージ
-                        if (model.SignageSupport == 1)
+                        if (model.SignageSupport == (int)EnuSignageSupport.Supporting)
                         {
                             // Reset before the query so that a failed read shows "---" instead of
                             // the previous signage state.
