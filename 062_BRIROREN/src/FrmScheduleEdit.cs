@@ -578,7 +578,7 @@ namespace BRIROREN
             foreach (ClsProjectorInfo info in this._targetDevicelist)
             {
                 ClsBRIRORENModelInfo model = _brirorenDataControl.ModelInfo.GetModelInfo(info.ModelName);
-                if (model == null || (model.ContentListSupport == 1 && info.FP_UsbInfo != "ERROR"))
+                if (model == null || (model.ContentListSupport == (int)EnuContentListSupport.Supporting && info.FP_UsbInfo != "ERROR"))
                 {
                     FPDeviceInfo item = new FPDeviceInfo();
                     item.DeviceListNo = ++check;
@@ -840,7 +840,7 @@ namespace BRIROREN
                         _imageDeleteButton.ForeColor = Color.Gray;
                     }
                     
-                    if(model.SignageSupport == 0)
+                    if(model.SignageSupport == (int)EnuSignageSupport.NotSupporting)
                     {
                         _sendContentsButton.Enabled = true;
                         _sendContentsButton.AutoCheck = false;
@@ -848,7 +848,7 @@ namespace BRIROREN
                         _sendContentsButton.ForeColor = Color.Gray;
                     }
 
-                    if (model.ContentListSupport == 0)
+                    if (model.ContentListSupport == (int)EnuContentListSupport.NotSupporting)
                     {
                         _flatContentButton.Enabled = true;
                         _flatContentButton.AutoCheck = false;
