@@ -2887,10 +2887,10 @@ namespace BRIROREN.View
             string info1 = string.Empty;
             string info2 = string.Empty;
             string info3 = string.Empty;
-            string filename1 = string.Empty;
-            string filename2 = string.Empty;
-            string filename3 = string.Empty;
-            string filename4 = string.Empty;
+            string lightIdCode = string.Empty;
+            string scenarioLine = string.Empty;
+            string playbackTime = string.Empty;
+            string contentFileName = string.Empty;
             string lightidInfo1 = string.Empty;
             string lightidInfo2 = string.Empty;
             int N = 0;
@@ -2909,15 +2909,15 @@ namespace BRIROREN.View
                         // The file name is lower-cased here because GetContentType matches
                         // lower-case extensions only. "A.JPG" becomes "a.jpg" and is then seen as
                         // an image.
-                        filename4 = idxList.FilePath.Substring(count - idx1 + 1, idx1 - 1).ToLower();
-                        filename3 = idxList.PlaybackTime;
+                        contentFileName = idxList.FilePath.Substring(count - idx1 + 1, idx1 - 1).ToLower();
+                        playbackTime = idxList.PlaybackTime;
                     }
                     else
                     {
-                        filename4 = idxList.FilePath;
-                        filename3 = idxList.PlaybackTime;
+                        contentFileName = idxList.FilePath;
+                        playbackTime = idxList.PlaybackTime;
                     }
-                    filename1 = string.Empty;
+                    lightIdCode = string.Empty;
                     if (idxList.LightIDNumber != null)
                     {
                         foreach (ClsLightIDInformation lidInfo in _lstLightIDInformation)
@@ -2940,7 +2940,7 @@ namespace BRIROREN.View
                                     prembHex = PreambleHex;
                                 }
                                 string frameHEX = Convert.ToString(Int32.Parse(lidInfo.FrameSize), 16).ToUpper();
-                                filename1 = prembHex + frameHEX + lidInfo.LightIDNumHex.ToUpper();
+                                lightIdCode = prembHex + frameHEX + lidInfo.LightIDNumHex.ToUpper();
                                 break;
                             }
                         }
@@ -2949,7 +2949,7 @@ namespace BRIROREN.View
                     // Photos and videos are counted separately, so one list can hold both
                     // PHOTO_001 and VIDEO_001. The counter is formatted as three digits: N = 7
                     // gives "PHOTO_007".
-                    if (this.GetContentType(filename4) == FPContentsType.Image || this.GetContentType(filename4) == FPContentsType.Photo || this.GetContentType(filename4) == FPContentsType.Font)
+                    if (this.GetContentType(contentFileName) == FPContentsType.Image || this.GetContentType(contentFileName) == FPContentsType.Photo || this.GetContentType(contentFileName) == FPContentsType.Font)
                     {
                         check = true;
                         N += 1;
@@ -2959,28 +2959,28 @@ namespace BRIROREN.View
                             // In single mode the portrait flag is dropped.
                             if (idxList.PortraitMode)
                             {
-                                info1 = string.Format("{0}{1:000}:{2}:P", PHOTO_TAG, N, filename4);
+                                info1 = string.Format("{0}{1:000}:{2}:P", PHOTO_TAG, N, contentFileName);
                             }
                             else
                             {
-                                info1 = string.Format("{0}{1:000}:{2}", PHOTO_TAG, N, filename4);
+                                info1 = string.Format("{0}{1:000}:{2}", PHOTO_TAG, N, contentFileName);
                             }
                         }
                         else
                         {
-                            info1 = string.Format("{0}{1:000}:{2}", PHOTO_TAG, N, filename4);
+                            info1 = string.Format("{0}{1:000}:{2}", PHOTO_TAG, N, contentFileName);
                         }
-                        filename2 = string.Format("{0}{1:000}:{2}", PHOTO_TAG, N, filename3);
-                        if (filename1.Length != 0)
+                        scenarioLine = string.Format("{0}{1:000}:{2}", PHOTO_TAG, N, playbackTime);
+                        if (lightIdCode.Length != 0)
                         {
-                            lightidInfo1 = string.Format("{0}{1:000}:{2}", PHOTO_TAG, N, filename1);
+                            lightidInfo1 = string.Format("{0}{1:000}:{2}", PHOTO_TAG, N, lightIdCode);
                         }
                         else
                         {
                             lightidInfo1 = string.Format("{0}{1:000}:", PHOTO_TAG, N);
                         }
                     }
-                    else if (this.GetContentType(filename4) == FPContentsType.Movie || this.GetContentType(filename4) == FPContentsType.H264 || this.GetContentType(filename4) == FPContentsType.MP2)
+                    else if (this.GetContentType(contentFileName) == FPContentsType.Movie || this.GetContentType(contentFileName) == FPContentsType.H264 || this.GetContentType(contentFileName) == FPContentsType.MP2)
                     {
                         check = true;
                         m += 1;
@@ -2988,21 +2988,21 @@ namespace BRIROREN.View
                         {
                             if (idxList.PortraitMode)
                             {
-                                info1 = string.Format("{0}{1:000}:{2}:P", VIDEO_TAG, m, filename4);
+                                info1 = string.Format("{0}{1:000}:{2}:P", VIDEO_TAG, m, contentFileName);
                             }
                             else
                             {
-                                info1 = string.Format("{0}{1:000}:{2}", VIDEO_TAG, m, filename4);
+                                info1 = string.Format("{0}{1:000}:{2}", VIDEO_TAG, m, contentFileName);
                             }
                         }
                         else
                         {
-                            info1 = string.Format("{0}{1:000}:{2}", VIDEO_TAG, m, filename4);
+                            info1 = string.Format("{0}{1:000}:{2}", VIDEO_TAG, m, contentFileName);
                         }
-                        filename2 = string.Format("{0}{1:000}:{2}", VIDEO_TAG, m, filename3);
-                        if (filename1.Length != 0)
+                        scenarioLine = string.Format("{0}{1:000}:{2}", VIDEO_TAG, m, playbackTime);
+                        if (lightIdCode.Length != 0)
                         {
-                            lightidInfo1 = string.Format("{0}{1:000}:{2}", VIDEO_TAG, m, filename1);
+                            lightidInfo1 = string.Format("{0}{1:000}:{2}", VIDEO_TAG, m, lightIdCode);
                         }
                         else
                         {
@@ -3027,7 +3027,7 @@ namespace BRIROREN.View
                             }
                         }
                         info2 = info2 + info1 + "\n";
-                        info3 = info3 + filename2 + "\n";
+                        info3 = info3 + scenarioLine + "\n";
                         lightidInfo2 = lightidInfo2 + lightidInfo1 + "\n";
                         n++;
                     }
