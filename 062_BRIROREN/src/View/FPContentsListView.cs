@@ -1444,8 +1444,8 @@ namespace BRIROREN.View
 
                 foreach (var item in contentsList)
                 {
-                    string test = string.Format("Content_{0}", (item.ContentNo + 1).ToString("D2"));
-                    if (info.ContentListName == test)
+                    string contentName = string.Format("Content_{0}", (item.ContentNo + 1).ToString("D2"));
+                    if (info.ContentListName == contentName)
                     {
                         findFlag = true;
                         break;
