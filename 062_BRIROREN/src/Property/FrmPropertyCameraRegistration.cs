@@ -594,8 +594,8 @@ namespace BRIROREN.Property
                         AroundDeviceInfo.NetworkCameraInfo.Use = true;
                         AroundDeviceInfo.NetworkCameraInfo.IpAddr = this._GroupInfo.IPAddress.ToString();
                         // The all-zero TargetId is passed as it stands for a newly created group.
-                        Guid test = Guid.Parse("00000000-0000-0000-0000-000000000000");
-                        AroundDeviceInfo.NetworkCameraInfo.TargetId = test;
+                        Guid emptyTargetId = Guid.Parse("00000000-0000-0000-0000-000000000000");
+                        AroundDeviceInfo.NetworkCameraInfo.TargetId = emptyTargetId;
                         AroundDeviceInfo.NetworkCameraInfo.User = this._GroupInfo.UserName;
                         AroundDeviceInfo.NetworkCameraInfo.Password = this._GroupInfo.Password;
                         AroundDeviceInfo.NetworkCameraInfo.DioSetting = null;
