@@ -439,7 +439,7 @@ namespace BRIROREN.Property
                     this._GroupInfo.Name = this.tbxName.Text;
                     this._GroupInfo.Memo = this.tbx_Memo.Text;
                     // This marks the group as a camera category; the value is taken as it stands.
-                    this._GroupInfo.CategoryStatus = 5;
+                    this._GroupInfo.CategoryStatus = (int)EnuCategoryStatus.Camera;
 
                     Guid targetId = new Guid("c481a02c-47bf-4581-8e29-60167a1a9d65");
 

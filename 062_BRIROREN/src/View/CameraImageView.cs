@@ -318,7 +318,7 @@ namespace BRIROREN.View
                 // "A&B" display literally instead of underlining B.
                 this.lblCameraName.Text = str.Replace("&", "&&");
                 // サムネイル表示 他のステータスの場合はサムネイル表示はしない
-                if (info.CategoryStatus == 5)
+                if (info.CategoryStatus == (int)EnuCategoryStatus.Camera)
                 {
                     // イメージ情報
                     if (info.ImageData != null)

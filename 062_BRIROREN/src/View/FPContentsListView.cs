@@ -880,7 +880,7 @@ namespace BRIROREN.View
                             // Multi playback is allowed only for category 1. Any other device gets
                             // a warning and is forced back to single playback with no group or
                             // parent.
-                            if (info.PJInfo.CategoryStatus == 1)
+                            if (info.PJInfo.CategoryStatus == (int)EnuCategoryStatus.FlatPanel)
                             {
                                 info.PlaybackMode = "Multi-Playback";
                                 // A row switched to multi playback with no group defaults to "01".
@@ -1734,7 +1734,7 @@ namespace BRIROREN.View
                         photonum++;
 
                         //マルチ再生時
-                        if (info.PJInfo.CategoryStatus == 1)
+                        if (info.PJInfo.CategoryStatus == (int)EnuCategoryStatus.FlatPanel)
                         {
                             if (info.PlaybackMode == string.Format("Multi-Playback"))
                             {
@@ -1907,7 +1907,7 @@ namespace BRIROREN.View
             // passes.
             bool chkRes = true;
             List<string> exceptfiles = new List<string>();
-            if (category == 1)
+            if (category == (int)EnuCategoryStatus.FlatPanel)
             {
                 foreach (var info in list)
                 {

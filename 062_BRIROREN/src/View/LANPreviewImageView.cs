@@ -408,7 +408,7 @@ namespace BRIROREN.View
             {
                 pbxLANPreviewStatus.Visible = false;
 
-                if (info.CategoryStatus == 0)
+                if (info.CategoryStatus == (int)EnuCategoryStatus.Projector)
                 {
                     //画像データが取得できていたら
                     if (null != info.LANPreviewImage)
