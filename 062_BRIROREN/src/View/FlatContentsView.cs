@@ -2884,15 +2884,15 @@ namespace BRIROREN.View
             int count = 0;
             int idx = 0;
             int idx1 = 0;
-            string info1 = string.Empty;
-            string info2 = string.Empty;
-            string info3 = string.Empty;
+            string fileListLine = string.Empty;
+            string fileListText = string.Empty;
+            string scenarioText = string.Empty;
             string lightIdCode = string.Empty;
             string scenarioLine = string.Empty;
             string playbackTime = string.Empty;
             string contentFileName = string.Empty;
-            string lightidInfo1 = string.Empty;
-            string lightidInfo2 = string.Empty;
+            string lightIdLine = string.Empty;
+            string lightIdText = string.Empty;
             int N = 0;
             int n = 0;
             int m = 0;
@@ -2959,25 +2959,25 @@ namespace BRIROREN.View
                             // In single mode the portrait flag is dropped.
                             if (idxList.PortraitMode)
                             {
-                                info1 = string.Format("{0}{1:000}:{2}:P", PHOTO_TAG, N, contentFileName);
+                                fileListLine = string.Format("{0}{1:000}:{2}:P", PHOTO_TAG, N, contentFileName);
                             }
                             else
                             {
-                                info1 = string.Format("{0}{1:000}:{2}", PHOTO_TAG, N, contentFileName);
+                                fileListLine = string.Format("{0}{1:000}:{2}", PHOTO_TAG, N, contentFileName);
                             }
                         }
                         else
                         {
-                            info1 = string.Format("{0}{1:000}:{2}", PHOTO_TAG, N, contentFileName);
+                            fileListLine = string.Format("{0}{1:000}:{2}", PHOTO_TAG, N, contentFileName);
                         }
                         scenarioLine = string.Format("{0}{1:000}:{2}", PHOTO_TAG, N, playbackTime);
                         if (lightIdCode.Length != 0)
                         {
-                            lightidInfo1 = string.Format("{0}{1:000}:{2}", PHOTO_TAG, N, lightIdCode);
+                            lightIdLine = string.Format("{0}{1:000}:{2}", PHOTO_TAG, N, lightIdCode);
                         }
                         else
                         {
-                            lightidInfo1 = string.Format("{0}{1:000}:", PHOTO_TAG, N);
+                            lightIdLine = string.Format("{0}{1:000}:", PHOTO_TAG, N);
                         }
                     }
                     else if (this.GetContentType(contentFileName) == FPContentsType.Movie || this.GetContentType(contentFileName) == FPContentsType.H264 || this.GetContentType(contentFileName) == FPContentsType.MP2)
@@ -2988,25 +2988,25 @@ namespace BRIROREN.View
                         {
                             if (idxList.PortraitMode)
                             {
-                                info1 = string.Format("{0}{1:000}:{2}:P", VIDEO_TAG, m, contentFileName);
+                                fileListLine = string.Format("{0}{1:000}:{2}:P", VIDEO_TAG, m, contentFileName);
                             }
                             else
                             {
-                                info1 = string.Format("{0}{1:000}:{2}", VIDEO_TAG, m, contentFileName);
+                                fileListLine = string.Format("{0}{1:000}:{2}", VIDEO_TAG, m, contentFileName);
                             }
                         }
                         else
                         {
-                            info1 = string.Format("{0}{1:000}:{2}", VIDEO_TAG, m, contentFileName);
+                            fileListLine = string.Format("{0}{1:000}:{2}", VIDEO_TAG, m, contentFileName);
                         }
                         scenarioLine = string.Format("{0}{1:000}:{2}", VIDEO_TAG, m, playbackTime);
                         if (lightIdCode.Length != 0)
                         {
-                            lightidInfo1 = string.Format("{0}{1:000}:{2}", VIDEO_TAG, m, lightIdCode);
+                            lightIdLine = string.Format("{0}{1:000}:{2}", VIDEO_TAG, m, lightIdCode);
                         }
                         else
                         {
-                            lightidInfo1 = string.Format("{0}{1:000}:", VIDEO_TAG, m);
+                            lightIdLine = string.Format("{0}{1:000}:", VIDEO_TAG, m);
                         }
                     }
                     else
@@ -3023,12 +3023,12 @@ namespace BRIROREN.View
                             {
                                 // In group mode the first line of filelist.dat is the group
                                 // header. It is written only once, when n is still 0.
-                                info2 = info2 + "GroupID:G01" + "\n";
+                                fileListText = fileListText + "GroupID:G01" + "\n";
                             }
                         }
-                        info2 = info2 + info1 + "\n";
-                        info3 = info3 + scenarioLine + "\n";
-                        lightidInfo2 = lightidInfo2 + lightidInfo1 + "\n";
+                        fileListText = fileListText + fileListLine + "\n";
+                        scenarioText = scenarioText + scenarioLine + "\n";
+                        lightIdText = lightIdText + lightIdLine + "\n";
                         n++;
                     }
                 }
@@ -3038,7 +3038,7 @@ namespace BRIROREN.View
                 System.Text.Encoding utf8 = new UTF8Encoding(false);
                 using (StreamWriter writer = new StreamWriter(filelist_save_path, false, utf8))
                 {
-                    writer.Write(info2);
+                    writer.Write(fileListText);
                     if (writer != null)
                     {
                         writer.Close();
@@ -3050,7 +3050,7 @@ namespace BRIROREN.View
                 {
                     using (StreamWriter writer = new StreamWriter(scenario_save_path, false, utf8))
                     {
-                        writer.Write(info3);
+                        writer.Write(scenarioText);
                         if (writer != null)
                         {
                             writer.Close();
@@ -3059,7 +3059,7 @@ namespace BRIROREN.View
                 }
                 using (StreamWriter writer = new StreamWriter(lightid_temp_path, false, utf8))
                 {
-                    writer.Write(lightidInfo2);
+                    writer.Write(lightIdText);
                     if (writer != null)
                     {
                         writer.Close();
