@@ -236,10 +236,10 @@ namespace BRIROREN.View
             }
 
 
-            // i2 advances once per device whether or not saved settings are found, so it always
+            // rowIndex advances once per device whether or not saved settings are found, so it always
             // equals j and points at that device's row. A device with no saved entry keeps the
             // defaults set above.
-            int i2 = 0;
+            int rowIndex = 0;
             List<FPDeviceInfo> grouplist = new List<FPDeviceInfo>();
             for (int j = 0; j < _FlatDeviceList.Count; j++)
             {
@@ -270,30 +270,30 @@ namespace BRIROREN.View
                             temp.PlaybackMode = info2.PlaybackMode;
                             temp.PlaybackGroup = info2.PlaybackGroup;
                             temp.GroupParent = info2.GroupParent;
-                            DataGridView_DeviceList[2, i2].Value = this.ConvertContentListRegistName(info2.ContentListName);
-                            DataGridView_DeviceList[4, i2].Value = temp.PlaybackMode;
+                            DataGridView_DeviceList[2, rowIndex].Value = this.ConvertContentListRegistName(info2.ContentListName);
+                            DataGridView_DeviceList[4, rowIndex].Value = temp.PlaybackMode;
                             if (!setFlag)
                             {
-                                DataGridView_DeviceList[5, i2].Value = temp.GroupParent;
+                                DataGridView_DeviceList[5, rowIndex].Value = temp.GroupParent;
                             }
                             else
                             {
-                                DataGridView_DeviceList[5, i2].Value = false;
+                                DataGridView_DeviceList[5, rowIndex].Value = false;
                                 temp.GroupParent = false;
                             }
                             if (temp.PlaybackGroup == null || temp.PlaybackGroup == string.Empty)
                             {
-                                DataGridView_DeviceList[6, i2].Value = "---";
+                                DataGridView_DeviceList[6, rowIndex].Value = "---";
                             }
                             else
                             {
-                                DataGridView_DeviceList[6, i2].Value = temp.PlaybackGroup;
+                                DataGridView_DeviceList[6, rowIndex].Value = temp.PlaybackGroup;
                             }
                             grouplist.Add(info2);
                             break;
                         }
                     }
-                    i2++;
+                    rowIndex++;
                 }
                 else
                 {
@@ -320,30 +320,30 @@ namespace BRIROREN.View
                             temp.PlaybackMode = info2.PlaybackMode;
                             temp.PlaybackGroup = info2.PlaybackGroup;
                             temp.GroupParent = info2.GroupParent;
-                            DataGridView_DeviceList[2, i2].Value = this.ConvertContentListRegistName(info2.ContentListName);
-                            DataGridView_DeviceList[4, i2].Value = temp.PlaybackMode;
+                            DataGridView_DeviceList[2, rowIndex].Value = this.ConvertContentListRegistName(info2.ContentListName);
+                            DataGridView_DeviceList[4, rowIndex].Value = temp.PlaybackMode;
                             if (!findFlag)
                             {
-                                DataGridView_DeviceList[5, i2].Value = temp.GroupParent;
+                                DataGridView_DeviceList[5, rowIndex].Value = temp.GroupParent;
                             }
                             else
                             {
-                                DataGridView_DeviceList[5, i2].Value = false;
+                                DataGridView_DeviceList[5, rowIndex].Value = false;
                                 temp.GroupParent = false;
                             }
                             if (temp.PlaybackGroup == null || temp.PlaybackGroup == string.Empty)
                             {
-                                DataGridView_DeviceList[6, i2].Value = "---";
+                                DataGridView_DeviceList[6, rowIndex].Value = "---";
                             }
                             else
                             {
-                                DataGridView_DeviceList[6, i2].Value = temp.PlaybackGroup;
+                                DataGridView_DeviceList[6, rowIndex].Value = temp.PlaybackGroup;
                             }
                             grouplist.Add(info2);
                             break;
                         }
                     }
-                    i2++;
+                    rowIndex++;
                 }
             }
             // 内包ライトID情報 ---------------------
@@ -565,7 +565,7 @@ namespace BRIROREN.View
             }
 
 
-            int i2 = 0;
+            int rowIndex = 0;
             List<FPDeviceInfo> grouplist = new List<FPDeviceInfo>();
             for (int j = 0; j < _FlatDeviceList.Count; j++)
             {
@@ -593,30 +593,30 @@ namespace BRIROREN.View
                             temp.PlaybackMode = info2.PlaybackMode;
                             temp.PlaybackGroup = info2.PlaybackGroup;
                             temp.GroupParent = info2.GroupParent;
-                            DataGridView_DeviceList[2, i2].Value = this.ConvertContentListRegistName(info2.ContentListName);
-                            DataGridView_DeviceList[4, i2].Value = temp.PlaybackMode;
+                            DataGridView_DeviceList[2, rowIndex].Value = this.ConvertContentListRegistName(info2.ContentListName);
+                            DataGridView_DeviceList[4, rowIndex].Value = temp.PlaybackMode;
                             if (!setFlag)
                             {
-                                DataGridView_DeviceList[5, i2].Value = temp.GroupParent;
+                                DataGridView_DeviceList[5, rowIndex].Value = temp.GroupParent;
                             }
                             else
                             {
-                                DataGridView_DeviceList[5, i2].Value = false;
+                                DataGridView_DeviceList[5, rowIndex].Value = false;
                                 temp.GroupParent = false;
                             }
                             if (temp.PlaybackGroup == null || temp.PlaybackGroup == string.Empty)
                             {
-                                DataGridView_DeviceList[6, i2].Value = "---";
+                                DataGridView_DeviceList[6, rowIndex].Value = "---";
                             }
                             else
                             {
-                                DataGridView_DeviceList[6, i2].Value = temp.PlaybackGroup;
+                                DataGridView_DeviceList[6, rowIndex].Value = temp.PlaybackGroup;
                             }
                             grouplist.Add(info2);
                             break;
                         }
                     }
-                    i2++;
+                    rowIndex++;
                 }
                 else
                 {
@@ -642,31 +642,31 @@ namespace BRIROREN.View
                             temp.PlaybackMode = info2.PlaybackMode;
                             temp.PlaybackGroup = info2.PlaybackGroup;
                             temp.GroupParent = info2.GroupParent;
-                            DataGridView_DeviceList[2, i2].Value = this.ConvertContentListRegistName(info2.ContentListName);
-                            DataGridView_DeviceList[4, i2].Value = temp.PlaybackMode;
+                            DataGridView_DeviceList[2, rowIndex].Value = this.ConvertContentListRegistName(info2.ContentListName);
+                            DataGridView_DeviceList[4, rowIndex].Value = temp.PlaybackMode;
 
                             if (!findFlag)
                             {
-                                DataGridView_DeviceList[5, i2].Value = temp.GroupParent;
+                                DataGridView_DeviceList[5, rowIndex].Value = temp.GroupParent;
                             }
                             else
                             {
-                                DataGridView_DeviceList[5, i2].Value = false;
+                                DataGridView_DeviceList[5, rowIndex].Value = false;
                                 temp.GroupParent = false;
                             }
                             if (temp.PlaybackGroup == null || temp.PlaybackGroup == string.Empty)
                             {
-                                DataGridView_DeviceList[6, i2].Value = "---";
+                                DataGridView_DeviceList[6, rowIndex].Value = "---";
                             }
                             else
                             {
-                                DataGridView_DeviceList[6, i2].Value = temp.PlaybackGroup;
+                                DataGridView_DeviceList[6, rowIndex].Value = temp.PlaybackGroup;
                             }
                             grouplist.Add(info2);
                             break;
                         }
                     }
-                    i2++;
+                    rowIndex++;
                 }
             }
         }
