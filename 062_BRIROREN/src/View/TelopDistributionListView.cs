@@ -438,14 +438,14 @@ namespace BRIROREN.View
 				}
 			}
 
-			int ii = 0;
+			int gridRowIndex = 0;
 			for (int rowIndex = 0; rowIndex < this._FlatDeviceList.Count; rowIndex++)
 			{
 				FPTelopDeviceInfo telopinfo = new FPTelopDeviceInfo();
 				telopinfo = this._FlatDeviceList[rowIndex];
 
 				// Restores each device's saved content by matching DeviceIP; in schedule mode the
-				// schedule number must match too. ii always equals rowIndex.
+				// schedule number must match too. gridRowIndex always equals rowIndex.
 				if (this._telopOpeType == TelopOperationType.Manual)
 				{
 					foreach (FPTelopDeviceInfo migrationdeviceinfo in this._flatDeviceList_Manual)
@@ -453,11 +453,11 @@ namespace BRIROREN.View
 						if (migrationdeviceinfo.DeviceIP == telopinfo.DeviceIP)
 						{
 							telopinfo.ContentListName = migrationdeviceinfo.ContentListName;
-							this._dataGridView_TelopDeviceList[2, ii].Value = ConvertContentListRegistName(migrationdeviceinfo.ContentListName);
+							this._dataGridView_TelopDeviceList[2, gridRowIndex].Value = ConvertContentListRegistName(migrationdeviceinfo.ContentListName);
 							break;
 						}
 					}
-					ii++;
+					gridRowIndex++;
 				}
 				else
 				{
@@ -466,11 +466,11 @@ namespace BRIROREN.View
 						if (migrationdeviceinfo.ScheduleNo == this._scheduleListNo.ToString() && migrationdeviceinfo.DeviceIP == telopinfo.DeviceIP)
 						{
 							telopinfo.ContentListName = migrationdeviceinfo.ContentListName;
-							this._dataGridView_TelopDeviceList[2, ii].Value = ConvertContentListRegistName(migrationdeviceinfo.ContentListName);
+							this._dataGridView_TelopDeviceList[2, gridRowIndex].Value = ConvertContentListRegistName(migrationdeviceinfo.ContentListName);
 							break;
 						}
 					}
-					ii++;
+					gridRowIndex++;
 				}
 			}
 		}
