@@ -173,7 +173,7 @@ namespace BRIROREN.Property
                 foreach (string ipaddressconfirm in this._lstConfirmIPAddress)
                 {
                     // データグリッドビューのレコードをチェックし、存在したら削除
-                    bool flag1 = false;
+                    bool found = false;
                     int iRowIndex = 0;
                     for (int row = 0; row < this.DataGridView_NotSetPasswordList.RowCount; row++)
                     {
@@ -181,11 +181,11 @@ namespace BRIROREN.Property
                         if (ipaddressconfirm == ip)
                         {
                             iRowIndex = row;
-                            flag1 = true;
+                            found = true;
                             break;
                         }
                     }
-                    if (flag1)
+                    if (found)
                     {
                         this.DataGridView_NotSetPasswordList.Rows.RemoveAt(iRowIndex);
                     }
