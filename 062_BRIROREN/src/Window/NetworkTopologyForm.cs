@@ -1156,17 +1156,17 @@ namespace BRIROREN.Window
                 }
 
                 //same Level分の線を描写
-                for (int result = 0; result < lstNetworkWord.Count; result++)
+                for (int wordIndex = 0; wordIndex < lstNetworkWord.Count; wordIndex++)
                 {
-                    NetworkDiagJson result1 = lstNetworkWord[result];
+                    NetworkDiagJson networkWord = lstNetworkWord[wordIndex];
                     lstWorkNetworkWord.Clear();
-                    for (int loopIndex = 0; loopIndex < result1.SubDevice.Count; loopIndex++)
+                    for (int loopIndex = 0; loopIndex < networkWord.SubDevice.Count; loopIndex++)
                     {
                         for (int nextCurrentLevelIndex = 0; nextCurrentLevelIndex < _lstNetworkDiagJson.Count; nextCurrentLevelIndex++)
                         {
                             NetworkDiagJson workSubDevice = new NetworkDiagJson();
                             // Each child Id resolves to its first matching node in the JSON list.
-                            if (result1.SubDevice[loopIndex].Id == _lstNetworkDiagJson[nextCurrentLevelIndex].Id)
+                            if (networkWord.SubDevice[loopIndex].Id == _lstNetworkDiagJson[nextCurrentLevelIndex].Id)
                             {
                                 workSubDevice = _lstNetworkDiagJson[nextCurrentLevelIndex];
                                 lstWorkNetworkWord.Add(workSubDevice);
@@ -1174,7 +1174,7 @@ namespace BRIROREN.Window
                             }
                         }
                     }
-                    ConnectDiagDrawLine(btmDiagCanvas, pbxNetworkDiag, result1, lstWorkNetworkWord);
+                    ConnectDiagDrawLine(btmDiagCanvas, pbxNetworkDiag, networkWord, lstWorkNetworkWord);
                 }
 
                 currentDevNum++;
