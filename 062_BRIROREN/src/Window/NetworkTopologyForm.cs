@@ -578,9 +578,9 @@ namespace BRIROREN.Window
                             bool fSame = false;
                             // A group already present is skipped, so each group appears once
                             // however many parents match.
-                            for (int result = 0; result < _lstNetworkDiagInfo.Count; result++)
+                            for (int diagIndex = 0; diagIndex < _lstNetworkDiagInfo.Count; diagIndex++)
                             {
-                                if (_lstNetworkDiagInfo[result].MyID == lstNetworkGroupInfo[groupInfoIndex].EwsGuid)
+                                if (_lstNetworkDiagInfo[diagIndex].MyID == lstNetworkGroupInfo[groupInfoIndex].EwsGuid)
                                 {
                                     fSame = true;
                                     break;
@@ -1096,7 +1096,7 @@ namespace BRIROREN.Window
             int currentDevNum = 0;
             // Levels are taken 0, 1, 2, ... and the first empty level ends the loop. Levels must
             // run without gaps from 0.
-            for (int result = 0; result < _lstNetworkDiagJson.Count; result++)
+            for (int i = 0; i < _lstNetworkDiagJson.Count; i++)
             {
                 List<NetworkDiagJson> workDiagJson = new List<NetworkDiagJson>();
 
