@@ -592,10 +592,10 @@ namespace BRIROREN.View
                 strZeroLANPreviewStatus3 = strZeroLANPreviewStatus;
             }
 
-            char[] lanPreviewCount = strZeroLANPreviewStatus3.ToCharArray();
+            char[] lanPreviewDigits = strZeroLANPreviewStatus3.ToCharArray();
 
             //3桁
-            if (lanPreviewCount.Length == 3)
+            if (lanPreviewDigits.Length == 3)
             {
                 #region [Lamp, Direct Power Off]
                 // Busy means a non-default power state together with mode digit '0'. While busy,
@@ -603,7 +603,7 @@ namespace BRIROREN.View
                 // block at the end is skipped, so the preview already shown stays.
                 if (projInfo.PowerInfo != default(EnmPowerInfos))
                 {
-                    if (lanPreviewCount[0] == '0')
+                    if (lanPreviewDigits[0] == '0')
                     {
                         _busyFlag = true;
                     }
@@ -622,7 +622,7 @@ namespace BRIROREN.View
                     projInfo.LANPreviewErrCount = 0;
                 }
                 #endregion
-                else if (lanPreviewCount[0] == '4')
+                else if (lanPreviewDigits[0] == '4')
                 {
                     // Mode digit '4' shows the preparation label over the preview. Mode '5' below
                     // clears the preview and shows the startup message instead.
@@ -632,7 +632,7 @@ namespace BRIROREN.View
                     lblPreShow.Text = ClsZendaRa.GetString("FrmBRIRORENMain.PreShowMode");
                     lblPreShow.Visible = true;
                 }
-                else if (lanPreviewCount[0] == '5')
+                else if (lanPreviewDigits[0] == '5')
                 {
                     pbxLANPreviewInformation.Enabled = false;
                     pbxLANPreviewInformation.Visible = false;
@@ -661,7 +661,7 @@ namespace BRIROREN.View
 
                 // For the border digit, '0' paints all four status bars red and any other digit
                 // paints them green.
-                if (lanPreviewCount[1] == '0')
+                if (lanPreviewDigits[1] == '0')
                 {
                     pbxStatusTop.BackColor = System.Drawing.Color.Red;
                     pbxStatusTop.Visible = true;
@@ -693,7 +693,7 @@ namespace BRIROREN.View
                 // Content digits '1' and '2' clear the preview, hide the loading animation and
                 // show the HDCP or HTTPS message. The image block at the end still replaces that
                 // message if an image has arrived.
-                if (lanPreviewCount[2] == '1')
+                if (lanPreviewDigits[2] == '1')
                 {
                     projInfo.LANPreviewErrCount = 0;
 
@@ -709,7 +709,7 @@ namespace BRIROREN.View
                     lblHDCPMessage.Visible = true;
                     pbxLANPreviewLoading.Visible = false;
                 }
-                else if (lanPreviewCount[2] == '2')
+                else if (lanPreviewDigits[2] == '2')
                 {
                     projInfo.LANPreviewErrCount = 0;
 
@@ -735,14 +735,14 @@ namespace BRIROREN.View
                 }
             }
             //4桁
-            else if (lanPreviewCount.Length == 4)
+            else if (lanPreviewDigits.Length == 4)
             {
                 #region [Lamp, Direct Power Off]
                 // In the four-digit layout every field shifts one place right: mode is digit 1,
                 // border is digit 2 and content is digit 3.
                 if (projInfo.PowerInfo != default(EnmPowerInfos))
                 {
-                    if (lanPreviewCount[1] == '0')
+                    if (lanPreviewDigits[1] == '0')
                     {
                         _busyFlag = true;
                     }
@@ -761,13 +761,13 @@ namespace BRIROREN.View
                     projInfo.LANPreviewErrCount = 0;
                 }
                 #endregion
-                else if (lanPreviewCount[1] == '4')
+                else if (lanPreviewDigits[1] == '4')
                 {
                     pbxLANPreviewInformation.Enabled = false;
                     pbxLANPreviewInformation.Visible = false;
 
                     // 先頭文字が2の場合
-                    if (lanPreviewCount[0] == '2')
+                    if (lanPreviewDigits[0] == '2')
                     {
                         pbxLANPreviewInformation.Enabled = true;
                         pbxLANPreviewInformation.Visible = true;
@@ -791,7 +791,7 @@ namespace BRIROREN.View
                         lblPreShow.Visible = true;
                     }
                 }
-                else if (lanPreviewCount[1] == '5')
+                else if (lanPreviewDigits[1] == '5')
                 {
                     pbxLANPreviewInformation.Enabled = false;
                     pbxLANPreviewInformation.Visible = false;
@@ -809,7 +809,7 @@ namespace BRIROREN.View
                     lblPreShow.Visible = false;
                 }
                 // 先頭文字が1、2桁目が1の場合
-                else if ((lanPreviewCount[0] == '1') && (lanPreviewCount[1] == '1'))
+                else if ((lanPreviewDigits[0] == '1') && (lanPreviewDigits[1] == '1'))
                 {
                     pbxLANPreviewInformation.Enabled = false;
                     pbxLANPreviewInformation.Visible = false;
@@ -827,7 +827,7 @@ namespace BRIROREN.View
                     lblPreShow.Visible = false;
                 }
                 // 先頭文字が2の場合
-                else if ((lanPreviewCount[0] == '2') && (lanPreviewCount[1] != '1'))
+                else if ((lanPreviewDigits[0] == '2') && (lanPreviewDigits[1] != '1'))
                 {
                     pbxLANPreviewInformation.Enabled = true;
                     pbxLANPreviewInformation.Visible = true;
@@ -838,7 +838,7 @@ namespace BRIROREN.View
                     }
                     pbxLANPreviewInformation.BackgroundImage = Resources.Information;
                     pictureErrorMsg = false;
-                    if (lanPreviewCount[1] == '4')
+                    if (lanPreviewDigits[1] == '4')
                     {
                         _tooltip.SetToolTip(pbxLANPreviewInformation, string.Format(ClsZendaRa.GetString("FrmBRIRORENMain.RemotoPreviewAspectWarning")));
                         lblHDCPMessage.Visible = false;
@@ -853,7 +853,7 @@ namespace BRIROREN.View
                     }
                 }
                 // 先頭文字が2、2桁目が1の場合
-                else if ((lanPreviewCount[0] == '2') && (lanPreviewCount[1] == '1'))
+                else if ((lanPreviewDigits[0] == '2') && (lanPreviewDigits[1] == '1'))
                 {
                     pbxLANPreviewInformation.Enabled = false;
                     pbxLANPreviewInformation.Visible = false;
@@ -878,7 +878,7 @@ namespace BRIROREN.View
                     lblPreShow.Visible = false;
                 }
 
-                if (lanPreviewCount[2] == '0')
+                if (lanPreviewDigits[2] == '0')
                 {
                     pbxStatusTop.BackColor = System.Drawing.Color.Red;
                     pbxStatusTop.Visible = true;
@@ -907,7 +907,7 @@ namespace BRIROREN.View
                     pbxStatusBottom.Visible = true;
                 }
 
-                if (lanPreviewCount[3] == '1')
+                if (lanPreviewDigits[3] == '1')
                 {
                     projInfo.LANPreviewErrCount = 0;
 
@@ -922,7 +922,7 @@ namespace BRIROREN.View
                     lblHDCPMessage.Visible = true;
                     pbxLANPreviewLoading.Visible = false;
                 }
-                else if (lanPreviewCount[3] == '2')
+                else if (lanPreviewDigits[3] == '2')
                 {
                     projInfo.LANPreviewErrCount = 0;
 
