@@ -4022,47 +4022,47 @@ namespace BRIROREN.Property
 
                 _ixritecMessage.StartPosition = FormStartPosition.CenterParent;
 
-                string iLevel = ClsZendaRa.GetString("CameraJudgmentSettings.Label_Level4");
+                string levelText = ClsZendaRa.GetString("CameraJudgmentSettings.Label_Level4");
                 switch (iMinThreshold)
                 {
                     case 1:
                         {
-                            iLevel = ClsZendaRa.GetString("CameraJudgmentSettings.Label_Level1");
+                            levelText = ClsZendaRa.GetString("CameraJudgmentSettings.Label_Level1");
                             break;
                         }
                     case 2:
                         {
-                            iLevel = ClsZendaRa.GetString("CameraJudgmentSettings.Label_Level2");
+                            levelText = ClsZendaRa.GetString("CameraJudgmentSettings.Label_Level2");
                             break;
                         }
                     case 3:
                         {
-                            iLevel = ClsZendaRa.GetString("CameraJudgmentSettings.Label_Level3");
+                            levelText = ClsZendaRa.GetString("CameraJudgmentSettings.Label_Level3");
                             break;
                         }
                     case 4:
                         {
-                            iLevel = ClsZendaRa.GetString("CameraJudgmentSettings.Label_Level4");
+                            levelText = ClsZendaRa.GetString("CameraJudgmentSettings.Label_Level4");
                             break;
                         }
                     case 5:
                         {
-                            iLevel = ClsZendaRa.GetString("CameraJudgmentSettings.Label_Level5");
+                            levelText = ClsZendaRa.GetString("CameraJudgmentSettings.Label_Level5");
                             break;
                         }
                     case 6:
                         {
-                            iLevel = ClsZendaRa.GetString("CameraJudgmentSettings.Label_Level6");
+                            levelText = ClsZendaRa.GetString("CameraJudgmentSettings.Label_Level6");
                             break;
                         }
                     case 7:
                         {
-                            iLevel = ClsZendaRa.GetString("CameraJudgmentSettings.Label_Level7");
+                            levelText = ClsZendaRa.GetString("CameraJudgmentSettings.Label_Level7");
                             break;
                         }
                     default:
                         {
-                            iLevel = ClsZendaRa.GetString("CameraJudgmentSettings.Label_Level4");
+                            levelText = ClsZendaRa.GetString("CameraJudgmentSettings.Label_Level4");
                             break;
                         }
                 }
@@ -4070,7 +4070,7 @@ namespace BRIROREN.Property
                 {
                     IxritecMessageBox.Show(
                         String.Format(
-                        ClsZendaRa.GetString("CameraJudgmentSettings.Label_PreviewProcessCompleteWarning"), iLevel),
+                        ClsZendaRa.GetString("CameraJudgmentSettings.Label_PreviewProcessCompleteWarning"), levelText),
                         ApplicationInfo.GetAppName(),
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Information
@@ -4080,7 +4080,7 @@ namespace BRIROREN.Property
                 {
                     IxritecMessageBox.Show(
                         String.Format(
-                        ClsZendaRa.GetString("CameraJudgmentSettings.Label_PreviewProcessComplete"), iLevel),
+                        ClsZendaRa.GetString("CameraJudgmentSettings.Label_PreviewProcessComplete"), levelText),
                         ApplicationInfo.GetAppName(),
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Information
