@@ -248,9 +248,9 @@ namespace BRIROREN.Window
 			//──詳細情報の入力
 			using( FPContentsSaveForm dlg = new FPContentsSaveForm() )
 			{
-				DialogResult bOk = dlg.ShowDialog() ;
+				DialogResult dialogResult = dlg.ShowDialog() ;
 
-				switch( bOk )
+				switch( dialogResult )
 				{
 				// Yes means multi playback with parent mode, and No means multi playback without
 				// it.
