@@ -289,11 +289,11 @@ namespace SydaLin
                 }
                 catch (WebException)
                 {
-                    ret = -11;
+                    ret = ClsHttpErrInfo.HTTP_ERR_EXCEPTION;
                 }
                 catch (Exception)
                 {
-                    ret = -11;
+                    ret = ClsHttpErrInfo.HTTP_ERR_EXCEPTION;
                     break;
                 }
             }
@@ -354,11 +354,11 @@ namespace SydaLin
                 }
                 catch (WebException)
                 {
-                    ret = -11;
+                    ret = ClsHttpErrInfo.HTTP_ERR_EXCEPTION;
                 }
                 catch (Exception)
                 {
-                    ret = -11;
+                    ret = ClsHttpErrInfo.HTTP_ERR_EXCEPTION;
                     break;
                 }
             }
@@ -480,7 +480,7 @@ namespace SydaLin
             }
             catch
             {
-                ret = -11;
+                ret = ClsHttpErrInfo.HTTP_ERR_EXCEPTION;
             }
 
             return ret;
@@ -530,7 +530,7 @@ namespace SydaLin
             }
             catch
             {
-                ret = -11;
+                ret = ClsHttpErrInfo.HTTP_ERR_EXCEPTION;
             }
 
             return ret;
@@ -579,7 +579,7 @@ namespace SydaLin
             }
             catch (Exception)
             {
-                ret = -11;
+                ret = ClsHttpErrInfo.HTTP_ERR_EXCEPTION;
             }
 
             return ret;
@@ -650,7 +650,7 @@ namespace SydaLin
             string strRet = string.Empty;
 
             int ret = sendSd95cgi(httpProjInfo, queryAdjustmentModeCmd, ref recvData);
-            if (ret == -11)
+            if (ret == ClsHttpErrInfo.HTTP_ERR_EXCEPTION)
             {
                 recvData = null;
             }
@@ -692,7 +692,7 @@ namespace SydaLin
             string strMode = string.Empty;
 
             int ret = sendSd95cgi(httpProjInfo, queryTargetGainCmd, ref recvData);
-            if (ret == -11)
+            if (ret == ClsHttpErrInfo.HTTP_ERR_EXCEPTION)
             {
                 recvData = null;
             }
@@ -724,12 +724,12 @@ namespace SydaLin
                 string check = string.Format(@"FCE0{0:X4}03", gain);
                 if (BitConverter.ToString(recvData).Replace("-", "").ToUpper().IndexOf(check) != 4)
                 {
-                    ret = -11;
+                    ret = ClsHttpErrInfo.HTTP_ERR_EXCEPTION;
                 }
             }
             else
             {
-                ret = -11;
+                ret = ClsHttpErrInfo.HTTP_ERR_EXCEPTION;
             }
 
             return ret;
@@ -776,7 +776,7 @@ namespace SydaLin
 
             url = string.Format(queryGetLogCmd, logType.ToString(), startBit, endBit);
             int ret = sendGetLogData(httpProjInfo, url, ref recvData);
-            if (ret == -11)
+            if (ret == ClsHttpErrInfo.HTTP_ERR_EXCEPTION)
             {
                 recvData = null;
             }
@@ -846,7 +846,7 @@ namespace SydaLin
                     }
             }
             int ret = sendSd95cgi(httpProjInfo, strSendMsg, ref recvData);
-            if (ret == -11)
+            if (ret == ClsHttpErrInfo.HTTP_ERR_EXCEPTION)
             {
                 recvData = null;
             }
@@ -893,7 +893,7 @@ namespace SydaLin
                     }
             }
             int ret = sendSd95cgi(httpProjInfo, strSendMsg, ref recvData);
-            if (ret == -11)
+            if (ret == ClsHttpErrInfo.HTTP_ERR_EXCEPTION)
             {
                 recvData = null;
             }
@@ -916,7 +916,7 @@ namespace SydaLin
             string strRet = string.Empty;
 
             int ret = sendSd95cgi(httpProjInfo, queryFilterRuntimeCmd, ref recvData);
-            if (ret == -11)
+            if (ret == ClsHttpErrInfo.HTTP_ERR_EXCEPTION)
             {
                 recvData = null;
             }
@@ -939,7 +939,7 @@ namespace SydaLin
             string strRet = string.Empty;
 
             int ret = sendSd95cgi(httpProjInfo, queryFilterWindCountCmd, ref recvData);
-            if (ret == -11)
+            if (ret == ClsHttpErrInfo.HTTP_ERR_EXCEPTION)
             {
                 recvData = null;
             }
@@ -962,7 +962,7 @@ namespace SydaLin
             string strRet = string.Empty;
 
             int ret = sendSd95cgi(httpProjInfo, queryFilterTypeCmd, ref recvData);
-            if (ret == -11)
+            if (ret == ClsHttpErrInfo.HTTP_ERR_EXCEPTION)
             {
                 recvData = null;
             }
@@ -985,7 +985,7 @@ namespace SydaLin
             string strRet = string.Empty;
 
             int ret = sendSd95cgi(httpProjInfo, queryFilterWindIntervalCmd, ref recvData);
-            if (ret == -11)
+            if (ret == ClsHttpErrInfo.HTTP_ERR_EXCEPTION)
             {
                 recvData = null;
             }
@@ -1008,7 +1008,7 @@ namespace SydaLin
             string strRet = string.Empty;
 
             int ret = sendSd95cgi(httpProjInfo, queryFilterTimeFromWindCmd, ref recvData);
-            if (ret == -11)
+            if (ret == ClsHttpErrInfo.HTTP_ERR_EXCEPTION)
             {
                 recvData = null;
             }
@@ -1031,7 +1031,7 @@ namespace SydaLin
             string strRet = string.Empty;
 
             int ret = sendSd95cgi(httpProjInfo, queryFilterRemainTimeCmd, ref recvData);
-            if (ret == -11)
+            if (ret == ClsHttpErrInfo.HTTP_ERR_EXCEPTION)
             {
                 recvData = null;
             }
@@ -1054,7 +1054,7 @@ namespace SydaLin
             string strRet = string.Empty;
 
             int ret = sendSd95cgi(httpProjInfo, queryBrightSensorValueCmd, ref recvData);
-            if (ret == -11)
+            if (ret == ClsHttpErrInfo.HTTP_ERR_EXCEPTION)
             {
                 recvData = null;
             }
@@ -1093,7 +1093,7 @@ namespace SydaLin
             string strRet = string.Empty;
 
             int ret = sendSd95cgi(httpProjInfo, queryBrightSensorFactoryValueCmd, ref recvData);
-            if (ret == -11)
+            if (ret == ClsHttpErrInfo.HTTP_ERR_EXCEPTION)
             {
                 recvData = null;
             }
@@ -1132,7 +1132,7 @@ namespace SydaLin
             string strRet = string.Empty;
 
             int ret = sendSd95cgi(httpProjInfo, queryHighAltitudeModeCmd, ref recvData);
-            if (ret == -11)
+            if (ret == ClsHttpErrInfo.HTTP_ERR_EXCEPTION)
             {
                 recvData = null;
             }
@@ -1183,7 +1183,7 @@ namespace SydaLin
             string strRet = string.Empty;
 
             int ret = sendSd95cgi(httpProjInfo, queryCoolingConditionCmd, ref recvData);
-            if (ret == -11)
+            if (ret == ClsHttpErrInfo.HTTP_ERR_EXCEPTION)
             {
                 recvData = null;
             }
@@ -1252,7 +1252,7 @@ namespace SydaLin
             string strRet = string.Empty;
 
             int ret = sendSd95cgi(httpProjInfo, queryPJInstallationCmd, ref recvData);
-            if (ret == -11)
+            if (ret == ClsHttpErrInfo.HTTP_ERR_EXCEPTION)
             {
                 recvData = null;
             }
@@ -1319,7 +1319,7 @@ namespace SydaLin
             string strRet = string.Empty;
 
             int ret = sendSd95cgi(httpProjInfo, queryDateSettingCmd, ref recvData);
-            if (ret == -11)
+            if (ret == ClsHttpErrInfo.HTTP_ERR_EXCEPTION)
             {
                 recvData = null;
             }
@@ -1445,7 +1445,7 @@ namespace SydaLin
             string strRet = string.Empty;
 
             int ret = sendSd95cgi(httpProjInfo, queryPowerOnCountCmd, ref recvData);
-            if (ret == -11)
+            if (ret == ClsHttpErrInfo.HTTP_ERR_EXCEPTION)
             {
                 recvData = null;
             }
@@ -2976,30 +2976,30 @@ namespace SydaLin
                 {
                     if (((HttpWebResponse)ex.Response).StatusCode == HttpStatusCode.Forbidden)
                     {
-                        ret = -15;
+                        ret = ClsHttpErrInfo.HTTP_ERR_FORBIDDEN;
                     }
                     else if (((HttpWebResponse)ex.Response).StatusCode == HttpStatusCode.Unauthorized)
                     {
-                        ret = -14;
+                        ret = ClsHttpErrInfo.HTTP_ERR_UNAUTHORIZED;
                     }
                     else if (((HttpWebResponse)ex.Response).StatusCode == HttpStatusCode.NotFound)
                     {
-                        ret = -16;
+                        ret = ClsHttpErrInfo.HTTP_ERR_NOTFOUND;
                     }
                     else
                     {
-                        ret = -11;
+                        ret = ClsHttpErrInfo.HTTP_ERR_EXCEPTION;
                     }
                 }
                 else
                 {
-                    ret = -11;
+                    ret = ClsHttpErrInfo.HTTP_ERR_EXCEPTION;
                 }
                 profiles = new byte[0];
             }
             catch (Exception)
             {
-                ret = -11;
+                ret = ClsHttpErrInfo.HTTP_ERR_EXCEPTION;
                 profiles = new byte[0];
             }
 
@@ -3037,17 +3037,17 @@ namespace SydaLin
             int ret = sendSd95cgi(httpProjInfo, sendCmd, ref recvData);
             if (ret != 0)
             {
-                return -11; // Communication error
+                return ClsHttpErrInfo.HTTP_ERR_EXCEPTION; // Communication error
             }
 
             if (recvData == null || recvData.Length < 28)
             {
-                return -12; // Response data error
+                return ClsHttpErrInfo.HTTP_FORMAT_ERR; // Response data error
             }
 
             if (recvData[0] != 0x02 || recvData[1] != 0x45 || recvData[2] != 0x43 || recvData[3] != 0x49 || recvData[4] != 0x53 || recvData[5] != 0x31 || recvData[6] != 0x3d || recvData[27] != 0x03)
             {
-                return -12; // Illegal format data
+                return ClsHttpErrInfo.HTTP_FORMAT_ERR; // Illegal format data
             }
 
             string resDate = BytesToString(recvData, 7, 6);
@@ -3087,11 +3087,11 @@ namespace SydaLin
             int ret = sendSd95cgi(httpProjInfo, command, ref recvData);
             if (ret == 0)
             {
-                ret = recvData == null ? -12 : 0;
+                ret = recvData == null ? ClsHttpErrInfo.HTTP_FORMAT_ERR : 0;
             }
             else
             {
-                ret = -11;
+                ret = ClsHttpErrInfo.HTTP_ERR_EXCEPTION;
             }
             return ret;
         }
@@ -3114,7 +3114,7 @@ namespace SydaLin
             }
             catch (Exception)
             {
-                ret = -11;
+                ret = ClsHttpErrInfo.HTTP_ERR_EXCEPTION;
             }
 
             return ret;
