@@ -186,7 +186,7 @@ namespace ValroLor
             {
                 // Any exception during connection becomes -11. This is the same code the other
                 // wrappers use for a failed or null handle.
-                result = -11;
+                result = ClsNTControlErrorCode.ERROR_EXCEPTION;
             }
 
 
@@ -222,12 +222,12 @@ namespace ValroLor
                 }
                 else
                 {
-                    return -11;
+                    return ClsNTControlErrorCode.ERROR_EXCEPTION;
                 }
             }
             catch
             {
-                return -11;
+                return ClsNTControlErrorCode.ERROR_EXCEPTION;
             }
 
         }
@@ -251,7 +251,7 @@ namespace ValroLor
             }
             catch
             {
-                return -11;
+                return ClsNTControlErrorCode.ERROR_EXCEPTION;
             }
         }
 
@@ -273,7 +273,7 @@ namespace ValroLor
             }
             catch
             {
-                return -11;
+                return ClsNTControlErrorCode.ERROR_EXCEPTION;
             }
         }
 
@@ -299,7 +299,7 @@ namespace ValroLor
             }
             catch
             {
-                return -11;
+                return ClsNTControlErrorCode.ERROR_EXCEPTION;
             }
         }
 
@@ -325,7 +325,7 @@ namespace ValroLor
             }
             catch
             {
-                return -11;
+                return ClsNTControlErrorCode.ERROR_EXCEPTION;
             }
         }
 
