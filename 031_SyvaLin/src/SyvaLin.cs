@@ -1146,7 +1146,7 @@ namespace SyvaLin
             return _LampList[lampIndex];
         }
 
-        private List<ClsPJLinkLampStatus> _LampList = new List<ClsPJLinkLampStatus>(8);
+        private List<ClsPJLinkLampStatus> _LampList = new List<ClsPJLinkLampStatus>(LAMP_MAX);
     }
 
     /// <summary>
