@@ -10,7 +10,7 @@ namespace IXRITECScheduler{
         //Constant
         const int DEFAULT_INTERVAL = 1000;
         Timer _timer;
-        protected int _interval = 1000;
+        protected int _interval = DEFAULT_INTERVAL;
         //Process executed periodically
         protected abstract void Execute();
 
