@@ -96,21 +96,21 @@ namespace FlatContentXml
             {
                 // A parse error or a wrong root element is swallowed, and this object keeps its
                 // current values; LoadFromFile reports such a failed read through its return value.
-                var ddd = (XmlBase)xmlSerializer.Deserialize(stream);
+                var deserializeObject = (XmlBase)xmlSerializer.Deserialize(stream);
                 // Every public readable property is copied over; Encoding, UserBackup, UseCrypt
                 // and the format settings keep the values this object already had.
-                ddd.Encoding = _encoding;
-                ddd.UserBackup = _userBackup;
-                ddd.UseCrypt = _useCrypt;
-                if (ddd is DateTimeXmlElement)
+                deserializeObject.Encoding = _encoding;
+                deserializeObject.UserBackup = _userBackup;
+                deserializeObject.UseCrypt = _useCrypt;
+                if (deserializeObject is DateTimeXmlElement)
                 {
-                    ((DateTimeXmlElement)ddd).DateTimeFormat = ((DateTimeXmlElement)this).DateTimeFormat;
+                    ((DateTimeXmlElement)deserializeObject).DateTimeFormat = ((DateTimeXmlElement)this).DateTimeFormat;
                 }
-                if (ddd is TimeSpanXmlElement)
+                if (deserializeObject is TimeSpanXmlElement)
                 {
-                    ((TimeSpanXmlElement)ddd).Format = ((TimeSpanXmlElement)this).Format;
+                    ((TimeSpanXmlElement)deserializeObject).Format = ((TimeSpanXmlElement)this).Format;
                 }
-                ddd.CopyPropertyTo(this);
+                deserializeObject.CopyPropertyTo(this);
             }
             // 読み込みエラー
             catch (Exception)
