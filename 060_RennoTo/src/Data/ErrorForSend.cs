@@ -145,20 +145,20 @@ namespace RennoTo.Data
             foreach (ErrorForSend latest in latestData)
             {
                 //機器の電源状態がエラーの場合は差分としてカウントしない
-                bool powerStatus = false;
+                bool isPowerError = false;
                 foreach (DeviceStatusForSend device in latestDeviceData)
                 {
                     if (latest.DeviceId == device.DeviceId)
                     {
                         if (device.PowerStatus == (int)TALTEREL.ProjectorInformation.ProjectorPowerStatus.Error)
                         {
-                            powerStatus = true;
+                            isPowerError = true;
                             break;
                         }
                     }
                 }
 
-                if (powerStatus == false)
+                if (isPowerError == false)
                 {
                     foreach (ErrorForSend last in lastData)
                     {
