@@ -12,15 +12,15 @@ namespace Privatra.Windows.Forms
 	{
 		protected override void Paint(Graphics graphics, Rectangle clipBounds, Rectangle cellBounds, int rowIndex, DataGridViewElementStates cellState, object value, object formattedValue, string errorText, DataGridViewCellStyle cellStyle, DataGridViewAdvancedBorderStyle advancedBorderStyle, DataGridViewPaintParts paintParts)
 		{
-			Rectangle rectangle = base.BorderWidths(advancedBorderStyle);
-			int num = 0;
+			Rectangle borderWidths = base.BorderWidths(advancedBorderStyle);
+			int frozenWidth = 0;
 			// Sums frozen column widths, so a cell scrolled under frozen columns is clipped at
 			// their right edge.
 			foreach (DataGridViewColumn column in base.DataGridView.Columns)
 			{
 				if (column.Frozen)
 				{
-					num += column.Width + column.DividerWidth + rectangle.Width;
+					frozenWidth += column.Width + column.DividerWidth + borderWidths.Width;
 				}
 			}
 
@@ -28,7 +28,7 @@ namespace Privatra.Windows.Forms
 			{
 				PaintBorder(graphics, clipBounds, cellBounds, cellStyle, advancedBorderStyle);
 			}
-			Rectangle rect = new Rectangle(cellBounds.Left + rectangle.Left, cellBounds.Top + rectangle.Top, cellBounds.Width - rectangle.Right, cellBounds.Height - rectangle.Bottom);
+			Rectangle rect = new Rectangle(cellBounds.Left + borderWidths.Left, cellBounds.Top + borderWidths.Top, cellBounds.Width - borderWidths.Right, cellBounds.Height - borderWidths.Bottom);
 			Color color;
 			
 			if ((cellState & DataGridViewElementStates.Selected) == DataGridViewElementStates.Selected && (paintParts & DataGridViewPaintParts.SelectionBackground) == DataGridViewPaintParts.SelectionBackground)
@@ -54,17 +54,17 @@ namespace Privatra.Windows.Forms
 			if ((paintParts & DataGridViewPaintParts.ContentForeground) == DataGridViewPaintParts.ContentForeground)
 			{
 				Region clip = graphics.Clip;
-				Rectangle rectangle2;
-				if (cellBounds.X < num)
+				Rectangle contentClip;
+				if (cellBounds.X < frozenWidth)
 				{
-					rectangle2 = new Rectangle(num, cellBounds.Y, cellBounds.Right - num - rectangle.Width, cellBounds.Height - rectangle.Height);
+					contentClip = new Rectangle(frozenWidth, cellBounds.Y, cellBounds.Right - frozenWidth - borderWidths.Width, cellBounds.Height - borderWidths.Height);
 				}
 				else
 				{
-					rectangle2 = new Rectangle(cellBounds.X, cellBounds.Y, cellBounds.Width - rectangle.Width, cellBounds.Height - rectangle.Height);
+					contentClip = new Rectangle(cellBounds.X, cellBounds.Y, cellBounds.Width - borderWidths.Width, cellBounds.Height - borderWidths.Height);
 				}
 
-				graphics.Clip = new Region(rectangle2);
+				graphics.Clip = new Region(contentClip);
 				string s = null;
 				// Value must be a boxed int. With five images, 0 to 4 draw an icon and 5 shows
 				// text.
