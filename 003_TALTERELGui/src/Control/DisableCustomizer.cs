@@ -19,14 +19,14 @@ namespace TALTEREL.Gui.Control {
 			// background fill below grows by the same 100 pixels.
 			rect.Width += 100;
 			
-            using(Brush brush = createBrush(enabled,enableColor,disableColor))
-            using(Brush brush2 = new SolidBrush(backColor)){
+            using(Brush textBrush = createBrush(enabled,enableColor,disableColor))
+            using(Brush backBrush = new SolidBrush(backColor)){
                 // The background is filled before the text is drawn, so old text under the
                 // rectangle is erased.
-                g.FillRectangle(brush2,rect);
+                g.FillRectangle(backBrush,rect);
                 g.DrawString(text, 
 			        font,
-			        brush, rect, format);
+			        textBrush, rect, format);
             }
         }
         private static Brush createBrush(bool enabled,Color enableColor,Color disableColor){
