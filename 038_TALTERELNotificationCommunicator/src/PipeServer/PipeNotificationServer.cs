@@ -117,8 +117,8 @@ namespace TALTEREL.NotificationCommunicator.PipeServer
                 // シグナルされるまで待つ
                 readyCountdown.Reset(1);
 
-                var b2 = MakeSendData(notifyMessage);
-                await pipeServerStream.WriteAsync(b2, 0, b2.Length, token);
+                var sendBytes = MakeSendData(notifyMessage);
+                await pipeServerStream.WriteAsync(sendBytes, 0, sendBytes.Length, token);
                 pipeServerStream.WaitForPipeDrain();
                 // Marks the reply as pending; SetNotificationData polls until _ReceiveAsync
                 // overwrites it.
