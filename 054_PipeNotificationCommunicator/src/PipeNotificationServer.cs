@@ -168,8 +168,8 @@ namespace PipeNotificationCommunicator
 			var response = Ready(notifyData);
 			if (response.Result == NotificationResult.NOTIFICATION_ACCEPTED)
 			{
-				var ret2 = response.Payload;
-				if (ret2 is T castPayload)
+				var receivedPayload = response.Payload;
+				if (receivedPayload is T castPayload)
 				{
 					result = true;
 					payload = castPayload;
