@@ -240,8 +240,7 @@ namespace PipeNotificationCommunicator
 			// 再試行回数をオーバーしたなら通知を諦める
 			if (!_isConnected)
 			{
-				var ret1 = new NotifyResponse();
-				return ret1;
+				return new NotifyResponse();
 			}
 
 			lock (_syncLock)
