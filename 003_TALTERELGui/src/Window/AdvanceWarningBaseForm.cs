@@ -41,12 +41,12 @@ namespace TALTEREL.Gui.Window
 
         private void setLocalizeFont(Control control)
         {
-            ContainerControl control2 = control as ContainerControl;
-            if (control2 != null)
+            ContainerControl containerControl = control as ContainerControl;
+            if (containerControl != null)
             {
                 // Turning off font-based auto scaling keeps the container from rescaling its
                 // children's layout when its font changes below.
-                control2.AutoScaleMode = AutoScaleMode.None;
+                containerControl.AutoScaleMode = AutoScaleMode.None;
             }
             // Converts the configured size for the screen's DPI. For example, 12 at 144 DPI
             // becomes 12 × 96 / 144 = 8.
@@ -56,9 +56,9 @@ namespace TALTEREL.Gui.Window
                 size = (control.Font.Size * 96f) / this.SystemDpi;
             }
             control.Font = new Font(control.Font.FontFamily, size, control.Font.Unit);
-            foreach (Control control3 in control.Controls)
+            foreach (Control childControl in control.Controls)
             {
-                this.setLocalizeFont(control3);
+                this.setLocalizeFont(childControl);
             }
         }
 
