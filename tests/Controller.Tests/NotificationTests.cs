@@ -5,6 +5,7 @@ using System.Net.Sockets;
 using TALTEREL;
 using TALTEREL.Configuration;
 using TALTEREL.Controller;
+using TALTEREL.Controller.Notification;
 using TALTEREL.ProjectorInformation;
 using Xunit;
 
@@ -104,6 +105,23 @@ namespace Controller.Tests
                 Assert.Throws<SocketException>(() => trapReceiver.Receive(ref from));
                 Assert.Empty(smtp.Messages);
             }
+        }
+
+        [Fact]
+        public void AStatusRaisedAndClearedBeforeTheMerge_StaysInTheRecoveredList()
+        {
+            var device = new ProjectorInfo("127.0.0.250", "admin1", "simpass", string.Empty);
+            var status = new ErrorStatus(ErrorType.Error, "DM01");
+            DateTime raised = DateTime.Now;
+            var queued = new NotificationItemList();
+            queued.Items.Add(new NotificationItem(raised, device, new List<ErrorStatus> { status }, new List<ErrorStatus>(), null));
+            queued.Items.Add(new NotificationItem(raised.AddSeconds(1), device, new List<ErrorStatus>(), new List<ErrorStatus> { status }, null));
+
+            queued.MergeProjectorNotificationItem();
+
+            NotificationItem merged = Assert.Single(queued.Items);
+            Assert.Empty(merged.AddedStatusList);
+            Assert.Contains(merged.RecoveredStatusList, recovered => recovered.Equals(status));
         }
     }
 }

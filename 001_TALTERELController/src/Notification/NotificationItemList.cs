@@ -269,11 +269,9 @@ namespace TALTEREL.Controller.Notification
                 //　　状態ノーティフにて履歴性の通知情報となり、判定される
                 //　　※解除は即時性の通知情報とならずに、履歴性の通知情報になる
                 List<ErrorStatus> duplicateError = addedList.FindAll((ErrorStatus added) => { return recoveredList.Exists((ErrorStatus recovered) => { return recovered.Equals(added); }); });
-                // Matching is redone after every item, so a status raised in one item and cleared
-                // in the next cancels out, and one cleared then raised again stays in the added
-                // list.
+                // Matching is redone after every item, so a status both raised and cleared within
+                // the merged items leaves the added list and stays in the recovered list.
                 addedList.RemoveAll((ErrorStatus added) => { return duplicateError.Exists((ErrorStatus d) => { return d.Equals(added); }); });
-                recoveredList.RemoveAll((ErrorStatus recovered) => { return duplicateError.Exists((ErrorStatus d) => { return d.Equals(recovered); }); });
 
             }
             // The kept item is modified in place, so the caller's original item object changes

@@ -137,8 +137,8 @@ namespace TALTEREL.Controller.Notification
             if (0 < _itemList.Items.Count)
             {
                 _itemList.MergeProjectorNotificationItem();
-                // Items left with no added or recovered status after merging are dropped, since
-                // raise-and-clear pairs cancelled each other.
+                // Items left with no added or recovered status after merging are dropped, as they
+                // have nothing to notify.
                 _itemList.Items.RemoveAll((NotificationItem item) => { return item.AddedStatusList.Count == 0 && item.RecoveredStatusList.Count == 0;  });
             }
 
