@@ -65,6 +65,7 @@ namespace TALTEREL.Controller.Process.CameraCalibrationCommunicate
             { CameraCalibrationCommProcessType.CheckGeoWebServiceStatus,        25 },     // GEOサービス状態監視
             { CameraCalibrationCommProcessType.SetGeoCukRecalibration,          24 },     // 再実施命令発行
             { CameraCalibrationCommProcessType.GetGeoCukAdjustResult,           20 },     // CUKの調整結果取得
+            { CameraCalibrationCommProcessType.SetGeoCukMisalignment,           18 },     // ずれ検知要求
             { CameraCalibrationCommProcessType.GetRMIAInformation,              15 },     // RMInspectorにおける検査情報の取得
             { CameraCalibrationCommProcessType.SetIXRITECScheduleListInfo,         14 },     // MMCS側のスケジュール情報設定
             { CameraCalibrationCommProcessType.End,                             10 },     // カメラキャリブレーション終了
