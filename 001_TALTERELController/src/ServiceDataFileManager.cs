@@ -171,10 +171,6 @@ namespace TALTEREL.Controller
                 return ErrorId.Success;
 
             Logger.Instance.WriteInfoTrace("Both original and backup files invalid. Restoring from ZIP...");
-            // All originals and .bak files are deleted, including readable ones, so that every
-            // file comes from one zip generation and stays consistent with the others.
-            DeleteOriginalAndBackupFiles();
-
             if (!RestoreFromBackupGenerational())
                 return ErrorId.E_SYS_RESTORE_FAILED;
 
@@ -485,6 +481,10 @@ namespace TALTEREL.Controller
 
                             if (!isValid)
                                 continue;
+
+                            // All originals and .bak files are deleted, including readable ones, only
+                            // once a zip has passed, so that every file comes from one zip generation.
+                            DeleteOriginalAndBackupFiles();
 
                             // 有効が確認できたら移動する
                             foreach (var pair in _backupTargetFilesWithType)
