@@ -116,8 +116,7 @@ namespace SignageXml
         /// <param name="filePath">filePath</param>
         public bool SaveToFile(string filePath, bool isCrypt)
         {
-            // Nothing in this method sets result to true, so it returns false on every path,
-            // including a successful write.
+            // result becomes true only after the file has been written.
             bool result = false;
             Stream streamsource = null;
             FileStream streamtarget = null;
@@ -158,6 +157,7 @@ namespace SignageXml
 
                     streamtarget.Flush();
                 }
+                result = true;
             }
             finally
             {
