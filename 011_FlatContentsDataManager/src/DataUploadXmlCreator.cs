@@ -13,8 +13,7 @@ namespace FlatContentsDataManager
         private const string CONTENTS_INFO_VERSION = "1.0";
         
         /// <summary>
-        /// This list starts empty and nothing in this class adds to it, so the uploaded list is
-        /// empty unless the XML class fills it.
+        /// Holds the one file given to the constructor, with its name and size.
         /// </summary>
         private List<FlatContentBinDataUploadXml.UploadFileInfo> _uploadFileInfo;
 
@@ -41,6 +40,7 @@ namespace FlatContentsDataManager
             _uploadFileInfo = new List<FlatContentBinDataUploadXml.UploadFileInfo>();
             _filename = filename;
             _filesize = size;
+            _uploadFileInfo.Add(new FlatContentBinDataUploadXml.UploadFileInfo() { FileName = _filename, FileSize = _filesize });
         }
 
         public override FPErrorId Create()

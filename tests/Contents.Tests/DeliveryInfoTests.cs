@@ -119,6 +119,15 @@ namespace Contents.Tests
         }
 
         [Fact]
+        public void Signage_SaveToFile_ReportsTheWrittenFile()
+        {
+            var schedule = new ScheduleInfoXml() { Day = "20240131", Id = "d1", ItemInfo = "d1.day" };
+
+            Assert.True(schedule.SaveToFile(Path.Combine(_dir, "plain.xml"), false));
+            Assert.True(schedule.SaveToFile(Path.Combine(_dir, "crypt.xml"), true));
+        }
+
+        [Fact]
         public void Telop_DeliveryInfo_WritesAndReadsBack()
         {
             var telop = new TelopDataManager.TelopDeliveryInfo()
@@ -167,6 +176,19 @@ namespace Contents.Tests
 
             Assert.Equal(FlatContentXml.ItemTypeAttribute.POWERPOINT, back.Type);
             Assert.Equal("./contents/POWERPOINT/slides.pptx", back.Url);
+        }
+
+        [Fact]
+        public void FlatPanel_DataUploadInfo_ListsTheFile()
+        {
+            Type type = typeof(FlatContentsDataManager.FlatContentsDataManager).Assembly.GetType("FlatContentsDataManager.DataUploadXmlCreator");
+            object creator = Activator.CreateInstance(type, "file upload", "clip.mp4", "5000");
+            type.GetMethod("Create").Invoke(creator, null);
+            var xml = (FlatContentBinDataUploadXml)type.GetProperty("Info").GetValue(creator);
+
+            var file = Assert.Single(xml.UploadContents);
+            Assert.Equal("clip.mp4", file.FileName);
+            Assert.Equal("5000", file.FileSize);
         }
 
         [Fact]
