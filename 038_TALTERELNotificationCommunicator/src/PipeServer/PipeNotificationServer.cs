@@ -114,12 +114,14 @@ namespace TALTEREL.NotificationCommunicator.PipeServer
 
                 if (!pipeServerStream.IsConnected) return;
 
-                // シグナルされるまで待つ
-                readyCountdown.Reset(1);
-
                 var sendBytes = MakeSendData(notifyMessage);
                 await pipeServerStream.WriteAsync(sendBytes, 0, sendBytes.Length, token);
                 pipeServerStream.WaitForPipeDrain();
+
+                // シグナルされるまで待つ
+                // Reset only once the message is out, so a send that fails is made again after
+                // the client reconnects.
+                readyCountdown.Reset(1);
                 // Marks the reply as pending; SetNotificationData polls until _ReceiveAsync
                 // overwrites it.
                 response.Result = NotificationResponse.Notification_Response.NOTIFICATION_NOT_RECEIVE_RESPONSE;
@@ -181,7 +183,7 @@ namespace TALTEREL.NotificationCommunicator.PipeServer
             if (!readyCountdown.IsSet)
             {
                 readyCountdown.Signal();
-                while (try_count < 0)
+                while (try_count < 0 && !cts.IsCancellationRequested)
                 {
                     Thread.Sleep(100);
                 }
@@ -266,7 +268,7 @@ namespace TALTEREL.NotificationCommunicator.PipeServer
                 if (try_count >= 30)
                 {
                     // Setting the counter to -1 makes the next ReadyToSend wait until a send
-                    // completes.
+                    // completes or the server is closed.
                     try_count = -1;
                     break;
                 }
