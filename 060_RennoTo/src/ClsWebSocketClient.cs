@@ -200,8 +200,7 @@ namespace RennoTo
 
 		private CancellationToken GetToken(int timeout)
 		{
-			// Kept in a field so Close can cancel a pending receive; the previous source is
-			// disposed for each message.
+			// Kept in a field so the previous source is disposed for each message.
 			_receiveCts?.Dispose();
 			_receiveCts = new CancellationTokenSource();
 			if (timeout > 0)
@@ -262,7 +261,6 @@ namespace RennoTo
 		{
 			try
 			{
-				_receiveCts?.Cancel();
 				await _client.CloseAsync(WebSocketCloseStatus.NormalClosure, "OK", CancellationToken.None);
 				return true;
 			}

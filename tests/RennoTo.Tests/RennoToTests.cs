@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net.WebSockets;
 using System.Threading;
 using System.Threading.Tasks;
 using RennoTo.Config;
@@ -94,6 +95,20 @@ namespace RennoTo.Tests
             Assert.Equal("PowerOn", request.Control);
             Assert.NotNull(reply);
             Assert.Equal($"PWR1 OK 1 NG 0 [{deviceId}:0]", GatewayFrames.Describe(reply));
+        }
+
+        [Fact]
+        public async Task Close_WhileTheReceiveLoopWaits_ClosesGracefully()
+        {
+            WebSocketConnectionMonitor.Instance.Start(new AwsRemoteClientForRm());
+            Assert.True(await _gateway.Server.WaitForGatewayAsync(TimeSpan.FromSeconds(60)));
+            var disconnected = new TaskCompletionSource<bool>();
+            _gateway.Server.Log += line => { if (line.EndsWith("[WebSocket] disconnected")) disconnected.TrySetResult(true); };
+
+            Assert.True(await ClsWebSocketClient.Instance.Close());
+
+            Assert.Equal(WebSocketState.Closed, ClsWebSocketClient.Instance.CommStatus);
+            Assert.True(await Task.WhenAny(disconnected.Task, Task.Delay(10000)) == disconnected.Task);
         }
 
         [Fact]
