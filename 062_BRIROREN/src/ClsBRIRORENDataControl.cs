@@ -614,9 +614,7 @@ namespace BRIROREN
                     {
                         if (version <= retVersion && installComponentPath != string.Empty)
                         {
-                            // Pro 2 reuses the executable name of the first Geometry Manager,
-                            // GeometryGUI.exe, not _geometryManager2ExeName.
-                            _installedGeometryManagerPro2Path = installComponentPath + _geometryManagerExeName;
+                            _installedGeometryManagerPro2Path = installComponentPath + _geometryManager2ExeName;
                         }
                         else
                         {
