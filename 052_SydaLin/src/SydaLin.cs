@@ -417,8 +417,9 @@ namespace SydaLin
                 try
                 {
                     string url_https = string.Format(queryHttps, httpProjInfo.IPAddress, command);
-                    ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(OnRemoteCertificateValidationCallback);
                     HttpWebRequest req = (HttpWebRequest)WebRequest.Create(url_https);
+                    // Projectors use self-signed certificates; accept them for this request only.
+                    req.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(OnRemoteCertificateValidationCallback);
                     req.Method = "GET";
                     req.Timeout = HTTP_TIMEOUT;
                     req.Credentials = new NetworkCredential(httpProjInfo.User, httpProjInfo.Password);

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
 using Privatra.Comm.Projector;
 using SydaLin;
 using Xunit;
@@ -33,6 +35,22 @@ namespace Protocols.Tests
                 info.Password = "wrong";
                 Assert.False(sydaLin.GetImgCondition(info, ref ver, ref state));
             }
+        }
+
+        [Fact]
+        public void SydaLin_HttpsFallback_KeepsTheProcessCertificateCheck()
+        {
+            // A projector that answers neither HTTP nor HTTPS: the command falls back to HTTPS and fails.
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            ServicePointManager.ServerCertificateValidationCallback = null;
+            var info = new ClsHttpProjInfo { IPAddress = "127.0.0.1:" + port, User = RunningSimulator.User, Password = RunningSimulator.Password };
+            int ver = -1, state = -1;
+
+            Assert.False(new SydaLin.SydaLin().GetImgCondition(info, ref ver, ref state));
+            Assert.Null(ServicePointManager.ServerCertificateValidationCallback);
         }
 
         [Fact]
