@@ -176,11 +176,11 @@ namespace RennoTo
                 if (Utility.IsHttps(_serverAddress)
                     && (settings.IsUseSelfSignedCertificate || ConfigManager.IsSTDebugMode))
                 {
-                    ClsHttpClient.Instance.ServerCertificateValidationCallback = OnRemoteCertificateValidationCallback;
+                    ClsHttpClient.Instance.ClientHandler.ServerCertificateValidationCallback = OnRemoteCertificateValidationCallback;
                 }
                 else
                 {
-                    ClsHttpClient.Instance.ServerCertificateValidationCallback = null;
+                    ClsHttpClient.Instance.ClientHandler.ServerCertificateValidationCallback = null;
                 }
 
                 if (settings.IsUseProxyServer)

@@ -30,8 +30,9 @@ namespace RennoTo.Tests
         private readonly PipeServer _controller;
 
         /// <summary>
-        /// Mono's WebSocket client checks the server certificate against Mono's own store only (not the program's
-        /// validation callback), so the stand-in's certificate is trusted there for the run, under its subject hash.
+        /// Mono's WebSocket client, and its HTTP client with a handler's validation callback, check the server certificate
+        /// against Mono's own store only (not the program's validation callback), so the stand-in's certificate is trusted
+        /// there for the run, under its subject hash.
         /// </summary>
         private static readonly string TrustedCertificatePath = Path.Combine(
             Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono", "new-certs", "Trust", "39f6f1e4.0");

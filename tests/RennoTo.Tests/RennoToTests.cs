@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Threading;
 using System.Threading.Tasks;
 using RennoTo.Config;
@@ -94,6 +95,18 @@ namespace RennoTo.Tests
             Assert.Equal("PowerOn", request.Control);
             Assert.NotNull(reply);
             Assert.Equal($"PWR1 OK 1 NG 0 [{deviceId}:0]", GatewayFrames.Describe(reply));
+        }
+
+        [Fact]
+        public async Task ConnectWithTheSelfSignedSetting_KeepsTheProcessCertificateCheck()
+        {
+            var serverInfo = ServerInfoCache.GetData();
+            ServicePointManager.ServerCertificateValidationCallback = null;
+            using (var comm = new Comm(serverInfo.ServerAdress, serverInfo.Port, serverInfo.UserName, serverInfo.Password))
+            {
+                Assert.Equal(HttpStatusCode.OK, (await comm.Connect(CommSettingCache.GetData())).StatusCode);
+            }
+            Assert.Null(ServicePointManager.ServerCertificateValidationCallback);
         }
 
         [Fact]
