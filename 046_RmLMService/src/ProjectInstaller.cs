@@ -48,7 +48,7 @@ namespace RmLMService
                 }
             }
 
-            AddEveryOneToFolder(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + APPDATA_DIR);
+            AddUsersToFolder(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + APPDATA_DIR);
         }
 
         /// <summary>
@@ -173,13 +173,14 @@ namespace RmLMService
         }
 
         /// <summary>
-        /// フォルダにフルコントロールの権限追加
+        /// フォルダに Users の変更権限を追加
+        /// (PJMC, run by ordinary users, sets up the licence through the same licence library)
         /// </summary>
-        public static bool AddEveryOneToFolder(string path)
+        public static bool AddUsersToFolder(string path)
         {
             System.Security.AccessControl.FileSystemAccessRule accessRule = new System.Security.AccessControl.FileSystemAccessRule(
-                new System.Security.Principal.SecurityIdentifier(System.Security.Principal.WellKnownSidType.WorldSid, null),
-                    System.Security.AccessControl.FileSystemRights.FullControl,
+                new System.Security.Principal.SecurityIdentifier(System.Security.Principal.WellKnownSidType.BuiltinUsersSid, null),
+                    System.Security.AccessControl.FileSystemRights.Modify,
                     System.Security.AccessControl.InheritanceFlags.ObjectInherit |
                     System.Security.AccessControl.InheritanceFlags.ContainerInherit,
                     System.Security.AccessControl.PropagationFlags.None,

@@ -39,7 +39,7 @@ namespace RennoTo
             }
             catch { }
 
-            FileSecurityHelper.AddEveryOneToFolder(
+            FileSecurityHelper.AddUsersToFolder(
                 Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) +
                 APPDATA_DIR);
 

@@ -74,12 +74,13 @@ namespace BRIROREN
             RegistrationShortcut(Context.Parameters["assemblypath"]);
 
             // ProgramData配下のMMCの運用フォルダとファイルにアクセス権を設定します
+            // (PJMC, run by ordinary users, writes swa740.txt from its gateway settings)
             string directory = "Lorvolin\\swa740";
             string fileName = "swa740.txt";
             string pathFileName1 = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), directory, fileName);
 
-            SetDirectorySecurityAllowEveryone(Path.GetDirectoryName(pathFileName1));
-            SetFileSecurityAllowEveryone(pathFileName1);
+            SetDirectorySecurityAllowUsers(Path.GetDirectoryName(pathFileName1));
+            SetFileSecurityAllowUsers(pathFileName1);
 
             // 接続情報ファイルをコピー
             CopyFileToAdvanceWarning();
@@ -432,20 +433,20 @@ namespace BRIROREN
             return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonStartup), lnkName);
         }
         /// <summary>
-        /// ファイルへの全セキュリティアクセス ルールをWorldProfileに適用する
+        /// ファイルへの変更アクセス ルールをUsersに適用する
         /// </summary>
         /// <param name="filePathName">設定対象のファイルパス</param>
-        public static bool SetFileSecurityAllowEveryone(string filePathName)
+        public static bool SetFileSecurityAllowUsers(string filePathName)
         {
             try
             {
-                if (IsAllowFileSecurity(filePathName, WellKnownSidType.WorldSid))
+                if (IsAllowFileSecurity(filePathName, WellKnownSidType.BuiltinUsersSid))
                     return true;
 
                 FileInfo fileinfo = new FileInfo(filePathName);
                 FileSecurity fileSecurity = fileinfo.GetAccessControl();
-                SecurityIdentifier si = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
-                fileSecurity.AddAccessRule(new FileSystemAccessRule(si, FileSystemRights.FullControl, AccessControlType.Allow));
+                SecurityIdentifier si = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null);
+                fileSecurity.AddAccessRule(new FileSystemAccessRule(si, FileSystemRights.Modify, AccessControlType.Allow));
 
                 fileinfo.SetAccessControl(fileSecurity);
             }
@@ -469,18 +470,18 @@ namespace BRIROREN
         }
 
         /// <summary>
-        /// ディレクトリ以下の全セキュリティアクセス ルールをWorldProfileに適用する
+        /// ディレクトリ以下の変更アクセス ルールをUsersに適用する
         /// </summary>
         /// <param name="filePathName">設定対象のディレクトリ</param>
-        public static bool SetDirectorySecurityAllowEveryone(string dirPath)
+        public static bool SetDirectorySecurityAllowUsers(string dirPath)
         {
             try
             {
-                if (IsAllowDirectorySecurity(dirPath, WellKnownSidType.WorldSid))
+                if (IsAllowDirectorySecurity(dirPath, WellKnownSidType.BuiltinUsersSid))
                     return true;
 
-                FileSystemAccessRule astatRule = new FileSystemAccessRule(new SecurityIdentifier(WellKnownSidType.WorldSid, null),
-                          FileSystemRights.FullControl,
+                FileSystemAccessRule astatRule = new FileSystemAccessRule(new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null),
+                          FileSystemRights.Modify,
                           InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit,
                           PropagationFlags.None, AccessControlType.Allow);
 

@@ -10,12 +10,13 @@ namespace RennoTo.Helper
     public static class FileSecurityHelper
     {
         /// <summary>
-        /// フォルダを作成し、Everyone にフルコントロールを与える（配下にも継承）
+        /// フォルダを作成し、Users に読み取りと実行を与える（配下にも継承）。
+        /// Only the LocalSystem services and the installer write there.
         /// </summary>
-        public static void AddEveryOneToFolder(string folderPath)
+        public static void AddUsersToFolder(string folderPath)
         {
-            var everyone = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
-            AddFullControl(folderPath, everyone);
+            var users = new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null);
+            AddAccessRule(folderPath, users, FileSystemRights.ReadAndExecute);
         }
 
         /// <summary>
@@ -23,14 +24,14 @@ namespace RennoTo.Helper
         /// </summary>
         public static void SetAccessControl(string folderPath, string userName)
         {
-            AddFullControl(folderPath, new NTAccount(userName));
+            AddAccessRule(folderPath, new NTAccount(userName), FileSystemRights.FullControl);
         }
 
-        private static void AddFullControl(string folderPath, IdentityReference identity)
+        private static void AddAccessRule(string folderPath, IdentityReference identity, FileSystemRights rights)
         {
             var directory = Directory.CreateDirectory(folderPath);
             DirectorySecurity security = directory.GetAccessControl();
-            security.AddAccessRule(new FileSystemAccessRule(identity, FileSystemRights.FullControl,
+            security.AddAccessRule(new FileSystemAccessRule(identity, rights,
                 InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit,
                 PropagationFlags.None, AccessControlType.Allow));
             directory.SetAccessControl(security);
