@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Net.WebSockets;
 using System.Threading;
 using System.Threading.Tasks;
@@ -109,6 +110,18 @@ namespace RennoTo.Tests
 
             Assert.Equal(WebSocketState.Closed, ClsWebSocketClient.Instance.CommStatus);
             Assert.True(await Task.WhenAny(disconnected.Task, Task.Delay(10000)) == disconnected.Task);
+        }
+
+        [Fact]
+        public async Task ConnectWithTheSelfSignedSetting_KeepsTheProcessCertificateCheck()
+        {
+            var serverInfo = ServerInfoCache.GetData();
+            ServicePointManager.ServerCertificateValidationCallback = null;
+            using (var comm = new Comm(serverInfo.ServerAdress, serverInfo.Port, serverInfo.UserName, serverInfo.Password))
+            {
+                Assert.Equal(HttpStatusCode.OK, (await comm.Connect(CommSettingCache.GetData())).StatusCode);
+            }
+            Assert.Null(ServicePointManager.ServerCertificateValidationCallback);
         }
 
         [Fact]
