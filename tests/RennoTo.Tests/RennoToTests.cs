@@ -115,6 +115,8 @@ namespace RennoTo.Tests
         [Fact]
         public async Task ConnectWithTheSelfSignedSetting_KeepsTheProcessCertificateCheck()
         {
+            // The WebSocket monitor another test started sets the process-wide callback when it reconnects.
+            WebSocketConnectionMonitor.Instance.Stop();
             var serverInfo = ServerInfoCache.GetData();
             ServicePointManager.ServerCertificateValidationCallback = null;
             using (var comm = new Comm(serverInfo.ServerAdress, serverInfo.Port, serverInfo.UserName, serverInfo.Password))
