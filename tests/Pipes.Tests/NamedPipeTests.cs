@@ -14,6 +14,7 @@ namespace Pipes.Tests
             var server = new PipeServer(PipeServer.Name.IXRITECScheduler, 5);
             server.OnReceiveTwoway += (method, args) =>
             {
+                if (method == "Point") return new object[] { new System.Drawing.Point(1, 2) };
                 if (method != "Echo") throw new InvalidOperationException("unknown " + method);
                 return new object[] { (Guid)args[0], ((string)args[1]).ToUpperInvariant(), DayOfWeek.Friday, null };
             };
@@ -29,6 +30,11 @@ namespace Pipes.Tests
                 string message = client.SendData("Other", out output);
                 Assert.Null(output);
                 Assert.Equal("unknown Other", message);
+
+                // A value of a framework type outside mscorlib is not made from the type name that
+                // comes with it.
+                client.SendData("Point", out output);
+                Assert.Null(output);
             }
             finally
             {

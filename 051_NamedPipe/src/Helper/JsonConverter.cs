@@ -30,7 +30,11 @@ namespace NamedPipe.Helper
 
         public static object? Deserialize(JsonElement input,string typeName)
         {
-            var type = Type.GetType(typeName);
+            // The peer names each value's type: only mscorlib's types and those of the product's own
+            // parts (not strong-named, unlike every framework and package assembly) are resolved.
+            var type = Type.GetType(typeName,
+                name => Assembly.Load(name) is var assembly && (assembly == typeof(object).Assembly || assembly.GetName().GetPublicKeyToken().Length == 0) ? assembly : null,
+                (assembly, name, ignoreCase) => (assembly ?? typeof(object).Assembly).GetType(name, false, ignoreCase));
             string str = input.ToString();
             if (input.ValueKind == JsonValueKind.Object || input.ValueKind == JsonValueKind.Array)
             {
