@@ -57,7 +57,11 @@ namespace PipeNotificationCommunicator
 			if (inspectTypeName.GetValue(result) is string payloadTypeName
 			    && !string.IsNullOrEmpty(payloadTypeName))
 			{
-				var realType = Type.GetType(payloadTypeName)
+				// The peer names the payload's type: only mscorlib's types and those of the product's own
+				// parts (not strong-named, unlike every framework and package assembly) are resolved.
+				var realType = Type.GetType(payloadTypeName,
+				                  name => Assembly.Load(name) is var assembly && (assembly == typeof(object).Assembly || assembly.GetName().GetPublicKeyToken().Length == 0) ? assembly : null,
+				                  (assembly, name, ignoreCase) => (assembly ?? typeof(object).Assembly).GetType(name, false, ignoreCase))
 				                  ?? throw new InvalidOperationException($"Cannot resolve type: {payloadTypeName}");
 
 				// JsonDocumentを使って将来の仕変更に備える。

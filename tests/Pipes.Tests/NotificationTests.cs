@@ -35,5 +35,15 @@ namespace Pipes.Tests
                 PipeNotificationServerManager.Instance.RemoveServer(PipeConnection.EWS_Gateway);
             }
         }
+
+        [Fact]
+        public void AReplysPayloadIsMadeOnlyOfMscorlibOrTheProductsTypes()
+        {
+            var reply = PipeNotificationUtility.Serialize(new NotifyResponse { Payload = NotificationID.NOTIFY_SCHEDULE_SET });
+            Assert.Equal(NotificationID.NOTIFY_SCHEDULE_SET, PipeNotificationUtility.Deserialize<NotifyResponse>(reply, reply.Length).Payload);
+
+            reply = PipeNotificationUtility.Serialize(new NotifyResponse { Payload = new System.Drawing.Point(1, 2) });
+            Assert.Throws<System.InvalidOperationException>(() => PipeNotificationUtility.Deserialize<NotifyResponse>(reply, reply.Length));
+        }
     }
 }
