@@ -131,6 +131,10 @@ namespace RennoTo
                     {
                         firmwareUpdateTargetList[id].ToolPath = firmwareUpdateToolPath;
                     }
+                    if (string.IsNullOrEmpty(firmwareUpdateToolPath))
+                    {
+                        break;
+                    }
                 }
                 //ダウンロードに失敗したものがあれば全部NG
                 if (firmwareUpdateTargetList.Values.Any(x => string.IsNullOrEmpty(x.ToolPath)))
