@@ -123,5 +123,36 @@ namespace Controller.Tests
             Assert.Empty(merged.AddedStatusList);
             Assert.Contains(merged.RecoveredStatusList, recovered => recovered.Equals(status));
         }
+
+        [Fact]
+        public void TheCapacityWarningRun_RecordsEveryWarningAndKeepsTheOtherItemsQueued()
+        {
+            configure(25, false, false);
+            // The notification queue the device tree's notifications go through.
+            object manager = Activator.CreateInstance(typeof(ProjectorManager).Assembly.GetType("TALTEREL.Controller.Notification.NotificationManager"));
+            Action<string> call = name => manager.GetType().GetMethod(name, Type.EmptyTypes).Invoke(manager, null);
+            Action<NotificationItem> add = item => manager.GetType().GetMethod("Add").Invoke(manager, new object[] { item });
+            var warned = new List<ProjectorInfo> { new ProjectorInfo("127.0.0.251", "admin1", "simpass", string.Empty), new ProjectorInfo("127.0.0.252", "admin1", "simpass", string.Empty) };
+            var failed = new ProjectorInfo("127.0.0.253", "admin1", "simpass", string.Empty);
+            failed.Status.List = new List<ErrorStatus> { new ErrorStatus(ErrorType.Error, "DM01") };
+            foreach (ProjectorInfo device in warned)
+            {
+                add(new NotificationItem(DateTime.Now, device, new List<ErrorStatus>(), new List<ErrorStatus>(),
+                    new TALTEREL.RemainingCapacityInfo.RemainingCapacityInfo("PC1", 1000000, 100000000, @"C:\Data", true)));
+            }
+            add(new NotificationItem(DateTime.Now, failed, failed.Status.List, new List<ErrorStatus>(), new TALTEREL.RemainingCapacityInfo.RemainingCapacityInfo()));
+
+            // With mail off, each capacity warning is still kept in its device's mail history.
+            call("ExecuteRemainigNotify");
+            foreach (ProjectorInfo device in warned)
+            {
+                Assert.Equal(ErrorId.Success, NotificationMailHistoryManager.Instance.GetTargetNotificationMailList(device, 0, 10, out List<NotificationMailContent> history));
+                Assert.Single(history);
+            }
+            // The error item is notified by the next run of the queue.
+            call("Execute");
+            Assert.Equal(ErrorId.Success, NotificationMailHistoryManager.Instance.GetTargetNotificationMailList(failed, 0, 10, out List<NotificationMailContent> errors));
+            Assert.Single(errors);
+        }
     }
 }

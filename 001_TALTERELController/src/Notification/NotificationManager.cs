@@ -107,9 +107,12 @@ namespace TALTEREL.Controller.Notification
                 if (allList.Items[i].IsWarningCapacityInfo)
                 {
                     target.Items.Add(allList.Items[i]);
-                    // Only the first item with a capacity warning is sent; any others stay in the
-                    // drained list and are not notified.
-                    break;
+                }
+                else
+                {
+                    // Drained items without a capacity warning go back to the queue for the next
+                    // notification run.
+                    Add(allList.Items[i]);
                 }
             }
             if( 0 < target.Items.Count )
