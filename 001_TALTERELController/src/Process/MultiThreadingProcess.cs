@@ -238,16 +238,17 @@ namespace TALTEREL.Controller.Process
         /// <param name="data">データ</param>
         public void AddQue(object data)
         {
-            // The item is added under the lock. Dispatch happens after the lock is released.
+            // The item is added and dispatched under the lock, so an item that ends meanwhile
+            // cannot make this call raise Finished a second time.
             lock (_queLockObject)
             {
                 var d = new ThreadData(data);
                 _allDataList.Add(data);
                 _readyDataList.Add(d);
-            }
 
-            // Every add attempts dispatch, so items start as soon as a slot is free.
-            manageQue();
+                // Every add attempts dispatch, so items start as soon as a slot is free.
+                manageQue();
+            }
         }
 
         #endregion
@@ -340,10 +341,11 @@ namespace TALTEREL.Controller.Process
                 {
                     _doingDataList.Remove(d);
                     _doneDataList.Add(d);
-                }
 
-                // Called outside the lock. It starts waiting items or raises Finished.
-                manageQue();
+                    // Called inside the lock, so of two threads that end together only the last
+                    // sees nothing left and raises Finished. It also starts waiting items.
+                    manageQue();
+                }
             }
         }
 
