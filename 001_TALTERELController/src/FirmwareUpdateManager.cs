@@ -221,9 +221,11 @@ namespace TALTEREL.Controller
             FirmwareUpdateRequestResult firmRequestResult = new FirmwareUpdateRequestResult();
             foreach (var deviceId in info.Keys)
             {
-                var op = new GetPowerStateOperation(
-                            ProjectorManager.Instance.RegisteredProjectors.Find(item => item.Id == deviceId));
-                ErrorId ret = op.Start();
+                // A device no longer in the tree (deleted since the database's list was uploaded)
+                // is refused as not found; its operation would throw and leave the busy flag set.
+                DeviceInfoBase device = ProjectorManager.Instance.RegisteredProjectors.Find(item => item.Id == deviceId);
+                var op = device == null ? null : new GetPowerStateOperation(device);
+                ErrorId ret = op == null ? ErrorId.DeviceNotFound : op.Start();
                 if (ret == ErrorId.OK && op.IsStandby)
                 {
                     firmRequestResult.OkList[deviceId] = ret;
