@@ -128,6 +128,19 @@ namespace Contents.Tests
         }
 
         [Fact]
+        public void SupportContents_TwoFilesOfOneKind_KeepTheirOwnPaths()
+        {
+            string a = media("a.jpg"), c = media("c.mp4");
+            var signage = SignageDataManager.Data.SupportContents.SupportContents.CreateContents(a);
+            SignageDataManager.Data.SupportContents.SupportContents.CreateContents(media("b.jpg"));
+            var flat = FlatContentsDataManager.Data.SupportContents.FPSupportContents.CreateContents(c);
+            FlatContentsDataManager.Data.SupportContents.FPSupportContents.CreateContents(media("d.mp4"));
+
+            Assert.Equal(a, signage.FilePath);
+            Assert.Equal(c, flat.FilePath);
+        }
+
+        [Fact]
         public void Telop_DeliveryInfo_WritesAndReadsBack()
         {
             var telop = new TelopDataManager.TelopDeliveryInfo()

@@ -62,9 +62,8 @@ namespace FlatContentsDataManager.Data.SupportContents
 				// 拡張子が無い
 				return null;
 			}
-			// Find returns the shared instance from the list, so every call with the same
-			// extension hands back the same object, and a later call replaces the FilePath of an
-			// earlier result.
+			// Find returns the shared instance from the list; each file gets a new instance of
+			// its kind below, so a later call leaves the FilePath of an earlier result as it was.
 			FPContentsBase contetns = _contentsList.Find(item => item.Extension.Equals(extension, StringComparison.OrdinalIgnoreCase));
 			if (contetns == null)
 			{
@@ -204,6 +203,8 @@ namespace FlatContentsDataManager.Data.SupportContents
 					}
 				}
 			}
+			FPImageContents imageContents = contetns as FPImageContents;
+			contetns = imageContents != null ? (FPContentsBase)new FPImageContents(imageContents.Type, imageContents.Extension, imageContents.Format, imageContents.MaxSize) : new FPMovieContents(contetns.Type, contetns.Extension);
 			// A file that does not exist skips every check and is still returned with this path
 			// set.
 			contetns.FilePath = filepath;

@@ -11,8 +11,8 @@ namespace SignageDataManager.Data.SupportContents
     public static class SupportContents
     {
         /// <summary>
-        /// One shared instance per extension. CreateContents hands back that instance after setting
-        /// FilePath, so concurrent callers overwrite each other's path.
+        /// One instance per extension. CreateContents hands back a new instance of the same kind
+        /// for each file.
         /// </summary>
         static List<ContentsBase> _contentsList;
 
@@ -56,6 +56,8 @@ namespace SignageDataManager.Data.SupportContents
             {
                 return null;
             }
+            ImageContents imageContents = content as ImageContents;
+            content = imageContents != null ? (ContentsBase)new ImageContents(imageContents.Type, imageContents.Extension, imageContents.Format, imageContents.MaxSize) : new MovieContents(content.Type, content.Extension);
             content.FilePath = filepath;
             return content;
         }
