@@ -96,6 +96,26 @@ namespace Foundation.Tests
         }
 
         [Fact]
+        public void BinaryFileSavedFromTwoThreadsAtOnceSucceedsEachTime()
+        {
+            string file = Path.Combine(_folder, "log.bin");
+            byte[] data = new byte[1 << 20];
+            using (var first = new BinaryFileAccess<byte[]>(file, false, false))
+            using (var second = new BinaryFileAccess<byte[]>(file, false, false))
+            {
+                for (int i = 0; i < 20; i++)
+                {
+                    var other = System.Threading.Tasks.Task.Run(() => second.SetData(data));
+                    Assert.True(first.SetData(data));
+                    Assert.True(other.Result);
+                }
+                byte[] loaded;
+                Assert.True(first.GetData(out loaded));
+                Assert.Equal(data.Length, loaded.Length);
+            }
+        }
+
+        [Fact]
         public void CompressedHistoryIsReadWhenTheFileIsGone()
         {
             // The history controllers compress a day's encrypted XML into .xzip and delete the XML;

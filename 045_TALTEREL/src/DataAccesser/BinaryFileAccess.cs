@@ -29,14 +29,14 @@ namespace TALTEREL.DataAccesser
 
         private bool setData(T data)
         {
-            if (this.serializeToFile(this.TempFilePath, data) == false)
-            {
-                Utility.DeleteFile(this.TempFilePath);
-                return false;
-            }
-
             lock (this._lockObj)
             {
+                if (this.serializeToFile(this.TempFilePath, data) == false)
+                {
+                    Utility.DeleteFile(this.TempFilePath);
+                    return false;
+                }
+
                 this.MakeBackupFile(_file);
                 return this.MoveFromTempFile(_file);
             }
