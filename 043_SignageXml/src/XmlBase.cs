@@ -35,6 +35,11 @@ namespace SignageXml
         protected bool _useCrypt = false;
 
         /// <summary>
+        /// 直前の読み込みが失敗したか
+        /// </summary>
+        private bool _readFailed = false;
+
+        /// <summary>
         /// 文字コード
         /// </summary>
         [XmlIgnore]
@@ -97,16 +102,17 @@ namespace SignageXml
             // Deserializes into a new instance and copies its properties onto this one, because
             // XmlSerializer cannot fill an existing object.
             var _serializer = new XmlSerializer(GetType());
+            _readFailed = false;
             try
             {
-                // Any parse failure is swallowed below, leaving this instance unchanged; callers
-                // cannot tell a bad file from a good one.
+                // Any parse failure is swallowed below, leaving this instance unchanged;
+                // LoadFromFile reports such a failed read through its return value.
                 var temp = (XmlBase)_serializer.Deserialize(stream);
                 temp.CopyPropertyTo(this);            // 結果をコピー
             }
             catch (Exception)
             {
-                //例外時 何もしない
+                _readFailed = true;
             }
         }
 
@@ -211,9 +217,8 @@ namespace SignageXml
                 // throw here.
                 reader.BaseStream.Position = 0;
                 ReadStream(reader.BaseStream);
-                // Returns true whenever the file opens, even if ReadStream swallowed a parse
-                // error.
-                return true;
+                // ReadStream swallows parse errors, so its recorded outcome decides the result.
+                return !_readFailed;
             }
             finally
             {

@@ -128,6 +128,17 @@ namespace Contents.Tests
         }
 
         [Fact]
+        public void Signage_LoadFromFile_OfAnotherRecordOrNoXml_Fails()
+        {
+            string path = Path.Combine(_dir, "20240131.xml");
+            new ScheduleInfoXml() { Day = "20240131", Id = "d1", ItemInfo = "d1.day" }.SaveToFile(path, false);
+            Assert.False(new DayInfoXml().LoadFromFile(path, false));
+
+            File.WriteAllText(path, "not xml");
+            Assert.False(new ScheduleInfoXml().LoadFromFile(path, false));
+        }
+
+        [Fact]
         public void SupportContents_TwoFilesOfOneKind_KeepTheirOwnPaths()
         {
             string a = media("a.jpg"), c = media("c.mp4");
