@@ -64,8 +64,8 @@ namespace TALTEREL.RemoteServer.Command
             {
                 ret = AdvanceWarningInterface.Instance.CreateGroupInfo(_name, _memo1, _ipAddress, _category, out info);
             }
-            // guid is set before ret is checked, so it is read from info even when creation fails.
-            guid = info.Id;
+            // A failed creation gives no info, and guid stays empty.
+            guid = (info != null) ? info.Id : Guid.Empty;
 
             if (ret != ErrorId.ERR_NONE)
             {
