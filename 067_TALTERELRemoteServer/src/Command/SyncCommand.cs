@@ -1,8 +1,8 @@
 namespace TALTEREL.RemoteServer.Command
 {
     /// <summary>
-    /// Turns an event based request into a blocking call: start, wait until the completion event or
-    /// timeout, then post process.
+    /// Turns an event based request into a blocking call: start, wait until the completion event,
+    /// then post process; a timeout fails the command.
     /// </summary>
     public class SyncCommand : CommandBase
     {
@@ -46,11 +46,14 @@ namespace TALTEREL.RemoteServer.Command
                 return Error;
             }
 
-            // On timeout nothing changes Error, so it stays ERR_NONE from startProccess and the
-            // command ends as Success with postProccess.
+            // A wait that ends with no completion event fails the command with ERR_TIMEOUT.
             waitResponse();
 
             removeEventHandler();
+            if (!_isCancelled)
+            {
+                Error = ErrorId.ERR_TIMEOUT;
+            }
             if (Error == ErrorId.ERR_NONE)
             {
                 (this.Error) = postProccess();
