@@ -3,8 +3,8 @@ using TALTEREL.ProjectorInformation;
 namespace TALTEREL.RemoteServer.Command
 { 
     /// <summary>
-    /// Reuses the base error log load but replaces its handler, so only the unread count is filled
-    /// and SystemHistoryList stays empty.
+    /// Reuses the base error log load but replaces its handler and post process, so only the unread
+    /// count is filled and SystemHistoryList stays null.
     /// </summary>
     public class SyncGetNumberUnreadErrorLog : SyncLoadErrorLog
     {
@@ -30,8 +30,16 @@ namespace TALTEREL.RemoteServer.Command
         }
         private void AwsIf_ErrorLogLoadCompleted(object sender, ErrorLogLoadCompletedEventArgs e)
         {
-            _unread_count = countUnreadErrorLog(e.LogList);
+            // A failed load comes with no list.
+            _unread_count = (e.LogList != null) ? countUnreadErrorLog(e.LogList) : 0;
             completeExecute(e.Result);
+        }
+        #endregion
+
+        #region override method
+        protected override ErrorId postProccess()
+        {
+            return ErrorId.ERR_NONE;
         }
         #endregion
 
