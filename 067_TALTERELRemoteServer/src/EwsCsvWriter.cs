@@ -112,31 +112,22 @@ namespace TALTEREL.RemoteServer
                 throw new IOException("CreateDirectory");
             }
 
-            string wk = Directory.GetCurrentDirectory();
             try
             {
-                // The working directory is switched so the entry is added by bare file name and
-                // the zip holds no folder path. The current directory is process-wide, so this
-                // affects other threads too.
-                Directory.SetCurrentDirectory(Path.GetDirectoryName(src));
+                // The entry is added at the zip's root by its full path, so the zip holds no folder
+                // path and the process-wide current directory is left alone.
                 using (ZipFile zfile = new ZipFile())
                 {
-                    zfile.AddFile(Path.GetFileName(src));
+                    zfile.AddFile(src, "");
                     zfile.Save(dst);
                 }
 
-                Directory.SetCurrentDirectory(wk);
                 return true;
             }
             catch (Exception e)
             {
                 Logger.Instance.WriteTrace(e);
                 Utility.DeleteFile(dst);
-            }
-            finally
-            {
-                // Restores the working directory on every path, including after an exception.
-                Directory.SetCurrentDirectory(wk);
             }
 
             return false;
