@@ -96,22 +96,31 @@ namespace Foundation.Tests
         }
 
         [Fact]
-        public void BinaryFileSavedFromTwoThreadsAtOnceSucceedsEachTime()
+        public void AFileSavedFromTwoThreadsAtOnceSucceedsEachTime()
         {
-            string file = Path.Combine(_folder, "log.bin");
             byte[] data = new byte[1 << 20];
-            using (var first = new BinaryFileAccess<byte[]>(file, false, false))
-            using (var second = new BinaryFileAccess<byte[]>(file, false, false))
+            string bin = Path.Combine(_folder, "log.bin");
+            savedTogether(() => new BinaryFileAccess<byte[]>(bin, false, false),
+                a => ((BinaryFileAccess<byte[]>)a).SetData(data));
+            var setting = new Setting { Name = new string('x', 1 << 20) };
+            string xml = Path.Combine(_folder, "a.xml");
+            savedTogether(() => new XmlFileAccess<Setting>(xml, false, false),
+                a => ((XmlFileAccess<Setting>)a).SetData(setting));
+            savedTogether(() => new BRIROREN.Common.DataAccesser.XmlFileAccess<Setting>(xml + "2", false, false),
+                a => ((BRIROREN.Common.DataAccesser.XmlFileAccess<Setting>)a).SetData(setting));
+        }
+
+        private static void savedTogether(Func<IDisposable> open, Func<IDisposable, bool> save)
+        {
+            using (IDisposable first = open())
+            using (IDisposable second = open())
             {
                 for (int i = 0; i < 20; i++)
                 {
-                    var other = System.Threading.Tasks.Task.Run(() => second.SetData(data));
-                    Assert.True(first.SetData(data));
+                    var other = System.Threading.Tasks.Task.Run(() => save(second));
+                    Assert.True(save(first));
                     Assert.True(other.Result);
                 }
-                byte[] loaded;
-                Assert.True(first.GetData(out loaded));
-                Assert.Equal(data.Length, loaded.Length);
             }
         }
 

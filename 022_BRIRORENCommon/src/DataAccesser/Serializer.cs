@@ -38,19 +38,19 @@ namespace BRIROREN.Common.DataAccesser
         }
         private bool setData(T data)
         {
-            // Tempファイルにオブジェクトを書出し
-            if (!serializeToXml(TempFilePath, data))
-            {
-                // A failed write can leave a partial temp file, which is removed so it is never
-                // promoted later.
-                Utility.DeleteFile(TempFilePath);
-                return false;
-            }
-
-            // Writing goes to the temp file outside the lock; only the swap of backup and main
-            // file is serialized.
+            // The temp file is written under the file's lock too, so that two saves of one file
+            // at once don't write the same temp file.
             lock (_lockObj)
             {
+                // Tempファイルにオブジェクトを書出し
+                if (!serializeToXml(TempFilePath, data))
+                {
+                    // A failed write can leave a partial temp file, which is removed so it is never
+                    // promoted later.
+                    Utility.DeleteFile(TempFilePath);
+                    return false;
+                }
+
                 //バックアップファイル作成
                 MakeBackupFile(_file);
 

@@ -103,14 +103,14 @@ namespace TALTEREL.DataAccesser
 
         private bool setData(T data)
         {
-            if (this.serializeToXml(this.TempFilePath, data) == false)
-            {
-                Utility.DeleteFile(this.TempFilePath);
-                return false;
-            }
-
             lock (this._lockObj)
             {
+                if (this.serializeToXml(this.TempFilePath, data) == false)
+                {
+                    Utility.DeleteFile(this.TempFilePath);
+                    return false;
+                }
+
                 this.MakeBackupFile(_file);
                 return this.MoveFromTempFile(_file);
             }
