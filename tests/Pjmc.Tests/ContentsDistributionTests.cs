@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using BRIROREN;
 using BRIROREN.Data;
 using BRIROREN.Proc.FlatContentProcess.Actor;
@@ -39,6 +40,32 @@ namespace Pjmc.Tests
             finally
             {
                 File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void TelopList_EntryWithAFile_KeepsItsFileWhenReloadedFromTheSavedFile()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                // The data control's file methods (its keys), without its start.
+                var dataControl = (ClsBRIRORENDataControl)Activator.CreateInstance(typeof(ClsBRIRORENDataControl), true);
+                var saved = new TelopListInfo(dataControl);
+                saved.SetBrirorenXmlFolderPath(folder);
+                saved.XmlDocument.LoadXml("<BRIROREN/>");
+                saved.AddContentsListInfo(new TelopInfo { ContentNo = 0, FilePath = @"C:\Telop\notice.txt" });
+
+                var reloaded = new TelopListInfo(dataControl);
+                reloaded.SetBrirorenXmlFolderPath(folder);
+                Assert.True(dataControl.LoadBRIRORENFile(reloaded.XmlDocument, reloaded.XmlFilePath, true));
+                reloaded.MakeContentsListInfo();
+                Assert.Equal(@"C:\Telop\notice.txt", reloaded.GetContentsListInfo().Single().FilePath);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
             }
         }
 

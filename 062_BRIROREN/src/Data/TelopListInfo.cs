@@ -141,6 +141,9 @@ namespace BRIROREN.Data
             XmlNode listIndexNode = makeContentsIndexNode(telopInfo);
             parentNode.AppendChild(listIndexNode);
 
+            XmlNode listFileNameNode = makeListFileNameNode(telopInfo);
+            parentNode.AppendChild(listFileNameNode);
+
             XmlNode charFontNameNode = makeFontNameNode(telopInfo);
             parentNode.AppendChild(charFontNameNode);
 
@@ -510,8 +513,6 @@ namespace BRIROREN.Data
                 info.FilelistIndex = 1;
             }
 
-            // AddContentsListInfo never writes a FileName element, so entries created by this
-            // class always load with an empty FilePath.
             XmlNode ListFileNameNode = node.SelectSingleNode(ELEMENT_LIST_FILENAME);
             if (ListFileNameNode != null)
             {
@@ -686,10 +687,10 @@ namespace BRIROREN.Data
         /// <summary>
         /// テロップ情報 - リスト名ノードの生成
         /// </summary>
-        private XmlNode makeListFileNameNode(FPContentListInfo fpContentsInfo)
+        private XmlNode makeListFileNameNode(TelopInfo telopInfo)
         {
             XmlNode listBaseNode = _xmlDocument.CreateNode(XmlNodeType.Element, ELEMENT_LIST_FILENAME, "");
-            listBaseNode.InnerText = fpContentsInfo.FilePath;
+            listBaseNode.InnerText = telopInfo.FilePath;
             return listBaseNode;
         }
 
