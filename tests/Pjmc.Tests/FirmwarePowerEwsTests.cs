@@ -1,11 +1,16 @@
 using System;
+using System.Collections;
 using System.Data;
 using System.IO;
 using System.IO.Pipes;
+using System.Linq;
+using System.Net;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
+using BRIROREN;
 using BRIROREN.Data;
 using BRIROREN.Proc;
 using BRIROREN.View;
@@ -104,6 +109,20 @@ namespace Pjmc.Tests
                 Assert.Equal(-1, receive.Result);
                 Assert.Equal(string.Empty, reply);
             }
+        }
+
+        [Fact]
+        public void NetworkDiagnosis_TracedHop_IsNamedByItsOwnAddress()
+        {
+            // The route trace uses none of the view's state, so the view is left unbuilt (no data control, no command).
+            object view = FormatterServices.GetUninitializedObject(typeof(NetworkDiagView));
+            GC.SuppressFinalize(view);
+            var hops = (IEnumerable)typeof(NetworkDiagView).GetMethod("Tracert", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { "127.0.0.1", 1, 1000 });
+
+            TracertEntry hop = hops.Cast<TracertEntry>().Single();
+            Assert.Equal("127.0.0.1", hop.Address);
+            Assert.Equal(Dns.GetHostEntry(IPAddress.Loopback).HostName, hop.Hostname);
+            Assert.Equal("127.0.0.1", hop.HostIP);
         }
 
         [Fact]

@@ -1547,7 +1547,7 @@ namespace BRIROREN.View
                 {
                     try
                     {
-                        IPHostEntry host = Dns.GetHostEntry(Dns.GetHostName());
+                        IPHostEntry host = Dns.GetHostEntry(reply.Address);
                         hostname = host.HostName;
 
                         for (int i = 0; i < host.AddressList.Length; i++)
@@ -1559,7 +1559,7 @@ namespace BRIROREN.View
                             }
                         }
 
-                        hostIP = (hostIP != string.Empty) ? host.AddressList[0].ToString() : "---";
+                        hostIP = (hostIP != string.Empty) ? hostIP : "---";
 
                     }
                     catch (SocketException)
