@@ -2374,26 +2374,30 @@ namespace BRIROREN.View
                 NetworkDiagWiredStatusResponse wiredStatus = _BRIRORENCommand.requestGetNetworkDiagWiredPacketInfoCommand(projInfo);
                 NetworkDiagWirelessStatusResponse wirelessStatus = _BRIRORENCommand.requestGetNetworkDiagWirelessPacketInfoCommand(projInfo);
 
-                for (int i = 0; i < this._lstNetworkDiagPJStatusInfo.Count; i++)
+                // The workers run at once, so the list is changed under its lock.
+                lock (this._lstNetworkDiagPJStatusInfo)
                 {
-                    if (this._lstNetworkDiagPJStatusInfo[i].TargetPJIPAddress == projInfo.IPAddressStr)
+                    for (int i = 0; i < this._lstNetworkDiagPJStatusInfo.Count; i++)
                     {
-                        // Removes earlier results for this projector before adding the new one, so
-                        // a per-projector refresh replaces its entry.
-                        this._lstNetworkDiagPJStatusInfo.RemoveAt(i);
+                        if (this._lstNetworkDiagPJStatusInfo[i].TargetPJIPAddress == projInfo.IPAddressStr)
+                        {
+                            // Removes earlier results for this projector before adding the new one, so
+                            // a per-projector refresh replaces its entry.
+                            this._lstNetworkDiagPJStatusInfo.RemoveAt(i);
+                        }
                     }
+
+                    status.TargetPJIPAddress = projInfo.IPAddressStr;
+                    status.SessionInfo = session;
+                    status.PortStateInfo = portState;
+                    // Starts with an empty packet log. Only btnPJPacketLog_Click fills it, and readers
+                    // test packet_log for null rather than the container.
+                    status.PacketLogInfo = new NetworkDiagPacketLogResponse();
+                    status.WiredStatus = wiredStatus;
+                    status.WirelessStatus = wirelessStatus;
+
+                    this._lstNetworkDiagPJStatusInfo.Add(status);
                 }
-
-                status.TargetPJIPAddress = projInfo.IPAddressStr;
-                status.SessionInfo = session;
-                status.PortStateInfo = portState;
-                // Starts with an empty packet log. Only btnPJPacketLog_Click fills it, and readers
-                // test packet_log for null rather than the container.
-                status.PacketLogInfo = new NetworkDiagPacketLogResponse();
-                status.WiredStatus = wiredStatus;
-                status.WirelessStatus = wirelessStatus;
-
-                this._lstNetworkDiagPJStatusInfo.Add(status);
 
             }
             catch
