@@ -1547,7 +1547,7 @@ namespace BRIROREN.View
                 {
                     try
                     {
-                        IPHostEntry host = Dns.GetHostEntry(Dns.GetHostName());
+                        IPHostEntry host = Dns.GetHostEntry(reply.Address);
                         hostname = host.HostName;
 
                         for (int i = 0; i < host.AddressList.Length; i++)
@@ -1559,7 +1559,7 @@ namespace BRIROREN.View
                             }
                         }
 
-                        hostIP = (hostIP != string.Empty) ? host.AddressList[0].ToString() : "---";
+                        hostIP = (hostIP != string.Empty) ? hostIP : "---";
 
                     }
                     catch (SocketException)
@@ -2374,26 +2374,30 @@ namespace BRIROREN.View
                 NetworkDiagWiredStatusResponse wiredStatus = _BRIRORENCommand.requestGetNetworkDiagWiredPacketInfoCommand(projInfo);
                 NetworkDiagWirelessStatusResponse wirelessStatus = _BRIRORENCommand.requestGetNetworkDiagWirelessPacketInfoCommand(projInfo);
 
-                for (int i = 0; i < this._lstNetworkDiagPJStatusInfo.Count; i++)
+                // The workers run at once, so the list is changed under its lock.
+                lock (this._lstNetworkDiagPJStatusInfo)
                 {
-                    if (this._lstNetworkDiagPJStatusInfo[i].TargetPJIPAddress == projInfo.IPAddressStr)
+                    for (int i = 0; i < this._lstNetworkDiagPJStatusInfo.Count; i++)
                     {
-                        // Removes earlier results for this projector before adding the new one, so
-                        // a per-projector refresh replaces its entry.
-                        this._lstNetworkDiagPJStatusInfo.RemoveAt(i);
+                        if (this._lstNetworkDiagPJStatusInfo[i].TargetPJIPAddress == projInfo.IPAddressStr)
+                        {
+                            // Removes earlier results for this projector before adding the new one, so
+                            // a per-projector refresh replaces its entry.
+                            this._lstNetworkDiagPJStatusInfo.RemoveAt(i);
+                        }
                     }
+
+                    status.TargetPJIPAddress = projInfo.IPAddressStr;
+                    status.SessionInfo = session;
+                    status.PortStateInfo = portState;
+                    // Starts with an empty packet log. Only btnPJPacketLog_Click fills it, and readers
+                    // test packet_log for null rather than the container.
+                    status.PacketLogInfo = new NetworkDiagPacketLogResponse();
+                    status.WiredStatus = wiredStatus;
+                    status.WirelessStatus = wirelessStatus;
+
+                    this._lstNetworkDiagPJStatusInfo.Add(status);
                 }
-
-                status.TargetPJIPAddress = projInfo.IPAddressStr;
-                status.SessionInfo = session;
-                status.PortStateInfo = portState;
-                // Starts with an empty packet log. Only btnPJPacketLog_Click fills it, and readers
-                // test packet_log for null rather than the container.
-                status.PacketLogInfo = new NetworkDiagPacketLogResponse();
-                status.WiredStatus = wiredStatus;
-                status.WirelessStatus = wirelessStatus;
-
-                this._lstNetworkDiagPJStatusInfo.Add(status);
 
             }
             catch
