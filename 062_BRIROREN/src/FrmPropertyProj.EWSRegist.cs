@@ -650,7 +650,7 @@ namespace BRIROREN
                         try
                         {
                             // Resolve host name and ip address
-                            IPHostEntry entry = Dns.GetHostEntry(Dns.GetHostName());
+                            IPHostEntry entry = Dns.GetHostEntry(reply.Address);
                             hostname = entry.HostName;
 
                             for (int i = 0; i < entry.AddressList.Length; i++)
