@@ -268,9 +268,6 @@ namespace TALTEREL.RemoteServer
             string log_file = Path.Combine(file_path, log_name);
             string txt_file = Path.Combine(file_path, txt_name);
 
-            string cur = Directory.GetCurrentDirectory();
-
-
             if (File.Exists(zip_file))
             {
                 out_file = zip_name;
@@ -315,19 +312,15 @@ namespace TALTEREL.RemoteServer
                     }
                 }
 
-                Directory.SetCurrentDirectory(file_path);
-
                 using (ZipFile zip = new ZipFile())
                 {
-                    zip.AddFile(txt_name);
+                    zip.AddFile(txt_file, "");
                     if (mail.HasSystemLogFile)
                     {
-                        zip.AddFile(log_name);
+                        zip.AddFile(log_file, "");
                     }
                     zip.Save(zip_file);
                 }
-
-                Directory.SetCurrentDirectory(cur);
 
                 File.Delete(txt_file);
                 if (mail.HasSystemLogFile)
@@ -348,8 +341,6 @@ namespace TALTEREL.RemoteServer
                 Utility.DeleteFile(log_file);
                 Utility.DeleteFile(txt_file);
 
-                Directory.SetCurrentDirectory(cur);
-
                 return ErrorId.HistoryFileCreateFailed;
             }
         }
@@ -366,8 +357,6 @@ namespace TALTEREL.RemoteServer
 
             string csv_file = Path.Combine(file_path, csv_name);
             string zip_file = Path.Combine(file_path, zip_name);
-
-            string cur = Directory.GetCurrentDirectory();
 
             try
             {
@@ -407,15 +396,11 @@ namespace TALTEREL.RemoteServer
 
                 if (needAllInfo == false)
                 {
-                    Directory.SetCurrentDirectory(file_path);
-
                     using (ZipFile zip = new ZipFile())
                     {
-                        zip.AddFile(csv_name);
+                        zip.AddFile(csv_file, "");
                         zip.Save(zip_file);
                     }
-
-                    Directory.SetCurrentDirectory(cur);
 
                     File.Delete(csv_file);
                 }
@@ -432,8 +417,6 @@ namespace TALTEREL.RemoteServer
 
                 Utility.DeleteFile(csv_file);
                 Utility.DeleteFile(zip_file);
-
-                Directory.SetCurrentDirectory(cur);
 
                 return ErrorId.SystemHistoryCreateFailed;
             }

@@ -22,9 +22,6 @@ namespace TALTEREL.RemoteServer
             // zipファイルのパスを作成
             string fileName = Path.Combine(targetDir, zipFileName);
 
-            // カレントディレクトリの保持
-            string currentDir = System.IO.Directory.GetCurrentDirectory();
-
             // プロジェクターリストの取得
             List<DeviceInfoBase> projectors = Controller.ProjectorManager.Instance.RegisteredProjectors;
 
@@ -34,9 +31,6 @@ namespace TALTEREL.RemoteServer
                 {
                     Directory.CreateDirectory(targetDir);
                 }
-
-                //現在のディレクトリをファイルの保存先のディレクトリに変更する
-                Directory.SetCurrentDirectory(targetDir);
 
                 string[] files = Directory.GetFiles(targetDir);
 
@@ -78,9 +72,6 @@ namespace TALTEREL.RemoteServer
                     zip.Save(fileName);
                 }
 
-                //元のディレクトリにカレントディレクトリを戻しておく
-                Directory.SetCurrentDirectory(currentDir);
-
                 // 一時ファイル削除
                 foreach (string file in files)
                 {
@@ -93,7 +84,6 @@ namespace TALTEREL.RemoteServer
             {
                 Logger.Instance.WriteTrace(ex);
                 Utility.DeleteFile(fileName);
-                Directory.SetCurrentDirectory(currentDir);
 
                 return new FileResponse(ErrorId.Err_CreateFileDataFail, string.Empty);
             }
@@ -107,8 +97,6 @@ namespace TALTEREL.RemoteServer
             string file_zip = Path.Combine(file_path, zipFileName);
             string file_csv = Path.Combine(file_path, csvFileName);
 
-            // カレントディレクトリの保持
-            string currentDir = System.IO.Directory.GetCurrentDirectory();
             out_filename = null;
 
             try
@@ -130,17 +118,13 @@ namespace TALTEREL.RemoteServer
                     }
                 }
 
-                //現在のディレクトリをファイルの保存先のディレクトリに変更する
-                System.IO.Directory.SetCurrentDirectory(file_path);
-
                 using (var zipFile = new Ionic.Zip.ZipFile())
                 {
-                    zipFile.AddFile(csvFileName);
+                    zipFile.AddFile(file_csv, "");
                     zipFile.Save(file_zip);
                 }
 
                 // 作成したcsvファイルを削除する。
-                System.IO.Directory.SetCurrentDirectory(currentDir);
                 File.Delete(file_csv);
 
                 out_filename = zipFileName;
@@ -151,10 +135,7 @@ namespace TALTEREL.RemoteServer
                 Logger.Instance.WriteTrace(ex);
 
                 Utility.DeleteFile(file_zip);
-                Utility.DeleteFile(csvFileName);
-
-                // カレントディレクトリを戻しておく
-                System.IO.Directory.SetCurrentDirectory(currentDir);
+                Utility.DeleteFile(file_csv);
                 return ErrorId.Err_CreateFileDataFail;
             }
         }

@@ -353,7 +353,6 @@ namespace TALTEREL.RemoteServer
             string outCsvFileName = file_name + ".csv";
             string zipPath = Path.Combine(file_path, outZipFileName);
             string csvPath = Path.Combine(file_path, outCsvFileName);
-            string currentDirectory = Directory.GetCurrentDirectory();
             out_filename = null;
             try
             {
@@ -372,16 +371,12 @@ namespace TALTEREL.RemoteServer
                         writer.WriteLine(str);
                     }
                 }
-                // カレントディレクトリを変更
-                Directory.SetCurrentDirectory(file_path);
                 // ZIPファイル作成
                 using (Ionic.Zip.ZipFile fileZip = new Ionic.Zip.ZipFile())
                 {
-                    fileZip.AddFile(outCsvFileName);
+                    fileZip.AddFile(csvPath, "");
                     fileZip.Save(zipPath);
                 }
-                // カレントディレクトリを戻す
-                Directory.SetCurrentDirectory(currentDirectory);
                 // tmpファイルを削除
                 File.Delete(csvPath);
 
@@ -395,8 +390,6 @@ namespace TALTEREL.RemoteServer
 
                 Utility.DeleteFile(zipPath);
                 Utility.DeleteFile(csvPath);
-                //カレントディレクトリを戻す
-                Directory.SetCurrentDirectory(currentDirectory);
                 return ErrorId.ERROR_CREATE_TEMPERATURE_FILE_FAILED;
             }
         }

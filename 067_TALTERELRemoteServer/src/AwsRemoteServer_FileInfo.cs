@@ -327,9 +327,6 @@ namespace TALTEREL.RemoteServer
             //圧縮された時(月報の)ファイルの保存先
             string tempLogPath2 = IoPath.Combine(file_path, outfile);
 
-            //処理実行前のカレントディレクトリの取得
-            string currentDir = IoDirectory.GetCurrentDirectory();
-
             try
             {
                 if (!IoDirectory.Exists(file_path))
@@ -345,17 +342,12 @@ namespace TALTEREL.RemoteServer
                     }
                 }
 
-                //カレントディレクトリに、圧縮する為に生成したファイルの保存先のディレクトリを設定する
-                IoDirectory.SetCurrentDirectory(file_path);
-
                 using (ZipFile zip = new ZipFile())
                 {
-                    zip.AddFile(filename);
+                    zip.AddFile(tempLogPath, "");
                     zip.Save(tempLogPath2);
                 }
 
-                //カレントディレクトリを前のディレクトリに戻す
-                IoDirectory.SetCurrentDirectory(currentDir);
                 File.Delete(tempLogPath);
 
                 //月報ファイルを生成して終了
@@ -368,8 +360,6 @@ namespace TALTEREL.RemoteServer
                 Logger.Instance.WriteTrace(e);
                 Utility.DeleteFile(tempLogPath);
                 Utility.DeleteFile(tempLogPath2);
-                //「カレントディレクトリを指定したフォルダの参照に切り替える」途中でエラーが発生し終了する可能性があるので、ここでカレントディレクトリを戻す
-                IoDirectory.SetCurrentDirectory(currentDir);
 
                 //生成に失敗していた場合は、「ファイルに対しのライトが失敗」なのかそうでないのか分からないので、
                 //「それ以外(E4007は「IO操作の失敗」を表している)」として扱う

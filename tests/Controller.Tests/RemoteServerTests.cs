@@ -36,12 +36,12 @@ namespace Controller.Tests
         }
 
         [Fact]
-        public void AssetReportExport_ZipsTheBareCsv_AndLeavesTheCurrentDirectoryAlone()
+        public void ReportExports_ZipTheBareCsv_AndLeaveTheCurrentDirectoryAlone()
         {
             string folder = Path.Combine(Path.GetTempPath(), "asset-" + Guid.NewGuid().ToString("N"));
             string current = Directory.GetCurrentDirectory();
             var seen = new HashSet<string>();
-            string file = null;
+            string file = null, history = null;
             Task export = Task.Run(() =>
             {
                 for (int i = 0; i < 10; i++)
@@ -49,6 +49,9 @@ namespace Controller.Tests
                     var report = new AwsRemoteServer().CreateAssetReportFile(Guid.Empty, ClientSoftwareType.None, folder);
                     Assert.Equal(ErrorId.NORMAL, report.Result);
                     file = report.FileName;
+                    var system = new AwsRemoteServer().CreateSystemHistoryFile(Guid.Empty, folder, false);
+                    Assert.Equal(ErrorId.NoError, system.Result);
+                    history = system.FileName;
                 }
             });
             while (!export.IsCompleted)
@@ -58,9 +61,12 @@ namespace Controller.Tests
             try
             {
                 export.Wait();
-                using (ZipFile zip = ZipFile.Read(Path.Combine(folder, file)))
+                foreach (string name in new[] { file, history })
                 {
-                    Assert.Equal(Path.GetFileNameWithoutExtension(file) + ".csv", zip.Entries.Single().FileName);
+                    using (ZipFile zip = ZipFile.Read(Path.Combine(folder, name)))
+                    {
+                        Assert.Equal(Path.GetFileNameWithoutExtension(name) + ".csv", zip.Entries.Single().FileName);
+                    }
                 }
                 Assert.Equal(new[] { current }, seen);
             }
