@@ -626,7 +626,6 @@ namespace TALTEREL.Controller
             string wk_fullfile = Path.Combine(file_path, wk_file);
             string zip_file_name = file_name + ".zip";
             string zip_fullfile = Path.Combine(file_path, zip_file_name);
-            string current_dir = Directory.GetCurrentDirectory();
             try
             {
                 if (!Directory.Exists(file_path))
@@ -646,20 +645,16 @@ namespace TALTEREL.Controller
                     }
                 }
 
-                // AddFile is given a bare file name, so the current directory is moved to the
-                // file's folder first; the entry then sits at the archive root with no folder
-                // path. The current directory is process-wide, so it is put back here and in the
-                // catch.
+                // AddFile is given the full path and an empty folder, so the entry sits at the
+                // archive root with no folder path and the process-wide current directory is left
+                // alone.
                 if (!needAllInfo)
                 {
-                    Directory.SetCurrentDirectory(file_path);
-
                     using (ZipFile zip = new ZipFile())
                     {
-                        zip.AddFile(wk_file);
+                        zip.AddFile(wk_fullfile, "");
                         zip.Save(zip_fullfile);
                     }
-                    Directory.SetCurrentDirectory(current_dir);
                     File.Delete(wk_fullfile);
                 }
 
@@ -675,7 +670,6 @@ namespace TALTEREL.Controller
                 // half-written file ends up in the package.
                 Utility.DeleteFile(wk_fullfile);
                 Utility.DeleteFile(zip_fullfile);
-                Directory.SetCurrentDirectory(current_dir);
                 return ErrorId.MaintenancetoolErrorCreatefileWH;
             }
         }
@@ -2788,7 +2782,6 @@ namespace TALTEREL.Controller
         {
             // ZIPファイル作成
             string zipFile = Path.Combine(targetDir, zipFileName);
-            Directory.SetCurrentDirectory(targetDir);
             string[] files = Directory.GetFiles(Path.Combine(targetDir, "PCEvent"));
 
             using (ZipFile zip = new ZipFile())
@@ -2861,7 +2854,6 @@ namespace TALTEREL.Controller
             string wk_file = file_name + ".csv";
             string zip_fullfile = Path.Combine(file_path, zip_file_name);
             string wk_fullfile = Path.Combine(file_path, wk_file);
-            string current_dir = Directory.GetCurrentDirectory();
             try
             {
                 ErrorId ret = ErrorId.OK;
@@ -2880,15 +2872,11 @@ namespace TALTEREL.Controller
                     }
                 }
 
-                Directory.SetCurrentDirectory(file_path);
-
                 using (ZipFile zip = new ZipFile())
                 {
-                    zip.AddFile(wk_file);
+                    zip.AddFile(wk_fullfile, "");
                     zip.Save(zip_fullfile);
                 }
-
-                Directory.SetCurrentDirectory(current_dir);
 
                 File.Delete(wk_fullfile);
                 out_filename = zip_file_name;
@@ -2901,7 +2889,6 @@ namespace TALTEREL.Controller
                 Logger.Instance.WriteTrace(ex);
                 Utility.DeleteFile(zip_fullfile);
                 Utility.DeleteFile(wk_fullfile);
-                Directory.SetCurrentDirectory(current_dir);
                 return ErrorId.MaintenancetoolErrorCreatefileAll;
             }
         }
@@ -2941,7 +2928,6 @@ namespace TALTEREL.Controller
         {
             // ZIPファイル作成
             string zipFile = Path.Combine(targetDir, zipFileName);
-            string current_dir = Directory.GetCurrentDirectory();
             List<DeviceInfoBase> list = ProjectorManager.Instance.RegisteredProjectors;
             try
             {
@@ -2950,7 +2936,6 @@ namespace TALTEREL.Controller
                     Directory.CreateDirectory(targetDir);
                 }
 
-                Directory.SetCurrentDirectory(targetDir);
                 // The file list is taken before the archive exists, so the archive is never in it
                 // and is not deleted below.
                 string[] files = Directory.GetFiles(targetDir);
@@ -2962,8 +2947,7 @@ namespace TALTEREL.Controller
                     foreach (string file in files)
                     {
                         // A stop here returns before Save, and the using block disposes the
-                        // archive without writing it. The current directory is not restored on
-                        // this path.
+                        // archive without writing it.
                         if (StopServiceFlag == true)
                         {
                             return ErrorId.DoNotSavePasswordMemo;
@@ -3005,7 +2989,6 @@ namespace TALTEREL.Controller
                     }
                     zip.Save(zipFile);
                 }
-                Directory.SetCurrentDirectory(current_dir);
 
                 // A stop during deletion returns DoNotSavePasswordMemo even though the archive was
                 // already saved.
@@ -3033,7 +3016,6 @@ namespace TALTEREL.Controller
             {
                 Logger.Instance.WriteTrace(ex);
                 Utility.DeleteFile(zipFile);
-                Directory.SetCurrentDirectory(current_dir);
                 return ErrorId.MaintenancetoolErrorCreatefileAll;
             }
         }
