@@ -32,5 +32,23 @@ namespace Controller.Tests
             Thread.Sleep(500);
             Assert.Equal(0, finished.Count(count => count != 1));
         }
+
+        [Fact]
+        public void ItemsEndingAsTheyAreQueued_RaiseFinishedOnce_AfterTheLast()
+        {
+            for (int batch = 0; batch < 200; batch++)
+            {
+                var process = new MultiThreadingProcess();
+                int started = 0, finished = 0, startedAtFinish = -1;
+                process.ThreadStarted += data => Interlocked.Increment(ref started);
+                process.Finished += (o, e) =>
+                {
+                    if (Interlocked.Increment(ref finished) == 1) startedAtFinish = Volatile.Read(ref started);
+                };
+                process.Start(Enumerable.Range(0, 8).Cast<object>().ToList());
+                Assert.True(SpinWait.SpinUntil(() => 0 < Volatile.Read(ref finished), 10000));
+                Assert.Equal(8, startedAtFinish);
+            }
+        }
     }
 }

@@ -166,10 +166,14 @@ namespace TALTEREL.Controller.Process
             ClearQue();
             _isAbort = false;
             // Each AddQue may start threads at once, so early items can be running before this
-            // loop ends. An empty list queues nothing and raises no Finished.
-            foreach (var d in dataList)
+            // loop ends; it runs under the lock, so one that ends meanwhile waits for the last item
+            // and cannot raise Finished early. An empty list queues nothing and raises no Finished.
+            lock (_queLockObject)
             {
-                AddQue(d);
+                foreach (var d in dataList)
+                {
+                    AddQue(d);
+                }
             }
         }
 

@@ -200,13 +200,9 @@ namespace TALTEREL.Controller.Process.FirmwareUpdate
             // stays true.
             if (0 < data.Count)
             {
-                // The worker pool is started before items are queued. Each queued item runs
+                // The worker pool is started with every item queued at once. Each queued item runs
                 // _multiThreading_ThreadStarted on its own thread.
-                _multiThreading.Start();
-                foreach (FirmwareUpdateExecuteStateData item in data)
-                {
-                    _multiThreading.AddQue(item);
-                }
+                _multiThreading.Start(new List<object>(data));
 
                 // FailSafe
                 do
