@@ -301,8 +301,8 @@ namespace BRIROREN
                                         //GridViewのindex情報を登録しておく
                                         this.dataGridView_MapDeviceInfo[0, iMapDeviceInfoRow].Tag = pj[0];
 
+                                        iMapDeviceInfoRow++;
                                     }
-                                    iMapDeviceInfoRow++;
                                 }
 
                             }
@@ -588,7 +588,7 @@ namespace BRIROREN
                                         //GridViewのindex情報を登録しておく
                                         this.dataGridView_MapDeviceInfo[0, iMapDeviceInfoRow].Tag = LoopVarpji2;
 
-                                        // Here the counter moves only when a row is really added.
+                                        // As in the device pass, the counter moves only when a row is really added.
                                         iMapDeviceInfoRow++;
 
                                     }
