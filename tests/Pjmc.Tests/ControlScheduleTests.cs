@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
+using System.Threading;
 using System.Windows.Forms;
 using BRIROREN;
 using BRIROREN.Data;
@@ -100,6 +102,25 @@ namespace Pjmc.Tests
                 .Invoke(form, new object[] { function, EventArgs.Empty });
 
             Assert.Equal(0, status.SelectedIndex);
+        }
+
+        [Fact]
+        public void ProjectorCommands_ThatEachEndAtOnce_FinishTheRunOnlyAfterTheLastIsDone()
+        {
+            // The pool behind the command, telop, signage and other jobs, with a run's items handed over at its start.
+            var pool = new BRIROREN.Proc.MultiThreadingProcess();
+            int done = 0, early = 0;
+            pool.ThreadStarted += item => Interlocked.Increment(ref done);
+            pool.Finished += (sender, e) => { if (Volatile.Read(ref done) < 200) Interlocked.Increment(ref early); };
+
+            pool.Start(new List<object>(Enumerable.Range(0, 200).Cast<object>()));
+            for (int i = 0; i < 100 && pool.DoneCount < 200; i++)
+            {
+                Thread.Sleep(50);
+            }
+
+            Assert.Equal(200, pool.DoneCount);
+            Assert.Equal(0, early);
         }
 
         private static void set(object target, string field, object value)

@@ -251,11 +251,7 @@ namespace BRIROREN.Proc{
             if (0 < stateDataList.Count){
                 #region 複数スレッド処理
 
-                _multiThreading.Start();
-
-                foreach (var stateData in stateDataList){
-                    _multiThreading.AddQue(stateData);
-                }
+                _multiThreading.Start(new List<object>(stateDataList));
 
                 //終了待ち
                 while (true){

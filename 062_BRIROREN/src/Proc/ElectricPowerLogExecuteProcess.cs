@@ -177,12 +177,8 @@ namespace BRIROREN.Proc
 			// ログデータ出力対象がある場合
 			if (0 < getterList.Count)
 			{
-				// Start comes before the data is queued, so threads begin as items arrive.
-				_multiThreading.Start();
-				foreach (ElectricPowerLogGetter getter in getterList)
-				{
-					_multiThreading.AddQue(getter);
-				}
+				// Start queues every getter at once, and threads begin as they are queued.
+				_multiThreading.Start(new List<object>(getterList));
 
 				// 完了を待つ
 				while (!_waitFinish.WaitOne(FAILSAFE_THREAD_TIMEOUT, false) && _multiThreading.IsDoing)

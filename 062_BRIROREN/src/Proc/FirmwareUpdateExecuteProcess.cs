@@ -267,11 +267,7 @@ namespace BRIROREN.Proc
 
 			if (0 < updateDataList.Count)
 			{
-				_multiThreading.Start();
-				foreach (FirmwareUpdateExecuteStateData data in updateDataList)
-				{
-					_multiThreading.AddQue(data);
-				}
+				_multiThreading.Start(new List<object>(updateDataList));
 
 				// 完了を待つ
 				while (!_waitFinish.WaitOne(FAILSAFE_THREAD_TIMEOUT, false) && _multiThreading.IsDoing)

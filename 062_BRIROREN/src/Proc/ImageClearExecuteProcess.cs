@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
 
 using BRIROREN.Proc.ImageDist;
@@ -59,7 +60,7 @@ namespace BRIROREN.Proc
 			// the wait early.
 			this._waitFinish.Reset();
 
-			this._multiThreading.Start();
+			List<object> queList = new List<object>();
 			foreach (ClsProjectorInfo projInfo in projInfos )
 			{
 				ClsBRIRORENModelInfo modelInfo = _brirorenDataControl.ModelInfo.GetModelInfo( projInfo.ModelName );
@@ -73,8 +74,9 @@ namespace BRIROREN.Proc
 				{
 					this.DoneOnce( this, new DoneOnceEventArgs( projInfo, DoneOnceEventArgs.Results.NotSupporting ) ); continue ;
 				}
-				this._multiThreading.AddQue( projInfo );
+				queList.Add( projInfo );
 			}
+			this._multiThreading.Start( queList );
 			// With nothing queued, Finished might never signal, so waiting is skipped to avoid
 			// blocking forever.
 			if ( 0 < this._multiThreading.TotalCount )

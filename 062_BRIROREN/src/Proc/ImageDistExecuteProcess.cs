@@ -222,11 +222,7 @@ namespace BRIROREN.Proc
 			// Nothing is started when no unit is supported; the method then returns true.
 			if ( 0 < stateDataList.Count )
 			{
-				this._multiThreading.Start();
-				foreach ( ImageDistExecuteStateData stateData in stateDataList )
-				{
-					this._multiThreading.AddQue( stateData );
-				}
+				this._multiThreading.Start( new List<object>( stateDataList ) );
 
 				//--- 射影機がスレッドからの応答を返さない時の処理
                 do 

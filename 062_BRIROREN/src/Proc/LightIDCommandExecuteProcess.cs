@@ -136,12 +136,7 @@ namespace BRIROREN.Proc
             {
                 // Start clears all lists before the new items are queued, so counts from the
                 // previous run are lost.
-                _multiThreading.Start();
-
-                foreach (var data in sendList)
-                {
-                    _multiThreading.AddQue(data);
-                }
+                _multiThreading.Start(new List<object>(sendList));
 
                 // スレッドが最後まで通さずに完了すると終了イベントが通知されないので作った。
                 // なおこの関数を非同期で呼びたい人は勝手に作る事

@@ -204,9 +204,14 @@ namespace BRIROREN.Proc
         {
             this.ClearQue();
             _isAbort = false;
-            foreach (object data in dataList)
+            // Queued under the lock, so a thread that finishes before the last item is added
+            // waits for it and cannot raise Finished early.
+            lock (_queLockObject)
             {
-                AddQue(data);
+                foreach (object data in dataList)
+                {
+                    AddQue(data);
+                }
             }
         }
 
@@ -284,7 +289,7 @@ namespace BRIROREN.Proc
                 _readyDataList.Add(threadData);
             }
 
-            // Called outside the lock; beginQue takes it again.
+            // Called after the lock block; beginQue takes the lock again.
             manageQue();
         }
 
@@ -302,8 +307,9 @@ namespace BRIROREN.Proc
         /// </summary>
         private void manageQue()
         {
-            // Finished is raised whenever nothing is ready or running, so it can fire during
-            // AddQue if an item finishes before the next is added.
+            // Finished is raised whenever nothing is ready or running, so it can fire between two
+            // AddQue calls if an item finishes before the next is added; Start(dataList) queues
+            // a whole run at once.
             if (!_isAbort)
             {
                 beginQue();

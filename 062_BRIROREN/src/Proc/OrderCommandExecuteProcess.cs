@@ -132,12 +132,7 @@ namespace BRIROREN.Proc
             if (0 < sendList.Count)
             {
                 // Resets all counts, so progress totals cover only this run.
-                _multiThreading.Start();
-
-                foreach (var data in sendList)
-                {
-                    _multiThreading.AddQue(data);
-                }
+                _multiThreading.Start(new List<object>(sendList));
 
                 // スレッドが最後まで通さずに完了すると終了イベントが通知されないので作った。
                 // なおこの関数を非同期で呼びたい人は勝手に作る事
@@ -199,7 +194,7 @@ namespace BRIROREN.Proc
         }
 
         /// <summary>
-        /// Can fire while items are still being queued; the wait loop also checks IsDoing.
+        /// Fires once every queued item is done; the wait loop also checks IsDoing.
         /// </summary>
         private void _multiThreading_Finished(object sender, EventArgs e)
         {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
 
 using ValroLor;
@@ -93,7 +94,7 @@ namespace BRIROREN.Proc
 			_waitFinish.Reset();
 
 			// スレッド開始前準備
-			_multiThreading.Start();
+			List<object> queList = new List<object>();
 
 			// Projectors whose model is unknown or lacks telop support are reported as
 			// NotSupporting without being queued and do not by themselves make the result false.
@@ -111,8 +112,9 @@ namespace BRIROREN.Proc
 					DoneOnce(this, new DoneOnceEventArgs(projInfo, DoneOnceEventArgs.Results.NotSupporting));
 					continue;
 				}
-				_multiThreading.AddQue(projInfo);
+				queList.Add(projInfo);
 			}
+			_multiThreading.Start(queList);
 
 			// Waiting only when something was queued avoids blocking forever, since with no queued
 			// work the wait would have nothing to release it; an empty queue returns false.

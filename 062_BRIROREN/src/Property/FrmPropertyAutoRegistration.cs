@@ -2587,13 +2587,8 @@ namespace BRIROREN.Property
             if (0 < lstIPAddr.Count)
             {
                 // マルチスレッド処理を開始 
-                _multiThreading.Start();
-
                 //スレッドに送信 
-                foreach (string ipAddr in lstIPAddr)
-                {
-                    _multiThreading.AddQue(ipAddr);
-                }
+                _multiThreading.Start(new List<object>(lstIPAddr));
 
                 // スレッドの完了を待機 
                 do

@@ -2323,14 +2323,9 @@ namespace BRIROREN.View
             // PJ情報がある分だけループ
             if (0 < lstProjData.Count)
             {
-                // Workers are started before queuing; each queued projector is handed to
+                // Every projector is queued at once; each is handed to
                 // _multiThreading_ThreadStarted.
-                this._multiThreading.Start();
-
-                foreach (ClsProjectorInfo pj in lstProjData)
-                {
-                    this._multiThreading.AddQue(pj);
-                }
+                this._multiThreading.Start(new List<object>(lstProjData));
 
                 // 全PJから応答が帰ってくるまで待つ
                 while (!this._waitFinish.WaitOne(FAILSAFE_THREAD_TIMEOUT, false) && this._multiThreading.IsDoing);

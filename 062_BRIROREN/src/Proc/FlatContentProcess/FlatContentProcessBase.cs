@@ -182,13 +182,9 @@ namespace BRIROREN.Proc.FlatContentProcess
 
             if (0 < exeDataList.Count)
             {
-                // The queue is started before items are added; each added item runs
-                // _multiThreading_ThreadStarted on a worker thread.
-                _multiThreading.Start();
-                foreach (FlatContentExecuteData exeData in exeDataList)
-                {
-                    _multiThreading.AddQue(exeData);
-                }
+                // Every item is queued at once; each runs _multiThreading_ThreadStarted on a
+                // worker thread.
+                _multiThreading.Start(new List<object>(exeDataList));
                 // Leave when Finished fires, or when a wait times out and no thread is still
                 // running. Reset must not be used here, because a Set that arrives before the wait
                 // has to be kept.

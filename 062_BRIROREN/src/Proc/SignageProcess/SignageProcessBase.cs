@@ -204,11 +204,7 @@ namespace BRIROREN.Proc.SignageProcess
 			{
 				// Threads start before queueing, so the first projector can begin while the rest
 				// are still being added.
-				_multiThreading.Start();
-				foreach (SignageExecuteData exeData in exeDataList)
-				{
-					_multiThreading.AddQue(exeData);
-				}
+				_multiThreading.Start(new List<object>(exeDataList));
 
 				// Waits in 5-hour slices and keeps waiting while work is still running, so a
 				// missed Finished signal cannot hang forever once the threads are done.

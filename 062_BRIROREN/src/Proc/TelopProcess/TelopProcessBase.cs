@@ -328,13 +328,8 @@ namespace BRIROREN.Proc.TelopProcess
             if (0 < exeDataList.Count)
             {
                 // マルチスレッドを開始する
-                _multiThreading.Start();
-
                 // スレッドへ起動要求をPost       
-                foreach (TelopExecuteData exeData in exeDataList)
-                {
-                    _multiThreading.AddQue(exeData);
-                }
+                _multiThreading.Start(new List<object>(exeDataList));
 
                 // Returns once Finished fires. On a 5-hour timeout it keeps waiting while the pool
                 // is still busy and stops once the pool is idle.
