@@ -105,7 +105,7 @@ namespace Pjmc.Tests
         }
 
         [Fact]
-        public void ProjectorCommands_ThatEachEndAtOnce_FinishTheRunOnlyAfterTheLastIsDone()
+        public void ProjectorCommands_ThatEndAtOnce_FinishTheRunOnce_AfterTheLastIsDone()
         {
             // The pool behind the command, telop, signage and other jobs, with a run's items handed over at its start.
             var pool = new BRIROREN.Proc.MultiThreadingProcess();
@@ -121,6 +121,25 @@ namespace Pjmc.Tests
 
             Assert.Equal(200, pool.DoneCount);
             Assert.Equal(0, early);
+
+            // Two commands that end at the same moment, in run after run: each run finishes once.
+            var finished = new List<int>();
+            for (int run = 0; run < 100; run++)
+            {
+                var both = new Barrier(2);
+                int raised = 0;
+                var last = new BRIROREN.Proc.MultiThreadingProcess();
+                last.ThreadStarted += item => both.SignalAndWait(5000);
+                last.Finished += (sender, e) => Interlocked.Increment(ref raised);
+                last.Start(new List<object> { 1, 2 });
+                for (int i = 0; i < 100 && Volatile.Read(ref raised) == 0; i++)
+                {
+                    Thread.Sleep(10);
+                }
+                Thread.Sleep(10);
+                finished.Add(raised);
+            }
+            Assert.All(finished, raised => Assert.Equal(1, raised));
         }
 
         private static void set(object target, string field, object value)

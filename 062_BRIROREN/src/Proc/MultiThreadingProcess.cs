@@ -53,6 +53,11 @@ namespace BRIROREN.Proc
         /// </summary>
         protected bool _isAbort = false;
 
+        /// <summary>
+        /// 終了通知済みフラグ
+        /// </summary>
+        protected bool _isFinished = false;
+
         #endregion
 
         #region プロパティ
@@ -231,7 +236,8 @@ namespace BRIROREN.Proc
         public void Restart()
         {
             _isAbort = false;
-            // Resumes starting ready items and may raise Finished if nothing is left.
+            // Resumes starting ready items and may raise Finished if nothing is left and it was
+            // not raised since the last start.
             manageQue();
         }
 
@@ -316,8 +322,11 @@ namespace BRIROREN.Proc
 
                 lock (_queLockObject)
                 {
-                    if (_readyDataList.Count + _doingDataList.Count == 0)
+                    // Raised once after the last start: two threads that end together both see
+                    // nothing left, and the second one must not raise it again.
+                    if (_readyDataList.Count + _doingDataList.Count == 0 && !_isFinished)
                     {
+                        _isFinished = true;
                         this.Finished(this, EventArgs.Empty);
                     }
                 }
@@ -328,8 +337,9 @@ namespace BRIROREN.Proc
                 {
                     // After an abort, ready items are ignored and only running threads hold up
                     // Finished.
-                    if (_doingDataList.Count == 0)
+                    if (_doingDataList.Count == 0 && !_isFinished)
                     {
+                        _isFinished = true;
                         this.Finished(this, EventArgs.Empty);
                     }
                 }
@@ -353,6 +363,7 @@ namespace BRIROREN.Proc
 
                     //  スレッドを走らせる
                     _doingDataList.Add(threadData);
+                    _isFinished = false;
                     try
                     {
                         threadData.Thread = new Thread(new ParameterizedThreadStart(threadMethodBase));
