@@ -1,10 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Threading;
+using System.Threading.Tasks;
 using BRIROREN;
 using BRIROREN.Data;
 using BRIROREN.Proc.FlatContentProcess.Actor;
 using BRIROREN.Proc.FlatContentProcess.Data;
+using BRIROREN.Proc.SignageProcess;
+using BRIROREN.Proc.SignageProcess.Actor;
+using BRIROREN.Proc.SignageProcess.Data;
 using Contents.Tests;
 using FlatContentsDataManager;
 using Xunit;
@@ -12,8 +18,8 @@ using Xunit;
 namespace Pjmc.Tests
 {
     /// <summary>
-    /// The jobs behind the content screens (flat-panel contents list delivery, image distribution) through PJMC's
-    /// own classes; the display stand-in as the device, in the test host under Mono with MONO_IOMAP=all.
+    /// The jobs behind the content screens (flat-panel contents list delivery, signage, image distribution) through
+    /// PJMC's own classes; the display stand-in as the device, in the test host under Mono with MONO_IOMAP=all.
     /// </summary>
     public class ContentsDistributionTests
     {
@@ -39,6 +45,52 @@ namespace Pjmc.Tests
             finally
             {
                 File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void SignageCancel_ActorThatStopsAtTheFirstCancel_EndsTheScheduleAsCancelled()
+        {
+            // A schedule's start step with two actors: the first waits on the device until it is cancelled, the second
+            // takes a while to cancel.
+            var started = new ManualResetEventSlim();
+            var stop = new ManualResetEventSlim();
+            var ended = new ManualResetEventSlim();
+            var data = new ExecuteActorDataBase("127.0.0.1", "admin1", "simpass");
+            data.ActorList = new List<SignageExecuteActorBase>
+            {
+                new Actor(() => { started.Set(); stop.Wait(); return false; }, stop.Set),
+                new Actor(() => true, () => ended.Wait(500)),
+            };
+            var state = new InitState(data);
+            Task<SignageExecuteStateBase> run = Task.Run(() => { try { return state.Execute(); } finally { ended.Set(); } });
+            Assert.True(started.Wait(5000));
+
+            state.Cancel();
+
+            Assert.IsType<CancelState>(run.Result);
+        }
+
+        private class Actor : SignageExecuteActorBase
+        {
+            private readonly Func<bool> _init;
+            private readonly Action _cancel;
+
+            public Actor(Func<bool> init, Action cancel)
+            {
+                _init = init;
+                _cancel = cancel;
+            }
+
+            public override bool Init()
+            {
+                return _init();
+            }
+
+            public override bool Cancel()
+            {
+                _cancel();
+                return true;
             }
         }
 

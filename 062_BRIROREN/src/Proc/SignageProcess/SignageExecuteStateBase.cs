@@ -53,18 +53,18 @@ namespace BRIROREN.Proc.SignageProcess
         /// </summary>
         public void Cancel()
         {
-            // Blocks state threads in WaitOne until every actor has been cancelled and _abort has
-            // been set; the finally block always releases them, even if an actor's Cancel throws.
+            // Blocks state threads in WaitOne until every actor has been cancelled; the finally
+            // block always releases them, even if an actor's Cancel throws.
             _cancelRequestEnd.Reset();
             try
             {
+                // Set before the actors are cancelled, so an actor that stops at the first Cancel
+                // is already read as cancelled while the others are still being cancelled.
+                _abort = true;
                 foreach ( SignageExecuteActorBase actor in _exeActorData.ActorList )
                 {
                     actor.Cancel();
                 }
-                // Set only after all actors' Cancel calls return, so an exception from an actor
-                // leaves _abort false and the failure is treated as an error instead.
-                _abort = true;
             }
             finally
             {
