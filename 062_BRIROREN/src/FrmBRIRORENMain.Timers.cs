@@ -448,6 +448,9 @@ namespace BRIROREN
             }
         }
 
+        /// <summary>予約を最後に実行した分</summary>
+        private int _scheduleMinute = DateTime.Now.Minute;
+
         /// <summary>
         /// 指定時刻処理用スレッドタイマーコールバック
         /// </summary>
@@ -468,13 +471,17 @@ namespace BRIROREN
             }
             // 0秒になったら処理を実行
             int nowMinute = DateTime.Now.Minute;
+            // Schedules run here on the minute change detected by the threading timer, not on
+            // the form timer tick. Their minute is kept apart from _NowMinute, which the form
+            // timer tick also takes, so a tick that sees the new minute first does not skip them.
+            if (_scheduleMinute != nowMinute)
+            {
+                _scheduleMinute = nowMinute;
+                _BRIRORENThread.ExecuteSchedule();
+            }
             if (_NowMinute != nowMinute)
             {
                 _NowMinute = nowMinute;
-
-                // Schedules run here on the minute change detected by the threading timer, not on
-                // the form timer tick.
-                _BRIRORENThread.ExecuteSchedule();
 
                 // メンテナンス情報の手動取得時は対象外
                 if (ClsAppConfig.SettingAutomaticAcquirementMaintenance)
