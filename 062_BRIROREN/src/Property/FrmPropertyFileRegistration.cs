@@ -821,11 +821,20 @@ namespace BRIROREN.Property
             {
                 this.RegistProcessCore();
             }
-            catch
+            catch (Exception ex)
             {
-                // Exceptions from the worker only change the status label to the completion text.
-                // The form is not closed and the refresh delay is not restored in this path.
+                // An exception from the worker is reported, and the refresh delay is restored and
+                // the form closed as at the end of a run.
                 this.BeginInvoke(new UpdateStatusDelegate(this.UpdateStatus), false, 0, 0);
+                IxritecMessageBox.Show(ClsZendaRa.GetString("Msg.ClsBRIRORENMainControl.Failed_Import") + ex.Message, ApplicationInfo.GetAppName(),
+                                              MessageBoxButtons.OK, MessageBoxIcon.Hand, FormStartPosition.CenterScreen);
+                if (this._bUpdateDeleyValid == true)
+                {
+                    string time;
+                    PJAWServiceSender.DelayUpdateProjectorInfo(1, out time);
+                }
+                this._thread = null;
+                this._CloseFormInvoke();
             }
         }
 
