@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
+using System.Threading;
 using System.Windows.Forms;
 using BRIROREN;
 using BRIROREN.Data;
@@ -100,6 +102,44 @@ namespace Pjmc.Tests
                 .Invoke(form, new object[] { function, EventArgs.Empty });
 
             Assert.Equal(0, status.SelectedIndex);
+        }
+
+        [Fact]
+        public void ProjectorCommands_ThatEndAtOnce_FinishTheRunOnce_AfterTheLastIsDone()
+        {
+            // The pool behind the command, telop, signage and other jobs, with a run's items handed over at its start.
+            var pool = new BRIROREN.Proc.MultiThreadingProcess();
+            int done = 0, early = 0;
+            pool.ThreadStarted += item => Interlocked.Increment(ref done);
+            pool.Finished += (sender, e) => { if (Volatile.Read(ref done) < 200) Interlocked.Increment(ref early); };
+
+            pool.Start(new List<object>(Enumerable.Range(0, 200).Cast<object>()));
+            for (int i = 0; i < 100 && pool.DoneCount < 200; i++)
+            {
+                Thread.Sleep(50);
+            }
+
+            Assert.Equal(200, pool.DoneCount);
+            Assert.Equal(0, early);
+
+            // Two commands that end at the same moment, in run after run: each run finishes once.
+            var finished = new List<int>();
+            for (int run = 0; run < 100; run++)
+            {
+                var both = new Barrier(2);
+                int raised = 0;
+                var last = new BRIROREN.Proc.MultiThreadingProcess();
+                last.ThreadStarted += item => both.SignalAndWait(5000);
+                last.Finished += (sender, e) => Interlocked.Increment(ref raised);
+                last.Start(new List<object> { 1, 2 });
+                for (int i = 0; i < 100 && Volatile.Read(ref raised) == 0; i++)
+                {
+                    Thread.Sleep(10);
+                }
+                Thread.Sleep(10);
+                finished.Add(raised);
+            }
+            Assert.All(finished, raised => Assert.Equal(1, raised));
         }
 
         private static void set(object target, string field, object value)

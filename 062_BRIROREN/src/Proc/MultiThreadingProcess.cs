@@ -53,6 +53,11 @@ namespace BRIROREN.Proc
         /// </summary>
         protected bool _isAbort = false;
 
+        /// <summary>
+        /// 終了通知済みフラグ
+        /// </summary>
+        protected bool _isFinished = false;
+
         #endregion
 
         #region プロパティ
@@ -204,9 +209,14 @@ namespace BRIROREN.Proc
         {
             this.ClearQue();
             _isAbort = false;
-            foreach (object data in dataList)
+            // Queued under the lock, so a thread that finishes before the last item is added
+            // waits for it and cannot raise Finished early.
+            lock (_queLockObject)
             {
-                AddQue(data);
+                foreach (object data in dataList)
+                {
+                    AddQue(data);
+                }
             }
         }
 
@@ -226,7 +236,8 @@ namespace BRIROREN.Proc
         public void Restart()
         {
             _isAbort = false;
-            // Resumes starting ready items and may raise Finished if nothing is left.
+            // Resumes starting ready items and may raise Finished if nothing is left and it was
+            // not raised since the last start.
             manageQue();
         }
 
@@ -284,7 +295,7 @@ namespace BRIROREN.Proc
                 _readyDataList.Add(threadData);
             }
 
-            // Called outside the lock; beginQue takes it again.
+            // Called after the lock block; beginQue takes the lock again.
             manageQue();
         }
 
@@ -302,16 +313,20 @@ namespace BRIROREN.Proc
         /// </summary>
         private void manageQue()
         {
-            // Finished is raised whenever nothing is ready or running, so it can fire during
-            // AddQue if an item finishes before the next is added.
+            // Finished is raised whenever nothing is ready or running, so it can fire between two
+            // AddQue calls if an item finishes before the next is added; Start(dataList) queues
+            // a whole run at once.
             if (!_isAbort)
             {
                 beginQue();
 
                 lock (_queLockObject)
                 {
-                    if (_readyDataList.Count + _doingDataList.Count == 0)
+                    // Raised once after the last start: two threads that end together both see
+                    // nothing left, and the second one must not raise it again.
+                    if (_readyDataList.Count + _doingDataList.Count == 0 && !_isFinished)
                     {
+                        _isFinished = true;
                         this.Finished(this, EventArgs.Empty);
                     }
                 }
@@ -322,8 +337,9 @@ namespace BRIROREN.Proc
                 {
                     // After an abort, ready items are ignored and only running threads hold up
                     // Finished.
-                    if (_doingDataList.Count == 0)
+                    if (_doingDataList.Count == 0 && !_isFinished)
                     {
+                        _isFinished = true;
                         this.Finished(this, EventArgs.Empty);
                     }
                 }
@@ -347,6 +363,7 @@ namespace BRIROREN.Proc
 
                     //  スレッドを走らせる
                     _doingDataList.Add(threadData);
+                    _isFinished = false;
                     try
                     {
                         threadData.Thread = new Thread(new ParameterizedThreadStart(threadMethodBase));
