@@ -31,7 +31,7 @@ namespace SydaLin
         private const string queryWarningOutputAirLD1TemperatureCmd = "0200fba503";
         private const string queryWarningOutputAirLD2TemperatureCmd = "0200fba603";
         private const string queryWarningOutputAirLD3TemperatureCmd = "0200fba703";
-        private const string queryWarningOutputAirLD4TemperatureCmd = "0200fba703";
+        private const string queryWarningOutputAirLD4TemperatureCmd = "0200fba803";
         private const string queryOpticsModuleTemperatureCmd = "0251544d3a3203";
         private const string queryWarningOpticsModuleTemperatureCmd = "0200fba403";
         private const string queryLamp1UsedTime_ConversionCmd = "02008e0303";	/* for LL2 */
