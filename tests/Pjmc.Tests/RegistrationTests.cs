@@ -3,9 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
+using System.Threading;
 using System.Windows.Forms;
 using BRIROREN;
 using BRIROREN.Data;
+using BRIROREN.Property;
 using ProjectorSimulator;
 using Service.Tests;
 using TALTEREL;
@@ -19,7 +21,7 @@ namespace Pjmc.Tests
     /// <summary>
     /// Registering groups: what the service gives back for a group PJMC adds, and
     /// the database tree PJMC reads after it (the service from build/ by Service.Tests' fixture); the
-    /// model profile that a registration reads from the device.
+    /// model profile that a registration reads from the device; the file registration window closed while it runs.
     /// </summary>
     public class RegistrationTests
     {
@@ -121,6 +123,28 @@ namespace Pjmc.Tests
             finally
             {
                 dataControl.SetValue(null, saved);
+            }
+        }
+
+        [Fact]
+        public void FileRegistration_ClosedFromTheTitleBarWhileItRuns_StopsTheRunAndClosesWhenItEnds()
+        {
+            using (var form = new FrmPropertyFileRegistration())
+            {
+                IntPtr handle = form.Handle;
+                var run = new Thread(() => typeof(FrmPropertyFileRegistration).GetMethod("RegistProcessThread", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null));
+                set(form, "_thread", run);
+
+                // The close waits for the run, which the next device would otherwise find on a disposed form.
+                form.Close();
+                Assert.False(form.IsDisposed);
+                run.Start();
+                for (int i = 0; i < 500 && !form.IsDisposed; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+                Assert.Equal(DialogResult.OK, form.DialogResult);
             }
         }
 

@@ -672,6 +672,19 @@ namespace BRIROREN.Property
         }
 
         /// <summary>
+        /// A close from the title bar while the thread runs is taken as Cancel: the form stays
+        /// open until the thread stops between devices, restores the refresh and closes it.
+        /// </summary>
+        private void FrmPropertyFileRegistration_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (this._thread != null)
+            {
+                this._abort = true;
+                e.Cancel = true;
+            }
+        }
+
+        /// <summary>
         /// 登録するファイルの確認
         /// </summary>
         /// <param name="file">ファイルパス</param>
@@ -1567,6 +1580,7 @@ namespace BRIROREN.Property
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "FrmPropertyFileRegistration";
             this.Load += new System.EventHandler(this.FrmPropertyFileRegistration_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmPropertyFileRegistration_FormClosing);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView_InputData)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
