@@ -49,6 +49,23 @@ namespace Pjmc.Tests
         }
 
         [Fact]
+        public void JudgementArea_OfAWideImage_LeftAtItsDefault_IsReadAtTheImagesOwnSize()
+        {
+            using (var form = new pnlJudgementSetting())
+            using (var image = new Bitmap(1280, 720))
+            {
+                Field<PictureBox>(form, "pbxImageData").BackgroundImage = image;
+                Call(form, "SetPointLimitter");
+                Call(form, "SetDefaultPoint", Point.Empty, Point.Empty, Point.Empty, Point.Empty, image);
+                Call(form, "DrawRectangle", true);
+
+                // The markers' default spans the image: its corners, in TL, TR, BL, BR order.
+                Assert.Equal(new[] { new Point(0, 0), new Point(1280, 0), new Point(0, 720), new Point(1280, 720) },
+                    form.GetCameraJudgementSettings(image.Size).CameraDioSetting.CutoutList);
+            }
+        }
+
+        [Fact]
         public void CommandList_MovingARow_KeepsEveryCommandAndTheBlankRow()
         {
             // The data control as it stands before its start (which reads the installed data folder).

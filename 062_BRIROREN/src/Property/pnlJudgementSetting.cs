@@ -2631,21 +2631,25 @@ namespace BRIROREN.Property
             _judgementSettings.CameraDioSetting.CutoutList.Clear();
 
             Point point = new Point();
+            // The limits hold the image's place in the display area, so a display point maps to
+            // the image of imageSize whatever its width (an 800x600 image gives a factor of 2).
+            int dspWidth = _P2Limit.X - _P1Limit.X;
+            int dspHeight = _P4Limit.Y - _P1Limit.Y;
 
-            point.X = _judgementSettings.TopLeft.X * 2;
-            point.Y = _judgementSettings.TopLeft.Y * 2;
+            point.X = (_judgementSettings.TopLeft.X - _P1Limit.X) * imageSize.Width / dspWidth;
+            point.Y = (_judgementSettings.TopLeft.Y - _P1Limit.Y) * imageSize.Height / dspHeight;
             _judgementSettings.CameraDioSetting.CutoutList.Add(point);
 
-            point.X = _judgementSettings.TopRight.X * 2;
-            point.Y = _judgementSettings.TopRight.Y * 2;
+            point.X = (_judgementSettings.TopRight.X - _P1Limit.X) * imageSize.Width / dspWidth;
+            point.Y = (_judgementSettings.TopRight.Y - _P1Limit.Y) * imageSize.Height / dspHeight;
             _judgementSettings.CameraDioSetting.CutoutList.Add(point);
 
-            point.X = _judgementSettings.BottomLeft.X * 2;
-            point.Y = _judgementSettings.BottomLeft.Y * 2;
+            point.X = (_judgementSettings.BottomLeft.X - _P1Limit.X) * imageSize.Width / dspWidth;
+            point.Y = (_judgementSettings.BottomLeft.Y - _P1Limit.Y) * imageSize.Height / dspHeight;
             _judgementSettings.CameraDioSetting.CutoutList.Add(point);
 
-            point.X = _judgementSettings.BottomRight.X * 2;
-            point.Y = _judgementSettings.BottomRight.Y * 2;
+            point.X = (_judgementSettings.BottomRight.X - _P1Limit.X) * imageSize.Width / dspWidth;
+            point.Y = (_judgementSettings.BottomRight.Y - _P1Limit.Y) * imageSize.Height / dspHeight;
             _judgementSettings.CameraDioSetting.CutoutList.Add(point);
 
             _judgementSettings.CameraDioSetting.Interval = _judgementSettings.Interval;
