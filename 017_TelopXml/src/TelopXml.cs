@@ -5,6 +5,7 @@ using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
 using System.Reflection;
+using System.Globalization;
 using System.Text;
 using Privatra.Crypt;
 
@@ -76,6 +77,11 @@ namespace TelopXml
                 // This lets a caller refill an existing instance, which a deserializer cannot do
                 // by itself.
                 XmlBase deserializeObject = (XmlBase)serializer.Deserialize(stream);
+                // A date element keeps this object's format, so its text is read in that format.
+                if (deserializeObject is DateTimeXmlElement)
+                {
+                    ((DateTimeXmlElement)deserializeObject).DateTimeFormat = ((DateTimeXmlElement)this).DateTimeFormat;
+                }
                 deserializeObject.CopyPropertyTo(this);
             }
             catch (Exception) { }
@@ -270,8 +276,8 @@ namespace TelopXml
     {
 
         /// <summary>
-        /// The format is only used when writing. Reading goes through DateTime.TryParse with the
-        /// current culture, not this format.
+        /// The format is used when writing, and first when reading; reading then falls back to
+        /// DateTime.TryParse with the current culture.
         /// </summary>
         private string _dateTimeFormat = "";
 
@@ -282,13 +288,25 @@ namespace TelopXml
         private DateTime? _content = new DateTime();
 
         /// <summary>
+        /// Text that could not be parsed yet; it is parsed again when the format is set.
+        /// </summary>
+        private string _unparsedContent = null;
+
+        /// <summary>
         /// 日付を表す文字列の形式
         /// </summary>
         [XmlIgnore]
         public string DateTimeFormat
         {
             get { return _dateTimeFormat; }
-            set { _dateTimeFormat = value; }
+            set
+            {
+                _dateTimeFormat = value;
+                if (!_content.HasValue && _unparsedContent != null)
+                {
+                    ContentString = _unparsedContent;
+                }
+            }
         }
 
         /// <summary>
@@ -298,7 +316,7 @@ namespace TelopXml
         public DateTime? Content
         {
             get { return _content; }
-            set { _content = value; }
+            set { _content = value; _unparsedContent = null; }
         }
 
         /// <summary>
@@ -319,15 +337,17 @@ namespace TelopXml
             {
                 DateTime result;
 
-                // Text that cannot be parsed sets Content to null, and the element is then written
-                // back as empty text.
-                if (DateTime.TryParse(value, out result))
+                // The format is tried first, then the current culture. Text that cannot be parsed
+                // sets Content to null, and the element is then written back as empty text.
+                _unparsedContent = null;
+                if ((!string.IsNullOrEmpty(_dateTimeFormat) && DateTime.TryParseExact(value, _dateTimeFormat, null, DateTimeStyles.None, out result)) || DateTime.TryParse(value, out result))
                 {
                     _content = result;
                 }
                 else
                 {
                     _content = null;
+                    _unparsedContent = value;
                 }
             }
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 using System.Xml.Serialization;
 
@@ -21,13 +22,25 @@ namespace SignageXml
         private DateTime? _content = new DateTime();
 
         /// <summary>
+        /// Text that could not be parsed yet; it is parsed again when the format is set.
+        /// </summary>
+        private string _unparsedContent = null;
+
+        /// <summary>
         /// 日時形式
         /// </summary>
         [XmlIgnore]
         public string DateTimeFormat
         {
             get { return _dateTimeFormat; }
-            set { _dateTimeFormat = value; }
+            set
+            {
+                _dateTimeFormat = value;
+                if (!_content.HasValue && _unparsedContent != null)
+                {
+                    ContentString = _unparsedContent;
+                }
+            }
         }
 
         /// <summary>
@@ -37,7 +50,7 @@ namespace SignageXml
         public DateTime? Content
         {
             get { return _content; }
-            set { _content = value; }
+            set { _content = value; _unparsedContent = null; }
         }
 
         /// <summary>
@@ -57,15 +70,17 @@ namespace SignageXml
             }
             set
             {
-                // TryParse uses the current culture and ignores DateTimeFormat, so reading depends
-                // on the machine's culture, not on the format used to write.
-                if (DateTime.TryParse(value,out DateTime temp))
+                // DateTimeFormat is tried first, then the current culture.
+                _unparsedContent = null;
+                DateTime temp;
+                if ((!string.IsNullOrEmpty(_dateTimeFormat) && DateTime.TryParseExact(value, _dateTimeFormat, null, DateTimeStyles.None, out temp)) || DateTime.TryParse(value, out temp))
                 {
                     _content = temp;
                 }
                 else
                 {
                     _content = null;
+                    _unparsedContent = value;
                 }
             }
         }

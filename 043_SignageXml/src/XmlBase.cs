@@ -108,6 +108,11 @@ namespace SignageXml
                 // Any parse failure is swallowed below, leaving this instance unchanged;
                 // LoadFromFile reports such a failed read through its return value.
                 var temp = (XmlBase)_serializer.Deserialize(stream);
+                // A date element keeps this object's format, so its text is read in that format.
+                if (temp is DateTimeXmlElement)
+                {
+                    ((DateTimeXmlElement)temp).DateTimeFormat = ((DateTimeXmlElement)this).DateTimeFormat;
+                }
                 temp.CopyPropertyTo(this);            // 結果をコピー
             }
             catch (Exception)

@@ -186,6 +186,19 @@ namespace Contents.Tests
         }
 
         [Fact]
+        public void DateElement_WithACompactFormat_ReadsItsDateBack()
+        {
+            var date = new DateTime(2024, 1, 31, 9, 30, 15);
+            var telop = new TelopXml.DateTimeXmlElement("yyyyMMddHHmmss");
+            telop.ReadStream(new TelopXml.DateTimeXmlElement("yyyyMMddHHmmss") { Content = date }.ToStream());
+            var signage = new SignageXml.DateTimeXmlElement("yyyyMMddHHmmss");
+            signage.ReadStream(new SignageXml.DateTimeXmlElement("yyyyMMddHHmmss") { Content = date }.ToStream());
+
+            Assert.Equal(date, telop.Content);
+            Assert.Equal(date, signage.Content);
+        }
+
+        [Fact]
         public void FlatPanel_DeliveryInfo_WritesAndReadsBack()
         {
             var manager = new FlatContentsDataManager.FlatContentsDataManager(_dir);
