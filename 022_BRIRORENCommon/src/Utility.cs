@@ -423,11 +423,12 @@ namespace BRIROREN.Common
         {
             try
             {
-                // File.Move on .NET Framework throws when the target exists, so it is deleted
-                // first. If the move then fails, the old destination is already gone.
-                if (!isSamePath(srcFile, dstFile))
+                // File.Move on .NET Framework throws when the target exists, so an existing
+                // target is replaced instead; it stays when the source cannot be moved.
+                if (!isSamePath(srcFile, dstFile) && File.Exists(dstFile))
                 {
-                    DeleteFile(dstFile);
+                    File.Replace(srcFile, dstFile, null);
+                    return true;
                 }
                 File.Move(srcFile, dstFile);
 

@@ -536,8 +536,15 @@ namespace TALTEREL
         {
             try
             {
-                DeleteFile(dstFile);
-                File.Move(srcFile, dstFile);
+                // An existing destination is replaced only by a move that succeeds.
+                if (File.Exists(dstFile))
+                {
+                    File.Replace(srcFile, dstFile, null);
+                }
+                else
+                {
+                    File.Move(srcFile, dstFile);
+                }
             }
             catch
             {

@@ -86,6 +86,20 @@ namespace Foundation.Tests
         }
 
         [Fact]
+        public void MoveFileReplacesTheDestinationOnlyWhenTheMoveSucceeds()
+        {
+            string file = Path.Combine(_folder, "old.csv"), source = Path.Combine(_folder, "new.csv");
+            File.WriteAllText(file, "x");
+
+            Assert.False(Utility.MoveFile(source, file));
+            Assert.False(BRIROREN.Common.Utility.MoveFile(source, file));
+            Assert.Equal("x", File.ReadAllText(file));
+            File.WriteAllText(source, "y");
+            Assert.True(Utility.MoveFile(source, file));
+            Assert.Equal("y", File.ReadAllText(file));
+        }
+
+        [Fact]
         public void CleanupFolderEmptiesTheFolderButKeepsIt()
         {
             Directory.CreateDirectory(Path.Combine(_folder, "sub"));

@@ -579,8 +579,12 @@ public class Utility
        
         try
         {
-            // In case there are old files;
-            Utility.DeleteFile(dstFile);
+            // In case there are old files; they are replaced only by a move that succeeds.
+            if (System.IO.File.Exists(dstFile))
+            {
+                System.IO.File.Replace(srcFile, dstFile, null);
+                return true;
+            }
 
             // Move it
             System.IO.File.Move(srcFile, dstFile);
