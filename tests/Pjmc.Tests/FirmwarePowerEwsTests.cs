@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.IO.Pipes;
@@ -10,11 +11,13 @@ using System.Runtime.Serialization;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 using BRIROREN;
 using BRIROREN.Data;
 using BRIROREN.Proc;
 using BRIROREN.View;
 using BRIROREN.Window;
+using ProjectorSimulator;
 using Xunit;
 
 namespace Pjmc.Tests
@@ -126,6 +129,43 @@ namespace Pjmc.Tests
         }
 
         [Fact]
+        public void NetworkDiagnosis_ProjectorPageUpdate_ShowsWhatItFetched()
+        {
+            // A projector stand-in of its own: the page's requests go to port 80 of its address.
+            var sim = new Simulator(new SimulatorOptions { Address = "127.0.0.52", PjLinkPort = 0, NtControlPort = 0, HttpPort = 80, CloningPort = 0 });
+            sim.Start();
+            try
+            {
+                withDiagView(view =>
+                {
+                    view.SetProjectorListInfo(new List<ClsProjectorInfo> { new ClsProjectorInfo { IPAddress = IPAddress.Parse("127.0.0.52"), User = "admin1", Password = "simpass" } });
+                    // Its window made, as on screen: the view's load fetches and makes the projector's page, and the
+                    // fetches' calls come back to this thread.
+                    Assert.NotEqual(IntPtr.Zero, view.Handle);
+                    pumpUntilDone(view, "_thread");
+                    var tabs = (TabControl)typeof(NetworkDiagView).GetField("TabControl_NetworkDiag", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+                    var sessions = (DataGridView)tabs.TabPages[1].Controls["PJInfo"];
+                    Assert.Equal("---", sessions[1, 2].Value);
+
+                    // A PJLink session opened after the load (its greeting read, so the stand-in counts it), then the page's Update.
+                    using (var client = new System.Net.Sockets.TcpClient("127.0.0.52", sim.PjLinkPort))
+                    {
+                        client.GetStream().Read(new byte[64], 0, 64);
+                        tabs.SelectedIndex = 1;
+                        typeof(NetworkDiagView).GetMethod("btnPJUpdate_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { null, EventArgs.Empty });
+                        pumpUntilDone(view, "_pjDatathread");
+
+                        Assert.Equal(client.Client.LocalEndPoint + "/ESTABLISHED", sessions[1, 2].Value);
+                    }
+                });
+            }
+            finally
+            {
+                sim.Stop();
+            }
+        }
+
+        [Fact]
         public void GatewaySettings_EveryMessage_HasItsText()
         {
             using (var form = new GwSettingForm())
@@ -137,6 +177,38 @@ namespace Pjmc.Tests
                 foreach (string key in keys)
                 {
                     Assert.True(((string)getString.Invoke(null, new object[] { key })).Length > 0, key);
+                }
+            }
+        }
+
+        /// <summary>Handles this thread's messages until the view's fetch thread in the field has ended.</summary>
+        private static void pumpUntilDone(NetworkDiagView view, string thread)
+        {
+            var fetch = (Thread)typeof(NetworkDiagView).GetField(thread, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+            while (!fetch.Join(50))
+            {
+                Application.DoEvents();
+            }
+        }
+
+        /// <summary>Runs a test on a network diagnosis view built on the data control as it stands before its start.</summary>
+        private static void withDiagView(Action<NetworkDiagView> test)
+        {
+            FieldInfo instance = typeof(ClsBRIRORENDataControl).GetField("_myInstance", BindingFlags.NonPublic | BindingFlags.Static);
+            var data = (ClsBRIRORENDataControl)Activator.CreateInstance(typeof(ClsBRIRORENDataControl), true);
+            instance.SetValue(null, data);
+            try
+            {
+                using (var view = new NetworkDiagView())
+                {
+                    test(view);
+                }
+            }
+            finally
+            {
+                if (instance.GetValue(null) == data)
+                {
+                    instance.SetValue(null, null);
                 }
             }
         }

@@ -655,6 +655,18 @@ namespace BRIROREN.View
             }
         }
 
+        private void _SetPJInfoDataInvoke(List<NetworkDiagPJStatus> lstStatus)
+        {
+            if (this.InvokeRequired)
+            {
+                Invoke(new SetPJInfoDataDelegate(this.SetPJInfoData), lstStatus);
+            }
+            else
+            {
+                this.SetPJInfoData(lstStatus);
+            }
+        }
+
         /// <summary>
         /// Writes each status into the grids of its page, which is found by IP.
         /// </summary>
@@ -1213,14 +1225,16 @@ namespace BRIROREN.View
         }
 
         /// <summary>
-        /// Per-projector refresh: re-queries the given projectors and replaces their status
-        /// entries.
+        /// Per-projector refresh: re-queries the given projectors, replaces their status entries
+        /// and refills their pages' grids.
         /// </summary>
         private void CreatePJDataInfoThread(object obj)
         {
             List<ClsProjectorInfo> lstProjData = (List<ClsProjectorInfo>)obj;
 
             GetProjectorNetworkInfo(lstProjData);
+
+            _SetPJInfoDataInvoke(this._lstNetworkDiagPJStatusInfo);
         }
 
         private void CreateListData(string name, string data)
@@ -2878,6 +2892,7 @@ namespace BRIROREN.View
         private delegate void SetButtonEnableDelegate(TabPage targetTab, bool bEnable);
         private delegate void SetCPUInfoDelegate(string cpu, string memory);
         private delegate void SetPJTraceDelegate(List<TracertEntry> lstEntry);
+        private delegate void SetPJInfoDataDelegate(List<NetworkDiagPJStatus> lstStatus);
         private delegate void SetProgressMessageDelegate(bool complete);
         private delegate void SetTabControllDelegate(List<NetworkDataInfo> lstNetworkDiag, List<NetworkDiagPJStatus> lstStatus);
     }
