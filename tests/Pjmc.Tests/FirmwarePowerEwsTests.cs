@@ -18,6 +18,7 @@ using BRIROREN.Proc;
 using BRIROREN.View;
 using BRIROREN.Window;
 using ProjectorSimulator;
+using TALTEREL.Gui.Window;
 using Xunit;
 
 namespace Pjmc.Tests
@@ -166,6 +167,17 @@ namespace Pjmc.Tests
         }
 
         [Fact]
+        public void NetworkDiagnosis_SavedProjectorWithOneLan_HasEveryTxRow()
+        {
+            var counters = new NetworkDiagPacketCount { packets = "7", errors = "7", dropped = "7", overruns = "7", frame = "7", carrier = "7" };
+            var lan = new NetworkDiagLanStatus { packets_info = new NetworkDiagPacketsInfo { RX = counters, TX = counters } };
+            string[] rows = { "Packets(TX)", "Errors(TX)", "Dropped(TX)", "Overruns(TX)", "Carrier(TX)" };
+
+            Assert.Equal(rows.Select(row => row + ",7,---"), savedProjectorPage(new NetworkDiagSessionResponse(), lan, null).Where(line => line.Contains("(TX)")));
+            Assert.Equal(rows.Select(row => row + ",---,7"), savedProjectorPage(new NetworkDiagSessionResponse(), null, lan).Where(line => line.Contains("(TX)")));
+        }
+
+        [Fact]
         public void GatewaySettings_EveryMessage_HasItsText()
         {
             using (var form = new GwSettingForm())
@@ -178,6 +190,53 @@ namespace Pjmc.Tests
                 {
                     Assert.True(((string)getString.Invoke(null, new object[] { key })).Length > 0, key);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Saves a projector page's data as its Save button does: the file named in the save dialog (Mono's, a form
+        /// that holds the dialog), the message after it closed.
+        /// </summary>
+        private static string[] savedProjectorPage(NetworkDiagSessionResponse session, NetworkDiagLanStatus wired, NetworkDiagLanStatus wireless)
+        {
+            string path = Path.Combine(Path.GetTempPath(), "PjmcTests-" + Guid.NewGuid().ToString("N") + ".csv");
+            withDiagView(view =>
+            {
+                var status = new NetworkDiagPJStatus
+                {
+                    TargetPJIPAddress = "127.0.0.52", SessionInfo = session, PortStateInfo = new NetworkDiagPortStateResponse(), PacketLogInfo = new NetworkDiagPacketLogResponse(),
+                    WiredStatus = new NetworkDiagWiredStatusResponse { wired_lan = wired }, WirelessStatus = new NetworkDiagWirelessStatusResponse { wireless_lan = wireless },
+                };
+                typeof(NetworkDiagView).GetField("_lstNetworkDiagPJStatusInfo", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(view, new List<NetworkDiagPJStatus> { status });
+                using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    timer.Tick += (sender, e) =>
+                    {
+                        foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                        {
+                            object dialog = form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form);
+                            if (dialog is SaveFileDialog)
+                            {
+                                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = path;
+                                ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).PerformClick();
+                            }
+                            else if (form is AwsMessageBox)
+                            {
+                                form.DialogResult = DialogResult.OK;
+                            }
+                        }
+                    };
+                    timer.Start();
+                    view.SavePJDataInfo(status.TargetPJIPAddress);
+                }
+            });
+            try
+            {
+                return File.ReadAllLines(path);
+            }
+            finally
+            {
+                File.Delete(path);
             }
         }
 

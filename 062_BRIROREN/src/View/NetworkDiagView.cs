@@ -2020,7 +2020,8 @@ namespace BRIROREN.View
 
                                 sbDataLine.Clear();
                                 // These rows read wired_lan and wireless_lan fields directly;
-                                // "---" stands in only when the whole adapter object is null.
+                                // "---" stands in only when the whole adapter object (for the TX
+                                // rows, also its TX counters) is null.
                                 sbDataLine.Append("Collision,");
                                 if (pjInfo.WiredStatus.wired_lan != null)
                                 {
@@ -2147,113 +2148,107 @@ namespace BRIROREN.View
                                 sw.WriteLine(sbDataLine.ToString());
 
                                 sbDataLine.Clear();
+                                sbDataLine.Append("Packets(TX),");
                                 if ((pjInfo.WiredStatus.wired_lan != null) && (pjInfo.WiredStatus.wired_lan.packets_info.TX != null))
                                 {
-                                    sbDataLine.Append("Packets(TX),");
-                                    if (pjInfo.WiredStatus.wired_lan != null)
-                                    {
-                                        sbDataLine.Append(pjInfo.WiredStatus.wired_lan.packets_info.TX.packets);
-                                    }
-                                    else
-                                    {
-                                        sbDataLine.Append("---");
-                                    }
-                                    sbDataLine.Append(",");
-                                    if (pjInfo.WirelessStatus.wireless_lan != null)
-                                    {
-                                        sbDataLine.Append(pjInfo.WirelessStatus.wireless_lan.packets_info.TX.packets);
-                                    }
-                                    else
-                                    {
-                                        sbDataLine.Append("---");
-                                    }
-                                    sw.WriteLine(sbDataLine.ToString());
-
-                                    sbDataLine.Clear();
-                                    sbDataLine.Append("Errors(TX),");
-                                    if (pjInfo.WiredStatus.wired_lan != null)
-                                    {
-                                        sbDataLine.Append(pjInfo.WiredStatus.wired_lan.packets_info.TX.errors);
-                                    }
-                                    else
-                                    {
-                                        sbDataLine.Append("---");
-                                    }
-                                    sbDataLine.Append(",");
-                                    if (pjInfo.WirelessStatus.wireless_lan != null)
-                                    {
-                                        sbDataLine.Append(pjInfo.WirelessStatus.wireless_lan.packets_info.TX.errors);
-                                    }
-                                    else
-                                    {
-                                        sbDataLine.Append("---");
-                                    }
-                                    sw.WriteLine(sbDataLine.ToString());
-
-                                    sbDataLine.Clear();
-                                    sbDataLine.Append("Dropped(TX),");
-                                    if (pjInfo.WiredStatus.wired_lan != null)
-                                    {
-                                        sbDataLine.Append(pjInfo.WiredStatus.wired_lan.packets_info.TX.dropped);
-                                    }
-                                    else
-                                    {
-                                        sbDataLine.Append("---");
-                                    }
-                                    sbDataLine.Append(",");
-                                    if (pjInfo.WirelessStatus.wireless_lan != null)
-                                    {
-                                        sbDataLine.Append(pjInfo.WirelessStatus.wireless_lan.packets_info.TX.dropped);
-                                    }
-                                    else
-                                    {
-                                        sbDataLine.Append("---");
-                                    }
-                                    sw.WriteLine(sbDataLine.ToString());
-
-                                    sbDataLine.Clear();
-                                    sbDataLine.Append("Overruns(TX),");
-                                    if (pjInfo.WiredStatus.wired_lan != null)
-                                    {
-                                        sbDataLine.Append(pjInfo.WiredStatus.wired_lan.packets_info.TX.overruns);
-                                    }
-                                    else
-                                    {
-                                        sbDataLine.Append("---");
-                                    }
+                                    sbDataLine.Append(pjInfo.WiredStatus.wired_lan.packets_info.TX.packets);
+                                }
+                                else
+                                {
+                                    sbDataLine.Append("---");
                                 }
                                 sbDataLine.Append(",");
                                 if ((pjInfo.WirelessStatus.wireless_lan != null) && (pjInfo.WirelessStatus.wireless_lan.packets_info.TX != null))
                                 {
-                                    if (pjInfo.WirelessStatus.wireless_lan != null)
-                                    {
-                                        sbDataLine.Append(pjInfo.WirelessStatus.wireless_lan.packets_info.TX.overruns);
-                                    }
-                                    else
-                                    {
-                                        sbDataLine.Append("---");
-                                    }
-                                    sw.WriteLine(sbDataLine.ToString());
+                                    sbDataLine.Append(pjInfo.WirelessStatus.wireless_lan.packets_info.TX.packets);
+                                }
+                                else
+                                {
+                                    sbDataLine.Append("---");
+                                }
+                                sw.WriteLine(sbDataLine.ToString());
 
-                                    sbDataLine.Clear();
-                                    sbDataLine.Append("Carrier(TX),");
-                                    if (pjInfo.WiredStatus.wired_lan != null)
-                                    {
-                                        sbDataLine.Append(pjInfo.WiredStatus.wired_lan.packets_info.TX.carrier);
-                                    }
-                                    else
-                                    {
-                                        sbDataLine.Append("---");
-                                    }
-                                    sbDataLine.Append(",");
-                                    if (pjInfo.WirelessStatus.wireless_lan != null)
-                                    {
-                                        sbDataLine.Append(pjInfo.WirelessStatus.wireless_lan.packets_info.TX.carrier);
-                                    }
-                                    else
-                                    {
-                                        sbDataLine.Append("---");
-                                    }
+                                sbDataLine.Clear();
+                                sbDataLine.Append("Errors(TX),");
+                                if ((pjInfo.WiredStatus.wired_lan != null) && (pjInfo.WiredStatus.wired_lan.packets_info.TX != null))
+                                {
+                                    sbDataLine.Append(pjInfo.WiredStatus.wired_lan.packets_info.TX.errors);
+                                }
+                                else
+                                {
+                                    sbDataLine.Append("---");
+                                }
+                                sbDataLine.Append(",");
+                                if ((pjInfo.WirelessStatus.wireless_lan != null) && (pjInfo.WirelessStatus.wireless_lan.packets_info.TX != null))
+                                {
+                                    sbDataLine.Append(pjInfo.WirelessStatus.wireless_lan.packets_info.TX.errors);
+                                }
+                                else
+                                {
+                                    sbDataLine.Append("---");
+                                }
+                                sw.WriteLine(sbDataLine.ToString());
+
+                                sbDataLine.Clear();
+                                sbDataLine.Append("Dropped(TX),");
+                                if ((pjInfo.WiredStatus.wired_lan != null) && (pjInfo.WiredStatus.wired_lan.packets_info.TX != null))
+                                {
+                                    sbDataLine.Append(pjInfo.WiredStatus.wired_lan.packets_info.TX.dropped);
+                                }
+                                else
+                                {
+                                    sbDataLine.Append("---");
+                                }
+                                sbDataLine.Append(",");
+                                if ((pjInfo.WirelessStatus.wireless_lan != null) && (pjInfo.WirelessStatus.wireless_lan.packets_info.TX != null))
+                                {
+                                    sbDataLine.Append(pjInfo.WirelessStatus.wireless_lan.packets_info.TX.dropped);
+                                }
+                                else
+                                {
+                                    sbDataLine.Append("---");
+                                }
+                                sw.WriteLine(sbDataLine.ToString());
+
+                                sbDataLine.Clear();
+                                sbDataLine.Append("Overruns(TX),");
+                                if ((pjInfo.WiredStatus.wired_lan != null) && (pjInfo.WiredStatus.wired_lan.packets_info.TX != null))
+                                {
+                                    sbDataLine.Append(pjInfo.WiredStatus.wired_lan.packets_info.TX.overruns);
+                                }
+                                else
+                                {
+                                    sbDataLine.Append("---");
+                                }
+                                sbDataLine.Append(",");
+                                if ((pjInfo.WirelessStatus.wireless_lan != null) && (pjInfo.WirelessStatus.wireless_lan.packets_info.TX != null))
+                                {
+                                    sbDataLine.Append(pjInfo.WirelessStatus.wireless_lan.packets_info.TX.overruns);
+                                }
+                                else
+                                {
+                                    sbDataLine.Append("---");
+                                }
+                                sw.WriteLine(sbDataLine.ToString());
+
+                                sbDataLine.Clear();
+                                sbDataLine.Append("Carrier(TX),");
+                                if ((pjInfo.WiredStatus.wired_lan != null) && (pjInfo.WiredStatus.wired_lan.packets_info.TX != null))
+                                {
+                                    sbDataLine.Append(pjInfo.WiredStatus.wired_lan.packets_info.TX.carrier);
+                                }
+                                else
+                                {
+                                    sbDataLine.Append("---");
+                                }
+                                sbDataLine.Append(",");
+                                if ((pjInfo.WirelessStatus.wireless_lan != null) && (pjInfo.WirelessStatus.wireless_lan.packets_info.TX != null))
+                                {
+                                    sbDataLine.Append(pjInfo.WirelessStatus.wireless_lan.packets_info.TX.carrier);
+                                }
+                                else
+                                {
+                                    sbDataLine.Append("---");
                                 }
                                 sw.WriteLine(sbDataLine.ToString());
 
