@@ -178,6 +178,16 @@ namespace Pjmc.Tests
         }
 
         [Fact]
+        public void NetworkDiagnosis_SavedProjectorWithoutSessionList_IsWrittenWhole()
+        {
+            var session = new NetworkDiagSessionResponse { PJLink = new NetworkDiagSessionInfo { port_no = "4352" }, MIS = new NetworkDiagSessionInfo { port_no = "1024" } };
+            string[] lines = savedProjectorPage(session, null, null);
+
+            Assert.Contains("Connection,---,---", lines);
+            Assert.Equal("---,---,---,---,---,---", lines.Last());
+        }
+
+        [Fact]
         public void GatewaySettings_EveryMessage_HasItsText()
         {
             using (var form = new GwSettingForm())

@@ -1924,7 +1924,7 @@ namespace BRIROREN.View
                                 sbDataLine.Clear();
                                 sbDataLine.Append("Connection");
                                 sbDataLine.Append(",");
-                                if (pjInfo.SessionInfo.PJLink != null)
+                                if ((pjInfo.SessionInfo.PJLink != null) && (pjInfo.SessionInfo.PJLink.connection != null))
                                 {
                                     for (int j = 0; j < pjInfo.SessionInfo.PJLink.connection.Length; j++)
                                     {
@@ -1938,7 +1938,7 @@ namespace BRIROREN.View
                                     sbDataLine.Append("---");
                                 }
                                 sbDataLine.Append(",");
-                                if (pjInfo.SessionInfo.MIS != null)
+                                if ((pjInfo.SessionInfo.MIS != null) && (pjInfo.SessionInfo.MIS.connection != null))
                                 {
                                     for (int j = 0; j < pjInfo.SessionInfo.MIS.connection.Length; j++)
                                     {
