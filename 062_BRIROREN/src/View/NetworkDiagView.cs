@@ -655,6 +655,18 @@ namespace BRIROREN.View
             }
         }
 
+        private void _SetPJInfoDataInvoke(List<NetworkDiagPJStatus> lstStatus)
+        {
+            if (this.InvokeRequired)
+            {
+                Invoke(new SetPJInfoDataDelegate(this.SetPJInfoData), lstStatus);
+            }
+            else
+            {
+                this.SetPJInfoData(lstStatus);
+            }
+        }
+
         /// <summary>
         /// Writes each status into the grids of its page, which is found by IP.
         /// </summary>
@@ -1213,14 +1225,16 @@ namespace BRIROREN.View
         }
 
         /// <summary>
-        /// Per-projector refresh: re-queries the given projectors and replaces their status
-        /// entries.
+        /// Per-projector refresh: re-queries the given projectors, replaces their status entries
+        /// and refills their pages' grids.
         /// </summary>
         private void CreatePJDataInfoThread(object obj)
         {
             List<ClsProjectorInfo> lstProjData = (List<ClsProjectorInfo>)obj;
 
             GetProjectorNetworkInfo(lstProjData);
+
+            _SetPJInfoDataInvoke(this._lstNetworkDiagPJStatusInfo);
         }
 
         private void CreateListData(string name, string data)
@@ -1910,7 +1924,7 @@ namespace BRIROREN.View
                                 sbDataLine.Clear();
                                 sbDataLine.Append("Connection");
                                 sbDataLine.Append(",");
-                                if (pjInfo.SessionInfo.PJLink != null)
+                                if ((pjInfo.SessionInfo.PJLink != null) && (pjInfo.SessionInfo.PJLink.connection != null))
                                 {
                                     for (int j = 0; j < pjInfo.SessionInfo.PJLink.connection.Length; j++)
                                     {
@@ -1924,7 +1938,7 @@ namespace BRIROREN.View
                                     sbDataLine.Append("---");
                                 }
                                 sbDataLine.Append(",");
-                                if (pjInfo.SessionInfo.MIS != null)
+                                if ((pjInfo.SessionInfo.MIS != null) && (pjInfo.SessionInfo.MIS.connection != null))
                                 {
                                     for (int j = 0; j < pjInfo.SessionInfo.MIS.connection.Length; j++)
                                     {
@@ -2006,7 +2020,8 @@ namespace BRIROREN.View
 
                                 sbDataLine.Clear();
                                 // These rows read wired_lan and wireless_lan fields directly;
-                                // "---" stands in only when the whole adapter object is null.
+                                // "---" stands in only when the whole adapter object (for the TX
+                                // rows, also its TX counters) is null.
                                 sbDataLine.Append("Collision,");
                                 if (pjInfo.WiredStatus.wired_lan != null)
                                 {
@@ -2133,113 +2148,107 @@ namespace BRIROREN.View
                                 sw.WriteLine(sbDataLine.ToString());
 
                                 sbDataLine.Clear();
+                                sbDataLine.Append("Packets(TX),");
                                 if ((pjInfo.WiredStatus.wired_lan != null) && (pjInfo.WiredStatus.wired_lan.packets_info.TX != null))
                                 {
-                                    sbDataLine.Append("Packets(TX),");
-                                    if (pjInfo.WiredStatus.wired_lan != null)
-                                    {
-                                        sbDataLine.Append(pjInfo.WiredStatus.wired_lan.packets_info.TX.packets);
-                                    }
-                                    else
-                                    {
-                                        sbDataLine.Append("---");
-                                    }
-                                    sbDataLine.Append(",");
-                                    if (pjInfo.WirelessStatus.wireless_lan != null)
-                                    {
-                                        sbDataLine.Append(pjInfo.WirelessStatus.wireless_lan.packets_info.TX.packets);
-                                    }
-                                    else
-                                    {
-                                        sbDataLine.Append("---");
-                                    }
-                                    sw.WriteLine(sbDataLine.ToString());
-
-                                    sbDataLine.Clear();
-                                    sbDataLine.Append("Errors(TX),");
-                                    if (pjInfo.WiredStatus.wired_lan != null)
-                                    {
-                                        sbDataLine.Append(pjInfo.WiredStatus.wired_lan.packets_info.TX.errors);
-                                    }
-                                    else
-                                    {
-                                        sbDataLine.Append("---");
-                                    }
-                                    sbDataLine.Append(",");
-                                    if (pjInfo.WirelessStatus.wireless_lan != null)
-                                    {
-                                        sbDataLine.Append(pjInfo.WirelessStatus.wireless_lan.packets_info.TX.errors);
-                                    }
-                                    else
-                                    {
-                                        sbDataLine.Append("---");
-                                    }
-                                    sw.WriteLine(sbDataLine.ToString());
-
-                                    sbDataLine.Clear();
-                                    sbDataLine.Append("Dropped(TX),");
-                                    if (pjInfo.WiredStatus.wired_lan != null)
-                                    {
-                                        sbDataLine.Append(pjInfo.WiredStatus.wired_lan.packets_info.TX.dropped);
-                                    }
-                                    else
-                                    {
-                                        sbDataLine.Append("---");
-                                    }
-                                    sbDataLine.Append(",");
-                                    if (pjInfo.WirelessStatus.wireless_lan != null)
-                                    {
-                                        sbDataLine.Append(pjInfo.WirelessStatus.wireless_lan.packets_info.TX.dropped);
-                                    }
-                                    else
-                                    {
-                                        sbDataLine.Append("---");
-                                    }
-                                    sw.WriteLine(sbDataLine.ToString());
-
-                                    sbDataLine.Clear();
-                                    sbDataLine.Append("Overruns(TX),");
-                                    if (pjInfo.WiredStatus.wired_lan != null)
-                                    {
-                                        sbDataLine.Append(pjInfo.WiredStatus.wired_lan.packets_info.TX.overruns);
-                                    }
-                                    else
-                                    {
-                                        sbDataLine.Append("---");
-                                    }
+                                    sbDataLine.Append(pjInfo.WiredStatus.wired_lan.packets_info.TX.packets);
+                                }
+                                else
+                                {
+                                    sbDataLine.Append("---");
                                 }
                                 sbDataLine.Append(",");
                                 if ((pjInfo.WirelessStatus.wireless_lan != null) && (pjInfo.WirelessStatus.wireless_lan.packets_info.TX != null))
                                 {
-                                    if (pjInfo.WirelessStatus.wireless_lan != null)
-                                    {
-                                        sbDataLine.Append(pjInfo.WirelessStatus.wireless_lan.packets_info.TX.overruns);
-                                    }
-                                    else
-                                    {
-                                        sbDataLine.Append("---");
-                                    }
-                                    sw.WriteLine(sbDataLine.ToString());
+                                    sbDataLine.Append(pjInfo.WirelessStatus.wireless_lan.packets_info.TX.packets);
+                                }
+                                else
+                                {
+                                    sbDataLine.Append("---");
+                                }
+                                sw.WriteLine(sbDataLine.ToString());
 
-                                    sbDataLine.Clear();
-                                    sbDataLine.Append("Carrier(TX),");
-                                    if (pjInfo.WiredStatus.wired_lan != null)
-                                    {
-                                        sbDataLine.Append(pjInfo.WiredStatus.wired_lan.packets_info.TX.carrier);
-                                    }
-                                    else
-                                    {
-                                        sbDataLine.Append("---");
-                                    }
-                                    sbDataLine.Append(",");
-                                    if (pjInfo.WirelessStatus.wireless_lan != null)
-                                    {
-                                        sbDataLine.Append(pjInfo.WirelessStatus.wireless_lan.packets_info.TX.carrier);
-                                    }
-                                    else
-                                    {
-                                        sbDataLine.Append("---");
-                                    }
+                                sbDataLine.Clear();
+                                sbDataLine.Append("Errors(TX),");
+                                if ((pjInfo.WiredStatus.wired_lan != null) && (pjInfo.WiredStatus.wired_lan.packets_info.TX != null))
+                                {
+                                    sbDataLine.Append(pjInfo.WiredStatus.wired_lan.packets_info.TX.errors);
+                                }
+                                else
+                                {
+                                    sbDataLine.Append("---");
+                                }
+                                sbDataLine.Append(",");
+                                if ((pjInfo.WirelessStatus.wireless_lan != null) && (pjInfo.WirelessStatus.wireless_lan.packets_info.TX != null))
+                                {
+                                    sbDataLine.Append(pjInfo.WirelessStatus.wireless_lan.packets_info.TX.errors);
+                                }
+                                else
+                                {
+                                    sbDataLine.Append("---");
+                                }
+                                sw.WriteLine(sbDataLine.ToString());
+
+                                sbDataLine.Clear();
+                                sbDataLine.Append("Dropped(TX),");
+                                if ((pjInfo.WiredStatus.wired_lan != null) && (pjInfo.WiredStatus.wired_lan.packets_info.TX != null))
+                                {
+                                    sbDataLine.Append(pjInfo.WiredStatus.wired_lan.packets_info.TX.dropped);
+                                }
+                                else
+                                {
+                                    sbDataLine.Append("---");
+                                }
+                                sbDataLine.Append(",");
+                                if ((pjInfo.WirelessStatus.wireless_lan != null) && (pjInfo.WirelessStatus.wireless_lan.packets_info.TX != null))
+                                {
+                                    sbDataLine.Append(pjInfo.WirelessStatus.wireless_lan.packets_info.TX.dropped);
+                                }
+                                else
+                                {
+                                    sbDataLine.Append("---");
+                                }
+                                sw.WriteLine(sbDataLine.ToString());
+
+                                sbDataLine.Clear();
+                                sbDataLine.Append("Overruns(TX),");
+                                if ((pjInfo.WiredStatus.wired_lan != null) && (pjInfo.WiredStatus.wired_lan.packets_info.TX != null))
+                                {
+                                    sbDataLine.Append(pjInfo.WiredStatus.wired_lan.packets_info.TX.overruns);
+                                }
+                                else
+                                {
+                                    sbDataLine.Append("---");
+                                }
+                                sbDataLine.Append(",");
+                                if ((pjInfo.WirelessStatus.wireless_lan != null) && (pjInfo.WirelessStatus.wireless_lan.packets_info.TX != null))
+                                {
+                                    sbDataLine.Append(pjInfo.WirelessStatus.wireless_lan.packets_info.TX.overruns);
+                                }
+                                else
+                                {
+                                    sbDataLine.Append("---");
+                                }
+                                sw.WriteLine(sbDataLine.ToString());
+
+                                sbDataLine.Clear();
+                                sbDataLine.Append("Carrier(TX),");
+                                if ((pjInfo.WiredStatus.wired_lan != null) && (pjInfo.WiredStatus.wired_lan.packets_info.TX != null))
+                                {
+                                    sbDataLine.Append(pjInfo.WiredStatus.wired_lan.packets_info.TX.carrier);
+                                }
+                                else
+                                {
+                                    sbDataLine.Append("---");
+                                }
+                                sbDataLine.Append(",");
+                                if ((pjInfo.WirelessStatus.wireless_lan != null) && (pjInfo.WirelessStatus.wireless_lan.packets_info.TX != null))
+                                {
+                                    sbDataLine.Append(pjInfo.WirelessStatus.wireless_lan.packets_info.TX.carrier);
+                                }
+                                else
+                                {
+                                    sbDataLine.Append("---");
                                 }
                                 sw.WriteLine(sbDataLine.ToString());
 
@@ -2878,6 +2887,7 @@ namespace BRIROREN.View
         private delegate void SetButtonEnableDelegate(TabPage targetTab, bool bEnable);
         private delegate void SetCPUInfoDelegate(string cpu, string memory);
         private delegate void SetPJTraceDelegate(List<TracertEntry> lstEntry);
+        private delegate void SetPJInfoDataDelegate(List<NetworkDiagPJStatus> lstStatus);
         private delegate void SetProgressMessageDelegate(bool complete);
         private delegate void SetTabControllDelegate(List<NetworkDataInfo> lstNetworkDiag, List<NetworkDiagPJStatus> lstStatus);
     }
